@@ -1,0 +1,35 @@
+using System.Web;
+using System.Web.Mvc;
+using TELVENEX.Common.Web.Models;
+using TELVENEX.ServicesAgent;
+using TELVENEX.Common.Web.Controllers;
+using TELVENEX.Common.Web.ExceptionHandler;
+using ObnoTo.WebUI.Attribute;
+using TELVENEX.PLP.Entity.InfoClass;
+using TELVENEX.PLP.Entity;
+using ObnoTo.WebUI.DataSource;
+using ObnoTo.WebUI.Common;
+using TELVENEX.Entity;
+using TELVENEX.Common.Web.Extend;
+using System.Web.Security;
+using TELVENEX.Common.Web.Attribute.AuthorityAttribute;
+
+namespace TELVENEX.PLP.Web.Controllers
+{
+    /// <summary>
+    /// Entry point for the login page. It only renders the view, and no credentials are checked in
+    /// this controller.
+    /// </summary>
+    public class LoginController : TELVENEX.Common.Web.Controllers.QController
+    {
+        /// <summary>
+        /// Login
+        /// </summary>
+        /// <returns></returns>
+        public ActionResult Login()
+        {
+            return View();
+        }
+
+    }
+}
