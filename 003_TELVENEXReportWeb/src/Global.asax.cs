@@ -60,6 +60,7 @@ namespace TELVENEX.Report.Web
                 IEFileTool.TempPath = TempPath;
 
                 IEExcelHelper.FilePath = Server.MapPath("~/App_Data/Excel/");
+                PrintController.TemplatePath = Server.MapPath("~/App_Data/Print/");
 
                 LanguageHelper.Config();
 

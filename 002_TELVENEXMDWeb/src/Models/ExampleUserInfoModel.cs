@@ -6,8 +6,8 @@ using System.Collections.Generic;
 using System.Web.Mvc;
 using System.Web.Mvc.Html;
 
-using ObnoTo.WebUI;
-using ObnoTo.WebUI.Attribute;
+using QMFrameWork.WebUI;
+using QMFrameWork.WebUI.Attribute;
 
 #endregion Using Namespace
 namespace TELVENEX.MD.Web.Models

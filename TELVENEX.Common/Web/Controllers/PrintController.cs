@@ -10,7 +10,7 @@ using System.Text;
 using System.Web;
 using System.Web.Mvc;
 
-namespace TELVENEX.Web.Controllers
+namespace TELVENEX.Common.Web.Controllers
 {
     /// <summary>
     /// Shared print helper: reads named sections from HTML template files, fills them from model
@@ -86,7 +86,7 @@ namespace TELVENEX.Web.Controllers
 
         public ActionResult DealException(Exception ex)
         {
-            ObnoTo.Log.LogManager.LogHelper.Error(new ObnoTo.Log.LogInfo()
+            QMFrameWork.Log.LogManager.LogHelper.Error(new QMFrameWork.Log.LogInfo()
             {
                 ClientIP = "",
                 UserName = AccountController.GetLoginInfo().UserName,

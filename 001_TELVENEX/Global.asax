@@ -1,0 +1,1 @@
+<%@ Application Inherits="TELVENEX.PLP.Web.MvcApplication" Language="C#" %>

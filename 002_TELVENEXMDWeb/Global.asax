@@ -1,0 +1,1 @@
+<%@ Application Inherits="TELVENEX.MD.Web.MvcApplication" Language="C#" %>

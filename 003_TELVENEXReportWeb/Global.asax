@@ -1,0 +1,1 @@
+<%@ Application Inherits="TELVENEX.Report.Web.MvcApplication" Language="C#" %>

@@ -1,0 +1,9 @@
+// Namespaces that the apps import with a using line while no type of theirs is called yet.
+// A namespace exists for another assembly only through a type in it, hence one marker each.
+namespace TELVENEX.Common.Web.Extend { internal static class NamespaceMarker { } }
+namespace TELVENEX.Common.Web.Attribute.AuthorityAttribute { internal static class NamespaceMarker { } }
+namespace TELVENEX.Common.Web.ExceptionHandler { internal static class NamespaceMarker { } }
+namespace TELVENEX.PLP.Entity.InfoClass { internal static class NamespaceMarker { } }
+namespace TELVENEX.Entity.Security { internal static class NamespaceMarker { } }
+namespace TELVENEX.Common.Utility { internal static class NamespaceMarker { } }
+namespace TELVENEX.MD.Common { internal static class NamespaceMarker { } }

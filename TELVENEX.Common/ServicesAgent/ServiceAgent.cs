@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+
+namespace TELVENEX.ServicesAgent
+{
+    /// <summary>
+    /// Runs the service functions in this process: Init registers every public method of the BLL
+    /// classes of the TELVENEX.Service assembly under its own name, and InvokeServiceFunction calls
+    /// the one of that name with the arguments given.
+    /// </summary>
+    public class ServiceAgent
+    {
+        private static readonly object sync = new object();
+        private static Dictionary<string, MethodInfo> functions;
+
+        public static void Init()
+        {
+            Init(Assembly.Load("TELVENEX.Service"));
+        }
+
+        public static void Init(Assembly service)
+        {
+            Dictionary<string, MethodInfo> found = new Dictionary<string, MethodInfo>();
+            foreach (Type type in service.GetTypes().Where(t => t.IsClass && t.IsPublic && !t.IsAbstract && !t.ContainsGenericParameters && t.Namespace != null && t.Namespace.Contains(".BLL")))
+            {
+                foreach (MethodInfo m in type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
+                {
+                    if (m.IsSpecialName || m.ContainsGenericParameters) continue;
+                    if (found.ContainsKey(m.Name))
+                        throw new InvalidOperationException("Service function registered twice: " + m.Name + " (" + found[m.Name].DeclaringType.FullName + ", " + type.FullName + ")");
+                    found.Add(m.Name, m);
+                }
+            }
+            lock (sync) functions = found;
+        }
+
+        public T InvokeServiceFunction<T>(string functionName, params object[] args)
+        {
+            MethodInfo m;
+            if (functions == null) throw new InvalidOperationException("ServiceAgent.Init has not run.");
+            if (!functions.TryGetValue(functionName, out m)) throw new MissingMethodException("Service function not registered: " + functionName);
+            object target = m.IsStatic ? null : Activator.CreateInstance(m.DeclaringType);
+            object result;
+            try
+            {
+                result = m.Invoke(target, args ?? new object[] { null });
+            }
+            catch (TargetInvocationException ex)
+            {
+                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
+            catch (ArgumentException ex)
+            {
+                throw new ArgumentException("Service function " + functionName + " does not take these arguments.", ex);
+            }
+            catch (TargetParameterCountException ex)
+            {
+                throw new ArgumentException("Service function " + functionName + " does not take " + (args == null ? 1 : args.Length) + " arguments.", ex);
+            }
+            return (T)result;
+        }
+
+        /// <summary>Ends the service session; in-process calls hold nothing to release.</summary>
+        public void AbortService()
+        {
+        }
+    }
+}

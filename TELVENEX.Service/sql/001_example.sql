@@ -1,0 +1,14 @@
+-- Sample users of the Examples pages.
+CREATE TABLE IF NOT EXISTS UserInfo1 (
+  UserID VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserName VARCHAR(20),
+  UserDes VARCHAR(50),
+  Sex VARCHAR(1),
+  OrganID VARCHAR(36),
+  Age INT NOT NULL DEFAULT 0,
+  PostInfo VARCHAR(36),
+  BirthDate DATETIME NULL,
+  Remark VARCHAR(100),
+  CreateTime DATETIME NULL,
+  UpdateTime DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
