@@ -13,14 +13,14 @@ using TELVENEX.MD.Web.Models.Dict;
 using TELVENEX.ServicesAgent;
 using TELVENEX.Common.Web.Controllers;
 using TELVENEX.Entity;
-using ObnoTo.WebUI.DataSource;
-using ObnoTo.WebUI.Util;
-using ObnoTo.WebUI.Web.Controllers;
-using ObnoTo.WebUI.Attribute;
-using ObnoTo.Common.Serialization;
-using ObnoTo.Common.Extend;
-using ObnoTo.WebUI;
-using ObnoTo.Common.Util;
+using QMFrameWork.WebUI.DataSource;
+using QMFrameWork.WebUI.Util;
+using QMFrameWork.WebUI.Web.Controllers;
+using QMFrameWork.WebUI.Attribute;
+using QMFrameWork.Common.Serialization;
+using QMFrameWork.Common.Extend;
+using QMFrameWork.WebUI;
+using QMFrameWork.Common.Util;
 using TELVENEX.Common.Web.Models;
 
 #endregion Using Namespace

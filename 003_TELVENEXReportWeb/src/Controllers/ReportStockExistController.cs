@@ -11,21 +11,21 @@ using TELVENEX.Common.Web.Controllers;
 using TELVENEX.ServicesAgent;
 using TELVENEX.Report.Web.Models;
 
-using ObnoTo.WebUI;
-using ObnoTo.WebUI.DataSource;
-using ObnoTo.WebUI.Attribute;
-using ObnoTo.WebUI.Util;
-using ObnoTo.Log;
-using ObnoTo.Data;
-using ObnoTo.Data.Attributes;
-using ObnoTo.Common;
+using QMFrameWork.WebUI;
+using QMFrameWork.WebUI.DataSource;
+using QMFrameWork.WebUI.Attribute;
+using QMFrameWork.WebUI.Util;
+using QMFrameWork.Log;
+using QMFrameWork.Data;
+using QMFrameWork.Data.Attributes;
+using QMFrameWork.Common;
 
 
 
 
 
 using TELVENEX.MD.Entity.Dict;
-using ObnoTo.Common.Serialization;
+using QMFrameWork.Common.Serialization;
 
 
 

@@ -1,7 +1,7 @@
 using System.Web;
 using System.Web.Mvc.Html;
-using ObnoTo.WebUI;
-using ObnoTo.WebUI.Attribute;
+using QMFrameWork.WebUI;
+using QMFrameWork.WebUI.Attribute;
 
 namespace TELVENEX.Report.Web.Models
 {

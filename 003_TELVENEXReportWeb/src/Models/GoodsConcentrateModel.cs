@@ -1,11 +1,11 @@
 using System;
 using System.Web;
 using System.Web.Mvc;
-using ObnoTo.WebUI;
-using ObnoTo.WebUI.Attribute;
+using QMFrameWork.WebUI;
+using QMFrameWork.WebUI.Attribute;
 using TELVENEX.Report.Entity;
 using System.Web.Mvc.Html;
-using ObnoTo.Common.Serialization;
+using QMFrameWork.Common.Serialization;
 
 namespace TELVENEX.Report.Web.Models
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Web;
 using System.Web.Mvc;
-using ObnoTo.WebUI;
-using ObnoTo.WebUI.Attribute;
+using QMFrameWork.WebUI;
+using QMFrameWork.WebUI.Attribute;
 using TELVENEX.Report.Entity;
 using System.Web.Mvc.Html;
 

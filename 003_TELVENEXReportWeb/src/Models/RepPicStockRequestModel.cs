@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.Web;
 using System.ComponentModel.DataAnnotations;
-using ObnoTo.WebUI.Attribute;
+using QMFrameWork.WebUI.Attribute;
 using System.Web.Mvc.Html;
-using ObnoTo.Data.Attributes;
+using QMFrameWork.Data.Attributes;
 using System.Web.Mvc;
-using ObnoTo.WebUI;
+using QMFrameWork.WebUI;
 using TELVENEX.Report.BLL;
-using ObnoTo.Common.Tools;
+using QMFrameWork.Common.Tools;
 using TELVENEX.Common;
 using TELVENEX.Entity;
 using TELVENEX.MD.Entity;

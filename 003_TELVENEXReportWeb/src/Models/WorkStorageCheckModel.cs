@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
-using ObnoTo.Data;
-using ObnoTo.WebUI.Attribute;
-using ObnoTo.WebUI;
+using QMFrameWork.Data;
+using QMFrameWork.WebUI.Attribute;
+using QMFrameWork.WebUI;
 
 using TELVENEX.Common.Web.Models;
 using System.Web.Mvc.Html;
@@ -29,8 +29,8 @@ namespace TELVENEX.Report.Web.Models
         /// </summary>
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 36) ]
         [Description("工厂")]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = ObnoTo.WebUI.DataAlign.Center)]
-        [InputType(ObnoTo.WebUI.inputType.HiddenInput)]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = QMFrameWork.WebUI.DataAlign.Center)]
+        [InputType(QMFrameWork.WebUI.inputType.HiddenInput)]
         public string WERKSNO
         {
             get { return _WERKSNO; }
@@ -38,10 +38,10 @@ namespace TELVENEX.Report.Web.Models
         }
 
         private string _CORPID;         //仓库
-        [InputType(ObnoTo.WebUI.inputType.ComboBox)]
+        [InputType(QMFrameWork.WebUI.inputType.ComboBox)]
         [Description("仓库")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 4, JsonUtl = "/Dict/GetCorpComBoxDataSource")]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = ObnoTo.WebUI.DataAlign.Center, Hidden = true)]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = QMFrameWork.WebUI.DataAlign.Center, Hidden = true)]
         public string CORPID
         {
             get { return _CORPID; }
@@ -49,7 +49,7 @@ namespace TELVENEX.Report.Web.Models
         }
 
         private string _CORPNAME;//仓库名称        
-        [InputType(ObnoTo.WebUI.inputType.ComboBox)]
+        [InputType(QMFrameWork.WebUI.inputType.ComboBox)]
         [Description("仓库名称")]
         [HTMLInput(UpdateRead = false, MaxLength = 36, JsonUtl = "/Dict/GetCorpComBoxDataSource")]
         public string CORPNAME
@@ -59,10 +59,10 @@ namespace TELVENEX.Report.Web.Models
         }
 
         private string _CORPCODE;//仓位/仓库
-        [InputType(ObnoTo.WebUI.inputType.ComboBox)]
+        [InputType(QMFrameWork.WebUI.inputType.ComboBox)]
         [Description("仓库")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 36, JsonUtl = "/Dict/GetCorpComBoxDataSource", CustomType = "NOCHS")]
-        [DGColumn(frozenColumns = true, Sortable = true, Width = 100, DataAlign = ObnoTo.WebUI.DataAlign.Center)]
+        [DGColumn(frozenColumns = true, Sortable = true, Width = 100, DataAlign = QMFrameWork.WebUI.DataAlign.Center)]
         public string CORPCODE
         {
             get { return _CORPCODE; }
@@ -70,10 +70,10 @@ namespace TELVENEX.Report.Web.Models
         }
 
         private string _AREAID;//区域KEY
-        [InputType(ObnoTo.WebUI.inputType.ComboBox)]
+        [InputType(QMFrameWork.WebUI.inputType.ComboBox)]
         [Description("区域")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 36, JsonUtl = "/Dict/GetFactoryComBoxDataSource")]
-        [DGColumn(frozenColumns = true, Sortable = true, Width = 100, DataAlign = ObnoTo.WebUI.DataAlign.Center, Hidden = true)]
+        [DGColumn(frozenColumns = true, Sortable = true, Width = 100, DataAlign = QMFrameWork.WebUI.DataAlign.Center, Hidden = true)]
         public string AREAID
         {
             get { return _AREAID; }
@@ -81,10 +81,10 @@ namespace TELVENEX.Report.Web.Models
         }
 
         private string _AREACODE;//查询区域  AREA的编号
-        [InputType(ObnoTo.WebUI.inputType.ComboBox)]
+        [InputType(QMFrameWork.WebUI.inputType.ComboBox)]
         [Description("区域")]
         [HTMLInput(UpdateRead = true, MaxLength = 10, JsonUtl = "/Dict/GetFactoryComBoxDataSource", CustomType = "NOCHS")]
-        [DGColumn(frozenColumns = true, Sortable = true, Width = 100, DataAlign = ObnoTo.WebUI.DataAlign.Center)]
+        [DGColumn(frozenColumns = true, Sortable = true, Width = 100, DataAlign = QMFrameWork.WebUI.DataAlign.Center)]
         public string AREACODE
         {
             get { return _AREACODE; }
@@ -92,7 +92,7 @@ namespace TELVENEX.Report.Web.Models
         }
 
         private string _AREANAME;//区域名称
-        [InputType(ObnoTo.WebUI.inputType.ComboBox)]
+        [InputType(QMFrameWork.WebUI.inputType.ComboBox)]
         [Description("区域名称")]
         [HTMLInput(UpdateRead = true, required = true, MaxLength = 36, JsonUtl = "/Dict/GetFactoryComBoxDataSource")]
         public string AREANAME
@@ -104,8 +104,8 @@ namespace TELVENEX.Report.Web.Models
         private string _LINEID;//路线主键
         [Description("路线主键")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 36)]
-        [InputType(ObnoTo.WebUI.inputType.HiddenInput)]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = ObnoTo.WebUI.DataAlign.Center, Hidden = true)]
+        [InputType(QMFrameWork.WebUI.inputType.HiddenInput)]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = QMFrameWork.WebUI.DataAlign.Center, Hidden = true)]
         public string LINEID
         {
             get { return _LINEID; }
@@ -118,9 +118,9 @@ namespace TELVENEX.Report.Web.Models
         /// source.
         /// </summary>
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 3, JsonUtl = "/Dict/GetCorpComBoxDataSource", CustomType = "NOCHS")]
-        [InputType(ObnoTo.WebUI.inputType.ComboBox)]
+        [InputType(QMFrameWork.WebUI.inputType.ComboBox)]
         [Description("路线")]
-        [DGColumn(frozenColumns = true, Sortable = true, Width = 100, DataAlign = ObnoTo.WebUI.DataAlign.Center)]
+        [DGColumn(frozenColumns = true, Sortable = true, Width = 100, DataAlign = QMFrameWork.WebUI.DataAlign.Center)]
         public string LINENO
         {
             get { return _LINENO; }
@@ -128,7 +128,7 @@ namespace TELVENEX.Report.Web.Models
         }
 
         private string _LINENAME;//路线名称
-        [InputType(ObnoTo.WebUI.inputType.ComboBox)]
+        [InputType(QMFrameWork.WebUI.inputType.ComboBox)]
         [Description("路线名称")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 36, JsonUtl = "/Dict/GetCorpComBoxDataSource")]
         public string LINENAME
@@ -145,8 +145,8 @@ namespace TELVENEX.Report.Web.Models
         /// </summary>
         [HTMLInput(UpdateRead = false, required = true, Width = 80, MaxLength = 36)]
         [Description("零件号")]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = ObnoTo.WebUI.DataAlign.Left, Hidden = true)]
-        [InputType(ObnoTo.WebUI.inputType.HiddenInput)]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = QMFrameWork.WebUI.DataAlign.Left, Hidden = true)]
+        [InputType(QMFrameWork.WebUI.inputType.HiddenInput)]
         public string MATERIALID
         {
             get { return _MATERIALID; }
@@ -159,8 +159,8 @@ namespace TELVENEX.Report.Web.Models
         /// </summary>
         [HTMLInput(UpdateRead = false, required = false, Width = 150, MaxLength = 18, CustomType = "NOCHS")]
         [Description("零件号")]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = ObnoTo.WebUI.DataAlign.Left)]
-        [InputType(ObnoTo.WebUI.inputType.HiddenInput)]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = QMFrameWork.WebUI.DataAlign.Left)]
+        [InputType(QMFrameWork.WebUI.inputType.HiddenInput)]
         public string MATERIALNO
         {
             get { return _MATERIALNO; }
@@ -169,9 +169,9 @@ namespace TELVENEX.Report.Web.Models
 
         private string _MATERIALNAME;//零件名称
         [HTMLInput(UpdateRead = false, required = true, Width = 80, MaxLength = 36)]
-        [InputType(ObnoTo.WebUI.inputType.HiddenInput)]
+        [InputType(QMFrameWork.WebUI.inputType.HiddenInput)]
         [Description("零件名称")]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = ObnoTo.WebUI.DataAlign.Left, Hidden = true)]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = QMFrameWork.WebUI.DataAlign.Left, Hidden = true)]
         public string MATERIALNAME
         {
             get { return _MATERIALNAME; }
@@ -185,8 +185,8 @@ namespace TELVENEX.Report.Web.Models
         /// </summary>
         [Description("备注")]
         [HTMLInput(UpdateRead = false, required = true, Width = 80, MaxLength = 36)]
-        [InputType(ObnoTo.WebUI.inputType.HiddenInput)]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 190, DataAlign = ObnoTo.WebUI.DataAlign.Left)]
+        [InputType(QMFrameWork.WebUI.inputType.HiddenInput)]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 190, DataAlign = QMFrameWork.WebUI.DataAlign.Left)]
         public string Memo
         {
             get { return _Memo; }

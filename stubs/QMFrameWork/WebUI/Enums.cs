@@ -6,7 +6,7 @@ namespace QMFrameWork.WebUI
     /// </summary>
     public enum inputType
     {
-        text, Text, TEXT, TextBox, textbox, TextInput, textInput, Input, input, InputString, string_input, TextType, Search, smartinput, TextInputDictionary, Common, Memo, Label, label, QueryText, readonlys, 文本, 文本框, 不可用输入域,
+        text, Text, TEXT, @string, TextBox, textbox, TextInput, textInput, Input, input, InputString, string_input, TextType, Search, smartinput, TextInputDictionary, Common, Memo, Label, label, QueryText, readonlys, 文本, 文本框, 不可用输入域,
         hidden, Hidden, HIDDEN, HiddenText, HiddenField, HiddenInput, hiddeninput, Hide,
         comboBox, ComboBox, combobox, Combobox, COMBOBOX, combox, Combox, ComBox, ComBoboxType, ComboBoxTextBox, ComboTreeDict, Dropdownidct, select, Select, SelectCombox, SimpleSelect, Option, Radio, selector, mulitSelect, componentBox, 下拉框,
         date, Date, DATE, DatePicker, DateTextBox, DateInput, dateInput, DatePanel, Calendar, dateRange, daterange, 日期, 日期框, 日期输入框,

@@ -1,15 +1,15 @@
 using System;
-using ObnoTo.WebUI.DataTree;
-using ObnoTo.WebUI.Html;
+using QMFrameWork.WebUI.DataTree;
+using QMFrameWork.WebUI.Html;
 using System.Collections.Generic;
 using System.Web.Mvc;
 
 
-using ObnoTo.WebUI;
-using  ObnoTo.WebUI.Attribute;
-using ObnoTo.WebUI.Menu;
-using ObnoTo.WebUI.DataSource;
-using ObnoTo.WebUI.Html.SelectGridInput;
+using QMFrameWork.WebUI;
+using  QMFrameWork.WebUI.Attribute;
+using QMFrameWork.WebUI.Menu;
+using QMFrameWork.WebUI.DataSource;
+using QMFrameWork.WebUI.Html.SelectGridInput;
 
 using TELVENEX.Entity.System;
 using TELVENEX.Common.Web;

@@ -5,12 +5,12 @@ using System.Web.Mvc;
 using TELVENEX.PLP.Web.Models;
 using TELVENEX.PLP.Entity;
 using TELVENEX.Entity;
-using ObnoTo.WebUI.DataSource;
-using ObnoTo.Common.Serialization;
-using ObnoTo.WebUI.Attribute;
-using ObnoTo.WebUI.Util;
+using QMFrameWork.WebUI.DataSource;
+using QMFrameWork.Common.Serialization;
+using QMFrameWork.WebUI.Attribute;
+using QMFrameWork.WebUI.Util;
 using System.Data;
-using ObnoTo.Data;
+using QMFrameWork.Data;
 using System.Linq.Expressions;
 using TELVENEX.PLP.Web.Controllers;
 using TELVENEX.Common.Web.Controllers;
@@ -149,7 +149,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 rowParams = GetModel<TELVENEX.PLP.Web.Models.ReturnSearchModel>();
                 info = CopyToModel<TELVENEX.PLP.Entity.ReturnSearchInfo, TELVENEX.PLP.Web.Models.ReturnSearchModel>(rowParams);
 
-                     ObnoTo.WebUI.Util.IEFileTool exportFile = new ObnoTo.WebUI.Util.IEFileTool();
+                     QMFrameWork.WebUI.Util.IEFileTool exportFile = new QMFrameWork.WebUI.Util.IEFileTool();
                     return exportFile.GetExcelFileResult("ReturnSearch", "退货信息" + DateTime.Now.ToString("yyyy-MM-dd") + ".xls", resultDt);
       
             }

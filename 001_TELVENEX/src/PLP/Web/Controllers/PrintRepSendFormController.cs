@@ -7,18 +7,18 @@ using TELVENEX.Common.Web.Models;
 using TELVENEX.Common.Web.Controllers;
 using TELVENEX.PLP.Web.Models;
 using TELVENEX.Common.Web.ExceptionHandler;
-using ObnoTo.WebUI.Attribute;
+using QMFrameWork.WebUI.Attribute;
 using TELVENEX.PLP.Entity;
 using TELVENEX.ServicesAgent;
 using TELVENEX.Entity;
 using TELVENEX.PLP.Web.Models.Print;
-using ObnoTo.Common.Serialization;
-using ObnoTo.WebUI.Common;
-using ObnoTo.WebUI.DataSource;
-using ObnoTo.Data;
+using QMFrameWork.Common.Serialization;
+using QMFrameWork.WebUI.Common;
+using QMFrameWork.WebUI.DataSource;
+using QMFrameWork.Data;
 using TELVENEX.PLP.Entity.DataAccess;
 using TELVENEX.PLP.Entity.Print;
-using ObnoTo.InfoValidate;
+using QMFrameWork.InfoValidate;
 using TELVENEX.Common.Web.Attribute.AuthorityAttribute;
 
 namespace TELVENEX.PLP.Web.Controllers

@@ -2,8 +2,8 @@ using TELVENEX.Common.Web.Controllers;
 using TELVENEX.Common.Web.Models;
 using TELVENEX.PLP.Web.Models.Print;
 using TELVENEX.ServicesAgent;
-using ObnoTo.Common.Serialization;
-using ObnoTo.WebUI.Attribute;
+using QMFrameWork.Common.Serialization;
+using QMFrameWork.WebUI.Attribute;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -43,7 +43,7 @@ namespace TELVENEX.PLP.Web.Controllers
             {
                 // The content is a JSON array of label rows posted by the list page; a malformed
                 // payload lands in the catch below.
-                print = ObnoTo.Common.Serialization.JsonConvertHelper.GetDeserialize<List<PrintStorageBinDZModel>>(content);
+                print = QMFrameWork.Common.Serialization.JsonConvertHelper.GetDeserialize<List<PrintStorageBinDZModel>>(content);
                 foreach (PrintStorageBinDZModel sb in print)
                 {
                     // Barcode text is built from the raw BINNO before the text fields are
@@ -216,7 +216,7 @@ namespace TELVENEX.PLP.Web.Controllers
             int seq = 0;
             try
             {
-                ObnoTo.WebUI.Util.IEFileTool helper = new ObnoTo.WebUI.Util.IEFileTool();
+                QMFrameWork.WebUI.Util.IEFileTool helper = new QMFrameWork.WebUI.Util.IEFileTool();
                 DataTable retDt = null;
                 // Column names read below (UTENSILNO, CONTENT, BINNO, ...) must match the
                 // "PrintBinDZ" import layout.
@@ -243,7 +243,7 @@ namespace TELVENEX.PLP.Web.Controllers
                     dt.Rows.Add(backDr);
                 }
                 PrintStorageBinDZModel model = new PrintStorageBinDZModel();
-                model.InfoList = ObnoTo.Common.Serialization.JsonConvertHelper.GetSerializes(dt);
+                model.InfoList = QMFrameWork.Common.Serialization.JsonConvertHelper.GetSerializes(dt);
                 return View("StorageBinDZList", model);
             }
             catch (Exception ex)

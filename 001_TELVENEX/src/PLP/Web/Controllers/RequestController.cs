@@ -7,19 +7,19 @@ using TELVENEX.ServicesAgent;
 using TELVENEX.Entity;
 using TELVENEX.PLP.Web.Models.Bus;
 using TELVENEX.Common.Web.Models;
-using ObnoTo.WebUI.DataSource;
-using ObnoTo.Common.Serialization;
+using QMFrameWork.WebUI.DataSource;
+using QMFrameWork.Common.Serialization;
 using TELVENEX.Common.Web.Controllers;
-using ObnoTo.WebUI.Attribute;
-using ObnoTo.Data;
+using QMFrameWork.WebUI.Attribute;
+using QMFrameWork.Data;
 using TELVENEX.Entity.Sys;
 using System.Web.Mvc.Html;
-using ObnoTo.WebUI.MVC;
+using QMFrameWork.WebUI.MVC;
 using TELVENEX.PLP.Web.Common;
 using TELVENEX.Common.Web.Common;
 using TELVENEX.PLP.Entity.Bus;
 using TELVENEX.PLP.Entity.Sys;
-using ObnoTo.Log;
+using QMFrameWork.Log;
 using TELVENEX.PLP.Entity.Dict;
 
 namespace TELVENEX.PLP.Web.Controllers

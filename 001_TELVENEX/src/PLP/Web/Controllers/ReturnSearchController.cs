@@ -6,14 +6,14 @@ using TELVENEX.Common.Web.Controllers;
 using TELVENEX.PLP.Web.Models;
 using TELVENEX.PLP.BLL.Business;
 using TELVENEX.PLP.Entity;
-using ObnoTo.WebUI.Attribute;
+using QMFrameWork.WebUI.Attribute;
 using TELVENEX.PLP.Entity.Business;
 using TELVENEX.Entity;
 using TELVENEX.ServicesAgent;
-using ObnoTo.WebUI.DataSource;
-using ObnoTo.Common.Serialization;
-using ObnoTo.Data;
-using ObnoTo.WebUI.Util;
+using QMFrameWork.WebUI.DataSource;
+using QMFrameWork.Common.Serialization;
+using QMFrameWork.Data;
+using QMFrameWork.WebUI.Util;
 using System.Data;
 namespace TELVENEX.PLP.Web.Controllers
 {

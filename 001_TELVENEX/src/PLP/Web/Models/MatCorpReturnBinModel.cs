@@ -1,5 +1,5 @@
 using System.Web;
-using ObnoTo.WebUI.Attribute;
+using QMFrameWork.WebUI.Attribute;
 using TELVENEX.Common.Web.Models;
 
 namespace TELVENEX.PLP.Web.Models
@@ -14,7 +14,7 @@ namespace TELVENEX.PLP.Web.Models
         /// 物料号
         /// </summary> 
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 20)]
-        [InputType(ObnoTo.WebUI.inputType.Text)]
+        [InputType(QMFrameWork.WebUI.inputType.Text)]
         [Description("零件号")]
         public string No { set; get; }
 
@@ -29,20 +29,20 @@ namespace TELVENEX.PLP.Web.Models
         /// <summary>
         /// Hidden input, so the value travels with the form without being shown.
         /// </summary>
-        [InputType(ObnoTo.WebUI.inputType.HiddenText)]
+        [InputType(QMFrameWork.WebUI.inputType.HiddenText)]
         public string NoKind { set; get; }
         /// <summary>
         /// 数量
         /// </summary>
         [Description("数量")]
-        [HTMLInput(UpdateRead = false, DataType = ObnoTo.WebUI.QDataType.Int, required = true, MaxLength = 20)]
-        [InputType(ObnoTo.WebUI.inputType.Text)]
+        [HTMLInput(UpdateRead = false, DataType = QMFrameWork.WebUI.QDataType.Int, required = true, MaxLength = 20)]
+        [InputType(QMFrameWork.WebUI.inputType.Text)]
         public int Amount { set; get; }
 
         /// <summary>
         /// 批次
         /// </summary>	
-        [InputType(ObnoTo.WebUI.inputType.Text)]
+        [InputType(QMFrameWork.WebUI.inputType.Text)]
         [Description("批次")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 20)]
         public string BatchNo { set; get; }
@@ -52,7 +52,7 @@ namespace TELVENEX.PLP.Web.Models
         /// 工厂
         /// </summary>		
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 20, Width = 155)]
-        [InputType(ObnoTo.WebUI.inputType.QueryText)]
+        [InputType(QMFrameWork.WebUI.inputType.QueryText)]
         [Description("工厂")]
         public string Factory { set; get; }
 
@@ -60,7 +60,7 @@ namespace TELVENEX.PLP.Web.Models
         /// <summary>
         /// 仓库
         /// </summary>
-        [InputType(ObnoTo.WebUI.inputType.QueryText)]
+        [InputType(QMFrameWork.WebUI.inputType.QueryText)]
         [Description("仓库")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 20, Width = 155)]
         public string Corp { set; get; }
@@ -70,7 +70,7 @@ namespace TELVENEX.PLP.Web.Models
         /// </summary>
         [Description("仓库名称")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 4, Width = 120)]
-        [InputType(ObnoTo.WebUI.inputType.Text)]
+        [InputType(QMFrameWork.WebUI.inputType.Text)]
         public string CorpName { set; get; }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace TELVENEX.PLP.Web.Models
         /// </summary>
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 20)]
         [Description("库位")]
-        [InputType(ObnoTo.WebUI.inputType.Text)]
+        [InputType(QMFrameWork.WebUI.inputType.Text)]
         public string StorageBin { set; get; }
 
         public string StorageBinID { set; get; }
@@ -87,12 +87,12 @@ namespace TELVENEX.PLP.Web.Models
         /// The label reads "skip bin verification", so checked means the check is skipped despite
         /// the IsCheckLoc name.
         /// </summary>
-        [InputType(ObnoTo.WebUI.inputType.CheckBox)]
+        [InputType(QMFrameWork.WebUI.inputType.CheckBox)]
         [Description("是否跳过库位认证 ")]
         [HTMLInput(UpdateRead = false, MaxLength = 20)]
         public bool IsCheckLoc { set; get; }
 
-        [InputType(ObnoTo.WebUI.inputType.QueryText)]
+        [InputType(QMFrameWork.WebUI.inputType.QueryText)]
         [Description("退货原因")]
         [HTMLInput(UpdateRead = false, MaxLength = 20, JsonUtl = "/Dict/GetDictList?kind=returnreason")]
         public string StoreReturnReason { set; get; }

@@ -3,9 +3,9 @@ using System.Web.Mvc;
 using System.Web.Mvc.Html;
 
 
-using ObnoTo.WebUI;
-using ObnoTo.WebUI.Attribute;
-using ObnoTo.WebUI.Validate;
+using QMFrameWork.WebUI;
+using QMFrameWork.WebUI.Attribute;
+using QMFrameWork.WebUI.Validate;
 
 
 

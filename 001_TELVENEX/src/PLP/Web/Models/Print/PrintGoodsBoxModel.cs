@@ -3,8 +3,8 @@ using System.Web.Mvc;
 using System.Web.Mvc.Html;
 
 
-using  ObnoTo.WebUI;
-using  ObnoTo.WebUI.Attribute;
+using  QMFrameWork.WebUI;
+using  QMFrameWork.WebUI.Attribute;
 
 
 namespace TELVENEX.PLP.Web.Models.Print
