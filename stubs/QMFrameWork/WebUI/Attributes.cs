@@ -30,6 +30,8 @@ namespace QMFrameWork.WebUI.Attribute
         public string cropId { get; set; }
         public string werksID { get; set; }
         public QDataType DataType { get; set; }
+        /// <summary>Display format of a date input, e.g. "yyyy-MM-dd".</summary>
+        public string FormatDate { get; set; }
     }
 
     /// <summary>How the property is shown as a grid column.</summary>
@@ -49,12 +51,40 @@ namespace QMFrameWork.WebUI.Attribute
         public string StylerFunction { get; set; }
     }
 
-    /// <summary>Input kind of the property.</summary>
+    /// <summary>Input kind of the property: [InputType(x)] or [InputType(inputType = x)].</summary>
     [AttributeUsage(AttributeTargets.Property)]
     public class InputTypeAttribute : System.Attribute
     {
+        public InputTypeAttribute() { }
         public InputTypeAttribute(inputType type) { Type = type; }
         public inputType Type { get; private set; }
+
+        /// <summary>The input kind, as a named argument.</summary>
+        public inputType inputType
+        {
+            get { return Type; }
+            set { Type = value; }
+        }
+    }
+
+    /// <summary>The property is left out of the grid.</summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public class HideColumnAttribute : System.Attribute
+    {
+    }
+
+    /// <summary>The property is the key of the grid's rows.</summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public class PrimarykeyAttribute : System.Attribute
+    {
+    }
+
+    /// <summary>The options of the property's select input come from the model dictionary of this name.</summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public class InitOptionAttribute : System.Attribute
+    {
+        public InitOptionAttribute(string dictionaryName) { DictionaryName = dictionaryName; }
+        public string DictionaryName { get; private set; }
     }
 
     /// <summary>The property's values come from the model dictionary of the same name.</summary>

@@ -20,4 +20,13 @@ namespace QMFrameWork.WebUI
 
     /// <summary>Value kind of a numeric input.</summary>
     public enum QDataType { Number, Int, int32, 整数, Decimal, DecimalDataType, date, LongDate }
+
+    /// <summary>Input checks named by HTMLInput.CustomType.</summary>
+    public static class CheckType
+    {
+        /// <summary>No Chinese characters.</summary>
+        public const string NOCHS = "NOCHS";
+        /// <summary>Digits only.</summary>
+        public const string number = "number";
+    }
 }

@@ -5,12 +5,14 @@ using System.IO;
 using System.Xml.Linq;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using QMFrameWork.InfoValidate;
 
 namespace QMFrameWork.Common.ExcelOperation
 {
     /// <summary>
     /// Reads and writes .xls sheets by a named layout, FilePath + name + ".xml":
-    /// &lt;Excel Sheet="..."&gt;&lt;Column Name="field" Caption="header" /&gt;...&lt;/Excel&gt;.
+    /// &lt;Excel Sheet="..."&gt;&lt;Column Name="field" Caption="header" Required="true" MaxLength="20" /&gt;...&lt;/Excel&gt;
+    /// (Required and MaxLength are optional; Check applies them to imported rows).
     /// </summary>
     public static class IEExcelHelper
     {
@@ -45,7 +47,7 @@ namespace QMFrameWork.Common.ExcelOperation
                     object v = dt.Columns.Contains(columns[c].Key) ? dt.Rows[r][columns[c].Key] : null;
                     if (v == null || v == DBNull.Value) continue;
                     if (v is DateTime) row.CreateCell(c).SetCellValue(((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss"));
-                    else if (v is int || v is long || v is decimal || v is double || v is float || v is short) row.CreateCell(c).SetCellValue(Convert.ToDouble(v));
+                    else if (v is int || v is long || v is decimal || v is double || v is float || v is short) row.CreateCell(c).SetCellValue(System.Convert.ToDouble(v));
                     else row.CreateCell(c).SetCellValue(v.ToString());
                 }
             }
@@ -62,6 +64,14 @@ namespace QMFrameWork.Common.ExcelOperation
         /// </summary>
         public static DataTable Read(string layout, string filePath, DataTable dt)
         {
+            bool matched;
+            return Read(layout, filePath, dt, out matched);
+        }
+
+        /// <summary>As Read; matched tells whether the header holds every column of the layout.</summary>
+        public static DataTable Read(string layout, string filePath, DataTable dt, out bool matched)
+        {
+            matched = false;
             if (!File.Exists(filePath)) throw new FileNotFoundException("导入文件不存在：" + Path.GetFileName(filePath), filePath);
             string sheetName;
             List<KeyValuePair<string, string>> columns = GetColumns(layout, out sheetName);
@@ -83,6 +93,7 @@ namespace QMFrameWork.Common.ExcelOperation
                 foreach (KeyValuePair<string, string> col in columns)
                     if ((text == col.Value || text == col.Key) && dt.Columns.Contains(col.Key)) map[c] = col.Key;
             }
+            matched = columns.TrueForAll(col => map.ContainsValue(col.Key));
             DataFormatter formatter = new DataFormatter();
             for (int r = sheet.FirstRowNum + 1; r <= sheet.LastRowNum; r++)
             {
@@ -101,6 +112,37 @@ namespace QMFrameWork.Common.ExcelOperation
                 if (any) dt.Rows.Add(dr);
             }
             return dt;
+        }
+
+        /// <summary>
+        /// Checks the rows of dt against the layout's Required and MaxLength: one CheckResult per
+        /// faulty row (RowIndex from 1), keyed by column caption.
+        /// </summary>
+        public static List<CheckResult> Check(string layout, DataTable dt)
+        {
+            string path = Path.Combine(FilePath ?? "", layout + ".xml");
+            if (!File.Exists(path)) throw new FileNotFoundException("Excel layout not found: " + layout, path);
+            List<CheckResult> results = new List<CheckResult>();
+            List<XElement> rules = new List<XElement>(XElement.Load(path).Elements("Column"));
+            for (int r = 0; dt != null && r < dt.Rows.Count; r++)
+            {
+                CheckResult result = new CheckResult() { RowIndex = r + 1 };
+                foreach (XElement rule in rules)
+                {
+                    string name = (string)rule.Attribute("Name");
+                    string caption = (string)rule.Attribute("Caption") ?? name;
+                    if (name == null || !dt.Columns.Contains(name)) continue;
+                    object v = dt.Rows[r][name];
+                    string text = v == null || v == DBNull.Value ? "" : v.ToString().Trim();
+                    int max;
+                    if (text.Length == 0 && string.Equals((string)rule.Attribute("Required"), "true", StringComparison.OrdinalIgnoreCase))
+                        result.ErrorInfos[caption] = "不能为空";
+                    else if (int.TryParse((string)rule.Attribute("MaxLength"), out max) && max > 0 && text.Length > max)
+                        result.ErrorInfos[caption] = "长度不能超过" + max;
+                }
+                if (result.ErrorInfos.Count > 0) results.Add(result);
+            }
+            return results;
         }
     }
 }

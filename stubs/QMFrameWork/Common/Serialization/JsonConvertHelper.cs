@@ -17,8 +17,8 @@ namespace QMFrameWork.Common.Serialization
             NullValueHandling = NullValueHandling.Ignore
         };
 
-        /// <summary>Reads JSON; a null value leaves the property at its default.</summary>
-        public static T GetDeserialize<T>(string json)
+        /// <summary>Reads JSON; a null value leaves the property at its default. Also called as json.GetDeserialize&lt;T&gt;().</summary>
+        public static T GetDeserialize<T>(this string json)
         {
             return JsonConvert.DeserializeObject<T>(json, ReadSettings);
         }

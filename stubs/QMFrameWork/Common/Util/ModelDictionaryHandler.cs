@@ -42,5 +42,16 @@ namespace QMFrameWork.Common.Util
             List<KeyValuePair<string, string>> items;
             return dictionaries.TryGetValue(name, out items) ? items : new List<KeyValuePair<string, string>>();
         }
+
+        /// <summary>Gives the dictionary's items as value → text in dic; false, dic untouched, when there is none.</summary>
+        public static bool TryGetModelDictionary(string name, ref Dictionary<string, string> dic)
+        {
+            List<KeyValuePair<string, string>> items;
+            if (name == null || !dictionaries.TryGetValue(name, out items)) return false;
+            Dictionary<string, string> result = new Dictionary<string, string>();
+            foreach (KeyValuePair<string, string> item in items) result[item.Key] = item.Value;
+            dic = result;
+            return true;
+        }
     }
 }

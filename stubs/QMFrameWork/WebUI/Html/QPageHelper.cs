@@ -72,8 +72,10 @@ namespace System.Web.Mvc.Html
                 StringBuilder sb = new StringBuilder("<select name=\"" + name + "\"" + (readOnly ? " disabled=\"disabled\"" : ""));
                 if (!string.IsNullOrEmpty(hi.JsonUtl)) sb.Append(" data-url=\"" + HttpUtility.HtmlAttributeEncode(hi.JsonUtl) + "\"");
                 sb.Append(" data-value=\"" + value + "\"><option value=\"\"></option>");
-                if (Attr<ModelDictionaryAttribute>(p) != null)
-                    foreach (KeyValuePair<string, string> item in ModelDictionaryHandler.Get(p.Name))
+                InitOptionAttribute io = Attr<InitOptionAttribute>(p);
+                string dictionary = io != null ? io.DictionaryName : Attr<ModelDictionaryAttribute>(p) != null ? p.Name : null;
+                if (dictionary != null)
+                    foreach (KeyValuePair<string, string> item in ModelDictionaryHandler.Get(dictionary))
                         sb.Append("<option value=\"" + HttpUtility.HtmlAttributeEncode(item.Key) + "\"" + (item.Key == Value(model, p, kind) ? " selected=\"selected\"" : "") + ">" + HttpUtility.HtmlEncode(item.Value) + "</option>");
                 sb.Append("</select>");
                 if (readOnly) sb.Append("<input type=\"hidden\" name=\"" + name + "\" value=\"" + value + "\" />");
@@ -126,11 +128,11 @@ namespace System.Web.Mvc.Html
             {
                 DGColumnAttribute dg = Attr<DGColumnAttribute>(p);
                 if (dg == null) continue;
-                if (dg.PrimaryKey && key == "") key = p.Name;
-                if (dg.Hidden) continue;
+                if ((dg.PrimaryKey || Attr<PrimarykeyAttribute>(p) != null) && key == "") key = p.Name;
+                if (dg.Hidden || Attr<HideColumnAttribute>(p) != null) continue;
                 columns.Add(new { field = p.Name, title = Caption(p), width = dg.Width, align = dg.DataAlign.ToString().ToLower(), format = dg.FormatDate, link = dg.LinkFunction });
             }
-            string pageSize = !string.IsNullOrEmpty(model.pageSize) ? model.pageSize : model.InitPageSize;
+            string pageSize = !string.IsNullOrEmpty(model.pageSize) ? model.pageSize : !string.IsNullOrEmpty(model.InitPageSize) ? model.InitPageSize : model.PageSize.ToString();
             return MvcHtmlString.Create("<table id=\"grid\" class=\"q-grid\" data-url=\"" + HttpUtility.HtmlAttributeEncode(model.url ?? "") + "\" data-key=\"" + key
                 + "\" data-page-size=\"" + HttpUtility.HtmlAttributeEncode(pageSize ?? "") + "\" data-rownumbers=\"" + model.rownumbers.ToString().ToLower()
                 + "\" data-columns=\"" + HttpUtility.HtmlAttributeEncode(JsonConvertHelper.GetSerializes(columns)) + "\"></table><div id=\"pager\" class=\"q-pager\"></div>");
@@ -143,7 +145,7 @@ namespace System.Web.Mvc.Html
         public static MvcHtmlString QEditForm(this HtmlHelper html, object model, string action)
         {
             PropertyInfo[] props = model.GetType().GetProperties();
-            PropertyInfo keyProp = props.FirstOrDefault(p => { DGColumnAttribute dg = Attr<DGColumnAttribute>(p); return dg != null && dg.PrimaryKey; });
+            PropertyInfo keyProp = props.FirstOrDefault(p => { DGColumnAttribute dg = Attr<DGColumnAttribute>(p); return (dg != null && dg.PrimaryKey) || Attr<PrimarykeyAttribute>(p) != null; });
             bool existing = keyProp != null && !string.IsNullOrEmpty(Value(model, keyProp, "text"));
             StringBuilder sb = new StringBuilder("<form id=\"editForm\" class=\"q-edit\" method=\"post\" action=\"" + HttpUtility.HtmlAttributeEncode(action) + "\"><table>");
             foreach (PropertyInfo p in props)

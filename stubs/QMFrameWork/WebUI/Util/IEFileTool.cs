@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Web;
 using System.Web.Mvc;
 using QMFrameWork.Common.ExcelOperation;
+using QMFrameWork.InfoValidate;
 
 namespace QMFrameWork.WebUI.Util
 {
@@ -22,6 +24,29 @@ namespace QMFrameWork.WebUI.Util
         public DataTable ExcelToDataTable(string layout, string filePath, DataTable dt)
         {
             return IEExcelHelper.Read(layout, filePath, dt);
+        }
+
+        /// <summary>
+        /// Reads the file as ExcelToDataTable does and gives the faulty rows in errors (empty when
+        /// all rows pass); errors is null when the file is not a sheet of this layout.
+        /// </summary>
+        public DataTable ExcelToDataTable(string layout, string filePath, DataTable dt, ref List<CheckResult> errors)
+        {
+            bool matched;
+            try
+            {
+                dt = IEExcelHelper.Read(layout, filePath, dt, out matched);
+            }
+            catch (NPOI.POIFS.FileSystem.OfficeXmlFileException)
+            {
+                matched = false;
+            }
+            catch (NPOI.POIFS.FileSystem.NotOLE2FileException)
+            {
+                matched = false;
+            }
+            errors = matched ? IEExcelHelper.Check(layout, dt) : null;
+            return dt;
         }
     }
 }
