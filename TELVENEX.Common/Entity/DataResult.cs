@@ -9,6 +9,8 @@ namespace TELVENEX.Entity
         public Exception Ex { get; set; }
         public bool IsSuccess { get; set; }
         public string Msg { get; set; }
+        /// <summary>The code of the message, looked up with QController.GetResourceValueByCode.</summary>
+        public string MsgCode { get; set; }
     }
 
     /// <summary>A service answer with its result.</summary>

@@ -37,9 +37,49 @@ namespace TELVENEX.ServicesAgent
             lock (sync) functions = found;
         }
 
+        /// <summary>
+        /// The service functions the print controllers name through ServiceAgent.PrintService; a
+        /// member's name is the function's name.
+        /// </summary>
+        public enum PrintService
+        {
+            GetPrintStorageBin,
+            GetAutoPrintStorageBinBarc,
+            GetPrintCpackMat,
+            GetAsnInfo,
+            GetCpackPlace,
+            CreateCpackFormMat,
+            BindDemandWithCpackform,
+            GetCpackList
+        }
+
+        /// <summary>
+        /// The service functions the C-pack print controller names through ServiceAgent.BusService;
+        /// a member's name is the function's name.
+        /// </summary>
+        public enum BusService
+        {
+            GetDTB,
+            AWMSTEST,
+            AutoPrintDTB
+        }
+
+        /// <summary>Calls the function named by a service enum member (DictService.CorpGet is CorpGet).</summary>
+        public T InvokeServiceFunction<T>(Enum function, params object[] args)
+        {
+            return InvokeServiceFunction<T>(function.ToString(), args);
+        }
+
+        /// <summary>
+        /// Calls the function of that name. A name that is a number is the DictService member of
+        /// that number, as ((int)DictService.X).ToString() sends it.
+        /// </summary>
         public T InvokeServiceFunction<T>(string functionName, params object[] args)
         {
             MethodInfo m;
+            int number;
+            if (functionName != null && int.TryParse(functionName, out number) && Enum.IsDefined(typeof(DictService), number))
+                functionName = ((DictService)number).ToString();
             if (functions == null) throw new InvalidOperationException("ServiceAgent.Init has not run.");
             if (!functions.TryGetValue(functionName, out m)) throw new MissingMethodException("Service function not registered: " + functionName);
             object target = m.IsStatic ? null : Activator.CreateInstance(m.DeclaringType);

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Resources;
 using System.Threading;
 using System.Web;
 using System.Web.Mvc;
@@ -149,10 +150,44 @@ namespace TELVENEX.Common.Web.Controllers
             ViewData["Message"] = message;
         }
 
-        /// <summary>Reads an uploaded file of the Temp folder by an Excel layout.</summary>
+        /// <summary>
+        /// Reads an uploaded file of the Temp folder by an Excel layout, into dt or a new table; the
+        /// table has a column InfoError for the error of each row.
+        /// </summary>
         public DataTable GetTableByExcel(string layout, string fileName, DataTable dt)
         {
-            return new IEFileTool().ExcelToDataTable(layout, Path.Combine(IEFileTool.TempPath ?? "", Path.GetFileName(fileName ?? "")), dt);
+            dt = new IEFileTool().ExcelToDataTable(layout, Path.Combine(IEFileTool.TempPath ?? "", Path.GetFileName(fileName ?? "")), dt);
+            if (!dt.Columns.Contains("InfoError")) dt.Columns.Add("InfoError", typeof(string));
+            return dt;
+        }
+
+        /// <summary>Reads an uploaded file of the Temp folder by an Excel layout into a new table.</summary>
+        public DataTable GetTableByExcel(string layout, string fileName)
+        {
+            return GetTableByExcel(layout, fileName, null);
+        }
+
+        /// <summary>
+        /// The text of a message code (DataResult.MsgCode): the entry of that name in the app's
+        /// AppResource resources, in the page language; the code itself when there is none.
+        /// </summary>
+        public string GetResourceValueByCode(string msgCode)
+        {
+            if (string.IsNullOrEmpty(msgCode)) return "";
+            foreach (Type type in GetType().Assembly.GetTypes())
+            {
+                if (type.Name != "AppResource") continue;
+                string text = null;
+                try
+                {
+                    text = new ResourceManager(type.FullName, type.Assembly).GetString(msgCode, LanguageHelper.Culture);
+                }
+                catch (MissingManifestResourceException)
+                {
+                }
+                if (!string.IsNullOrEmpty(text)) return text;
+            }
+            return msgCode;
         }
 
         /// <summary>

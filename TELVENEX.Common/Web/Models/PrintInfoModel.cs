@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Web;
@@ -45,11 +46,33 @@ namespace TELVENEX.Common.Web.Models
             pages.Add(new StringBuilder());
         }
 
+        /// <summary>
+        /// Adds to the current page a barcode of the value with its text under the bars, placed at
+        /// x, y (left, top) with width w and height h, in px. The type is a Code 128 type ("128Auto").
+        /// </summary>
+        public void AddBarCode(int x, int y, int w, int h, string type, string value)
+        {
+            AddBarCode(x, y, w, h, type, value, true);
+        }
+
+        /// <summary>As AddBarCode, without the text under the bars.</summary>
+        public void AddBarCodeNoText(int x, int y, int w, int h, string type, string value)
+        {
+            AddBarCode(x, y, w, h, type, value, false);
+        }
+
+        private void AddBarCode(int x, int y, int w, int h, string type, string value, bool withText)
+        {
+            if (type == null || !type.StartsWith("128")) throw new NotSupportedException("Barcode type " + type + " is not supported; the print pages draw Code 128.");
+            if (string.IsNullOrEmpty(value)) return;
+            pages[pages.Count - 1].Append(Code128.ToHtml(x, y, w, h, value, withText));
+        }
+
         public void BuildPrint()
         {
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < pages.Count; i++)
-                sb.Append("<div class=\"print-page\"" + (i < pages.Count - 1 ? " style=\"page-break-after:always\"" : "") + ">" + pages[i] + "</div>");
+                sb.Append("<div class=\"print-page\" style=\"position:relative;" + (i < pages.Count - 1 ? "page-break-after:always;" : "") + "\">" + pages[i] + "</div>");
             Html = sb.ToString();
             bool landscape = PrintOrient == PageOrient.Landscape || PrintOrient == PageOrient.LandScape;
             int w, h;
