@@ -1,4 +1,5 @@
 using TELVENEX.Common.Web.Models;
+using TELVENEX.Common.Web.Controllers;
 using TELVENEX.Entity;
 using TELVENEX.PLP.Entity.Bus;
 using TELVENEX.PLP.Web.Models.Bus;

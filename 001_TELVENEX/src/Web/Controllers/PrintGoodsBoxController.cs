@@ -11,6 +11,7 @@ using QMFrameWork.WebUI.DataSource;
 using TELVENEX.PLP.Entity.Print;
 using QMFrameWork.WebUI.Attribute;
 using TELVENEX.Common.Web.Controllers;
+using TELVENEX.Common.Web.Models;
 using QMFrameWork.Data;
 
 namespace TELVENEX.Web.Controllers

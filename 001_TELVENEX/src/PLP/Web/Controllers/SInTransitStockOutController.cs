@@ -111,7 +111,7 @@ namespace TELVENEX.PLP.Web.Controllers
                     model.ReturnUrl = "/SInTransitStockOut/SInTransitStockOut";
                     model.Message = re.Result;
                     model.ErrorDt = errDt;
-                    return new Common.Web.Controllers.MessageOutputController().OutputImportMessage(model);
+                    return new TELVENEX.Common.Web.Controllers.MessageOutputController().OutputImportMessage(model);
                 }
                 else
                 {
@@ -127,7 +127,7 @@ namespace TELVENEX.PLP.Web.Controllers
             finally
             {
                 // 删除临时文件
-                File.Delete(MvcApplication.TempPath + fileName);
+                System.IO.File.Delete(MvcApplication.TempPath + fileName);
             }
         }
         /// <summary>

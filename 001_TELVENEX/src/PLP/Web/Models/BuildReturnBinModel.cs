@@ -2,6 +2,7 @@ namespace TELVENEX.PLP.Web.Models
 {    
     using System;
     using QMFrameWork.WebUI.Attribute;
+    using QMFrameWork.WebUI;
 
     /// <summary>
     /// Form model for returning parts to a storage bin; the attributes drive input type,

@@ -200,5 +200,18 @@ namespace TELVENEX.PLP.Web.Models.Print
             get;
             set;
         }
+
+        /// <summary>
+        /// 标签数量
+        /// </summary> 
+        [DGColumn(frozenColumns = true, Sortable = true, Width = 100, DataAlign = DataAlign.right, Hidden = true)]
+        [Description("标签数量")]
+        [HTMLInput(UpdateRead = false)]
+        [InputTypeAttribute(inputType.text)]
+        public String LABELQTY
+        {
+            get;
+            set;
+        }
     }
 }
