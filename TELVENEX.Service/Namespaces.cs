@@ -1,4 +1,3 @@
 // Namespaces that the apps import with a using line while no type of theirs is called yet.
 // A namespace exists for another assembly only through a type in it, hence one marker each.
 namespace TELVENEX.MD.BLL.Mi { internal static class NamespaceMarker { } }
-namespace TELVENEX.MD.BLL.Dict { internal static class NamespaceMarker { } }

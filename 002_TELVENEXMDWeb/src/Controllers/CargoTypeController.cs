@@ -22,6 +22,7 @@ using QMFrameWork.Common.Extend;
 using QMFrameWork.WebUI;
 using QMFrameWork.Common.Util;
 using TELVENEX.Common.Web.Models;
+using QMFrameWork.Data;
 
 #endregion Using Namespace
 

@@ -23,6 +23,7 @@ using QMFrameWork.WebUI.Attribute;
 using QMFrameWork.Common.Util;
 using QMFrameWork.Common.DataExtend;
 using QMFrameWork.Common.Serialization;
+using QMFrameWork.Data;
 namespace TELVENEX.MD.Web.Controllers
 {
     public partial class MaterialForPADController : QController

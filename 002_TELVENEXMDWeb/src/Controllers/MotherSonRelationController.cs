@@ -330,7 +330,7 @@ namespace TELVENEX.MD.Web.Controllers
                     // to it.
                     dataTable.Rows[it.Key - 1]["InfoError"] = it.Value;
                 }
-                var resultModel = new Common.Web.Models.ImportMessageModel();
+                var resultModel = new TELVENEX.Common.Web.Models.ImportMessageModel();
                 resultModel.InfoName = "MotherSonRelation";
                 resultModel.ReturnUrl = "/MotherSonRelation/MotherSonRelationList?callBack=true";
                 resultModel.Message = result.Result;

@@ -243,7 +243,7 @@ namespace TELVENEX.MD.Web.Controllers
             DataResult<ImportMessage> result = null;
             string fileName = Request.Form["fileName"];
             string filePath = GetTempFilePath(fileName);
-            ServicesAgent.ServiceAgent mServiceAgent = GetServiceAgent();
+            TELVENEX.ServicesAgent.ServiceAgent mServiceAgent = GetServiceAgent();
 
             try
             {
@@ -375,7 +375,7 @@ namespace TELVENEX.MD.Web.Controllers
         public ActionResult SapSyn()
         {
             DataResult<int> dResult = null;
-            ServicesAgent.ServiceAgent serviceProxy = GetServiceAgent();
+            TELVENEX.ServicesAgent.ServiceAgent serviceProxy = GetServiceAgent();
             try
             {
                 dResult = serviceProxy.InvokeServiceFunction<DataResult<int>>("PlacedisManageBLL_SapSyn");

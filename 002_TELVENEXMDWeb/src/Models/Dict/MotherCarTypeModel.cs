@@ -4,6 +4,7 @@ using System.Web.Mvc;
 using System.Web.Mvc.Html;
 using QMFrameWork.WebUI.Attribute;
 using QMFrameWork.WebUI.Extended;
+using QMFrameWork.WebUI;
 
 
 namespace TELVENEX.MD.Web.Models.Dict

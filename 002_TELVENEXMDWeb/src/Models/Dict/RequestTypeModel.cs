@@ -1,5 +1,6 @@
 using QMFrameWork.WebUI.Attribute;
 using System;
+using QMFrameWork.WebUI;
 
 namespace TELVENEX.MD.Web.Models.Dict
 {

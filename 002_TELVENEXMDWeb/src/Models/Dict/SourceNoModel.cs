@@ -1,6 +1,7 @@
 using System;
 using QMFrameWork.WebUI.Attribute;
 using System.Web.Mvc.Html;
+using QMFrameWork.WebUI;
 
 namespace TELVENEX.MD.Web.Models.Dict
 {
