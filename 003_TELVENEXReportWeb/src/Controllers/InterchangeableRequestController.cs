@@ -5,6 +5,7 @@ using System.Web.Mvc;
 using TELVENEX.Common.Web.Controllers;
 using TELVENEX.Report.Web.Models;
 using TELVENEX.Common.Web;
+using TELVENEX.Common.Web.Models;
 using QMFrameWork.WebUI.Attribute;
 using TELVENEX.Report.Entity;
 using TELVENEX.Report.Entity.Report;

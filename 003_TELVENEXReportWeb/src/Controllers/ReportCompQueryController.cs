@@ -30,7 +30,7 @@ namespace TELVENEX.Report.Web.Controllers
             // GetQueryTimeRange(-2) gives the creation-date range covering the last two months; it
             // overwrites any creation dates restored from the buffer above, so a callback keeps
             // the other conditions but resets this range.
-            Common.Web.Models.QueryTimeRangeModel range = helper.GetQueryTimeRange(-2);
+            TELVENEX.Common.Web.Models.QueryTimeRangeModel range = helper.GetQueryTimeRange(-2);
             model.CREATEDATEBEGIN = range.BeginDate;
             model.CREATEDATEEND = range.EndDate;
             model.rownumbers = true;

@@ -1,4 +1,5 @@
 using QMFrameWork.WebUI.Attribute;
+using QMFrameWork.WebUI;
 using QMFrameWork.WebUI.DataBinding;
 using TELVENEX.Report.Web.Models;
 using System.Net.Mail;

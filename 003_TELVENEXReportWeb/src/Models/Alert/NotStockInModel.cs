@@ -1,4 +1,5 @@
 using QMFrameWork.WebUI.Attribute;
+using QMFrameWork.WebUI;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 using System.Web.Mvc;
