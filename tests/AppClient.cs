@@ -12,8 +12,11 @@ namespace TELVENEX.Tests
         public const string Host = "http://127.0.0.1:";
         private readonly HttpClient http;
 
+        /// <summary>The apps' ports are 8081-8083 plus TELVENEX_PORT_OFFSET, when set.</summary>
         public AppClient(int port)
         {
+            int offset;
+            if (int.TryParse(Environment.GetEnvironmentVariable("TELVENEX_PORT_OFFSET"), out offset)) port += offset;
             http = new HttpClient(new HttpClientHandler() { CookieContainer = new CookieContainer(), AllowAutoRedirect = true }) { BaseAddress = new Uri(Host + port), Timeout = TimeSpan.FromSeconds(120) };
         }
 
