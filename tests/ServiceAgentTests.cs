@@ -16,7 +16,8 @@ namespace TELVENEX.Tests
         [Fact]
         public void Service_functions_are_registered_once_and_called_by_name()
         {
-            InvalidOperationException twice = Assert.Throws<InvalidOperationException>(() => ServiceAgent.Init(typeof(ServiceAgentTests).Assembly));
+            ServiceAgent.Init(typeof(ServiceAgentTests).Assembly);
+            InvalidOperationException twice = Assert.Throws<InvalidOperationException>(() => new ServiceAgent().InvokeServiceFunction<int>("Twice", 2));
             Assert.Contains("Twice", twice.Message);
 
             ServiceAgent.Init(typeof(TELVENEX.PLP.BLL.Example.UserManageBLL1).Assembly);

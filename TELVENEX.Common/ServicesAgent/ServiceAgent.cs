@@ -15,6 +15,7 @@ namespace TELVENEX.ServicesAgent
     {
         private static readonly object sync = new object();
         private static Dictionary<string, MethodInfo> functions;
+        private static Dictionary<string, string> ambiguous;
 
         public static void Init()
         {
@@ -24,17 +25,19 @@ namespace TELVENEX.ServicesAgent
         public static void Init(Assembly service)
         {
             Dictionary<string, MethodInfo> found = new Dictionary<string, MethodInfo>();
+            Dictionary<string, string> twice = new Dictionary<string, string>();
             foreach (Type type in service.GetTypes().Where(t => t.IsClass && t.IsPublic && !t.IsAbstract && !t.ContainsGenericParameters && t.Namespace != null && t.Namespace.Contains(".BLL")))
             {
                 foreach (MethodInfo m in type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
                 {
                     if (m.IsSpecialName || m.ContainsGenericParameters) continue;
-                    if (found.ContainsKey(m.Name))
-                        throw new InvalidOperationException("Service function registered twice: " + m.Name + " (" + found[m.Name].DeclaringType.FullName + ", " + type.FullName + ")");
-                    found.Add(m.Name, m);
+                    // A name two classes declare stays registered as ambiguous: calling it is an error.
+                    MethodInfo first;
+                    if (found.TryGetValue(m.Name, out first)) twice[m.Name] = first.DeclaringType.FullName + ", " + type.FullName;
+                    else found.Add(m.Name, m);
                 }
             }
-            lock (sync) functions = found;
+            lock (sync) { functions = found; ambiguous = twice; }
         }
 
         /// <summary>
@@ -81,6 +84,7 @@ namespace TELVENEX.ServicesAgent
             if (functionName != null && int.TryParse(functionName, out number) && Enum.IsDefined(typeof(DictService), number))
                 functionName = ((DictService)number).ToString();
             if (functions == null) throw new InvalidOperationException("ServiceAgent.Init has not run.");
+            if (ambiguous.ContainsKey(functionName)) throw new InvalidOperationException("Service function registered twice: " + functionName + " (" + ambiguous[functionName] + ")");
             if (!functions.TryGetValue(functionName, out m)) throw new MissingMethodException("Service function not registered: " + functionName);
             object target = m.IsStatic ? null : Activator.CreateInstance(m.DeclaringType);
             object result;

@@ -16,6 +16,7 @@ using QMFrameWork.WebUI.Util;
 using QMFrameWork.Common.Serialization;
 using TELVENEX.Report.Entity.Alert;
 using TELVENEX.Report.Web.Models.Alert;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

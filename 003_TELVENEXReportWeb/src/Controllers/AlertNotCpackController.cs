@@ -15,6 +15,7 @@ using QMFrameWork.WebUI.DataSource;
 using QMFrameWork.WebUI.UIModel;
 using QMFrameWork.WebUI.Util;
 using QMFrameWork.Common.Serialization;
+using TELVENEX.Entity;
 namespace TELVENEX.Report.Web.Controllers
 {
     /// <summary>

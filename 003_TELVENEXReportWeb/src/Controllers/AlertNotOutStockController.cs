@@ -14,6 +14,7 @@ using TELVENEX.Report.Entity.Alert;
 using QMFrameWork.WebUI.Util;
 using QMFrameWork.WebUI.Attribute;
 using System.Data;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

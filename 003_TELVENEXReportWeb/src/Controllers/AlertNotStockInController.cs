@@ -8,6 +8,7 @@ using TELVENEX.Report.Entity;
 using QMFrameWork.WebUI.DataSource;
 using QMFrameWork.Data;
 using TELVENEX.Common.Web.Controllers;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

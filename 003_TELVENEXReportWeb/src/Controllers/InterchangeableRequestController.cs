@@ -15,6 +15,7 @@ using QMFrameWork.WebUI.Util;
 using QMFrameWork.Common.Serialization;
 using QMFrameWork.WebUI.DataSource;
 using QMFrameWork.Data;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

@@ -20,6 +20,7 @@ using TELVENEX.Common.Web;
 using TELVENEX.Report.Web.Common;
 using TELVENEX.Report.Entity.Report;
 using TELVENEX.Report.Web.Models.Report;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

@@ -16,6 +16,7 @@ using QMFrameWork.Data.Attributes;
 using QMFrameWork.Common.Serialization;
 using TELVENEX.Common.Web.Controllers;
 using TELVENEX.ServicesAgent;
+using TELVENEX.Entity;
 namespace TELVENEX.Report.Web.Controllers
 {
     /// <summary>

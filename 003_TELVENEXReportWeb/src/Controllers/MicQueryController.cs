@@ -19,6 +19,7 @@ using QMFrameWork.Common.Serialization;
 using QMFrameWork.WebUI.Util;
 using TELVENEX.Common.Web;
 using TELVENEX.Common.Web.Models;
+using TELVENEX.Entity;
 
 
 namespace TELVENEX.Report.Web.Controllers

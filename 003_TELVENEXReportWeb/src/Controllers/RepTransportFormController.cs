@@ -14,6 +14,7 @@ using TELVENEX.Common.Web.Controllers;
 using QMFrameWork.Common.Serialization;
 using System.Data;
 using QMFrameWork.WebUI.Util;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

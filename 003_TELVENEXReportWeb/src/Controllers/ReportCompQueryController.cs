@@ -12,6 +12,7 @@ using QMFrameWork.WebUI.Util;
 using TELVENEX.Report.Entity;
 using TELVENEX.ServicesAgent;
 using TELVENEX.Common.Web;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

@@ -18,6 +18,7 @@ using QMFrameWork.Data.Conditions;
 using TELVENEX.Common.Web.Controllers;
 using TELVENEX.Common.Web;
 using TELVENEX.Report.Web.Common;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

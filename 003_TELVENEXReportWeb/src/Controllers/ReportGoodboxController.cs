@@ -11,6 +11,7 @@ using QMFrameWork.Common.Serialization;
 using QMFrameWork.WebUI.Extensions;
 using TELVENEX.ServicesAgent;
 using TELVENEX.Report.Web.Models;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

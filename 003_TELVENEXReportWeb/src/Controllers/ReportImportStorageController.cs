@@ -16,6 +16,7 @@ using System.Data.OleDb; //引用Excel
 using QMFrameWork.Data;
 using TELVENEX.Report.Entity;
 using TELVENEX.Report.Web.Models;
+using TELVENEX.Entity;
 
 #endregion
 

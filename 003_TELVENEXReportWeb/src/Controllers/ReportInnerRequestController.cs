@@ -15,6 +15,7 @@ using QMFrameWork.WebUI.Util;
 using TELVENEX.Report.Web.Models.Alert;
 using System.Data;
 using QMFrameWork.Common;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

@@ -16,6 +16,7 @@ using System.Web.Mvc.Html;
 using QMFrameWork.WebUI.Util;
 using TELVENEX.Common.Web;
 using QMFrameWork.WebUI.Attribute;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

@@ -12,6 +12,7 @@ using QMFrameWork.Common.Serialization;
 using QMFrameWork.WebUI.Message;
 using System.Data;
 using QMFrameWork.WebUI.Util;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

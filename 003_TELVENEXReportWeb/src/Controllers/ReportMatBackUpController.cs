@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.Web.Mvc;
 using System.Data;
 using QMFrameWork.Common.Serialization;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

@@ -13,6 +13,7 @@ using TELVENEX.Common.Web.Controllers;
 using QMFrameWork.Common.Serialization;
 using QMFrameWork.WebUI.Util;
 using QMFrameWork.WebUI.Menu;
+using TELVENEX.Entity;
 namespace TELVENEX.Report.Web.Controllers
 {
     public class ReportMatLowUppController : QController

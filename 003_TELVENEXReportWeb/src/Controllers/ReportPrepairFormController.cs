@@ -10,6 +10,7 @@ using QMFrameWork.WebUI.DataSource;
 using QMFrameWork.WebUI.Attribute;
 using QMFrameWork.Data;
 using QMFrameWork.WebUI.Util;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {

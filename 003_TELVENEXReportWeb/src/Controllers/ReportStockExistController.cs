@@ -26,6 +26,7 @@ using QMFrameWork.Common;
 
 using TELVENEX.MD.Entity.Dict;
 using QMFrameWork.Common.Serialization;
+using TELVENEX.Entity;
 
 
 

@@ -20,6 +20,7 @@ using QMFrameWork.Data;
 using QMFrameWork.Data.Conditions;
 using TELVENEX.Common.Web;
 using TELVENEX.Common.Web.Models;
+using TELVENEX.Entity;
 namespace TELVENEX.Report.Web.Controllers
 {
     /// <summary>

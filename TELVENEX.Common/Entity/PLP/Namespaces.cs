@@ -3,5 +3,5 @@
 namespace TELVENEX.PLP.Entity.DataAccess { internal static class NamespaceMarker { } }
 namespace TELVENEX.PLP.Entity.Business { internal static class NamespaceMarker { } }
 namespace TELVENEX.Model.Global { internal static class NamespaceMarker { } }
-namespace TELVENEX.MDService { internal static class NamespaceMarker { } }
 namespace PLPCommon.Code { internal static class NamespaceMarker { } }
+namespace TELVENEX.PLP.Entity.Sys { internal static class NamespaceMarker { } }

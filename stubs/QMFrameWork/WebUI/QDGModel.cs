@@ -12,7 +12,6 @@ namespace System.Web.Mvc.Html
         {
             rownumbers = true;
             pagination = true;
-            PageSize = 15;
             pageName = GetType().Name;
         }
 
@@ -30,8 +29,18 @@ namespace System.Web.Mvc.Html
         /// <summary>Rows per page, when the model sets one.</summary>
         public string InitPageSize { get; set; }
         public string pageSize { get; set; }
-        /// <summary>The framework's rows per page (15), used when neither pageSize nor InitPageSize is set.</summary>
-        public int PageSize { get; set; }
+        /// <summary>
+        /// The framework's rows per page: appSettings "PageSize", else 15. Not public, so that the
+        /// model binder, which ignores case, does not take it for pageSize.
+        /// </summary>
+        protected internal int PageSize
+        {
+            get
+            {
+                int n;
+                return int.TryParse(System.Configuration.ConfigurationManager.AppSettings["PageSize"], out n) && n > 0 ? n : 15;
+            }
+        }
         public Dictionary<string, string> propertyParameter { get; set; }
     }
 }

@@ -2,4 +2,3 @@
 namespace TELVENEX.PLP.Web.Code { internal static class NamespaceMarker { } }
 namespace TELVENEX.PLP.Web.Models.Common { internal static class NamespaceMarker { } }
 namespace TELVENEX.PLP.Web.Models.Bus.StoragIn { internal static class NamespaceMarker { } }
-namespace Common { internal static class NamespaceMarker { } }
