@@ -9,7 +9,7 @@ using QMFrameWork.WebUI.Util;
 using TELVENEX.Common.Web.Controllers;
 namespace TELVENEX.Report.Web.Controllers
 {
-    public class DictController : Controller
+    public partial class DictController : Controller
     {
         /// <summary>
         /// 载入数据库级别下拉框数据源

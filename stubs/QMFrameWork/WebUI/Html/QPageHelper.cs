@@ -112,7 +112,7 @@ namespace System.Web.Mvc.Html
             {
                 string kind = InputKind(p);
                 DGColumnAttribute dg = Attr<DGColumnAttribute>(p);
-                if (kind == null || kind == "hidden" || kind == "textarea" || (dg != null && dg.Hidden)) continue;
+                if (kind == null || p.PropertyType != typeof(string) || kind == "hidden" || kind == "textarea" || (dg != null && dg.Hidden)) continue;
                 sb.Append("<label>" + HttpUtility.HtmlEncode(Caption(p)) + " " + Input(model, p, false) + "</label> ");
             }
             sb.Append("<button type=\"submit\">查询</button></form>");

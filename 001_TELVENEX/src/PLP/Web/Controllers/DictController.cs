@@ -27,7 +27,7 @@ namespace TELVENEX.PLP.Web.Controllers
     /// Each action turns one service call's list into ComboboxResult items (ID = key, Text = code)
     /// and returns that list serialized as plain content.
     /// </summary>
-    public class DictController : QController
+    public partial class DictController : QController
     {
         /// <summary>
         /// Text of the blank first item in the plant list. Its ID is empty, so picking it sends no
