@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # TELVENEX: build, start, stop and test the three web apps.
 #   bash run.sh build   dotnet build TELVENEX.sln (each app's dlls land in <webroot>/bin/)
-#   bash run.sh start   MariaDB + database telvenex, one fastcgi-mono-server4 per app, nginx; prints the URLs
+#   bash run.sh start   MariaDB + database telvenex (TELVENEX.Service/sql, then stubs/*/sql), one fastcgi-mono-server4 per app, nginx; prints the URLs
 #   bash run.sh stop    stops what start started (MariaDB only when run.sh started it)
 #   bash run.sh test [xunit args]   build, start, run tests/bin/TELVENEX.Tests.dll, stop what it started
 # Overrides: TELVENEX_RUN (run dir, default /tmp/telvenex-run), TELVENEX_APPS ("webroot:port ..."),
@@ -55,7 +55,7 @@ start_db() {
       [ -n "$f" ] || continue
       say "  loading ${f#"$ROOT"/}"
       "${sql[@]}" "$DB" <"$f" || { "${sql[@]}" -e "DROP DATABASE $DB"; die "loading $f failed (database dropped)"; }
-    done < <(shopt -s nullglob; printf '%s\n' "$SQL_DIR"/*.sql | LC_ALL=C sort)
+    done < <(shopt -s nullglob; printf '%s\n' "$SQL_DIR"/*.sql | LC_ALL=C sort; printf '%s\n' "$ROOT"/stubs/*/sql/*.sql | LC_ALL=C sort)
   fi
   "${sql[@]}" -e "CREATE USER IF NOT EXISTS '$DB'@'127.0.0.1' IDENTIFIED BY '$DB';
     CREATE USER IF NOT EXISTS '$DB'@'localhost' IDENTIFIED BY '$DB';
