@@ -238,6 +238,8 @@ namespace TELVENEX.ServicesAgent
         SuppReqIPPCMsg,
         SuppReqTrySuccess,
         SupplyReqSAP,
+        SupplyReqSAPMake,
+        SupplyReqSAPSave,
         UpdateInOrderWayBill
     }
 

@@ -119,6 +119,7 @@ namespace TELVENEX.PLP.Web.Controllers
                     // Keeps the returned record in session so later steps of the same goods-in can
                     // build on it.
                     Session["STOCK"] = model.ReturnModel;
+                    Session["SAPINFO"] = model.dt;
                     return Json(JsonConvertHelper.GetSerializes(model.dt));
                 }
             }
@@ -150,6 +151,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 result.JBARCODE = result.JBARCODE.Substring(0, 20);
             }
 
+            model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(BusService.GetStockByMHU.ToString(), result);
             if (!model.result)
             {
                 // Exact string match: this message alone keeps its table in the reply, and any
@@ -553,6 +555,7 @@ namespace TELVENEX.PLP.Web.Controllers
             }
             string strReturn = string.Empty;
 
+            model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(BusService.GetStockByMHU.ToString(), result);
             if (!model.result)
             {
                 return this.Json("1" + model.msg);
@@ -587,13 +590,14 @@ namespace TELVENEX.PLP.Web.Controllers
                 result.BINID = "";
             }
 
+            model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(BusService.GetStockByMHU.ToString(), result);
             if (model.result)
             {
                 return this.Json("");
             }
             else
             {
-                strReturn = "1" + strReturn;
+                strReturn = "1" + model.msg;
                 return this.Json(strReturn);
             }
         }
@@ -617,6 +621,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 result.BINID = "";
             }
 
+            model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(BusService.GetStockByMHU.ToString(), result);
             if (model.result)
             {
                 return this.Json("");
@@ -671,6 +676,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
             // A returned record wins over the result flag, so a record is shown even when the call
             // is marked failed.
+            model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(BusService.InIsBack.ToString(), result);
             if (model.ReturnModel != null)
             {
                 Session["STOCK"] = model.ReturnModel;
@@ -802,6 +808,7 @@ namespace TELVENEX.PLP.Web.Controllers
             result.INOROUT = "2";
             try
             {
+                model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(PLPService.PrdStockOut.ToString(), result);
                 if (model.result)
                 {
                     strRecord = "" + strRecord;
@@ -880,6 +887,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
             try
             {
+                model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(PLPService.PrdStockOut.ToString(), result);
                 strRecord = model.msg;
                 return this.Json(strRecord);
             }
@@ -907,6 +915,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
             try
             {
+                model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(PLPService.PrdStockOut.ToString(), result);
                 if (model.result)
                 {
                     model.msg = "";
@@ -944,6 +953,7 @@ namespace TELVENEX.PLP.Web.Controllers
             result.MustOut = "1";
             try
             {
+                model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(PLPService.PrdStockOut.ToString(), result);
                 if (model.result)
                 {
                     strRecord = "";
@@ -980,6 +990,7 @@ namespace TELVENEX.PLP.Web.Controllers
             result.MustOut = "1";
             try
             {
+                model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(PLPService.PrdStockOut.ToString(), result);
                 if (model.result)
                 {
                     model.msg = "";
@@ -1011,6 +1022,7 @@ namespace TELVENEX.PLP.Web.Controllers
             result.MustOut = "1";
             try
             {
+                model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(PLPService.PrdStockOut.ToString(), result);
                 if (model.result)
                 {
                     strRecord = "";
@@ -1106,15 +1118,16 @@ namespace TELVENEX.PLP.Web.Controllers
                 result.ET_ITA = new DataTable();
                 string strReturn1 = string.Empty;
 
+                model = equipService.InvokeServiceFunction<PublicModel<HStockOutSap>>(BusService.SupplyReqSAPMake.ToString(), result);
                 if (!model.result)
                 {
-                    return GetJsViewResult(string.Format("window.dialogArguments.document.getElementById('MinPrice').innerText='" + model.msg + "';" + "window.opener=null;" + "window.close();", AppResource.SaveMessge));
+                    return GetJsViewResult(string.Format("(window.dialogArguments || parent).document.getElementById('MinPrice').innerText='" + model.msg + "';" + "window.opener=null;" + "window.close();", AppResource.SaveMessge));
                 }
                 // STATUS 9 means the requisition has already gone through, so the dialog shows
                 // success and closes without a supplier choice.
                 if (model.result && model.STATUS == 9)
                 {
-                    return GetJsViewResult(string.Format("window.dialogArguments.document.getElementById('MinPriceG').innerText='要货成功';" + "window.opener=null;" + "window.close();", AppResource.SaveMessge));
+                    return GetJsViewResult(string.Format("(window.dialogArguments || parent).document.getElementById('MinPriceG').innerText='要货成功';" + "window.opener=null;" + "window.close();", AppResource.SaveMessge));
                 }
                 else
                 {
@@ -1171,6 +1184,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 // message to the page.
                 sapmodel.TABLEMAKE = sapmodel.TABLEMAKE.Select("LIFNR = '" + (make ?? "").Replace("'", "''") + "'").CopyToDataTable();
 
+                model = equipService.InvokeServiceFunction<PublicModel<HStockOutSap>>(BusService.SupplyReqSAPSave.ToString(), sapmodel);
                 if (model.result)
                 {
                     return Json("");
@@ -1310,6 +1324,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 result.JBARCODE = result.JBARCODE.Substring(0, 20);
             }
 
+            model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(BusService.GetStockByMHU.ToString(), result);
             if (!model.result)
             {
                 return this.Json("1" + model.msg);
@@ -1366,6 +1381,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 result.JBARCODE = result.JBARCODE.Substring(0, 20);
             }
 
+            model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(BusService.GetStockByMHU.ToString(), result);
             if (!model.result)
             {
                 return this.Json("1" + model.msg);
@@ -1452,6 +1468,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
             // A true result answers "1"+message and a false one "2"+message, the reverse of how
             // "1" is used by the goods-in lookups above.
+            model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(BusService.GetStockByMHU.ToString(), result);
             if (model.result)
             {
                 return this.Json("1" + model.msg);
