@@ -90,11 +90,12 @@ namespace TELVENEX.PLP.BLL.Bus
             if (string.IsNullOrEmpty(bin)) bin = rec.BINID;
             if (string.IsNullOrEmpty(bin)) return Answer(true, "请扫描库位", rec, label);
             PublicModel<Stock> r = PutIn(rec, bin, s.WORKSTATIONID, 0);
-            // Stored on another bin than the label's: still a goods-in, told as a difference.
+            // Stored on another bin than the label's: done, but answered as a difference (result
+            // false with this exact text, which StoragecheckBinInMsg shows with the row).
             if (r.result && !string.IsNullOrEmpty(sysBin) && sysBin != rec.BINNO)
             {
+                r.result = false;
                 r.msg = "PLP入库成功,存在差异";
-                r.ReturnModel.BINNO = sysBin;
             }
             return r;
         }
@@ -107,10 +108,10 @@ namespace TELVENEX.PLP.BLL.Bus
             return err != null ? Answer(false, err, null, null) : Answer(true, "待入库", rec, label);
         }
 
-        /// <summary>Bins kept for the label's part on the workstation's line (any line when none given).</summary>
+        /// <summary>Bins open for goods-in that keep the part, on the workstation's line (any line when none given).</summary>
         private static DataTable Bins(string materialId, string workStation)
         {
-            return DataFactory.Query("SELECT b.BINID, b.BINNO, b.BINNAME FROM StorageBin b WHERE IFNULL(b.FLGDEL, '0') <> '1' AND (b.MATERIALID = @p0 OR EXISTS (SELECT 1 FROM MaterialStorageBin m WHERE m.BINID = b.BINID AND m.MATERIALID = @p0))"
+            return DataFactory.Query("SELECT b.BINID, b.BINNO, b.BINNAME FROM StorageBin b WHERE IFNULL(b.FLGDEL, '0') <> '1' AND IFNULL(b.INSTORAGELOCK, '0') <> '1' AND (b.MATERIALID = @p0 OR EXISTS (SELECT 1 FROM MaterialStorageBin m WHERE m.BINID = b.BINID AND m.MATERIALID = @p0))"
                 + " AND (@p1 = '' OR b.LINEID = (SELECT LINEID FROM WorkStation WHERE WORKSTATID = @p1 OR WORKSTATIONNO = @p1 LIMIT 1)) ORDER BY b.BINNO", materialId, workStation ?? "");
         }
 
