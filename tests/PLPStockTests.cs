@@ -115,6 +115,7 @@ namespace TELVENEX.Tests
                 Assert.StartsWith("1|", bins);
                 Assert.Contains(y.Bin2, bins);
                 Assert.Equal("2|[]", Scan(app, "GetBinByWorkStation", "JBARCODE", a, "WORKSTATIONID", y.WsOther));
+                Assert.Equal("1标签不存在：SHORT", Scan(app, "NewStockIn", "JBARCODE", "short", "BINID", "", "BIN", "", "WORKSTATIONID", "", "WORKSTATION", ""));
                 Assert.StartsWith("S[", Scan(app, "NewStockIn", "JBARCODE", a, "BINID", "", "BIN", "", "WORKSTATIONID", y.WsOther, "WORKSTATION", ""));
                 Assert.Equal("", Stored(a));
                 Assert.Equal("1该标签已入库，库位：无库位", Scan(app, "NewStockIn", "JBARCODE", a, "BINID", y.Bin1, "BIN", "", "WORKSTATIONID", "", "WORKSTATION", ""));
@@ -273,7 +274,7 @@ namespace TELVENEX.Tests
                 Assert.Contains("value=\"V2\"", dialog);
                 Assert.Equal("", Scan(app, "Save", "make", "V2"));
                 Assert.Equal("V2", Convert.ToString(TestDb.Scalar("SELECT LIFNR FROM SAP_SUPPLYREQ WHERE MATHU = @p0", a)));
-                Assert.Contains("MinPrice').innerText='标签不存在", app.Ok(app.Get("/Stock/BindMakeTable?JBARCODE=NOSUCHLABEL000000000&WORKNO=&MATSORTNO=")));
+                Assert.Contains("MinPrice').innerText='标签不存在'", app.Ok(app.Get("/Stock/BindMakeTable?JBARCODE=NOSUCHLABEL000000000&WORKNO=&MATSORTNO=")));
 
                 Assert.Equal("该供应商不供此零件：V9", Scan(app, "SaveH", "make", "V9", "MATHU", a));
                 Assert.Equal("", Scan(app, "SaveH", "make", "V1", "MATHU", a));

@@ -221,7 +221,7 @@ namespace TELVENEX.PLP.BLL.Bus
         public PublicModel<HStockOutSap> SupplyReqSAPMake(HStockOutSap s)
         {
             string matNo = MaterialOf(s.JBARCODE, "MATERIALNO");
-            if (string.IsNullOrEmpty(matNo)) return new PublicModel<HStockOutSap>() { msg = "标签不存在：" + Hu(s.JBARCODE) };
+            if (string.IsNullOrEmpty(matNo)) return new PublicModel<HStockOutSap>() { msg = "标签不存在" }; // no scan text: the dialog puts msg into a script
             s.TABLEMAKE = SapSupplyReq.Lines(matNo);
             if (s.TABLEMAKE.Rows.Count == 0) return new PublicModel<HStockOutSap>() { msg = "SAP中没有该零件的供应商：" + matNo };
             if (s.TABLEMAKE.Rows.Count == 1) return SupplyReqSAPSave(s);
