@@ -277,8 +277,9 @@ namespace TELVENEX.PLP.Web.Controllers
             PublicModel<Stock> model = new PublicModel<Stock>();
             Stock result = new Stock();
             DataTable table = new DataTable();
-            // Keeps the first 20 characters of the upper-cased label (a shorter scan as it is).
-            result.MATHU = JBARCODE.ToUpper().Substring(0, Math.Min(20, JBARCODE.Length));
+            // Keeps the first 20 characters of the upper-cased label; unlike the other actions,
+            // there is no length check before the cut.
+            result.MATHU = JBARCODE.ToUpper().Substring(0, 20);
             // Empty bin or workstation ids are left unset, so the service only gets the targets
             // the operator actually chose.
             if (!string.IsNullOrEmpty(BINID))
@@ -343,7 +344,7 @@ namespace TELVENEX.PLP.Web.Controllers
             PublicModel<Stock> model = new PublicModel<Stock>();
             Stock result = new Stock();
             DataTable table = new DataTable();
-            result.MATHU = JBARCODE.ToUpper().Substring(0, Math.Min(20, JBARCODE.Length));
+            result.MATHU = JBARCODE.ToUpper().Substring(0, 20);
             result.NEWWORKSTATIONID = WORKSTATIONID;
             model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(PLPService.NewBinByMatLabel.ToString(), result);
             if(model.dt.Rows.Count>0)
@@ -1111,8 +1112,8 @@ namespace TELVENEX.PLP.Web.Controllers
                 HStockOutSap result = new HStockOutSap();
                 result.WORKSTATIONNO = WORKNO;
                 result.MATSORT = MATSORTNO;
-                // Keeps the first 20 characters of the label (a shorter scan as it is).
-                result.JBARCODE = JBARCODE.Substring(0, Math.Min(20, JBARCODE.Length));
+                // Keeps the first 20 characters of the label, with no length check first.
+                result.JBARCODE = JBARCODE.Substring(0, 20);
                 result.TABLEMAKE = new DataTable();
                 result.ET_ITA = new DataTable();
                 string strReturn1 = string.Empty;
