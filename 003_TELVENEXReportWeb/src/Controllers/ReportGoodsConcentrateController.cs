@@ -33,15 +33,14 @@ namespace TELVENEX.Report.Web.Controllers
                 if (string.IsNullOrEmpty(model.BlnSearch))
                     return View(ctrmodel);
 
-                // A callback restores the saved search into the display model; any other request
-                // saves the fresh empty model as the buffer.
+                // A callback restores the saved search; any other request saves the posted search.
                 if (callBack != null && callBack.Value)
                 {
-                    TryGetSelectBuffer<GoodsConcentrateModel>(ref ctrmodel);
+                    TryGetSelectBuffer<GoodsConcentrateModel>(ref model);
                 }
                 else
                 {
-                    SetSelectBuffer<GoodsConcentrateModel>(ctrmodel);
+                    SetSelectBuffer<GoodsConcentrateModel>(model);
                 }
 
                 page = GetDataPage(model);
@@ -90,7 +89,7 @@ namespace TELVENEX.Report.Web.Controllers
         {
             // The palette has exactly 17 entries, matching the modulus below; adding or removing a
             // colour means changing both.
-            string[] colorInfo = { "#FF0F00", "#FF6600", "#FF9E01", "#FCD202", "#F8FF01", "#B0DE09", "#04D215", "#0D8EC", "#0D52D1", "#2A0CD0", "#8A0CCF", "#CD0D74", "#754DEB", "#DDDDDD", "#999999", "#333333", "#000000" };
+            string[] colorInfo = { "#FF0F00", "#FF6600", "#FF9E01", "#FCD202", "#F8FF01", "#B0DE09", "#04D215", "#0D8ECF", "#0D52D1", "#2A0CD0", "#8A0CCF", "#CD0D74", "#754DEB", "#DDDDDD", "#999999", "#333333", "#000000" };
             int mod = index % 17;
             string strColor = colorInfo[mod];
             return strColor;

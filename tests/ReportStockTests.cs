@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using Newtonsoft.Json.Linq;
+using NPOI.HSSF.UserModel;
+using Xunit;
+
+namespace TELVENEX.Tests
+{
+    /// <summary>Report web (8083): stock, kanban, request, backup, low/high stock, move and prepared-form reports (issue 11).</summary>
+    public class ReportStockTests
+    {
+        private static Dictionary<string, string> Form(params string[] kv)
+        {
+            Dictionary<string, string> d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        private static JObject Grid(AppClient app, string url, params string[] kv)
+        {
+            Dictionary<string, string> f = Form(kv);
+            if (!f.ContainsKey("page")) { f["page"] = "1"; f["rows"] = "20"; }
+            return JObject.Parse(app.Ok(app.Post(url, f, true)));
+        }
+
+        /// <summary>The sheet's rows (below the header) of an exported .xls.</summary>
+        private static List<string[]> Xls(HttpResponseMessage res)
+        {
+            Assert.Equal("application/vnd.ms-excel", res.Content.Headers.ContentType.MediaType);
+            HSSFWorkbook wb = new HSSFWorkbook(new MemoryStream(res.Content.ReadAsByteArrayAsync().Result));
+            var sheet = wb.GetSheetAt(0);
+            List<string[]> rows = new List<string[]>();
+            for (int i = 1; i <= sheet.LastRowNum; i++)
+                rows.Add(sheet.GetRow(i).Cells.Select(c => c.ToString()).ToArray());
+            return rows;
+        }
+
+        private static void Request(string id, string mathu, string matno, string date, params object[] more)
+        {
+            TestDb.Execute("INSERT INTO RequestMaterial (REQUESTID, MATHU, MATERIALID, MATERIALNO, CORPCODE, WERKSNO, REQUESTDATE, MATCOUNT) VALUES (@p0, @p1, @p2, @p3, 'C1', 'W1', @p4, 5)",
+                id, mathu, "m" + matno, matno, DateTime.Parse(date));
+        }
+
+        [Fact]
+        public void GoodsConcentrate_counts_requests_per_slot_and_exports()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("GC");
+                Request(mat + "1", mat + "1", mat, "2025-03-04 08:10");
+                Request(mat + "2", mat + "2", mat, "2025-03-04 09:50");
+                Request(mat + "3", mat + "3", mat, "2025-03-04 13:05");
+                Assert.DoesNotContain("08:00-10:00", app.Ok(app.Get("/ReportGoodsConcentrate/GoodsConcentrateList")));
+                string page = app.Ok(app.Post("/ReportGoodsConcentrate/GoodsConcentrateList", Form("REQUESTTIME", "2025-03-04", "StatisticalTime", "120", "MATERIALNO", mat, "BlnSearch", "1")));
+                Assert.Contains("{\"times\":\"08:00-10:00\",\"rate\":\"2\",\"color\":\"#F8FF01\"}", page);
+                Assert.Contains("{\"times\":\"12:00-14:00\",\"rate\":\"1\"", page);
+                Assert.Contains("\"times\":\"22:00-24:00\"", page);
+                List<string[]> rows = Xls(app.Post("/ReportGoodsConcentrate/ExportExcel", Form("REQUESTTIME", "2025-03-04", "StatisticalTime", "60", "MATERIALNO", mat)));
+                Assert.Equal(24, rows.Count);
+                Assert.Equal(new[] { "2025-03-04", "09:00-10:00", "1" }, rows[9]);
+            }
+        }
+    }
+}
