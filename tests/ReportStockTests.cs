@@ -63,5 +63,21 @@ namespace TELVENEX.Tests
                 Assert.Equal(new[] { "2025-03-04", "09:00-10:00", "1" }, rows[9]);
             }
         }
+
+        [Fact]
+        public void ImportStorage_lists_by_sync_date_and_exports_ticked_or_all_rows()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("IS");
+                TestDb.Execute("INSERT INTO ReportImportStorageInfo (RUKUID, R3GRN, MATNR, WERKS, MENGE, CREATEDATE, STATUS) VALUES (@p0, 'G1', @p1, 'W1', 3, '2025-02-01 10:00', '1'), (@p2, 'G2', @p1, 'W1', 4, '2025-02-03 10:00', '0')", mat + "a", mat, mat + "b");
+                Assert.Contains("/ReportImportStorage/GetList", app.Ok(app.Get("/ReportImportStorage/ReportImportStorageList")));
+                JObject page = Grid(app, "/ReportImportStorage/GetList", "MATNR", mat, "CREATEDATEBEGIN", "2025-02-02", "CREATEDATEEND", "2025-02-03");
+                Assert.Equal(1, (int)page["total"]);
+                Assert.Equal(mat + "b", (string)page["rows"][0]["RUKUID"]);
+                Assert.Single(Xls(app.Post("/ReportImportStorage/ExportExcel", Form("MATNR", mat, "selectKey", mat + "a"))));
+                Assert.Equal(2, Xls(app.Post("/ReportImportStorage/ExportExcel", Form("MATNR", mat))).Count);
+            }
+        }
     }
 }

@@ -73,11 +73,11 @@ namespace TELVENEX.Report.Web.Controllers
                 data = GetModel<ReportImportStorageModel>();
                 if (callBack == true)
                 {
-                    TryGetSelectBuffer(ref codition);//先输出
+                    TryGetSelectBuffer(ref data);//先输出
                 }
                 else
                 {
-                    SetSelectBuffer(codition);//先存储
+                    SetSelectBuffer(data);//先存储
                 }
                 //1.取出此次分布的页及行
                 dp = GetDataPage(data);
@@ -135,7 +135,7 @@ namespace TELVENEX.Report.Web.Controllers
                 list = agent.InvokeServiceFunction<DataTable>(ReportService.GetReportImportStorageListToExcel.ToString(), data);
 
                 //取选中行
-                if (keys != "")
+                if (!string.IsNullOrEmpty(keys))
                 {
                     if (list != null && list.Rows.Count > 0)
                     {
