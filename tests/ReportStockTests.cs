@@ -79,5 +79,26 @@ namespace TELVENEX.Tests
                 Assert.Equal(2, Xls(app.Post("/ReportImportStorage/ExportExcel", Form("MATNR", mat))).Count);
             }
         }
+
+        [Fact]
+        public void InnerRequest_needs_the_search_flag_filters_request_and_print_dates_and_exports_ids()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("IR");
+                Request(mat + "1", mat + "1", mat, "2025-01-05 08:10");
+                Request(mat + "2", mat + "2", mat, "2025-01-06 08:50");
+                TestDb.Execute("UPDATE RequestMaterial SET PRINTDATE = '2025-01-05 09:00', PRINTUSER = 'u1' WHERE REQUESTID = @p0", mat + "1");
+                string list = app.Ok(app.Get("/ReportInnerRequest/InnerRequestList"));
+                Assert.Contains("name=\"REQUESTDATEBEGIN\" value=\"" + DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd") + "\"", list);
+                Assert.Equal(0, (int)Grid(app, "/ReportInnerRequest/GetList", "MATERIALNO", mat)["total"]);
+                Assert.Equal(2, (int)Grid(app, "/ReportInnerRequest/GetList", "FirstInFlag", "1", "MATERIALNO", mat)["total"]);
+                Assert.Equal(1, (int)Grid(app, "/ReportInnerRequest/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "REQUESTDATEBEGIN", "2025-01-06", "REQUESTDATEEND", "2025-01-06")["total"]);
+                JObject printed = Grid(app, "/ReportInnerRequest/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "PRINTDATEBEGIN", "2025-01-05", "PRINTDATEEND", "2025-01-05");
+                Assert.Equal("09:00:00|u1", (string)printed["rows"].Single()["PRINTTIME"] + "|" + (string)printed["rows"][0]["PRINTUSER"]);
+                Assert.Single(Xls(app.Post("/ReportInnerRequest/ExportExcel", Form("MATERIALNO", mat, "ids", mat + "2"))));
+                Assert.Equal(2, Xls(app.Post("/ReportInnerRequest/ExportExcel", Form("MATERIALNO", mat, "ids", ""))).Count);
+            }
+        }
     }
 }

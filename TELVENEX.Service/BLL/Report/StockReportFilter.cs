@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Data;
+using QMFrameWork.Data;
+using TELVENEX.Entity;
 
 namespace TELVENEX.Report.BLL
 {
@@ -37,5 +40,37 @@ namespace TELVENEX.Report.BLL
         }
 
         public StockReportFilter Raw(string cond) { Sql += " AND " + cond; return this; }
+
+        /// <summary>For each named string property of e that is filled: "=" for an ...ID key, LIKE otherwise, on the column t.name.</summary>
+        public StockReportFilter Fields(object e, params string[] names)
+        {
+            foreach (string n in names)
+            {
+                string v = e == null ? null : e.GetType().GetProperty(n).GetValue(e, null) as string;
+                if (n.EndsWith("ID")) Eq("t." + n, v); else Like("t." + n, v);
+            }
+            return this;
+        }
+
+        /// <summary>One page of the rows of select (columns named as the entity's properties) that pass the filter.</summary>
+        public DataPage Page(string select, DataPage page, string orderBy)
+        {
+            return DataFactory.QueryPage(page, "SELECT * FROM (" + select + ") t" + Sql, orderBy, Args.ToArray());
+        }
+
+        /// <summary>All rows of select that pass the filter (exports).</summary>
+        public DataTable Table(string select, string orderBy)
+        {
+            return DataFactory.Query("SELECT * FROM (" + select + ") t" + Sql + " ORDER BY " + orderBy, Args.ToArray());
+        }
+
+        /// <summary>The page, or the exception that stopped it, as the list actions read it.</summary>
+        public static DataResult<DataPage> Result(Func<DataPage> query)
+        {
+            DataResult<DataPage> res = new DataResult<DataPage>();
+            try { res.Result = query(); res.IsSuccess = true; }
+            catch (Exception ex) { res.Ex = ex; }
+            return res;
+        }
     }
 }
