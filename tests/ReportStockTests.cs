@@ -100,5 +100,25 @@ namespace TELVENEX.Tests
                 Assert.Equal(2, Xls(app.Post("/ReportInnerRequest/ExportExcel", Form("MATERIALNO", mat, "ids", ""))).Count);
             }
         }
+
+        [Fact]
+        public void KanbanDelete_lists_undeleted_kanbans_as_json_and_marks_the_selected_deleted()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("KD");
+                Request(mat + "1", mat + "1", mat, "2025-01-05 08:10");
+                Request(mat + "2", mat + "2", mat, "2025-01-06 08:50");
+                app.Ok(app.Post("/Account/Login", Form("userName", "lisi")));
+                Assert.Contains("/ReportKanbanDelete/GetList", app.Ok(app.Get("/ReportKanbanDelete/KanbanDeleteList")));
+                JObject page = Grid(app, "/ReportKanbanDelete/GetList", "Material", mat);
+                Assert.Equal(new[] { mat + "2", mat + "1" }, page["rows"].Select(r => (string)r["RequestHU"]).ToArray());
+                Assert.Contains("已删除 1 条看板", app.Ok(app.Post("/ReportKanbanDelete/KanbanDeleteMethod", Form("selectKey", mat + "1"))));
+                Assert.Equal(mat + "2", (string)Grid(app, "/ReportKanbanDelete/GetList", "Material", mat)["rows"].Single()["RequestHU"]);
+                Assert.Equal("lisi", TestDb.Scalar("SELECT DELREQUESTUSER FROM RequestMaterial WHERE REQUESTID = @p0 AND DELREQUESTDATE IS NOT NULL", mat + "1"));
+                // a kanban already deleted is not deleted again
+                Assert.Contains("已删除 0 条看板", app.Ok(app.Post("/ReportKanbanDelete/KanbanDeleteMethod", Form("selectKey", mat + "1"))));
+            }
+        }
     }
 }

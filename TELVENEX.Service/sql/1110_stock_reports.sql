@@ -3,3 +3,7 @@
 -- When and by whom an inner-kanban request was printed (内看板要货信息: PRINTDATE/PRINTTIME/PRINTUSER).
 ALTER TABLE RequestMaterial ADD COLUMN IF NOT EXISTS PRINTDATE DATETIME NULL;
 ALTER TABLE RequestMaterial ADD COLUMN IF NOT EXISTS PRINTUSER VARCHAR(36);
+
+-- Supplier and carrier of a kanban request (看板删除/看板基础信息查询/到货及时性: Supplier, LIFNR_MAKE, CARRIER, ChunYun).
+ALTER TABLE RequestMaterial ADD COLUMN IF NOT EXISTS LIFNR_MAKE VARCHAR(10);
+ALTER TABLE RequestMaterial ADD COLUMN IF NOT EXISTS CARRIER VARCHAR(20);

@@ -66,9 +66,13 @@ namespace TELVENEX.Report.Web.Controllers
                     // can restore the same search.
                     SetSelectBuffer<KanbanDeleteModel>(kanbanDeleteModel);
                 }
-                // This returns the full list view, not grid JSON, even though the view's grid url
-                // points to this action.
-                return View("KanbanDeleteList", kanbanDeleteModel);
+                DataPage page = GetServiceAgent().InvokeServiceFunction<DataPage>("ReportKanbanDeleteBLL_GetList", kanbanDeleteModel.RequestHU, kanbanDeleteModel.Material,
+                    kanbanDeleteModel.RequestUser, kanbanDeleteModel.Factory, kanbanDeleteModel.Location, kanbanDeleteModel.RequestPlace, kanbanDeleteModel.Supplier,
+                    kanbanDeleteModel.ChunYun, GetDataPage(kanbanDeleteModel));
+                DateGridResult<Dictionary<string, object>> grid = new DateGridResult<Dictionary<string, object>>();
+                grid.Total = page.RecordCount;
+                grid.Rows = JsonConvertHelper.GetDeserialize<List<Dictionary<string, object>>>(page.Result.ToString());
+                return Content(grid.GetJsonSource());
             }
             catch (Exception ex)
             {
@@ -88,8 +92,8 @@ namespace TELVENEX.Report.Web.Controllers
             string[] arrKeys = selectKey.Split(":".ToCharArray());
             try
             {
-              // Only the list is re-rendered from the buffered criteria; the split keys are not
-              // used.
+              int n = GetServiceAgent().InvokeServiceFunction<int>("ReportKanbanDeleteBLL_Delete", arrKeys, AccountController.GetLoginInfo().UserName);
+              SetMessage("已删除 " + n + " 条看板。");
               return KanbanDeleteList(true);
             }
             catch (Exception ex)

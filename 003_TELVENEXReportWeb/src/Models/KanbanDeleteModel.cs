@@ -18,7 +18,7 @@ namespace TELVENEX.Report.Web.Models
         /// <summary>
         /// 条码号
         /// </summary>
-        [DGColumn(Width = 100, Sortable = true, DataAlign = DataAlign.Center, frozenColumns = true)]
+        [DGColumn(Width = 100, Sortable = true, DataAlign = DataAlign.Center, frozenColumns = true, PrimaryKey = true)]
         [InputType(inputType.Text)]
         [HTMLInput(required = true, MaxLength = 20, UpdateRead = true)]
         [Description("条码号")]
