@@ -120,5 +120,42 @@ namespace TELVENEX.Tests
                 Assert.Contains("已删除 0 条看板", app.Ok(app.Post("/ReportKanbanDelete/KanbanDeleteMethod", Form("selectKey", mat + "1"))));
             }
         }
+
+        private static void Kanbans(string mat)
+        {
+            TestDb.Execute("INSERT INTO RequestMaterial (REQUESTID, MATHU, MATERIALID, MATERIALNO, WERKSNO, CORPCODE, REQUESTDATE, LIFNR_MAKE, CARRIER, MATSORT, RECEIVEED, MATCOUNT) VALUES"
+                + " (@p0, @p0, 'm1', @p3, 'W1', 'C1', '2025-01-05 08:10', 'S1', 'K1', '01', '1', 5), (@p1, @p1, 'm1', @p3, 'W1', 'C1', '2025-01-06 08:50', 'S2', 'K1', '02', NULL, 7),"
+                + " (@p2, @p2, 'm2', @p4, 'W1', 'C1', '2025-01-06 09:50', 'S2', 'K2', '03', NULL, 2)", mat + "1", mat + "2", mat + "3", mat + "A", mat + "B");
+            TestDb.Execute("INSERT INTO StoragDynamic (STOCKINFOID, MATHU, MATERIALNO, DYNAMICSTATUS, CREATEDATE, CREATEUSER, MATCOUNT) VALUES (@p0, @p1, @p2, '3', '2025-01-05 10:00', 'wang', 5), (@p3, @p1, @p2, '4', '2025-01-05 12:00', 'li', 5)",
+                mat + "i", mat + "1", mat + "A", mat + "o");
+        }
+
+        [Fact]
+        public void KanbanQuery_counts_by_part_sort_and_step_and_gives_each_layout_from_the_stored_search()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("KQ");
+                Kanbans(mat);
+                TestDb.Execute("UPDATE RequestMaterial SET DELREQUESTDATE = NOW() WHERE REQUESTID = @p0", mat + "3");
+                Assert.Contains("基于零件号+工厂+承运商", app.Ok(app.Get("/ReportKanbanQuery/KanbanQueryList")));
+                // no result page yet: an empty grid, not an error
+                Assert.Equal(0, (int)Grid(app, "/ReportKanbanQuery/GetList")["total"]);
+                string counters = app.Ok(app.Post("/ReportKanbanQuery/KanbanQueryResult1", Form("MATERIALNO", mat, "OutputLayout", "1")));
+                Assert.Matches(@"<td rowspan=""3"">3</td><th>国产化</th><td>1</td><td>1</td><td>1</td><td>1</td><td>0</td>", counters);
+                Assert.Contains("<th>自制件</th><td>1</td><td>0</td><td>0</td><td>0</td><td>1</td>", counters);
+                JObject rows = Grid(app, "/ReportKanbanQuery/GetList");
+                Assert.Equal(2, (int)rows["total"]);  // the deleted kanban is left out
+                JObject first = (JObject)rows["rows"].Single(r => (string)r["MATHU"] == mat + "1");
+                Assert.Equal("X|2025-01-05 10:00:00|X", (string)first["GRIND"] + "|" + (string)first["STOCKINDATE"] + "|" + (string)first["GIIND"]);
+                app.Ok(app.Post("/ReportKanbanQuery/KanbanQueryResult4", Form("MATERIALNO", mat, "OutputLayout", "4", "DelFlag", "1")));
+                Assert.Equal(new[] { "S1:5", "S2:7", "S2:2" }, Grid(app, "/ReportKanbanQuery/GetList")["rows"].Select(r => (string)r["LIFNR_MAKE"] + ":" + (int)r["MATCOUNT"]).ToArray());
+                app.Ok(app.Post("/ReportKanbanQuery/DirectResult", Form("MATERIALNO", mat, "OutputLayout", "6")));
+                Assert.Equal("wang", (string)Grid(app, "/ReportKanbanQuery/GetList")["rows"].Single()["INUSER"]);
+                app.Ok(app.Post("/ReportKanbanQuery/DirectResult", Form("MATERIALNO", mat, "OutputLayout", "2", "GrindFlag", "1")));
+                List<string[]> xls = Xls(app.Post("/ReportKanbanQuery/ExportExcel", Form()));
+                Assert.Equal(new[] { mat + "A", "W1", "5" }, xls.Single());
+            }
+        }
     }
 }

@@ -7,3 +7,10 @@ ALTER TABLE RequestMaterial ADD COLUMN IF NOT EXISTS PRINTUSER VARCHAR(36);
 -- Supplier and carrier of a kanban request (看板删除/看板基础信息查询/到货及时性: Supplier, LIFNR_MAKE, CARRIER, ChunYun).
 ALTER TABLE RequestMaterial ADD COLUMN IF NOT EXISTS LIFNR_MAKE VARCHAR(10);
 ALTER TABLE RequestMaterial ADD COLUMN IF NOT EXISTS CARRIER VARCHAR(20);
+
+-- Stock movements (StoragDynamic, DYNAMICSTATUS = DynamicTypeEnum code: 3 stock-in, 4 stock-out, 8 move): who booked them,
+-- the quantity, batch and supplier (入库信息查询/出库查询/移库记录/看板基础信息查询).
+ALTER TABLE StoragDynamic ADD COLUMN IF NOT EXISTS CREATEUSER VARCHAR(36);
+ALTER TABLE StoragDynamic ADD COLUMN IF NOT EXISTS MATCOUNT INT NOT NULL DEFAULT 0;
+ALTER TABLE StoragDynamic ADD COLUMN IF NOT EXISTS BATCH VARCHAR(30);
+ALTER TABLE StoragDynamic ADD COLUMN IF NOT EXISTS LIFNR_MAKE VARCHAR(10);

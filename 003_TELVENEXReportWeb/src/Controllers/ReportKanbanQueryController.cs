@@ -241,9 +241,9 @@ namespace TELVENEX.Report.Web.Controllers
             KanbanQuery5Model KanbanQuery5Model = new KanbanQuery5Model();
             KanbanQuery6Model KanbanQuery6Model = new KanbanQuery6Model();
             DataPage dataPage = new DataPage();
-            // This cast relies on a result action having stored the criteria first; with no
-            // session entry the model is null and reading OutputLayout throws.
-            KanbanQueryModel kanbanQueryModel = (KanbanQueryModel)Session["KanbanSearchModel"];
+            // The criteria a result action stored; with no session entry an empty search gives an
+            // empty grid.
+            KanbanQueryModel kanbanQueryModel = (KanbanQueryModel)Session["KanbanSearchModel"] ?? new KanbanQueryModel();
             ReportKanbanQueryInfo reportKanbanQueryInfo = null;
             // OutputLayout must be one of "1" to "6"; any other value leaves reportKanbanQueryInfo
             // null and dataPage as a fresh DataPage, and the service is still called with them.
@@ -309,8 +309,8 @@ namespace TELVENEX.Report.Web.Controllers
         }
 
         /// <summary>
-        /// Only layout 1 stores the criteria in session here; layouts 2 to 6 render with whatever
-        /// criteria a previous search left, which is what their grids and exports will then use.
+        /// Stores the posted criteria in session for the chosen layout's grid and export, and shows
+        /// that layout's result page without the summary counters.
         /// </summary>
         [HandleException]
         public ActionResult DirectResult()
@@ -319,6 +319,7 @@ namespace TELVENEX.Report.Web.Controllers
             KanbanQueryModel KanbanQueryModel = GetModel<KanbanQueryModel>();
             try
             {
+                Session["KanbanSearchModel"] = KanbanQueryModel;
                 if (KanbanQueryModel.OutputLayout == "1")
                 {
                     KanbanQuery1Model kanbanQuery1Model = new KanbanQuery1Model();

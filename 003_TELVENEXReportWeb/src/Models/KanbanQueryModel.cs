@@ -34,7 +34,7 @@ namespace TELVENEX.Report.Web.Models
         /// 00:00:00 fits only the end field.
         /// </summary>
         [Description("要货日期")]
-        [HTMLInput(UpdateRead = false, required = false, MaxLength = 3)]
+        [HTMLInput(UpdateRead = false, required = false, MaxLength = 10)]
         [InputType(inputType = inputType.readonlys)]
         public string RequestTimeBegin { get; set; }
         [Description("要货日期")]
