@@ -157,5 +157,24 @@ namespace TELVENEX.Tests
                 Assert.Equal(new[] { mat + "A", "W1", "5" }, xls.Single());
             }
         }
+
+        [Fact]
+        public void KanbanTimeliness_measures_lateness_against_the_parts_lead_time_and_filters_late_or_on_time()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("TL");
+                TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, CONSUMETIME) VALUES (@p0, @p0, 60)", mat);
+                TestDb.Execute("INSERT INTO RequestMaterial (REQUESTID, MATHU, MATERIALID, MATERIALNO, REQUESTDATE, MATCOUNT) VALUES (@p0, @p0, @p2, @p2, '2025-01-05 08:00', 5), (@p1, @p1, @p2, @p2, '2025-01-05 09:00', 5)", mat + "1", mat + "2", mat);
+                TestDb.Execute("INSERT INTO StoragDynamic (STOCKINFOID, MATHU, DYNAMICSTATUS, CREATEDATE) VALUES (@p0, @p0, '3', '2025-01-05 08:30'), (@p1, @p1, '3', '2025-01-05 10:45')", mat + "1", mat + "2");
+                Assert.Contains("/ReportKanbanTimeliness/GetIsOvertimeDataSource", app.Ok(app.Get("/ReportKanbanTimeliness/KanbanTimelinessList")));
+                Assert.Equal("[{\"ID\":\"0\",\"Text\":\"所有\"},{\"ID\":\"1\",\"Text\":\"是\"},{\"ID\":\"2\",\"Text\":\"否\"}]", app.Ok(app.Get("/ReportKanbanTimeliness/GetIsOvertimeDataSource")).Replace(" ", ""));
+                JObject late = (JObject)Grid(app, "/ReportKanbanTimeliness/GetList", "MATERIALNO", mat, "IsOverTime", "1")["rows"].Single();
+                Assert.Equal(mat + "2|2025-01-05 10:00:00|45", (string)late["RequestHU"] + "|" + (string)late["YJTIME"] + "|" + (string)late["OverTime"]);
+                Assert.Equal(mat + "1", (string)Grid(app, "/ReportKanbanTimeliness/GetList", "MATERIALNO", mat, "IsOverTime", "2")["rows"].Single()["RequestHU"]);
+                Assert.Equal(1, (int)Grid(app, "/ReportKanbanTimeliness/GetList", "MATERIALNO", mat, "RequestTimeBegin", "2025-01-05T08:30")["total"]);
+                Assert.Equal(2, Xls(app.Post("/ReportKanbanTimeliness/ExportExcel", Form("MATERIALNO", mat, "IsOverTime", "0"))).Count);
+            }
+        }
     }
 }

@@ -58,15 +58,13 @@ namespace TELVENEX.Report.Web.Controllers
                 _Model = base.GetModel<KanbanTimelinessModel>();
                 if (callBack.GetValueOrDefault() && callBack != null)
                 {
-                    // _SelectModel starts as null; on a callback, filters saved earlier are loaded
-                    // into it.
-                    base.TryGetSelectBuffer<KanbanTimelinessModel>(ref _SelectModel);
+                    // On a callback the filters saved earlier replace the posted ones.
+                    base.TryGetSelectBuffer<KanbanTimelinessModel>(ref _Model);
                 }
                 else
                 {
-                    // On a fresh query the buffer is stored as null and the restored value goes
-                    // unused; the query always uses _Model from the request.
-                    base.SetSelectBuffer<KanbanTimelinessModel>(_SelectModel);
+                    // A fresh query stores its filters for a later callback.
+                    base.SetSelectBuffer<KanbanTimelinessModel>(_Model);
                 }
                 // Paging and sorting come from the request model through GetDataPage.
                 _Page = base.GetDataPage(_Model);
