@@ -176,5 +176,25 @@ namespace TELVENEX.Tests
                 Assert.Equal(2, Xls(app.Post("/ReportKanbanTimeliness/ExportExcel", Form("MATERIALNO", mat, "IsOverTime", "0"))).Count);
             }
         }
+
+        [Fact]
+        public void MatBackUp_flags_requests_past_the_warehouse_limits_and_filters_by_state()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("BU"), corp = AppClient.Unique("c");
+                TestDb.Execute("INSERT INTO MD_BACKUP (CORPID, BHTIME, SXTIME) VALUES (@p0, 30, 60)", corp);
+                TestDb.Execute("INSERT INTO RequestMaterial (REQUESTID, MATHU, MATERIALNO, CORPID, REQUESTDATE, BHDATE, RECEIVEEDDATE, MATCOUNT) VALUES"
+                    + " (@p0, @p0, @p2, @p3, '2025-01-05 08:00', '2025-01-05 08:20', '2025-01-05 10:00', 1), (@p1, @p1, @p2, @p3, '2025-01-05 09:00', '2025-01-05 09:45', '2025-01-05 10:00', 1)",
+                    mat + "1", mat + "2", mat, corp);
+                Assert.Contains("name=\"REQUESTDATEEND\" value=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "\"", app.Ok(app.Get("/ReportMatBackUp/MatBackUpList")));
+                Assert.Equal(0, (int)Grid(app, "/ReportMatBackUp/GetList", "MATERIALNO", mat)["total"]);
+                JObject page = Grid(app, "/ReportMatBackUp/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "REQUESTDATEBEGIN", "2025-01-05", "REQUESTDATEEND", "2025-01-05");
+                Assert.Equal(new[] { mat + "2|1|45|0|15", mat + "1|0|20|1|100" }, page["rows"].Select(r => string.Join("|", (string)r["MATHU"], (string)r["BHOVERFLAG"], (string)r["BHOVERDATE"], (string)r["SXOVERFLAG"], (string)r["SXOVERDATE"])).ToArray());
+                Assert.Equal(mat + "2", (string)Grid(app, "/ReportMatBackUp/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "BHOVERSTATE", "1")["rows"].Single()["MATHU"]);
+                Assert.Equal(mat + "1", (string)Grid(app, "/ReportMatBackUp/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "SXOVERSTATE", "1")["rows"].Single()["MATHU"]);
+                Assert.Equal(2, Xls(app.Post("/ReportMatBackUp/ExportExcel", Form("MATERIALNO", mat))).Count);
+            }
+        }
     }
 }
