@@ -196,5 +196,31 @@ namespace TELVENEX.Tests
                 Assert.Equal(2, Xls(app.Post("/ReportMatBackUp/ExportExcel", Form("MATERIALNO", mat))).Count);
             }
         }
+
+        /// <summary>Levels of two parts in one warehouse (part A low 3 / high 5, part B low 1 / high 2) and their boxes in stock (A 1 box, B 3 boxes).</summary>
+        private static void Levels(string mat, string corp)
+        {
+            TestDb.Execute("INSERT INTO MatLowerUpper (MATLUID, MATERIALID, MATERIALNO, CORPID, CORPCODE, LOWERNUMBER, UPPERNUMBER) VALUES (@p0, @p0, @p0, @p2, @p3, 3, 5), (@p1, @p1, @p1, @p2, @p3, 1, 2)",
+                mat + "A", mat + "B", corp, corp.Substring(0, 4));
+            TestDb.Execute("INSERT INTO Stock (STOCKINFOID, MATHU, MATERIALID, MATERIALNO, CORPID, MATCOUNT) VALUES (@p0, @p0, @p4, @p4, @p3, 10), (@p1, @p1, @p5, @p5, @p3, 4), (@p2, @p2, @p5, @p5, @p3, 4), (@p6, @p6, @p5, @p5, @p3, 4)",
+                mat + "s1", mat + "s2", mat + "s3", corp, mat + "A", mat + "B", mat + "s4");
+        }
+
+        [Fact]
+        public void MatLowUpp_lists_parts_below_low_or_above_high_and_exports_ticked_or_all()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("LU"), corp = AppClient.Unique("w");
+                Levels(mat, corp);
+                Assert.Contains("/ReportMatLowUpp/GetList", app.Ok(app.Get("/ReportMatLowUpp/List")));
+                JObject page = Grid(app, "/ReportMatLowUpp/GetList", "FirstInFlag", "1", "MATERIALNO", mat);
+                Assert.Equal(new[] { mat + "A|L|1|3|2|", mat + "B|U|3|2||1" }, page["rows"].Select(r => string.Join("|", (string)r["MATERIALNO"], (string)r["LOWUPFLAG"], (string)r["HUSUM"], (string)r["ALERTNUM"], (string)r["LOWNUM"], (string)r["UPNUM"])).ToArray());
+                Assert.Equal(mat + "B", (string)Grid(app, "/ReportMatLowUpp/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "LOWUPFLAG", "U")["rows"].Single()["MATERIALNO"]);
+                Assert.Equal(mat + "A", Xls(app.Post("/ReportMatLowUpp/ExportExcel", Form("MATERIALNO", mat, "selectKey", mat + "A"))).Single()[0]);
+                // no selectKey posted: all matching rows, not an error
+                Assert.Equal(2, Xls(app.Post("/ReportMatLowUpp/ExportExcel", Form("MATERIALNO", mat))).Count);
+            }
+        }
     }
 }
