@@ -222,5 +222,24 @@ namespace TELVENEX.Tests
                 Assert.Equal(2, Xls(app.Post("/ReportMatLowUpp/ExportExcel", Form("MATERIALNO", mat))).Count);
             }
         }
+
+        [Fact]
+        public void MoveMaterial_lists_relocations_only_by_date_and_exports_ids()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("MV");
+                TestDb.Execute("INSERT INTO StoragDynamic (STOCKINFOID, MATHU, MATERIALNO, OLDBINNO, NEWBINNO, DYNAMICSTATUS, CREATEDATE, CREATEUSER, MATCOUNT) VALUES"
+                    + " (@p0, @p0, @p3, 'B1', 'B2', '8', '2025-01-05 10:00', 'wang', 5), (@p1, @p1, @p3, 'B2', 'B3', '8', '2025-01-07 10:00', 'li', 6), (@p2, @p2, @p3, NULL, 'B1', '3', '2025-01-05 09:00', 'wang', 5)",
+                    mat + "1", mat + "2", mat + "3", mat);
+                Assert.Contains("name=\"CREATEDATEBEGIN\" value=\"" + DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd") + "\"", app.Ok(app.Get("/ReportMoveMaterial/MoveList")));
+                Assert.Equal(0, (int)Grid(app, "/ReportMoveMaterial/GetList", "MATERIALNO", mat)["total"]);
+                Assert.Equal(new[] { mat + "2", mat + "1" }, Grid(app, "/ReportMoveMaterial/GetList", "FirstInFlag", "1", "MATERIALNO", mat)["rows"].Select(r => (string)r["ID"]).ToArray());
+                JObject one = (JObject)Grid(app, "/ReportMoveMaterial/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "CREATEDATEBEGIN", "2025-01-05", "CREATEDATEEND", "2025-01-05")["rows"].Single();
+                Assert.Equal("B1>B2 wang 5", (string)one["OLDBINNO"] + ">" + (string)one["NEWBINNO"] + " " + (string)one["USERDES"] + " " + (string)one["MATCOUNT"]);
+                Assert.Single(Xls(app.Post("/ReportMoveMaterial/ExportExcel", Form("MATERIALNO", mat, "ids", mat + "2"))));
+                Assert.Equal(2, Xls(app.Post("/ReportMoveMaterial/ExportExcel", Form("MATERIALNO", mat, "ids", ""))).Count);
+            }
+        }
     }
 }
