@@ -241,5 +241,22 @@ namespace TELVENEX.Tests
                 Assert.Equal(2, Xls(app.Post("/ReportMoveMaterial/ExportExcel", Form("MATERIALNO", mat, "ids", ""))).Count);
             }
         }
+
+        [Fact]
+        public void PrepairForm_lists_forms_of_the_request_dates_and_exports_ids()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("PF");
+                TestDb.Execute("INSERT INTO PrepairForm (PREPAIRFORMID, REQUESTID, MATHU, MATERIALNO, SENDPLACENO, REQUESTTIME, RECEIVEEDDATE, LOOKCARDPRINT, MATCOUNT) VALUES"
+                    + " (@p0, @p0, @p0, @p2, 'S1', '2025-01-05 08:00', '2025-01-05 11:30', '1', 4), (@p1, @p1, @p1, @p2, 'S2', '2025-01-06 08:00', NULL, '0', 6)", mat + "1", mat + "2", mat);
+                Assert.Contains("name=\"REQUIREDATEBEGIN\" value=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "\"", app.Ok(app.Get("/ReportPrepairForm/ReportPrepairForm")));
+                Assert.Equal(0, (int)Grid(app, "/ReportPrepairForm/GetList", "MATERIALNO", mat)["total"]);
+                JObject form = (JObject)Grid(app, "/ReportPrepairForm/GetList", "MATERIALNO", mat, "REQUIREDATEBEGIN", "2025-01-05", "REQUIREDATEEND", "2025-01-05")["rows"].Single();
+                Assert.Equal(mat + "1|2025-01-05|08:00:00|2025-01-05|11:30:00|4", string.Join("|", (string)form["PREPAIRFORMNO"], (string)form["REQUESTDATA"], (string)form["REQUESTTIME"], (string)form["ARRIVALDATA"], (string)form["ARRIVALTIME"], (int)form["MATCOUNT"]));
+                Assert.Equal(2, (int)Grid(app, "/ReportPrepairForm/GetList", "MATERIALNO", mat, "REQUIREDATEBEGIN", "2025-01-05", "REQUIREDATEEND", "2025-01-06")["total"]);
+                Assert.Equal(mat + "2", Xls(app.Post("/ReportPrepairForm/ExportExcel", Form("MATERIALNO", mat, "REQUIREDATEBEGIN", "2025-01-01", "ids", mat + "2"))).Single()[0]);
+            }
+        }
     }
 }
