@@ -258,5 +258,34 @@ namespace TELVENEX.Tests
                 Assert.Equal(mat + "2", Xls(app.Post("/ReportPrepairForm/ExportExcel", Form("MATERIALNO", mat, "REQUIREDATEBEGIN", "2025-01-01", "ids", mat + "2"))).Single()[0]);
             }
         }
+
+        [Fact]
+        public void StockExist_sums_stock_per_line_and_bin_and_shows_the_handling_units_of_one_line()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("SE"), corp = AppClient.Unique("c");
+                TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, MATSORTNO, SORTNAME, SORTTYPE) VALUES (@p0, @p0, '02', 'CKD件', 'C')", mat);
+                TestDb.Execute("INSERT INTO Corp (CORPID, CORPCODE) VALUES (@p0, 'SE1')", corp);
+                TestDb.Execute("INSERT INTO Stock (STOCKINFOID, MATHU, MATERIALID, MATERIALNO, CORPID, CORPCODE, BINID, BINNO, MATCOUNT, CREATETIME, DYNAMICSTATUS, BATCH) VALUES"
+                    + " (@p0, @p0, @p3, @p3, @p4, 'SE1', 'b1', 'B1', 10, '2025-01-05 08:00', '1', 'L1'), (@p1, @p1, @p3, @p3, @p4, 'SE1', 'b1', 'B1', 5, '2025-01-06 08:00', '1', 'L2'),"
+                    + " (@p2, @p2, @p3, @p3, @p4, 'SE1', 'b2', 'B2', 7, '2025-01-06 08:00', '2', 'L2')", mat + "1", mat + "2", mat + "3", mat, corp);
+                Assert.Contains("function ShowDetail", app.Ok(app.Get("/ReportStockExist/StockExistList")));
+                Assert.Equal(0, (int)Grid(app, "/ReportStockExist/GetList", "CORPID", corp)["total"]);
+                JObject page = Grid(app, "/ReportStockExist/GetList", "FirstInFlag", "1", "CORPID", corp, "SORTTYPE", "C");
+                Assert.Equal(new[] { "B1:2:15", "B2:1:7" }, page["rows"].Select(r => (string)r["BINNO"] + ":" + (string)r["BOXCOUNT"] + ":" + (string)r["MATCOUNT"]).ToArray());
+                Assert.Equal(0, (int)Grid(app, "/ReportStockExist/GetList", "FirstInFlag", "1", "CORPID", corp, "SORTTYPE", "Z")["total"]);
+                Assert.Equal(1, (int)Grid(app, "/ReportStockExist/GetList", "FirstInFlag", "1", "CORPID", corp, "CREATEDATEBEGIN", "2025-01-06", "DYNAMICSTATUS", "2")["total"]);
+                string q = "?MATERIALID=" + mat + "&WERKSID=&LINEID=&BINID=b1&CORPID=" + corp + "&status=&matsort=02";
+                string detail = app.Ok(app.Get("/ReportStockExist/StockExistDetailList" + q));
+                Assert.Contains("零件号 <b>" + mat + "</b> · 仓库 <b>SE1</b>", detail);
+                Assert.Contains("零件类型 <b>CKD</b>", detail);
+                Assert.Equal(new[] { mat + "1", mat + "2" }, Grid(app, "/ReportStockExist/GetDetailList" + q)["rows"].Select(r => (string)r["MATHU"]).ToArray());
+                // the detail's part type label (matsort 03 = 自制件) must match the part's sort
+                Assert.Empty(Grid(app, "/ReportStockExist/GetDetailList" + q.Replace("matsort=02", "matsort=03"))["rows"]);
+                Assert.Equal(2, Xls(app.Post("/ReportStockExist/ExportExcel", Form("CORPID", corp))).Count);
+                Assert.Equal(new[] { mat + "2" }, Xls(app.Post("/ReportStockExist/ExportStockDetail", Form("MATERIALID", mat, "CORPID", corp, "BINID", "b1", "SORTTYPE", "CKD", "CREATEDATEBEGIN", "2025-01-06"))).Select(r => r[0]).ToArray());
+            }
+        }
     }
 }
