@@ -287,5 +287,26 @@ namespace TELVENEX.Tests
                 Assert.Equal(new[] { mat + "2" }, Xls(app.Post("/ReportStockExist/ExportStockDetail", Form("MATERIALID", mat, "CORPID", corp, "BINID", "b1", "SORTTYPE", "CKD", "CREATEDATEBEGIN", "2025-01-06"))).Select(r => r[0]).ToArray());
             }
         }
+
+        [Theory, InlineData("ReportStockIn", "StockInList", "3", "4"), InlineData("ReportStockOut", "StockOutList", "4", "3")]
+        public void StockIn_and_StockOut_list_their_own_movements_by_date_and_export_ids(string controller, string list, string type, string otherType)
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("IO");
+                TestDb.Execute("INSERT INTO StoragDynamic (STOCKINFOID, MATHU, MATERIALNO, DYNAMICSTATUS, CREATEDATE, CREATEUSER, MATCOUNT, LIFNR_MAKE) VALUES"
+                    + " (@p0, @p0, @p3, @p4, '2025-01-05 10:00', 'wang', 5, 'S1'), (@p1, @p1, @p3, @p4, '2025-01-07 10:00', 'li', 6, 'S2'), (@p2, @p2, @p3, @p5, '2025-01-05 11:00', 'li', 1, 'S1')",
+                    mat + "1", mat + "2", mat + "3", mat, type, otherType);
+                Assert.Contains("name=\"CREATEDATEBEGIN\" value=\"" + DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd") + "\"", app.Ok(app.Get("/" + controller + "/" + list)));
+                Assert.Equal(0, (int)Grid(app, "/" + controller + "/GetList", "MATERIALNO", mat)["total"]);
+                Assert.Equal(new[] { mat + "2", mat + "1" }, Grid(app, "/" + controller + "/GetList", "FirstInFlag", "1", "MATERIALNO", mat)["rows"].Select(r => (string)r["STOCKINFOID"]).ToArray());
+                JObject one = (JObject)Grid(app, "/" + controller + "/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "CREATEDATEBEGIN", "2025-01-05", "CREATEDATEEND", "2025-01-05")["rows"].Single();
+                Assert.Equal(mat + "1|5|wang", (string)one["MATHU"] + "|" + (int)one["MATCOUNT"] + "|" + (string)one["CREATEUSER"]);
+                Assert.Equal(mat + "2", (string)Grid(app, "/" + controller + "/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "LIFNR_MAKE", "S2")["rows"].Single()["MATHU"]);
+                Assert.Equal(mat + "1", Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat, "ids", mat + "1"))).Single()[0]);
+                // no ids field posted: all rows
+                Assert.Equal(2, Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat))).Count);
+            }
+        }
     }
 }
