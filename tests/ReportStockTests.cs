@@ -308,5 +308,39 @@ namespace TELVENEX.Tests
                 Assert.Equal(2, Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat))).Count);
             }
         }
+
+        [Fact]
+        public void Alert_lists_low_and_high_parts_restricts_to_an_imported_list_and_exports()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("AL"), corp = AppClient.Unique("w"), code = corp.Substring(0, 4);
+                Levels(mat, corp);
+                TestDb.Execute("INSERT INTO MatLowerUpper (MATLUID, MATERIALID, MATERIALNO, CORPID, CORPCODE, LOWERNUMBER, UPPERNUMBER) VALUES (@p0, @p0, @p0, @p1, @p2, 2, 0)", mat + "C", corp, code);
+                Assert.Contains("/Alert/GetLowerList", app.Ok(app.Get("/Alert/LowerList")));
+                JObject low = Grid(app, "/Alert/GetLowerList", "MATERIALNO", mat);
+                Assert.Equal(new[] { mat + "A|1|10|10|3", mat + "C|0|0||2" }, low["rows"].Select(r => string.Join("|", (string)r["MATERIALNO"], (string)r["HUSUM"], (string)r["STOCKSUM"], (string)r["SINGLESUM"], (int)r["LOWERNUMBER"])).ToArray());
+                Assert.Equal(mat + "B|3|2", string.Join("|", Grid(app, "/Alert/GetUpperList", "MATERIALNO", mat)["rows"].Select(r => (string)r["MATERIALNO"] + "|" + (string)r["HUSUM"] + "|" + (int)r["UPPERNUMBER"])));
+                Assert.Equal(3, (int)JObject.Parse(app.Ok(app.Post("/Alert/DivGrid", Form("MATERIALNO", mat, "page", "1", "rows", "10"), true)))["total"]);
+                // the template's header is the import layout
+                HSSFWorkbook template = new HSSFWorkbook(new MemoryStream(app.Post("/Alert/GetTemplate", Form()).Content.ReadAsByteArrayAsync().Result));
+                Assert.Equal("仓库|零件号", string.Join("|", template.GetSheetAt(0).GetRow(0).Cells.Select(c => c.ToString())));
+                // import a list naming part C (and a part with no alarm): the low list keeps only C
+                HSSFWorkbook wb = new HSSFWorkbook();
+                var sheet = wb.CreateSheet("高低储报警查询");
+                string[][] cells = { new[] { "仓库", "零件号" }, new[] { code, mat + "C" }, new[] { code, "NOPART" } };
+                for (int i = 0; i < cells.Length; i++) { var row = sheet.CreateRow(i); row.CreateCell(0).SetCellValue(cells[i][0]); row.CreateCell(1).SetCellValue(cells[i][1]); }
+                MemoryStream ms = new MemoryStream(); wb.Write(ms);
+                MultipartFormDataContent upload = new MultipartFormDataContent();
+                upload.Add(new ByteArrayContent(ms.ToArray()), "file", "list.xls");
+                string name = app.Ok(app.Post("/Alert/UploadFile", upload));
+                string page = app.Ok(app.Post("/Alert/ImportExcelLow", Form("fileName", name)));
+                string query = code + "," + mat + "C;" + code + ",NOPART;";
+                Assert.Contains("name=\"QueryImport\" value=\"" + query + "\"", page);
+                Assert.Equal(mat + "C", (string)Grid(app, "/Alert/GetLowerList", "QueryImport", query)["rows"].Single()["MATERIALNO"]);
+                Assert.Equal(new[] { mat + "A" }, Xls(app.Post("/Alert/ExportExcelLow", Form("MATERIALNO", mat, "selectKey", mat + "A"))).Select(r => r[0]).ToArray());
+                Assert.Equal(new[] { mat + "B" }, Xls(app.Post("/Alert/ExportExcelUp", Form("MATERIALNO", mat, "selectKey", ""))).Select(r => r[0]).ToArray());
+            }
+        }
     }
 }
