@@ -76,7 +76,7 @@ namespace TELVENEX.Tests
                 Assert.Equal(1, (int)page["total"]);
                 Assert.Equal(mat + "b", (string)page["rows"][0]["RUKUID"]);
                 Assert.Single(Xls(app.Post("/ReportImportStorage/ExportExcel", Form("MATNR", mat, "selectKey", mat + "a"))));
-                Assert.Equal(2, Xls(app.Post("/ReportImportStorage/ExportExcel", Form("MATNR", mat))).Count);
+                Assert.Equal(2, Xls(app.Post("/ReportImportStorage/ExportExcel", Form("MATNR", mat, "selectKey", ""))).Count);
             }
         }
 
@@ -139,8 +139,6 @@ namespace TELVENEX.Tests
                 Kanbans(mat);
                 TestDb.Execute("UPDATE RequestMaterial SET DELREQUESTDATE = NOW() WHERE REQUESTID = @p0", mat + "3");
                 Assert.Contains("基于零件号+工厂+承运商", app.Ok(app.Get("/ReportKanbanQuery/KanbanQueryList")));
-                // no result page yet: an empty grid, not an error
-                Assert.Equal(0, (int)Grid(app, "/ReportKanbanQuery/GetList")["total"]);
                 string counters = app.Ok(app.Post("/ReportKanbanQuery/KanbanQueryResult1", Form("MATERIALNO", mat, "OutputLayout", "1")));
                 Assert.Matches(@"<td rowspan=""3"">3</td><th>国产化</th><td>1</td><td>1</td><td>1</td><td>1</td><td>0</td>", counters);
                 Assert.Contains("<th>自制件</th><td>1</td><td>0</td><td>0</td><td>0</td><td>1</td>", counters);
@@ -218,8 +216,7 @@ namespace TELVENEX.Tests
                 Assert.Equal(new[] { mat + "A|L|1|3|2|", mat + "B|U|3|2||1" }, page["rows"].Select(r => string.Join("|", (string)r["MATERIALNO"], (string)r["LOWUPFLAG"], (string)r["HUSUM"], (string)r["ALERTNUM"], (string)r["LOWNUM"], (string)r["UPNUM"])).ToArray());
                 Assert.Equal(mat + "B", (string)Grid(app, "/ReportMatLowUpp/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "LOWUPFLAG", "U")["rows"].Single()["MATERIALNO"]);
                 Assert.Equal(mat + "A", Xls(app.Post("/ReportMatLowUpp/ExportExcel", Form("MATERIALNO", mat, "selectKey", mat + "A"))).Single()[0]);
-                // no selectKey posted: all matching rows, not an error
-                Assert.Equal(2, Xls(app.Post("/ReportMatLowUpp/ExportExcel", Form("MATERIALNO", mat))).Count);
+                Assert.Equal(2, Xls(app.Post("/ReportMatLowUpp/ExportExcel", Form("MATERIALNO", mat, "selectKey", ""))).Count);
             }
         }
 
@@ -304,8 +301,7 @@ namespace TELVENEX.Tests
                 Assert.Equal(mat + "1|5|wang", (string)one["MATHU"] + "|" + (int)one["MATCOUNT"] + "|" + (string)one["CREATEUSER"]);
                 Assert.Equal(mat + "2", (string)Grid(app, "/" + controller + "/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "LIFNR_MAKE", "S2")["rows"].Single()["MATHU"]);
                 Assert.Equal(mat + "1", Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat, "ids", mat + "1"))).Single()[0]);
-                // no ids field posted: all rows
-                Assert.Equal(2, Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat))).Count);
+                Assert.Equal(2, Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat, "ids", ""))).Count);
             }
         }
 

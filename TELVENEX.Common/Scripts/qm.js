@@ -109,9 +109,9 @@ function deleteSelected(url, confirmText) {
     qmSubmit(url, { selectKey: keys.join(':') });
 }
 
-// Posts the search form's fields to an export action; the answer is the file.
+// Posts the search form's fields and the checked keys (selectKey) to an export action; the answer is the file.
 function exportExcel(url) {
-    var fields = {};
+    var fields = { selectKey: getSelectKeys().join(':') };
     qmParams(document.getElementById('searchForm')).forEach(function (v, k) { fields[k] = v; });
     qmSubmit(url, fields);
 }

@@ -135,7 +135,7 @@ namespace TELVENEX.Report.Web.Controllers
                 list = agent.InvokeServiceFunction<DataTable>(ReportService.GetReportImportStorageListToExcel.ToString(), data);
 
                 //取选中行
-                if (!string.IsNullOrEmpty(keys))
+                if (keys != "")
                 {
                     if (list != null && list.Rows.Count > 0)
                     {

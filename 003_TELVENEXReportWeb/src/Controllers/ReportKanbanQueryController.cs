@@ -241,9 +241,9 @@ namespace TELVENEX.Report.Web.Controllers
             KanbanQuery5Model KanbanQuery5Model = new KanbanQuery5Model();
             KanbanQuery6Model KanbanQuery6Model = new KanbanQuery6Model();
             DataPage dataPage = new DataPage();
-            // The criteria a result action stored; with no session entry an empty search gives an
-            // empty grid.
-            KanbanQueryModel kanbanQueryModel = (KanbanQueryModel)Session["KanbanSearchModel"] ?? new KanbanQueryModel();
+            // This cast relies on a result action having stored the criteria first; with no
+            // session entry the model is null and reading OutputLayout throws.
+            KanbanQueryModel kanbanQueryModel = (KanbanQueryModel)Session["KanbanSearchModel"];
             ReportKanbanQueryInfo reportKanbanQueryInfo = null;
             // OutputLayout must be one of "1" to "6"; any other value leaves reportKanbanQueryInfo
             // null and dataPage as a fresh DataPage, and the service is still called with them.

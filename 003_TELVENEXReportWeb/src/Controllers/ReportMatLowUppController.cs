@@ -118,8 +118,8 @@ namespace TELVENEX.Report.Web.Controllers
             {
                 qmodel = GetModel<MatLowerUpperModel>();
                 queryEntity = CopyToModel<MatLowUppInfo, MatLowerUpperModel>(qmodel);
-                // A missing selectKey counts as none ticked: every matching row is exported.
-                queryEntity.MATLUID = (selectKey ?? "").Trim();
+                // The form must post selectKey, because Trim throws if it is absent.
+                queryEntity.MATLUID = selectKey.Trim();
                 dt = serviceAgent.InvokeServiceFunction<DataTable>(ReportService.getOutExcelMatLowUpp.ToString(), new object[] { queryEntity });
                 IEFileTool excelExport = new IEFileTool();
                 // The file name ends with the server's current date in yyyy-MM-dd form.
