@@ -87,5 +87,60 @@ namespace TELVENEX.Tests
                 Assert.Contains(c, app.Ok(app.Get("/Dict/GetFactoryComBoxDataSource")));
             }
         }
+
+        // ---- Material reports
+
+        [Fact]
+        public void Interchangeable_requests_sum_each_plants_requests_per_window_and_share()
+        {
+            string m = AppClient.Unique("ic");
+            string today = System.DateTime.Today.ToString("yyyy-MM-dd"), monthAgo = System.DateTime.Today.AddDays(-30).ToString("yyyy-MM-dd");
+            TestDb.Execute("INSERT INTO QuoTa (QUOTAID, MATERIALNO, WERKSNO, LIFNR, QUOTE, MENGE) VALUES (@p0, @p2, 'W1', 'S1', 60, 100), (@p1, @p2, 'W2', 'S2', 40, 50)", m + "1", m + "2", m);
+            TestDb.Execute("INSERT INTO RequestMaterial (REQUESTID, MATERIALNO, WERKSNO, MATCOUNT, REQUESTDATE) VALUES (@p0, @p3, 'W1', 30, NOW()), (@p1, @p3, 'W2', 10, NOW()), (@p2, @p3, 'W1', 5, NOW() - INTERVAL 20 DAY)", m + "a", m + "b", m + "c", m);
+            using (AppClient app = new AppClient(Report))
+            {
+                Assert.Contains("name=\"CREATEDATEBEGIN1\" value=\"" + System.DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), app.Ok(app.Get("/InterchangeableRequest/InterchangeableRequestList")));
+                JObject g = Grid(app, "/InterchangeableRequest/GetList", "MATERIALNO", m, "CREATEDATEBEGIN1", today, "CREATEDATEEND1", today, "CREATEDATEBEGIN2", monthAgo, "CREATEDATEEND2", today);
+                JToken w1 = g["rows"].Single(r => (string)r["WERKSNO"] == "W1");
+                Assert.Equal(new[] { "30", "75.00", "35", "77.78" }, new[] { (string)w1["MENGE1"], (string)w1["QUOTE1"], (string)w1["MENGE2"], (string)w1["QUOTE2"] });
+                Assert.Contains("日期格式不正确", AppClient.Text(app.Post("/InterchangeableRequest/GetList", Form("CREATEDATEBEGIN1", "x"), true)));
+                Xls(app, "/InterchangeableRequest/ExportExcel", "MATERIALNO", m);
+            }
+        }
+
+        [Fact]
+        public void Kanban_monitor_shows_request_stock_in_and_issue_of_each_kanban()
+        {
+            string m = AppClient.Unique("km");
+            TestDb.Execute("INSERT INTO Stock (STOCKINFOID, MATHU, MATERIALNO, INOROUT, CREATEUSER, CREATETIME, OUTSTORAGEBINUSER, OUTSTORAGEBINDATE) VALUES (@p0, @p1, @p2, '2', 'inu', NOW(), 'outu', NOW())", m, m + "h1", m);
+            TestDb.Execute("INSERT INTO RequestMaterial (REQUESTID, MATHU, MATERIALNO, REQUESTUSER, REQUESTDATE, CARRIER) VALUES (@p0, @p1, @p4, 'requ', NOW(), 'C9'), (@p2, @p3, @p4, 'requ', NOW() - INTERVAL 3 DAY, 'C9')", m + "r1", m + "h1", m + "r2", m + "h2", m);
+            using (AppClient app = new AppClient(Report))
+            {
+                Assert.Contains("/Dict/GetDataAreaSources", app.Ok(app.Get("/KanbanMonitor/KanbanMonitorList")));
+                JToken row = Grid(app, "/KanbanMonitor/GetList", "MATERIALNO", m, "REQUESTDATE1", System.DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), "DataArea", "0")["rows"].Single();
+                Assert.Equal(new[] { m + "h1", "inu", "outu", "C9" }, new[] { (string)row["MATHU"], (string)row["STOCKINUSER"], (string)row["OUTSROCKUSER"], (string)row["CARRIER"] });
+                Assert.Equal(2, (int)Grid(app, "/KanbanMonitor/GetList", "MATERIALNO", m)["total"]);
+                Xls(app, "/KanbanMonitor/ExportExcel", "MATERIALNO", m);
+            }
+        }
+
+        [Fact]
+        public void Master_data_check_flags_fixture_quota_source_list_and_stop()
+        {
+            string m = AppClient.Unique("md");
+            TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, STOPFLG) VALUES (@p0, @p0, '0'), (@p1, @p1, '1')", m + "a", m + "b");
+            TestDb.Execute("INSERT INTO GWQJ (GWQJID, MATERIALID) VALUES (@p0, @p0)", m + "a");
+            TestDb.Execute("INSERT INTO QuoTa (QUOTAID, MATERIALID, VDATU, BDATU) VALUES (@p0, @p0, NOW() - INTERVAL 1 DAY, NOW() + INTERVAL 1 DAY), (@p1, @p2, NOW() - INTERVAL 9 DAY, NOW() - INTERVAL 2 DAY)", m + "b", m + "x", m + "a");
+            TestDb.Execute("INSERT INTO SourceList (SOURCELISTID, MATERIALID, FLGDEL) VALUES (@p0, @p1, '0')", m + "s", m + "a");
+            using (AppClient app = new AppClient(Report))
+            {
+                Assert.Contains("WorkStationStyle", app.Ok(app.Get("/MasterData/MasterDataList")));
+                JToken[] rows = Grid(app, "/MasterData/GetList", "MATERIALNO", m)["rows"].OrderBy(r => (string)r["MATERIALNO"]).ToArray();
+                Assert.Equal("1,1,0,1", string.Join(",", new[] { "WORKSTATION", "SOURCELIST", "QUTA", "STATUS" }.Select(k => (string)rows[0][k])));
+                Assert.Equal("0,0,1,0", string.Join(",", new[] { "WORKSTATION", "SOURCELIST", "QUTA", "STATUS" }.Select(k => (string)rows[1][k])));
+                Assert.Equal("●", (string)rows[0]["QutaStyle"]);
+                Xls(app, "/MasterData/ExportExcel", "MATERIALNO", m);
+            }
+        }
     }
 }

@@ -54,7 +54,8 @@ function List(page) {
             cols.forEach(function (c) {
                 var v = qmEsc(qmFormat(r[c.field], c.format));
                 if (c.link) v = '<a href="javascript:void(0)" onclick="' + c.link + '(' + qmEsc(JSON.stringify(r)) + ')">' + v + '</a>';
-                html += '<td style="text-align:' + (c.align === 'right' || c.align === 'rigth' ? 'right' : c.align === 'center' || c.align === 'middle' ? 'center' : 'left') + '">' + v + '</td>';
+                var st = c.styler && window[c.styler] ? window[c.styler](r[c.field], r) || '' : '';
+                html += '<td style="' + st + ';text-align:' + (c.align === 'right' || c.align === 'rigth' ? 'right' : c.align === 'center' || c.align === 'middle' ? 'center' : 'left') + '">' + v + '</td>';
             });
             html += '</tr>';
         });

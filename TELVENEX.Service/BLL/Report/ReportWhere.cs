@@ -15,7 +15,8 @@ namespace TELVENEX.Report.BLL
         public string Sql = " WHERE 1=1";
         public List<object> Args = new List<object>();
 
-        private string P(object v) { Args.Add(v); return "@p" + (Args.Count - 1); }
+        /// <summary>The parameter name of v, for values the SELECT part uses.</summary>
+        public string P(object v) { Args.Add(v); return "@p" + (Args.Count - 1); }
 
         public ReportWhere Like(string expr, string v)
         {

@@ -130,7 +130,7 @@ namespace System.Web.Mvc.Html
                 if (dg == null) continue;
                 if ((dg.PrimaryKey || Attr<PrimarykeyAttribute>(p) != null) && key == "") key = p.Name;
                 if (dg.Hidden || Attr<HideColumnAttribute>(p) != null) continue;
-                columns.Add(new { field = p.Name, title = Caption(p), width = dg.Width, align = dg.DataAlign.ToString().ToLower(), format = dg.FormatDate, link = dg.LinkFunction });
+                columns.Add(new { field = p.Name, title = Caption(p), width = dg.Width, align = dg.DataAlign.ToString().ToLower(), format = dg.FormatDate, link = dg.LinkFunction, styler = dg.StylerFunction });
             }
             string pageSize = !string.IsNullOrEmpty(model.pageSize) ? model.pageSize : !string.IsNullOrEmpty(model.InitPageSize) ? model.InitPageSize : model.PageSize.ToString();
             return MvcHtmlString.Create("<table id=\"grid\" class=\"q-grid\" data-url=\"" + HttpUtility.HtmlAttributeEncode(model.url ?? "") + "\" data-key=\"" + key
