@@ -142,5 +142,66 @@ namespace TELVENEX.Tests
                 Xls(app, "/MasterData/ExportExcel", "MATERIALNO", m);
             }
         }
+
+        [Fact]
+        public void MicQuery_lists_stock_items_by_state_and_shows_one_items_movements()
+        {
+            string m = AppClient.Unique("mq");
+            TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, SORTNAME) VALUES (@p0, @p0, 'S')", m);
+            TestDb.Execute("INSERT INTO Stock (STOCKINFOID, MATHU, MATERIALID, MATERIALNO, INOROUT, CREATEUSER, CREATETIME, OUTSTORAGEBINUSER, OUTSTORAGEBINDATE) VALUES (@p0, @p0, @p2, @p2, '2', 'inu', NOW() - INTERVAL 1 DAY, 'outu', NOW()), (@p1, @p1, @p2, @p2, '1', 'inu', NOW(), NULL, NULL)", m + "1", m + "2", m);
+            TestDb.Execute("INSERT INTO StoragDynamic (STOCKINFOID, CREATEDATE, UPDATEUSER) VALUES (@p0, NOW() - INTERVAL 12 HOUR, 'mvu')", m + "1");
+            using (AppClient app = new AppClient(Report))
+            {
+                Assert.Contains("name=\"CREATEDATEBEGIN\" value=\"" + System.DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd"), app.Ok(app.Get("/MicQuery/MicQueryList")));
+                Assert.Equal(0, (int)Grid(app, "/MicQuery/GetList", "MATERIALNO", m)["total"]);
+                Assert.Equal(new[] { m + "1", m + "2" }, Keys(Grid(app, "/MicQuery/GetList", "MATERIALNO", m, "FirstInFlag", "1"), "STOCKINFOID"));
+                Assert.Equal(new[] { m + "2" }, Keys(Grid(app, "/MicQuery/GetList", "MATERIALNO", m, "FirstInFlag", "1", "DYNAMICSTATUS", "3"), "STOCKINFOID"));
+                Assert.Equal(new[] { m + "1" }, Keys(Grid(app, "/MicQuery/GetList", "MATERIALNO", m, "FirstInFlag", "1", "DYNAMICSTATUS", "8"), "STOCKINFOID"));
+                Assert.Contains("零件号 " + m, app.Ok(app.Get("/MicQuery/MicQueryDetailList?MATERIALID=" + m + "&STOCKINFOID=" + m + "1")));
+                Assert.Contains("零件号  ", app.Ok(app.Get("/MicQuery/MicQueryDetailList?MATERIALID=none&STOCKINFOID=none")));
+                string[] moves = JObject.Parse(app.Ok(app.Get("/MicQuery/GetDetailList?STOCKINFOID=" + m + "1", true)))["rows"].Select(r => (string)r["DYNAMICSTATUS"] + (string)r["CREATEUSERNO"]).ToArray();
+                Assert.Equal(new[] { "入库inu", "移库mvu", "出库outu" }, moves);
+                var res = app.Post("/MicQuery/ExportExcel", Form("MATERIALNO", m, "ids", m + "2"));
+                NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(res.Content.ReadAsStreamAsync().Result).GetSheetAt(0);
+                Assert.Equal(1, sheet.LastRowNum);
+                Xls(app, "/MicQuery/ExportExcel", "MATERIALNO", m);
+                Xls(app, "/MicQuery/ExportStockDetail", "STOCKINFOID", m + "1");
+            }
+        }
+
+        [Fact]
+        public void Monitor_pages_show_the_task_rows()
+        {
+            using (AppClient app = new AppClient(Report))
+            {
+                Assert.Contains("/Monitor/GetTaskMonitorList", app.Ok(app.Get("/Monitor/TaskMonitorList")));
+                Assert.Contains("/Monitor/GetTaskLogList", app.Ok(app.Get("/Monitor/TaskLogList")));
+                Assert.Equal(3, (int)Grid(app, "/Monitor/GetTaskMonitorList")["total"]);
+                Assert.Equal(3, Grid(app, "/Monitor/GetTaskLogList")["rows"].Count());
+            }
+        }
+
+        // ---- Workload reports
+
+        [Theory, InlineData("RepPicStockIn", "ua:2,ub:1"), InlineData("RepPicStockOut", "ub:1"), InlineData("RepPicStockRequest", "ra:2,rb:1")]
+        public void Workload_counts_per_user_of_the_warehouse_within_the_dates(string report, string expected)
+        {
+            string c = AppClient.Unique("w");
+            TestDb.Execute("INSERT INTO Stock (STOCKINFOID, CORPID, CREATEUSER, CREATETIME, OUTSTORAGEBINUSER, OUTSTORAGEBINDATE) VALUES (@p0, @p3, 'ua', NOW(), 'ub', NOW()), (@p1, @p3, 'ua', NOW(), NULL, NULL), (@p2, @p3, 'ub', NOW() - INTERVAL 60 DAY, 'ub', NOW() - INTERVAL 60 DAY), (@p4, @p3, 'ub', NOW(), NULL, NULL)", c + "1", c + "2", c + "3", c, c + "4");
+            TestDb.Execute("INSERT INTO RequestMaterial (REQUESTID, CORPID, REQUESTUSER, REQUESTDATE) VALUES (@p0, @p3, 'ra', NOW()), (@p1, @p3, 'ra', NOW()), (@p2, @p3, 'rb', NOW())", c + "1", c + "2", c + "3", c);
+            using (AppClient app = new AppClient(Report))
+            {
+                string open = app.Ok(app.Get("/" + report + "/" + report + "List"));
+                string begin = System.Text.RegularExpressions.Regex.Match(open, "name=\"CREATEDATEBEGIN\" value=\"([^\"]+)\"").Groups[1].Value;
+                string end = System.Text.RegularExpressions.Regex.Match(open, "name=\"CREATEDATEEND\" value=\"([^\"]+)\"").Groups[1].Value;
+                string page = app.Ok(app.Post("/" + report + "/" + report + "List", Form("CORPID", c, "CREATEDATEBEGIN", begin, "CREATEDATEEND", end)));
+                string rows = string.Join(",", System.Text.RegularExpressions.Regex.Matches(page, "<tr><td>([^<]*)</td><td>(\\d+)</td></tr>").Cast<System.Text.RegularExpressions.Match>().Select(x => x.Groups[1].Value + ":" + x.Groups[2].Value));
+                Assert.Equal(expected, rows);
+                Assert.DoesNotContain("#0D8EC\"", page);
+                // Without dates no query runs.
+                Assert.DoesNotContain("<tr><td>", app.Ok(app.Post("/" + report + "/" + report + "List", Form("CORPID", c))));
+                Xls(app, "/" + report + "/ExportExcel", "CORPID", c, "CREATEDATEBEGIN", begin, "CREATEDATEEND", end);
+            }
+        }
     }
 }

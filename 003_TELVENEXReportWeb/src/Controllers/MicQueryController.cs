@@ -181,8 +181,8 @@ namespace TELVENEX.Report.Web.Controllers
 
             //物料
             Material material = service.InvokeServiceFunction<Material>(DictService.Dict_Material_Get.ToString(), new object[] { new Material { MATERIALID = model.MATERIALID } });
-            // Unlike the lookups below, this result is used without a null check.
-            model.MATERIALNO = material.MATERIALNO;
+            // Like the lookups below, an unknown id leaves the number empty.
+            model.MATERIALNO = material?.MATERIALNO;
 
             //工厂
             Factory factory = service.InvokeServiceFunction<Factory>(DictService.Dict_Factory_Get.ToString(),
@@ -319,7 +319,7 @@ namespace TELVENEX.Report.Web.Controllers
 
                 // ids is a list of STOCKINFOID values joined by ':'; an empty string exports every
                 // row the query returns.
-                if (ids != "")
+                if (!string.IsNullOrEmpty(ids))
                 {
                     DataView view = new DataView(retDT);
                     string rowfilter = "";

@@ -45,10 +45,10 @@ namespace TELVENEX.Report.Web.Controllers
             string CORPCODE = Request.Form["CORPCODE"];
             List<RepPicStockInItem> Records = new List<RepPicStockInItem>();
             model.Records = Records;
-            // The query only runs when a warehouse ID was posted. Otherwise the page opens with
-            // defaults and no data.
+            // The query only runs when a warehouse ID and both dates were posted. Otherwise the page
+            // opens with defaults and no data.
             if (!string.IsNullOrEmpty(corpid)
-                && !string.IsNullOrEmpty(corpid) && !string.IsNullOrEmpty(corpid))
+                && !string.IsNullOrEmpty(createDateBegin) && !string.IsNullOrEmpty(createDateEnd))
             {
                 RepPicStockIn repstockin = new RepPicStockIn();
                 repstockin.CORPID = corpid;
@@ -90,7 +90,7 @@ namespace TELVENEX.Report.Web.Controllers
         
         private string GetColor(int a)
         {
-            string[] strs = { "#FF0F00", "#FF6600", "#FF9E01", "#FCD202", "#F8FF01", "#B0DE09", "#04D215", "#0D8EC", "#0D52D1", "#2A0CD0", "#8A0CCF", "#CD0D74", "#754DEB", "#DDDDDD", "#999999", "#333333", "#000000" };
+            string[] strs = { "#FF0F00", "#FF6600", "#FF9E01", "#FCD202", "#F8FF01", "#B0DE09", "#04D215", "#0D8ECF", "#0D52D1", "#2A0CD0", "#8A0CCF", "#CD0D74", "#754DEB", "#DDDDDD", "#999999", "#333333", "#000000" };
 
             // The index is reduced modulo 17 again here, so any non-negative input maps onto the
             // 17 entries. A negative input would give a negative index and throw.

@@ -96,7 +96,7 @@ namespace TELVENEX.Report.Web.Controllers
                 "#F8FF01",
                 "#B0DE09",
                 "#04D215",
-                "#0D8EC",
+                "#0D8ECF",
                 "#0D52D1",
                 "#2A0CD0",
                 "#8A0CCF",

@@ -46,9 +46,8 @@ namespace TELVENEX.Report.Web.Controllers
             // Records is set to an empty list first, so the view gets a non-null list even when no
             // query runs.
             obj.Records = list;
-            // The same CORPID test appears three times, so the date bounds are not checked before
-            // the service call and may be empty.
-            if (!string.IsNullOrEmpty(CORPID) && !string.IsNullOrEmpty(CORPID) && !string.IsNullOrEmpty(CORPID))
+            // The query runs when the warehouse and both date bounds were posted.
+            if (!string.IsNullOrEmpty(CORPID) && !string.IsNullOrEmpty(CREATEDATEBEGIN) && !string.IsNullOrEmpty(CREATEDATEEND))
             {
                 RepPicStockRequest request = new RepPicStockRequest();
                 request.CORPID = CORPID;
@@ -87,7 +86,7 @@ namespace TELVENEX.Report.Web.Controllers
         }
         private  string GetColor(int a)
         {
-            string[] array3 = new string[] { "#FF0F00", "#FF6600", "#FF9E01", "#FCD202", "#F8FF01", "#B0DE09", "#04D215","#0D8EC", "#0D52D1", "#2A0CD0", "#8A0CCF", "#CD0D74", "#754DEB", "#DDDDDD", "#999999", "#333333", "#000000" };
+            string[] array3 = new string[] { "#FF0F00", "#FF6600", "#FF9E01", "#FCD202", "#F8FF01", "#B0DE09", "#04D215","#0D8ECF", "#0D52D1", "#2A0CD0", "#8A0CCF", "#CD0D74", "#754DEB", "#DDDDDD", "#999999", "#333333", "#000000" };
             // The array holds 17 entries, so the index must stay below 17; this second modulo
             // keeps that true for any non-negative input even if the caller did not reduce it.
             int i = a % 17;
