@@ -203,5 +203,82 @@ namespace TELVENEX.Tests
                 Xls(app, "/" + report + "/ExportExcel", "CORPID", c, "CREATEDATEBEGIN", begin, "CREATEDATEEND", end);
             }
         }
+
+        // ---- Transport, barcode, settlement and goods-box reports
+
+        [Fact]
+        public void Waybills_count_their_barcodes_stocked_in_and_list_each_barcode()
+        {
+            string t = AppClient.Unique("wb");
+            TestDb.Execute("INSERT INTO TransportForm (TRANSPORTFORMID, TRANSPORTFORMNO, FROMNUMBER, LIFNR, CREATEUSER, CREATEDATE) VALUES (@p0, @p3, @p0, 'CR', 'scan', NOW()), (@p1, @p3, @p1, 'CR', 'scan', NOW()), (@p2, @p4, @p2, 'CR', 'scan', NOW())", t + "1", t + "2", t + "3", t + "&A", t + "B");
+            TestDb.Execute("INSERT INTO Stock (STOCKINFOID, MATHU, MATERIALNO, CREATEUSER, CREATETIME) VALUES (@p0, @p0, 'M', 'inu', NOW()), (@p1, @p1, 'M', 'inu', NOW())", t + "1", t + "3");
+            using (AppClient app = new AppClient(Report))
+            {
+                Assert.Contains("/RepTransportForm/GetList", app.Ok(app.Get("/RepTransportForm/RepTransportFormList")));
+                Assert.Equal(0, (int)Grid(app, "/RepTransportForm/GetList", "TRANSPORTFORMNO", t)["total"]);
+                JToken a = Grid(app, "/RepTransportForm/GetList", "TRANSPORTFORMNO", t, "FirstInFlag", "1")["rows"].Single(r => (string)r["TRANSPORTFORMNO"] == t + "&A");
+                Assert.Equal("2,1,1,0", string.Join(",", new[] { "TOTAL", "INCOUNT", "NOCOUNT", "ISOK" }.Select(k => (string)a[k])));
+                Assert.Equal(new[] { t + "B" }, Keys(Grid(app, "/RepTransportForm/GetList", "TRANSPORTFORMNO", t, "FirstInFlag", "1", "ISOK", "1"), "TRANSPORTFORMNO"));
+                // The waybill number reaches the detail grid encoded, "&" included.
+                string detail = app.Ok(app.Get("/RepTransportForm/RepTransportFormDetailList?TRANSPORTFORMNO=" + System.Uri.EscapeDataString(t + "&A")));
+                Assert.Contains("TRANSPORTFORMNO=" + t + "%26A", detail);
+                JToken[] lines = JObject.Parse(app.Ok(app.Get("/RepTransportForm/GetDetailList?TRANSPORTFORMNO=" + System.Uri.EscapeDataString(t + "&A"), true)))["rows"].OrderBy(r => (string)r["FROMNUMBER"]).ToArray();
+                Assert.Equal(new[] { "1inu", "0" }, lines.Select(r => (string)r["ISOK"] + (string)r["INUSER"]).ToArray());
+                Xls(app, "/RepTransportForm/ExportExcel", "TRANSPORTFORMNO", t);
+                Xls(app, "/RepTransportForm/ExportDetail", "TRANSPORTFORMNO", t + "&A");
+            }
+        }
+
+        [Fact]
+        public void Comp_query_joins_request_stock_and_return_of_a_barcode()
+        {
+            string m = AppClient.Unique("cq");
+            TestDb.Execute("INSERT INTO Stock (STOCKINFOID, MATHU, MATERIALNO, INOROUT, CREATEUSER, CREATETIME, OUTSTORAGEBINUSER, OUTSTORAGEBINDATE) VALUES (@p0, @p0, @p2, '2', 'inu', NOW(), 'outu', NOW()), (@p1, @p1, @p2, '1', 'inu', NOW() - INTERVAL 5 DAY, NULL, NULL)", m + "1", m + "2", m);
+            TestDb.Execute("INSERT INTO RequestMaterial (REQUESTID, MATHU, REQUESTDATE, LIFNR_MAKE, CARRIER) VALUES (@p0, @p0, NOW(), 'SUP', 'CAR')", m + "1");
+            TestDb.Execute("INSERT INTO ReturnSearchInfo (ID, MATHU, PRORETURNREASON) VALUES (@p0, @p0, '坏件')", m + "1");
+            using (AppClient app = new AppClient(Report))
+            {
+                Assert.Contains("/ReportCompQuery/GetList", app.Ok(app.Get("/ReportCompQuery/CompQueryList")));
+                Assert.Equal(0, (int)Grid(app, "/ReportCompQuery/GetList", "MATERIALNO", m)["total"]);
+                JToken r1 = Grid(app, "/ReportCompQuery/GetList", "MATERIALNO", m, "FirstInFlag", "1", "CREATEDATEBEGIN", System.DateTime.Today.ToString("yyyy-MM-dd"))["rows"].Single();
+                Assert.Equal("已出库,outu,SUP,CAR,是,坏件", string.Join(",", new[] { "NLKOUTSTATUS", "OUTERNAME", "LIFNR_MAKE", "CARRIER", "PRORETURNFLAG", "PRORETURNREASON" }.Select(k => (string)r1[k])));
+                Assert.Equal(new[] { m + "1" }, Keys(Grid(app, "/ReportCompQuery/GetList", "MATERIALNO", m, "FirstInFlag", "1", "CARRIER", "CAR"), "STOCKINFOID"));
+                Xls(app, "/ReportCompQuery/ExportExcel", "MATERIALNO", m);
+            }
+        }
+
+        [Fact]
+        public void Export_storage_lists_by_sync_date_and_exports_the_selected()
+        {
+            string m = AppClient.Unique("es");
+            TestDb.Execute("INSERT INTO ReportExportStorageInfo (CHUKUID, R3GIN, MATNR, MENGE, STATUS, CREATEDATE) VALUES (@p0, 'R1', @p2, 5, '1', NOW()), (@p1, 'R2', @p2, 7, '0', NOW() - INTERVAL 10 DAY)", m + "1", m + "2", m);
+            using (AppClient app = new AppClient(Report))
+            {
+                Assert.Contains("/ReportExportStorage/GetList", app.Ok(app.Get("/ReportExportStorage/ReportExportStorageList")));
+                Assert.Equal(new[] { m + "1" }, Keys(Grid(app, "/ReportExportStorage/GetList", "MATNR", m, "CREATEDATEBEGIN", System.DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd")), "CHUKUID"));
+                // The search stored by a plain call comes back on callBack=true.
+                Assert.Equal(1, (int)JObject.Parse(app.Ok(app.Post("/ReportExportStorage/GetList?callBack=true", Form(), true)))["total"]);
+                var res = app.Post("/ReportExportStorage/ExportExcel", Form("MATNR", m, "selectKey", m + "2"));
+                Assert.Equal(1, new NPOI.HSSF.UserModel.HSSFWorkbook(res.Content.ReadAsStreamAsync().Result).GetSheetAt(0).LastRowNum);
+            }
+        }
+
+        [Fact]
+        public void Goodbox_lists_summary_slips_and_the_picking_forms_of_one()
+        {
+            string b = AppClient.Unique("gb");
+            TestDb.Execute("INSERT INTO PrintGoodsBoxInfo (MATERIALSGATHERID, GETMATERIALSNO, PRINTFLG) VALUES (@p0, 'G1', '1'), (@p1, 'G2', '0')", b + "1", b + "2");
+            TestDb.Execute("INSERT INTO PrintGoodsBoxDetailInfo (IMPLEMENTCOUNTID, MATERIALSGATHERID, GETMATERIALSNO) VALUES (@p0, @p2, 'LA'), (@p1, @p2, 'LB')", b + "a", b + "b", b + "1");
+            using (AppClient app = new AppClient(Report))
+            {
+                Assert.Contains("/ReportGoodbox/GetList", app.Ok(app.Get("/ReportGoodbox/ReportGoodboxList")));
+                Assert.Contains("ReportGoodboxList", app.Ok(app.Get("/ReportGoodbox/Index")));
+                Assert.Equal(0, (int)Grid(app, "/ReportGoodbox/GetList", "GOODBOXNO", b)["total"]);
+                Assert.Equal(new[] { b + "1" }, Keys(Grid(app, "/ReportGoodbox/GetList", "GOODBOXNO", b, "FirstInFlag", "1", "GETMATERIALSNO", "LB"), "GOODBOXNO"));
+                Assert.Equal(new[] { b + "2" }, Keys(Grid(app, "/ReportGoodbox/GetList", "GOODBOXNO", b, "FirstInFlag", "1", "GOODBOXSTATUS", "未打印"), "GOODBOXNO"));
+                Assert.Contains(b + "1", app.Ok(app.Get("/ReportGoodbox/ReportGoodboxDetailList?GOODBOXNO=" + b + "1")));
+                Assert.Equal(new[] { "LA", "LB" }, Keys(JObject.Parse(app.Ok(app.Get("/ReportGoodbox/GetDetailList?GOODBOXNO=" + b + "1", true))), "GETMATERIALSNO"));
+            }
+        }
     }
 }

@@ -77,9 +77,8 @@ namespace TELVENEX.Report.Web.Controllers
                 //实例化服务代理取得指定的服务
                 //调用Service查询
                 ServiceAgent serviceAgent = GetServiceAgent();
-                // Unlike the other reports, dr.Ex is not checked here; a failed call shows up only
-                // through dr.Result.
                 DataResult<DataPage> dr = serviceAgent.InvokeServiceFunction<DataResult<DataPage>>("KanbanMonitorQueryBLL_GetList", condition, page);
+                if (dr.Ex != null) throw dr.Ex;
                 DataGridResult<KanbanMonitorResult> dataResult = new DataGridResult<KanbanMonitorResult>();
                 dataResult.Total = dr.Result.RecordCount;
                 // When Result is null, Rows keeps its default, while Total still comes from

@@ -167,9 +167,9 @@ namespace TELVENEX.Report.Web.Controllers
             {
                 this.TryGetSelectBuffer<RepTransportFormDetailModel>(ref model);
             }
-            // The waybill number is put into the data URL as raw text, with no encoding. The
+            // The waybill number is put into the data URL encoded. The
             // detail grid is not paged, so all lines of the waybill load at once.
-            model.url = "/RepTransportForm/GetDetailList?TRANSPORTFORMNO=" + Request.QueryString["TRANSPORTFORMNO"];
+            model.url = "/RepTransportForm/GetDetailList?TRANSPORTFORMNO=" + HttpUtility.UrlEncode(Request.QueryString["TRANSPORTFORMNO"]);
             model.pagination = false;
             return View("RepTransportFormDetailList", model);
         }

@@ -63,18 +63,16 @@ namespace TELVENEX.Report.Web.Controllers
             ReportExportStorageInfo condition = null;
             try
             {
-                // The query and paging come from pageSearchModel, the current request values;
-                // searchModel is only passed to the buffer calls.
+                // The query and paging come from pageSearchModel, the current request values,
+                // restored from or stored in the buffer.
                 pageSearchModel = GetModel<ReportExportStorageModel>();
                 if (callBack.GetValueOrDefault() && callBack != null)
                 {
-                    // searchModel is null at this point, so restoring fills that variable and
-                    // storing passes null; neither changes pageSearchModel.
-                    TryGetSelectBuffer<ReportExportStorageModel>(ref searchModel);
+                    TryGetSelectBuffer<ReportExportStorageModel>(ref pageSearchModel);
                 }
                 else
                 {
-                    SetSelectBuffer<ReportExportStorageModel>(searchModel);
+                    SetSelectBuffer<ReportExportStorageModel>(pageSearchModel);
                 }
                 page = GetDataPage(pageSearchModel);
                 condition = CopyToModel<ReportExportStorageInfo, ReportExportStorageModel>(pageSearchModel);
@@ -83,6 +81,7 @@ namespace TELVENEX.Report.Web.Controllers
                 //调用Service查询
                 DataResult<DataPage> dr = null;
                 dr = serviceAgent.InvokeServiceFunction<DataResult<DataPage>>(ReportService.ReportExportStorage_GetList.ToString(), condition, page);
+                if (dr.Ex != null) throw dr.Ex;
                 DataGridResult<ReportExportStorageInfo> dataResult = new DataGridResult<ReportExportStorageInfo>();
                 dataResult.Total = dr.Result.RecordCount;
                 if (dr.Result.Result != null)

@@ -121,7 +121,7 @@ namespace TELVENEX.Report.Web.Controllers
             }
 
             //配置Grid参数
-            string url = "/ReportGoodbox/GetDetailList?GOODBOXNO="+Request.QueryString["GOODBOXNO"]+"";
+            string url = "/ReportGoodbox/GetDetailList?GOODBOXNO="+HttpUtility.UrlEncode(Request.QueryString["GOODBOXNO"]);
             // The box number travels in the grid's data URL so GetDetailList receives it. If it is
             // absent, the parameter is left empty.
             model.url = url;
