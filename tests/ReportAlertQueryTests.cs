@@ -280,5 +280,56 @@ namespace TELVENEX.Tests
                 Assert.Equal(new[] { "LA", "LB" }, Keys(JObject.Parse(app.Ok(app.Get("/ReportGoodbox/GetDetailList?GOODBOXNO=" + b + "1", true))), "GETMATERIALSNO"));
             }
         }
+
+        // ---- Workstation material/route check
+
+        private static byte[] Sheet(params string[] rows)
+        {
+            NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sheet = book.CreateSheet("物料导入模板");
+            string[] all = new[] { "工厂:零件号" }.Concat(rows).ToArray();
+            for (int i = 0; i < all.Length; i++)
+            {
+                NPOI.SS.UserModel.IRow r = sheet.CreateRow(i);
+                r.CreateCell(0).SetCellValue(all[i].Split(':')[0]);
+                r.CreateCell(1).SetCellValue(all[i].Split(':')[1]);
+            }
+            using (System.IO.MemoryStream ms = new System.IO.MemoryStream()) { book.Write(ms); return ms.ToArray(); }
+        }
+
+        private static string Upload(AppClient app, byte[] file)
+        {
+            var content = new System.Net.Http.MultipartFormDataContent();
+            content.Add(new System.Net.Http.ByteArrayContent(file), "file", "m.xls");
+            return app.Ok(app.Post("/ReportWSCheck/UploadFile", content));
+        }
+
+        [Fact]
+        public void WS_check_imports_parts_and_shows_their_routes_in_the_warehouse_and_plant()
+        {
+            string u = AppClient.Unique("ws");
+            TestDb.Execute("INSERT INTO Corp (CORPID, CORPCODE) VALUES (@p0, 'WC')", u);
+            TestDb.Execute("INSERT INTO Factory (WerksId, WerksNo) VALUES (@p0, 'WF')", u);
+            TestDb.Execute("INSERT INTO StorageBin (BINID, CORPID, WERKSID, LINEID, LINENO, MATERIALNO) VALUES (@p0, @p2, @p2, @p0, 'LA', @p3), (@p1, @p2, @p2, @p1, 'LB', NULL), (@p4, 'other', @p2, @p4, 'LC', @p3)", u + "1", u + "2", u, u + "m1", u + "3");
+            TestDb.Execute("INSERT INTO MaterialStorageBin (BINID, MATERIALID, MATERIALNO) VALUES (@p0, 'x', @p1)", u + "2", u + "m1");
+            using (AppClient app = new AppClient(Report))
+            {
+                Assert.Contains("/ReportWSCheck/WSCheckImport", app.Ok(app.Get("/ReportWSCheck/WorkStorageCheckList")));
+                Assert.Equal(0, (int)Grid(app, "/ReportWSCheck/GetList")["total"]);
+                Assert.Contains("/ReportWSCheck/GetLineList", app.Ok(app.Get("/ReportWSCheck/WSCheckImport")));
+                Assert.Equal(0, (int)Grid(app, "/ReportWSCheck/GetLineList")["total"]);
+                Assert.Contains("data-value=\"" + u + "\"", app.Ok(app.Get("/ReportWSCheck/UpdateDivArea?CORPID=" + u)));
+                string name = Upload(app, Sheet("W1:" + u + "m1", "W1:" + u + "m2"));
+                app.Ok(app.Post("/ReportWSCheck/ImportMaterial", new Dictionary<string, string>() { { "fileName", name }, { "CORPID", u }, { "AREAID", u } }));
+                JToken[] rows = Grid(app, "/ReportWSCheck/GetLineList")["rows"].ToArray();
+                Assert.Equal(u + "m1,LA,LB,是,WC,WF", string.Join(",", new[] { "MATERIALNO", "MAINALINENO", "MAINBLINENO", "YESORNO", "CORPCODE", "AREACODE" }.Select(k => (string)rows[0][k])));
+                Assert.Equal("否", (string)rows[1]["YESORNO"]);
+                // A sheet without parts and a file name outside Temp are refused.
+                Assert.Contains("没有物料", AppClient.Text(app.Post("/ReportWSCheck/ImportMaterial", new Dictionary<string, string>() { { "fileName", Upload(app, Sheet()) } })));
+                Assert.Contains("没有上传文件", AppClient.Text(app.Post("/ReportWSCheck/ImportMaterial", new Dictionary<string, string>() { { "fileName", "../Web.config" } })));
+                var tpl = app.Post("/ReportWSCheck/GetTemplate", Form());
+                Assert.Equal("零件号", new NPOI.HSSF.UserModel.HSSFWorkbook(tpl.Content.ReadAsStreamAsync().Result).GetSheetAt(0).GetRow(0).GetCell(1).StringCellValue);
+            }
+        }
     }
 }

@@ -345,8 +345,9 @@ namespace TELVENEX.Report.Web.Controllers
                 // the request.
                 result = GetDataPage(model);
 
-                // The returned copy is not used later in this method.
+                // The check runs on the copy, for the page GetDataPage asked for.
                 returnModel = CopyToModel<WorkStorageCheck, WSCheckLineModel>(model);
+                result = serviceAgent.InvokeServiceFunction<DataPage>("WorkStorageCheckBLL_GetList", returnModel, result);
 
                 DateGridResult<WorkStorageCheck> viewResult = new DateGridResult<WorkStorageCheck>();
                 viewResult.Total = result.RecordCount;
@@ -370,6 +371,31 @@ namespace TELVENEX.Report.Web.Controllers
                 throw ex;
             }
         }
+        /// <summary>
+        /// Reads the uploaded material sheet (Temp/fileName, layout WSMaterialCheck) and keeps its
+        /// parts and the chosen warehouse and plant in the Session keys GetLineList reads.
+        /// </summary>
+        [HttpPost]
+        [HandleException]
+        public ActionResult ImportMaterial(string fileName, string CORPID, string AREAID)
+        {
+            string folder = System.IO.Path.GetFullPath(QMFrameWork.WebUI.Util.IEFileTool.TempPath), path = System.IO.Path.GetFullPath(System.IO.Path.Combine(folder, fileName ?? ""));
+            if (string.IsNullOrEmpty(fileName) || !path.StartsWith(folder)) throw new ArgumentException("没有上传文件。");
+            System.Data.DataTable dt = new QMFrameWork.WebUI.Util.IEFileTool().ExcelToDataTable("WSMaterialCheck", path, null);
+            List<string> mats = new List<string>();
+            foreach (System.Data.DataRow r in dt.Rows) if (r["MATERIALNO"] != DBNull.Value) mats.Add(r["WERKSNO"] + ":" + r["MATERIALNO"]);
+            if (mats.Count == 0) throw new ArgumentException("导入的excel中没有物料。");
+            ServiceAgent agent = GetServiceAgent();
+            TELVENEX.MD.Entity.Dict.Corp corp = string.IsNullOrEmpty(CORPID) ? null : agent.InvokeServiceFunction<TELVENEX.MD.Entity.Dict.Corp>(DictService.Dict_Corp_Get.ToString(), new TELVENEX.MD.Entity.Dict.Corp { CORPID = CORPID });
+            TELVENEX.MD.Entity.Dict.Factory plant = string.IsNullOrEmpty(AREAID) ? null : agent.InvokeServiceFunction<TELVENEX.MD.Entity.Dict.Factory>(DictService.Dict_Factory_Get.ToString(), new TELVENEX.MD.Entity.Dict.Factory { WerksId = AREAID });
+            Session["matlist"] = string.Join(",", mats);
+            Session["CORPID"] = CORPID ?? "";
+            Session["CORPCODE"] = corp == null ? "" : corp.CORPCODE;
+            Session["AREAID"] = AREAID ?? "";
+            Session["AREACODE"] = plant == null ? "" : plant.WerksNo;
+            return View("WSCheckImport", new WSCheckLineModel { CORPID = CORPID, AREAID = AREAID, wscmList = Session["matlist"].ToString() });
+        }
+
         [HttpPost]
         public FilePathResult GetTemplate()
         {
