@@ -28,7 +28,7 @@ function _closeProgress() { document.body.classList.remove('q-busy'); }
 
 var qmPage = 1;
 function qmFormat(v, fmt) {
-    if (v === null || v === undefined) return '';
+    if (v === null || v === undefined || /^0001-01-01/.test(v)) return '';
     v = String(v);
     if (fmt && /^\d{4}-\d\d-\d\d/.test(v)) return fmt.indexOf('H') >= 0 || fmt.indexOf('h') >= 0 ? v.substr(0, 19) : v.substr(0, 10);
     return v;
@@ -132,7 +132,7 @@ function qmLoadCombo(sel, url) {
     if (!url) return;
     qmRequest('GET', url, null, function (text) {
         var vf = sel.getAttribute('data-value-field') || 'ID', tf = sel.getAttribute('data-text-field') || 'Text';
-        var value = sel.getAttribute('data-value') || sel.value, html = '';
+        var value = sel.getAttribute('data-value') || sel.value, html = sel.options.length && sel.options[0].value === '' ? '<option value=""></option>' : '';
         JSON.parse(text).forEach(function (o) {
             var v = o[vf] !== undefined ? o[vf] : o.id, t = o[tf] !== undefined ? o[tf] : o.text;
             html += '<option value="' + qmEsc(v) + '"' + ((value ? value == v : o.Selected == 'true') ? ' selected' : '') + '>' + qmEsc(t) + '</option>';

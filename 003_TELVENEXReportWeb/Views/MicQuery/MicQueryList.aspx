@@ -1,12 +1,12 @@
 <%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<TELVENEX.Report.Web.Models.MicQueryModel>" %>
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <h3>动态信息查询</h3>
-<form id="searchForm" class="q-search" method="post" onsubmit="List(1);return false;">
-    <input type="hidden" name="FirstInFlag" value="1" /><input type="hidden" name="ids" value="" />
+<form id="searchForm" class="q-search" method="post" onsubmit="this.FirstInFlag.value = '1'; List(1); return false;">
+    <input type="hidden" name="FirstInFlag" value="" /><input type="hidden" name="ids" value="" />
     <label>零件条码 <input type="text" name="MATHU" value="<%: Model.MATHU %>" /></label>
     <label>零件号 <input type="text" name="MATERIALNO" value="<%: Model.MATERIALNO %>" /></label>
-    <label>仓库 <select name="CORPID" data-url="/Dict/GetCorpComBoxDataSource" data-value="<%: Model.CORPID %>"></select></label>
-    <label>工厂 <select name="WERKSID" data-url="/Dict/GetFactoryComBoxDataSource" data-value="<%: Model.WERKSID %>"></select></label>
+    <label>仓库 <select name="CORPID" data-url="/Dict/GetCorpComBoxDataSource" data-value="<%: Model.CORPID %>"><option value=""></option></select></label>
+    <label>工厂 <select name="WERKSID" data-url="/Dict/GetFactoryComBoxDataSource" data-value="<%: Model.WERKSID %>"><option value=""></option></select></label>
     <label>路线 <input type="text" name="LINENO" value="<%: Model.LINENO %>" /></label>
     <label>库位 <input type="text" name="BINNO" value="<%: Model.BINNO %>" /></label>
     <label>入库时间 <input type="date" name="CREATEDATEBEGIN" value="<%: Model.CREATEDATEBEGIN %>" /> ~ <input type="date" name="CREATEDATEEND" value="<%: Model.CREATEDATEEND %>" /></label>

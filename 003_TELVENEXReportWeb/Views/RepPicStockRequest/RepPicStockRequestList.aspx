@@ -2,7 +2,7 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <h3>人员工作负荷要货统计</h3>
 <form id="searchForm" class="q-search" method="post" action="/RepPicStockRequest/RepPicStockRequestList">
-    <label>仓库 <select name="CORPID" data-url="/Dict/GetCorpComBoxDataSource" data-value="<%: Model.CORPID %>" onchange="this.form.CORPCODE.value = this.selectedIndex >= 0 ? this.options[this.selectedIndex].text : ''"></select></label>
+    <label>仓库 <select name="CORPID" data-url="/Dict/GetCorpComBoxDataSource" data-value="<%: Model.CORPID %>" onchange="this.form.CORPCODE.value = this.selectedIndex >= 0 ? this.options[this.selectedIndex].text : ''"><option value=""></option></select></label>
     <input type="hidden" name="CORPCODE" value="<%: Model.CORPCODE %>" />
     <label>日期 <input type="text" name="CREATEDATEBEGIN" value="<%: Model.CREATEDATEBEGIN %>" /> ~ <input type="text" name="CREATEDATEEND" value="<%: Model.CREATEDATEEND %>" /></label>
     <button type="submit">统计</button> <button type="button" onclick="exportExcel('/RepPicStockRequest/ExportExcel')">导出</button>

@@ -1,8 +1,8 @@
 <%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<TELVENEX.Report.Web.Models.RepTransportFormModel>" %>
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <h3>运单信息</h3>
-<form id="searchForm" class="q-search" method="post" onsubmit="List(1);return false;">
-    <input type="hidden" name="FirstInFlag" value="1" />
+<form id="searchForm" class="q-search" method="post" onsubmit="this.FirstInFlag.value = '1'; List(1); return false;">
+    <input type="hidden" name="FirstInFlag" value="" />
     <label>运单号 <input type="text" name="TRANSPORTFORMNO" /></label>
     <label>运单状态 <select name="ISOK"><option value=""></option><option value="1">已全部入库</option><option value="0">未全部入库</option></select></label>
     <label>运单扫描人 <input type="text" name="CREATEUSER" /></label>
