@@ -32,6 +32,8 @@ namespace TELVENEX.Tests
             var res = app.Post(url, Form(kv));
             Assert.Equal("application/vnd.ms-excel", res.Content.Headers.ContentType.MediaType);
             Assert.True(res.Content.ReadAsByteArrayAsync().Result.Length > 0);
+            // The download keeps its Chinese name, long ones too.
+            Assert.Matches("^[^A-Za-z]+.*\\.xls$", res.Content.Headers.ContentDisposition.FileNameStar);
         }
 
         // ---- Alerts

@@ -16,9 +16,24 @@ namespace QMFrameWork.WebUI.Util
         public ActionResult GetExcelFileResult(string layout, string downloadName, DataTable dt)
         {
             byte[] content = IEExcelHelper.Write(layout, dt);
-            FileContentResult result = new FileContentResult(content, "application/vnd.ms-excel");
-            result.FileDownloadName = downloadName;
-            return result;
+            return new NamedFileResult(content, downloadName);
+        }
+
+        /// <summary>
+        /// The file with its download name as RFC 5987 filename*: MVC 3 under Mono writes a
+        /// garbled header for longer non-ASCII names.
+        /// </summary>
+        private class NamedFileResult : FileContentResult
+        {
+            private readonly string name;
+
+            public NamedFileResult(byte[] content, string name) : base(content, "application/vnd.ms-excel") { this.name = name; }
+
+            public override void ExecuteResult(ControllerContext context)
+            {
+                context.HttpContext.Response.AddHeader("Content-Disposition", "attachment; filename*=UTF-8''" + System.Uri.EscapeDataString(name));
+                base.ExecuteResult(context);
+            }
         }
 
         public DataTable ExcelToDataTable(string layout, string filePath, DataTable dt)
