@@ -10,7 +10,7 @@ namespace TELVENEX.Report.BLL
     /// (PrepairForm), stock items not repacked or not issued (Stock), requests not stocked in
     /// (RequestMaterial without a Stock row of its MATHU).
     /// </summary>
-    public class AlertBLL
+    public class AlertOverdueBLL
     {
         private const string Fmt = "'%Y-%m-%d %H:%i:%s'";
 

@@ -6,7 +6,7 @@ using TELVENEX.Service.Data;
 namespace TELVENEX.Report.BLL
 {
     /// <summary>The master data the Report web's combo boxes and detail pages look up (MD tables).</summary>
-    public class ReportDictBLL
+    public class ReportDictLookupBLL
     {
         /// <summary>The warehouses not deleted, by code.</summary>
         public List<Corp> ReportDict_GetCorpList()
