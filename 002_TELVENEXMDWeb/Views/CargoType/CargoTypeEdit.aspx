@@ -1,0 +1,10 @@
+<%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage<TELVENEX.MD.Web.Models.Dict.CargoTypeModel>" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><link href="/Content/site.css" rel="stylesheet" /><script src="/Scripts/qm.js" type="text/javascript"></script></head>
+<body>
+<% if (ViewData["Message"] != null) { %><div id="q-msg"><%: ViewData["Message"] %></div><% } %>
+<%= Html.QEditForm(Model, "/CargoType/CargoTypeSave") %>
+<script type="text/javascript">document.querySelector('[name=CARGOTYPEID]').closest('tr').style.display = 'none';</script>
+</body>
+</html>

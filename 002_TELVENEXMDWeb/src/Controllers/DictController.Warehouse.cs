@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Web.Mvc;
+using QMFrameWork.WebUI.Attribute;
+using QMFrameWork.WebUI.DataSource;
+using TELVENEX.Common.Web.Controllers;
+
+namespace TELVENEX.MD.Web.Controllers
+{
+    /// <summary>
+    /// Combo box sources that the MD models' JsonUtl name (/Dict/...): warehouses, plants, parts,
+    /// lines, ship-from places, utensils, cart types, part categories and the fixed code lists.
+    /// </summary>
+    public partial class DictController : QController
+    {
+        private static readonly Dictionary<string, string[]> Fixed = new Dictionary<string, string[]>()
+        {
+            { "CargoType", new[] { "1", "普通货位", "2", "转换包装货位", "3", "暂存货位" } },
+            { "STOCKTYPE", new[] { "1", "平置", "2", "堆叠", "3", "货架" } },
+            { "SORTTYPE", new[] { "0", "外购件", "1", "自制件" } }
+        };
+
+        private ActionResult Combo(string kind, string parent)
+        {
+            ComboboxResult r = new ComboboxResult();
+            r.Add(new ComboboxItem() { ID = "", Text = "" });
+            foreach (DataRow row in GetServiceAgent().InvokeServiceFunction<DataTable>("WarehouseComboRows", kind, parent).Rows)
+                r.Add(new ComboboxItem() { ID = row["ID"].ToString(), Text = row["Text"].ToString() });
+            return Content(r.ToString());
+        }
+
+        [HandleException] public ActionResult GetCorpComBoxDataSource() { return Combo("corp", null); }
+        [HandleException] public ActionResult GetFactoryComBoxDataSource() { return Combo("factory", null); }
+        [HandleException] public ActionResult GetMaterialComBoxDataSource(string werksID) { return Combo("material", werksID); }
+        [HandleException] public ActionResult GetMaterialByIdComBoxDataSource(string werksID) { return Combo("material", null); }
+        [HandleException] public ActionResult GetLineComBoxDataSource(string corpID) { return Combo("line", corpID); }
+        [HandleException] public ActionResult GetSendPlaceComBoxDataSource() { return Combo("sendplace", null); }
+        [HandleException] public ActionResult GetUtenSilComBoxDataSource() { return Combo("utensil", null); }
+        [HandleException] public ActionResult GetMotherCarComBoxDataSource() { return Combo("mothercar", null); }
+        [HandleException] public ActionResult GetSonCarComBoxDataSource() { return Combo("soncar", null); }
+
+        /// <summary>kind=corp: the plants (a warehouse's plant); kind=allmatsort: all part categories.</summary>
+        [HandleException]
+        public ActionResult GetDictList(string kind)
+        {
+            return Combo(kind == "corp" ? "factory" : "matsort", null);
+        }
+
+        [HandleException]
+        public ActionResult GetFixedComboxSource(string kind)
+        {
+            ComboboxResult r = new ComboboxResult();
+            r.Add(new ComboboxItem() { ID = "", Text = "" });
+            string[] items;
+            if (kind != null && Fixed.TryGetValue(kind, out items))
+                for (int i = 0; i < items.Length; i += 2) r.Add(new ComboboxItem() { ID = items[i], Text = items[i + 1] });
+            return Content(r.ToString());
+        }
+    }
+}

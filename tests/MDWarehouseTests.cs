@@ -1,0 +1,157 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using Newtonsoft.Json.Linq;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace TELVENEX.Tests
+{
+    /// <summary>MD web (8082): source list, CKD stock, cargo types, warehouses, C-pack places, cart types, lines, parts (issue 4).</summary>
+    public class MDWarehouseTests
+    {
+        private const int MD = 8082;
+
+        private static Dictionary<string, string> Form(params string[] pairs)
+        {
+            Dictionary<string, string> d = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2) d[pairs[i]] = pairs[i + 1];
+            return d;
+        }
+
+        /// <summary>The grid rows of a GetList post with the search fields given.</summary>
+        private static JArray Grid(AppClient app, string url, params string[] search)
+        {
+            Dictionary<string, string> f = Form(search);
+            f["page"] = "1"; f["rows"] = "50";
+            return (JArray)JObject.Parse(app.Ok(app.Post(url, f, true)))["rows"];
+        }
+
+        private static ISheet Sheet(HttpResponseMessage res)
+        {
+            return new HSSFWorkbook(new MemoryStream(res.Content.ReadAsByteArrayAsync().Result)).GetSheetAt(0);
+        }
+
+        /// <summary>An .xls of the captions and rows given, uploaded and posted to the controller's ImportExcel; the answer page.</summary>
+        private static string Import(AppClient app, string controller, string[] captions, params string[][] rows)
+        {
+            HSSFWorkbook wb = new HSSFWorkbook();
+            ISheet sheet = wb.CreateSheet("s");
+            string[][] all = new[] { captions }.Concat(rows).ToArray();
+            for (int r = 0; r < all.Length; r++)
+            {
+                IRow row = sheet.CreateRow(r);
+                for (int c = 0; c < all[r].Length; c++) row.CreateCell(c).SetCellValue(all[r][c]);
+            }
+            MemoryStream ms = new MemoryStream();
+            wb.Write(ms);
+            MultipartFormDataContent upload = new MultipartFormDataContent();
+            upload.Add(new ByteArrayContent(ms.ToArray()), "file", "import.xls");
+            string saved = app.Ok(app.Post("/" + controller + "/UploadFile", upload, true));
+            return app.Ok(app.Post("/" + controller + "/ImportExcel", Form("fileName", saved)));
+        }
+
+        private static AppClient Md()
+        {
+            AppClient app = new AppClient(MD);
+            app.Ok(app.Post("/Account/Login", Form("userName", "i4tester")));
+            return app;
+        }
+
+        // ---- BESI source list and CKD stock: synced from the SAP stand-in ----
+
+        [Fact]
+        public void Besi_sync_all_then_single_follows_the_sap_quota()
+        {
+            using (AppClient app = Md())
+            {
+                string mat = AppClient.Unique("B");
+                TestDb.Execute("INSERT INTO SAP_QUOTA VALUES (@p0,'1000',1,'2026-01-01','2026-12-31','60','100'),(@p0,'1000',2,'2026-01-01','2026-12-31','40','50')", mat);
+                Assert.Contains("同步完成", app.Ok(app.Post("/BESI/AllSynData", Form())));
+                JObject row = (JObject)Grid(app, "/BESI/GetList", "MATERIALNO", mat).Single();
+                Assert.Equal("60", (string)row["QUOTE1"]);
+                Assert.Equal("40", (string)row["QUOTE2"]);
+
+                TestDb.Execute("UPDATE SAP_QUOTA SET QUOTE = '70' WHERE MATNR = @p0 AND ZEILE = 1", mat);
+                Assert.Contains("同步成功", app.Ok(app.Post("/BESI/SingleSynData", Form("selectKey", (string)row["BESIID"]))));
+                Assert.Equal("70", (string)Grid(app, "/BESI/GetList", "MATERIALNO", mat).Single()["QUOTE1"]);
+
+                TestDb.Execute("DELETE FROM SAP_QUOTA WHERE MATNR = @p0", mat);
+                Assert.Contains("已删除", app.Ok(app.Post("/BESI/SingleSynData", Form("selectKey", (string)row["BESIID"]))));
+                Assert.Empty(Grid(app, "/BESI/GetList", "MATERIALNO", mat));
+                Assert.Contains("请选择要同步的货源", app.Ok(app.Post("/BESI/SingleSynData", Form("selectKey", ""))));
+            }
+        }
+
+        [Fact]
+        public void Ckd_stock_sync_all_then_selected_rows()
+        {
+            using (AppClient app = Md())
+            {
+                string mat = AppClient.Unique("C");
+                TestDb.Execute("INSERT INTO SAP_CKDSTOCK VALUES (@p0,'1000','L001','25','5'),(@p0,'1000','L002','7','0')", mat);
+                Assert.Contains("同步完成", app.Ok(app.Post("/CKDStock/AllSynData", Form())));
+                JArray rows = Grid(app, "/CKDStock/GetList", "MATERIALNO", mat);
+                Assert.Equal(new[] { "25", "7" }, rows.Select(r => (string)r["CLABS"]).ToArray());
+
+                TestDb.Execute("UPDATE SAP_CKDSTOCK SET CLABS = '9' WHERE MATNR = @p0", mat);
+                TestDb.Execute("DELETE FROM SAP_CKDSTOCK WHERE MATNR = @p0 AND LGORT = 'L002'", mat);
+                string page = app.Ok(app.Post("/CKDStock/SingleSynData", Form("selectKey", string.Join(":", rows.Select(r => (string)r["CKDSTOCKID"])))));
+                Assert.Contains("同步成功1条", page);
+                Assert.Contains("已删除", page);
+                Assert.Equal("9", (string)Grid(app, "/CKDStock/GetList", "MATERIALNO", mat).Single()["CLABS"]);
+            }
+        }
+
+        // ---- Cargo types ----
+
+        private static string SaveCargoType(AppClient app, string id, string code, string name)
+        {
+            return app.Ok(app.Post("/CargoType/CargoTypeSave", Form("CARGOTYPEID", id, "CARGOTYPECODE", code, "CARGOTYPENAME", name, "CARGOTYPE", "1", "CARGOTYPECH", "A", "STOCKTYPE", "2")));
+        }
+
+        [Fact]
+        public void Cargo_type_add_edit_delete_and_unique_code()
+        {
+            using (AppClient app = Md())
+            {
+                string code = AppClient.Unique("T");
+                Assert.Contains("id=\"grid\"", app.Ok(app.Get("/CargoType/CargoTypeList")));
+                Assert.Contains("parent.closeAppWindow1()", SaveCargoType(app, "", code, "甲"));
+                Assert.Contains("已存在", SaveCargoType(app, "", code, "乙"));
+                string id = (string)Grid(app, "/CargoType/GetList", "CARGOTYPECODE", code).Single()["CARGOTYPEID"];
+                Assert.Contains("readonly", app.Ok(app.Get("/CargoType/CargoTypeEdit?id=" + id)));
+                SaveCargoType(app, id, code, "丙");
+                Assert.Equal("丙", (string)Grid(app, "/CargoType/GetList", "CARGOTYPECODE", code).Single()["CARGOTYPENAME"]);
+                Assert.Contains("删除成功", app.Ok(app.Post("/CargoType/CargoTypeDelete", Form("selectKey", id))));
+                Assert.Empty(Grid(app, "/CargoType/GetList", "CARGOTYPECODE", code));
+            }
+        }
+
+        [Fact]
+        public void Cargo_type_export_import_and_template()
+        {
+            using (AppClient app = Md())
+            {
+                string code = AppClient.Unique("X");
+                SaveCargoType(app, "", code + "a", "甲");
+                SaveCargoType(app, "", code + "b", "乙");
+                string a = (string)Grid(app, "/CargoType/GetList", "CARGOTYPECODE", code + "a").Single()["CARGOTYPEID"];
+                ISheet sheet = Sheet(app.Post("/CargoType/ExportExcel", Form("selectKey", a, "CARGOTYPECODE", code)));
+                Assert.Equal("货位类型", sheet.GetRow(0).GetCell(0).StringCellValue);
+                Assert.Equal(1, sheet.LastRowNum);
+                Assert.Equal(2, Sheet(app.Post("/CargoType/ExportExcel", Form("selectKey", "", "CARGOTYPECODE", code))).LastRowNum);
+                Assert.Equal("货位类型名称", Sheet(app.Post("/CargoType/GetTemplate", Form())).GetRow(0).GetCell(1).StringCellValue);
+
+                string[] caps = { "货位类型", "货位类型名称", "堆存类型", "备注" };
+                Assert.Contains("新增1条，更新1条", Import(app, "CargoType", caps, new[] { code + "a", "改", "1", "" }, new[] { code + "c", "新", "1", "" }));
+                Assert.Equal("改", (string)Grid(app, "/CargoType/GetList", "CARGOTYPECODE", code + "a").Single()["CARGOTYPENAME"]);
+                string failed = Import(app, "CargoType", caps, new[] { code + "d", "", "1", "" });
+                Assert.Contains("货位类型名称不能为空", failed);
+                Assert.Contains("失败1条", failed);
+            }
+        }
+    }
+}
