@@ -153,5 +153,71 @@ namespace TELVENEX.Tests
                 Assert.Contains("失败1条", failed);
             }
         }
+        // ---- Warehouses ----
+
+        private static string SaveCorp(AppClient app, string id, string code, string name)
+        {
+            return app.Ok(app.Post("/Corp/SingleTableSave", Form("CORPID", id, "CORPCODE", code, "CORPNAME", name, "WERKSID", "")));
+        }
+
+        private static string CorpId(AppClient app, string code)
+        {
+            return (string)Grid(app, "/Corp/GetList", "CORPCODE", code).Single()["CORPID"];
+        }
+
+        [Fact]
+        public void Warehouse_add_edit_and_unique_code()
+        {
+            using (AppClient app = Md())
+            {
+                string code = AppClient.Unique("").Substring(0, 4);
+                Assert.Contains("id=\"grid\"", app.Ok(app.Get("/Corp/List")));
+                Assert.Contains("数据保存成功", SaveCorp(app, "", code, "甲库"));
+                Assert.Contains("仓库编号已存在", SaveCorp(app, "", code, "乙库"));
+                string id = CorpId(app, code);
+                Assert.Contains("甲库", app.Ok(app.Get("/Corp/Edit?CORPID=" + id)));
+                SaveCorp(app, id, code, "丙库");
+                Assert.Equal("丙库", (string)Grid(app, "/Corp/GetList", "CORPCODE", code).Single()["CORPNAME"]);
+                app.Ok(app.Post("/Corp/SingleTableDelete", Form("selectKey", id)));
+            }
+        }
+
+        [Fact]
+        public void Warehouse_in_use_by_a_line_is_not_deleted()
+        {
+            using (AppClient app = Md())
+            {
+                string a = AppClient.Unique("").Substring(0, 4), b = AppClient.Unique("").Substring(0, 4);
+                SaveCorp(app, "", a, "甲");
+                SaveCorp(app, "", b, "乙");
+                string ida = CorpId(app, a), idb = CorpId(app, b), line = AppClient.Unique("L");
+                TestDb.Execute("INSERT INTO Line (LINEID, LINENO, CORPID) VALUES (@p0, 'X', @p1)", line, idb);
+                Assert.Contains("已被路线或转换包装台使用", app.Ok(app.Post("/Corp/SingleTableDelete", Form("selectKey", ida + ":" + idb))));
+                Assert.Single(Grid(app, "/Corp/GetList", "CORPCODE", a));
+                TestDb.Execute("DELETE FROM Line WHERE LINEID = @p0", line);
+                Assert.Contains("删除成功2条", app.Ok(app.Post("/Corp/SingleTableDelete", Form("selectKey", ida + ":" + idb))));
+                Assert.Empty(Grid(app, "/Corp/GetList", "CORPCODE", a));
+            }
+        }
+
+        [Fact]
+        public void Warehouse_export_import_and_template()
+        {
+            using (AppClient app = Md())
+            {
+                string code = AppClient.Unique("").Substring(0, 3);
+                SaveCorp(app, "", code + "a", "甲");
+                SaveCorp(app, "", code + "b", "乙");
+                Assert.Equal(2, Sheet(app.Post("/Corp/ExportExcel", Form("CORPCODE", code))).LastRowNum);
+                ISheet one = Sheet(app.Post("/Corp/ExportExcel", Form("CORPCODE", code, "selectKey", CorpId(app, code + "b"))));
+                Assert.Equal(code + "b", one.GetRow(1).GetCell(0).StringCellValue);
+                Assert.Equal(1, one.LastRowNum);
+                Assert.Equal("仓库名称", Sheet(app.Post("/Corp/GetTemplate", Form())).GetRow(0).GetCell(1).StringCellValue);
+                string[] caps = { "仓库", "仓库名称", "备注" };
+                Assert.Contains("新增1条，更新1条", Import(app, "Corp", caps, new[] { code + "a", "改", "" }, new[] { code + "c", "新", "" }));
+                Assert.Equal("改", (string)Grid(app, "/Corp/GetList", "CORPCODE", code + "a").Single()["CORPNAME"]);
+                Assert.Contains("仓库编号不能超过4位", Import(app, "Corp", caps, new[] { code + "xx", "长", "" }));
+            }
+        }
     }
 }

@@ -3,7 +3,7 @@
 <html>
 <head><meta charset="utf-8" /><link href="/Content/site.css" rel="stylesheet" /><script src="/Scripts/qm.js" type="text/javascript"></script></head>
 <body>
-<% if (ViewData["Message"] != null) { %><div id="q-msg"><%: ViewData["Message"] %></div><% } %>
+<div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/CargoType/CargoTypeSave") %>
 <script type="text/javascript">document.querySelector('[name=CARGOTYPEID]').closest('tr').style.display = 'none';</script>
 </body>

@@ -6,7 +6,7 @@
     <button type="button" onclick="openAppWindow1('/CargoType/CargoTypeEdit', '新增')">新增</button>
     <button type="button" onclick="editSelected('/CargoType/CargoTypeEdit?id=', '修改')">修改</button>
     <button type="button" onclick="deleteSelected('/CargoType/CargoTypeDelete', '确定删除选中的记录？')">删除</button>
-    <button type="button" onclick="exportExcel('/CargoType/ExportExcel')">导出</button>
+    <button type="button" onclick="var f = {}; qmParams(document.getElementById('searchForm')).forEach(function (v, k) { f[k] = v; }); f.selectKey = getSelectKeys().join(':'); qmSubmit('/CargoType/ExportExcel', f)">导出</button>
     <input type="file" id="importFile" accept=".xls" /><button type="button" onclick="importExcel('/CargoType/ImportExcel', document.getElementById('importFile'))">导入</button>
     <button type="button" onclick="qmSubmit('/CargoType/GetTemplate', {})">模板</button>
 </div>

@@ -165,15 +165,14 @@ namespace TELVENEX.MD.Web.Controllers
 
                 // selectKey is passed to the service unsplit, as the client sent it.
                 result = agent.InvokeServiceFunction<DataResult>(DictService.CorpDeleteList.ToString(), selected);
-                // A successful delete shows the service message; otherwise the generic delete
-                // message is shown. Both paths then re-render the list.
+                // The service message (deleted, or why not) is shown. Both paths then re-render the list.
                 if (result.IsSuccess)
                 {
                     SetMessage(result.Msg);
                 }
                 else
                 {
-                    SetMessage(AppResource.DeleteMessage);
+                    SetMessage(result.Msg);
                 }
 
                 return List();
@@ -258,9 +257,8 @@ namespace TELVENEX.MD.Web.Controllers
                 model = GetModel<CorpModel>();
                 info = CopyToModel<Corp, CorpModel>(model);
                 dtAll = agent.InvokeServiceFunction<System.Data.DataTable>(DictService.CorpExtToExcel.ToString(), info);
-                // Only an empty string skips filtering; a null selectKey also passes this test,
-                // and then the Split below throws.
-                if (key != "")
+                // No selectKey (null or empty) skips filtering.
+                if (!string.IsNullOrEmpty(key))
                 {
                     var dv = new System.Data.DataView(dtAll);
                     string rowFilter = "";
