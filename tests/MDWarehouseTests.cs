@@ -219,5 +219,58 @@ namespace TELVENEX.Tests
                 Assert.Contains("仓库编号不能超过4位", Import(app, "Corp", caps, new[] { code + "xx", "长", "" }));
             }
         }
+        // ---- C-pack places ----
+
+        private static string NewCorp(AppClient app)
+        {
+            string code = AppClient.Unique("").Substring(0, 4);
+            SaveCorp(app, "", code, "库" + code);
+            return code;
+        }
+
+        private static string SaveCpackPlace(AppClient app, string id, string no, string corpId)
+        {
+            return app.Ok(app.Post("/CpackPlace/CpackPlaceSave", Form("CPACKPLACEID", id, "CPACKPLACENO", no, "CPACKPLACENAME", "台" + no, "CORPID", corpId)));
+        }
+
+        [Fact]
+        public void Cpack_place_number_is_unique_per_warehouse()
+        {
+            using (AppClient app = Md())
+            {
+                string c1 = CorpId(app, NewCorp(app)), c2 = CorpId(app, NewCorp(app)), no = AppClient.Unique("P");
+                Assert.Contains("id=\"grid\"", app.Ok(app.Get("/CpackPlace/CpackPlaceList")));
+                Assert.Contains("保存成功", SaveCpackPlace(app, "", no, c1));
+                Assert.Contains("保存成功", SaveCpackPlace(app, "", no, c2));
+                Assert.Contains("同仓库下转换包装台编号已存在", SaveCpackPlace(app, "", no, c1));
+                Assert.Contains("原包装仓库不存在", SaveCpackPlace(app, "", no + "x", ""));
+                JArray rows = Grid(app, "/CpackPlace/GetList", "CPACKPLACENO", no);
+                Assert.Equal(2, rows.Count);
+                string id = (string)rows[0]["CPACKPLACEID"];
+                Assert.Contains(no, app.Ok(app.Get("/CpackPlace/CpackPlaceEdit?id=" + id)));
+                Assert.Contains("已存在", SaveCpackPlace(app, id, no, (string)rows[1]["CORPID"]));
+                Assert.Contains("删除成功", app.Ok(app.Post("/CpackPlace/CpackPlaceDelete", Form("selectKey", id))));
+                Assert.Single(Grid(app, "/CpackPlace/GetList", "CPACKPLACENO", no));
+            }
+        }
+
+        [Fact]
+        public void Cpack_place_export_import_by_warehouse_code()
+        {
+            using (AppClient app = Md())
+            {
+                string corp = NewCorp(app), no = AppClient.Unique("Q");
+                SaveCpackPlace(app, "", no + "a", CorpId(app, corp));
+                SaveCpackPlace(app, "", no + "b", CorpId(app, corp));
+                ISheet sheet = Sheet(app.Post("/CpackPlace/ExportExcel", Form("CPACKPLACENO", no)));
+                Assert.Equal(2, sheet.LastRowNum);
+                Assert.Equal(corp, sheet.GetRow(1).GetCell(1).StringCellValue);
+                Assert.Equal("原包装仓库", Sheet(app.Post("/CpackPlace/GetTemplate", Form())).GetRow(0).GetCell(1).StringCellValue);
+                string[] caps = { "转换包装台", "原包装仓库", "转换包装台名称", "备注" };
+                Assert.Contains("新增1条，更新1条", Import(app, "CpackPlace", caps, new[] { no + "a", corp, "改", "" }, new[] { no + "c", corp, "新", "" }));
+                Assert.Equal("改", (string)Grid(app, "/CpackPlace/GetList", "CPACKPLACENO", no + "a").Single()["CPACKPLACENAME"]);
+                Assert.Contains("原包装仓库不存在", Import(app, "CpackPlace", caps, new[] { no + "d", "NOPE", "x", "" }));
+            }
+        }
     }
 }
