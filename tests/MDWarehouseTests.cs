@@ -272,5 +272,85 @@ namespace TELVENEX.Tests
                 Assert.Contains("原包装仓库不存在", Import(app, "CpackPlace", caps, new[] { no + "d", "NOPE", "x", "" }));
             }
         }
+        // ---- Parts on C-pack places (checked against the SAP stand-in) ----
+
+        /// <summary>A part of plant 1000 with the SAP data given: W/F segments, vendor validity (null: none).</summary>
+        private static string NewPart(string no, bool packaging, string vendorUntil)
+        {
+            string id = AppClient.Unique("m");
+            TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, MATERIALNAME, WERKSID, WERKSNO) VALUES (@p0, @p1, '件', 'i4-w1', '1000')", id, no);
+            if (packaging) TestDb.Execute("INSERT INTO SAP_PACKAGING VALUES (@p0, '1000', 20, 'W01', 5, 'F01')", no);
+            if (vendorUntil != null) TestDb.Execute("INSERT INTO SAP_SOURCELIST VALUES (@p0, '1000', 'V1', '2020-01-01', @p1)", no, vendorUntil);
+            return id;
+        }
+
+        private static string SaveCpackMat(AppClient app, string id, string mat, string place, string corp)
+        {
+            return app.Ok(app.Post("/CpackPlaceMat/Save", Form("CPACKPLACEMATID", id, "WERKSID", "i4-w1", "MATERIALID", mat, "CPACKPLACEID", place, "LOCCORPID", corp)));
+        }
+
+        [Fact]
+        public void Cpack_part_add_checks_sap_data_and_one_part_per_station()
+        {
+            using (AppClient app = Md())
+            {
+                TestDb.Execute("INSERT IGNORE INTO Factory (WerksId, WerksNo) VALUES ('i4-w1', '1000')");
+                string corp = NewCorp(app), corpId = CorpId(app, corp), no = AppClient.Unique("N");
+                SaveCpackPlace(app, "", no, corpId);
+                string place = (string)Grid(app, "/CpackPlace/GetList", "CPACKPLACENO", no).Single()["CPACKPLACEID"];
+                Assert.Contains("id=\"grid\"", app.Ok(app.Get("/CpackPlaceMat/CpackPlaceMatList")));
+                Assert.Contains("matDiv", app.Ok(app.Get("/CpackPlaceMat/CpackPlaceMatEdit")));
+                Assert.Contains("value=\"" + corp + "\"", app.Ok(app.Get("/CpackPlaceMat/UpdateDivCorp?cpackPlaceMatID=" + place)));
+                Assert.Contains("werksID=i4-w1", app.Ok(app.Get("/CpackPlaceMat/UpdateDivMat?werksID=i4-w1")));
+
+                string ok = NewPart(no + "1", true, "2099-12-31");
+                Assert.Contains("parent.closeAppWindow1()", SaveCpackMat(app, "", ok, place, corpId));
+                Assert.Contains("增加出错，同一零件号不能维护到一个转换包装台", SaveCpackMat(app, "", ok, place, corpId));
+                Assert.Contains("R3未维护W,F段数据", SaveCpackMat(app, "", NewPart(no + "2", false, "2099-12-31"), place, corpId));
+                Assert.Contains("R3未维护供应商信息", SaveCpackMat(app, "", NewPart(no + "3", true, null), place, corpId));
+                string expired = SaveCpackMat(app, "", NewPart(no + "4", true, "2021-12-31"), place, corpId);
+                Assert.Contains("有效期内R3中未维护供应商信息", expired);
+                Assert.Contains("name=\"LOCCORPID\"", expired);
+                Assert.Contains("处理失败", SaveCpackMat(app, "", ok, place, ""));
+
+                JObject row = (JObject)Grid(app, "/CpackPlaceMat/GetList", "CPACKPLACENO", no).Single();
+                Assert.Equal(20, (int)row["WCONTENT"]);
+                Assert.Equal("V1", (string)row["LIFNR"]);
+                Assert.Equal(corp, (string)row["OLDCOPRCODE"]);
+                string id = (string)row["CPACKPLACEMATID"];
+                Assert.Contains("W01", app.Ok(app.Get("/CpackPlaceMat/CpackPlaceMatEdit?CPACKPLACEMATID=" + id)));
+                Assert.Contains("修改成功", SaveCpackMat(app, id, ok, place, corpId));
+
+                TestDb.Execute("UPDATE SAP_PACKAGING SET WCONTENT = 40 WHERE MATNR = @p0", no + "1");
+                Assert.Contains("SAP同步完成", app.Ok(app.Post("/CpackPlaceMat/SapSyn", Form())));
+                Assert.Equal(40, (int)Grid(app, "/CpackPlaceMat/GetList", "CPACKPLACENO", no).Single()["WCONTENT"]);
+                Assert.Contains("已维护零件关系", app.Ok(app.Post("/CpackPlace/CpackPlaceDelete", Form("selectKey", place))));
+                Assert.Contains("删除成功1条", app.Ok(app.Post("/CpackPlaceMat/SingleTableDelete", Form("selectKey", id))));
+            }
+        }
+
+        [Fact]
+        public void Cpack_part_export_import_and_template()
+        {
+            using (AppClient app = Md())
+            {
+                TestDb.Execute("INSERT IGNORE INTO Factory (WerksId, WerksNo) VALUES ('i4-w1', '1000')");
+                string corp = NewCorp(app), corpId = CorpId(app, corp), no = AppClient.Unique("I");
+                SaveCpackPlace(app, "", no, corpId);
+                string place = (string)Grid(app, "/CpackPlace/GetList", "CPACKPLACENO", no).Single()["CPACKPLACEID"];
+                SaveCpackMat(app, "", NewPart(no + "1", true, "2099-12-31"), place, corpId);
+                NewPart(no + "2", true, "2099-12-31");
+                NewPart(no + "3", false, null);
+                ISheet sheet = Sheet(app.Post("/CpackPlaceMat/ExportExcel", Form("CPACKPLACENO", no)));
+                Assert.Equal(no + "1", sheet.GetRow(1).GetCell(0).StringCellValue);
+                Assert.Equal("目标仓库", Sheet(app.Post("/CpackPlaceMat/GetTemplate", Form())).GetRow(0).GetCell(4).StringCellValue);
+                string[] caps = { "零件号", "工厂", "转换包装台", "原仓库", "目标仓库" };
+                Assert.Contains("新增1条，更新1条", Import(app, "CpackPlaceMat", caps, new[] { no + "1", "1000", no, corp, corp }, new[] { no + "2", "1000", no, corp, corp }));
+                string failed = Import(app, "CpackPlaceMat", caps, new[] { no + "3", "1000", no, corp, corp }, new[] { "NOPART", "1000", no, corp, corp });
+                Assert.Contains("R3未维护W,F段数据", failed);
+                Assert.Contains("零件不存在", failed);
+                Assert.Equal(2, Grid(app, "/CpackPlaceMat/GetList", "CPACKPLACENO", no).Count);
+            }
+        }
     }
 }

@@ -145,6 +145,12 @@ namespace TELVENEX.MD.Web.Controllers
 
               }
 
+              // A failed add or modify (code 0 or below) keeps the form with its input.
+              if (result <= 0)
+              {
+                  SetMessage(saveMsg);
+                  return View("CpackPlaceMatEdit", saveModel);
+              }
               //返回修改成功或者保存成功
               //JS()返回类型为主程序刷新
               return this.GetJsViewResult(string.Format("parent.List(1);parent.showTitle('{0}');parent.closeAppWindow1();", saveMsg));

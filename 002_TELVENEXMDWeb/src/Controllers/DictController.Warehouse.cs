@@ -38,6 +38,8 @@ namespace TELVENEX.MD.Web.Controllers
         [HandleException] public ActionResult GetUtenSilComBoxDataSource() { return Combo("utensil", null); }
         [HandleException] public ActionResult GetMotherCarComBoxDataSource() { return Combo("mothercar", null); }
         [HandleException] public ActionResult GetSonCarComBoxDataSource() { return Combo("soncar", null); }
+        /// <summary>The repacking stations, for the station choice of the C-pack part page.</summary>
+        [HandleException] public ActionResult GetCpackPlaceComBoxDataSource() { return Combo("cpackplace", null); }
 
         /// <summary>kind=corp: the plants (a warehouse's plant); kind=allmatsort: all part categories.</summary>
         [HandleException]
