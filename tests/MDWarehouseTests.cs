@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -350,6 +351,102 @@ namespace TELVENEX.Tests
                 Assert.Contains("R3未维护W,F段数据", failed);
                 Assert.Contains("零件不存在", failed);
                 Assert.Equal(2, Grid(app, "/CpackPlaceMat/GetList", "CPACKPLACENO", no).Count);
+            }
+        }
+        // ---- Mother and son cart types (the same jobs on two tables) ----
+
+        [Theory, InlineData("DictMotherCarType", "MotherCarType", "MOTHERCARTYPE", "母车"), InlineData("DictSonCarType", "SonCarType", "SONCARTYPE", "子车")]
+        public void Cart_type_add_edit_delete_export_import(string ctrl, string name, string col, string caption)
+        {
+            using (AppClient app = Md())
+            {
+                string no = AppClient.Unique("K");
+                Func<string, string, string> save = (key, text) => app.Ok(app.Post("/" + ctrl + "/" + name + "Save", Form(col + "ID", key, col + "NO", no, col + "CONTENT", text)));
+                Assert.Contains("id=\"grid\"", app.Ok(app.Get("/" + ctrl + "/" + name + "List")));
+                Assert.Contains("数据保存成功", save("", "甲"));
+                Assert.Contains(caption + "型号已存在", save("", "乙"));
+                string id = (string)Grid(app, "/" + ctrl + "/GetList", col + "NO", no).Single()[col + "ID"];
+                Assert.Contains("甲", app.Ok(app.Get("/" + ctrl + "/" + name + "Edit?" + col + "ID=" + id)));
+                save(id, "丙");
+                Assert.Equal("丙", (string)Grid(app, "/" + ctrl + "/GetList", col + "NO", no).Single()[col + "CONTENT"]);
+
+                Assert.Equal(no, Sheet(app.Post("/" + ctrl + "/ExportExcel", Form(col + "NO", no))).GetRow(1).GetCell(0).StringCellValue);
+                Assert.Equal(1, Sheet(app.Post("/" + ctrl + "/ExportExcel", Form(col + "NO", no, "selectKey", id))).LastRowNum);
+                Assert.Equal(caption + "型号", Sheet(app.Post("/" + ctrl + "/GetTemplate", Form())).GetRow(0).GetCell(0).StringCellValue);
+                string[] caps = { caption + "型号", "型号描述" };
+                Assert.Contains("新增1条，更新1条", Import(app, ctrl, caps, new[] { no, "丁" }, new[] { no + "b", "戊" }));
+                Assert.Equal("丁", (string)Grid(app, "/" + ctrl + "/GetList", col + "NO", no).First()[col + "CONTENT"]);
+                Assert.Contains("型号不能超过20位", Import(app, ctrl, caps, new[] { no + "0123456789012", "x" }));
+
+                TestDb.Execute("INSERT INTO MotherSonRelation (MSID, " + col + "ID) VALUES (@p0, @p1)", id, id);
+                Assert.Contains("已维护子母车关系", app.Ok(app.Post("/" + ctrl + "/" + name + "Delete", Form("selectKey", id))));
+                TestDb.Execute("DELETE FROM MotherSonRelation WHERE MSID = @p0", id);
+                Assert.Contains("删除成功", app.Ok(app.Post("/" + ctrl + "/" + name + "Delete", Form("selectKey", id))));
+                Assert.Single(Grid(app, "/" + ctrl + "/GetList", col + "NO", no));
+            }
+        }
+
+        // ---- Ship-from places of in-house parts ----
+
+        [Fact]
+        public void Send_place_add_edit_delete_export_import()
+        {
+            using (AppClient app = Md())
+            {
+                string no = AppClient.Unique("").Substring(0, 3);
+                Func<string, string, string> save = (key, name) => app.Ok(app.Post("/HMatSendPlace/SingleTableSave", Form("SENDPLACEID", key, "SENDPLACENO", no, "SENDPLACENAME", name)));
+                Assert.Contains("id=\"grid\"", app.Ok(app.Get("/HMatSendPlace/HMatSendPlaceList")));
+                Assert.Contains("数据保存成功", save("", "甲"));
+                Assert.Contains("自制件发货地编号已存在", save("", "乙"));
+                string id = (string)Grid(app, "/HMatSendPlace/GetList", "SENDPLACENO", no).Single()["SENDPLACEID"];
+                Assert.Contains("readonly", app.Ok(app.Get("/HMatSendPlace/HMatSendPlaceEdit?SENDPLACEID=" + id)));
+                save(id, "丙");
+                Assert.Equal("丙", (string)Grid(app, "/HMatSendPlace/GetList", "SENDPLACENO", no).Single()["SENDPLACENAME"]);
+                Assert.Equal(1, Sheet(app.Post("/HMatSendPlace/ExportExcel", Form("SENDPLACENO", no))).LastRowNum);
+                Assert.Equal("发货地名称", Sheet(app.Post("/HMatSendPlace/GetTemplate", Form())).GetRow(0).GetCell(1).StringCellValue);
+                string[] caps = { "发货地", "发货地名称", "备注" };
+                Assert.Contains("更新1条", Import(app, "HMatSendPlace", caps, new[] { no, "丁", "" }));
+                Assert.Contains("发货地编号不能超过3位", Import(app, "HMatSendPlace", caps, new[] { no + "9", "x", "" }));
+                TestDb.Execute("INSERT INTO HMaterial (HMATERIALID, SENDPLACEID) VALUES (@p0, @p0)", id);
+                Assert.Contains("已被自制件零件使用", app.Ok(app.Post("/HMatSendPlace/SingleTableDelete", Form("selectKey", id))));
+                TestDb.Execute("DELETE FROM HMaterial WHERE HMATERIALID = @p0", id);
+                Assert.Contains("删除成功", app.Ok(app.Post("/HMatSendPlace/SingleTableDelete", Form("selectKey", id))));
+            }
+        }
+
+        // ---- Delivery routes ----
+
+        [Fact]
+        public void Line_number_is_unique_per_warehouse_and_imports_by_warehouse_code()
+        {
+            using (AppClient app = Md())
+            {
+                string c1 = NewCorp(app), c2 = NewCorp(app), no = AppClient.Unique("").Substring(0, 2);
+                Func<string, string, string> save = (key, corp) => app.Ok(app.Post("/Line/SingleTableSave", Form("LINEID", key, "LINENO", no, "LINENAME", "线", "CORPCODE", corp, "PLANDATE", "30", "REPEATDATE", "60")));
+                Assert.Contains("id=\"grid\"", app.Ok(app.Get("/Line/LineList")));
+                Assert.Contains("数据保存成功", save("", c1));
+                Assert.Contains("数据保存成功", save("", c2));
+                Assert.Contains("同仓库下此路线编号已存在", save("", c1));
+                JObject row = (JObject)Grid(app, "/Line/GetList", "LINENO", no, "CORPCODE", c1).Single();
+                Assert.Equal(CorpId(app, c1), (string)row["CORPID"]);
+                Assert.Equal(30, (int)row["PLANDATE"]);
+                string id = (string)row["LINEID"];
+                Assert.Contains(c1, app.Ok(app.Get("/Line/LineEdit?LineID=" + id)));
+                Assert.Contains("同仓库下此路线编号已存在", save(id, c2));
+
+                ISheet sheet = Sheet(app.Post("/Line/ExportExcel", Form("LINENO", no, "selectKey", id)));
+                Assert.Equal(1, sheet.LastRowNum);
+                Assert.Equal(c1, sheet.GetRow(1).GetCell(1).StringCellValue);
+                Assert.Equal("仓库", Sheet(app.Post("/Line/GetTemplate", Form())).GetRow(0).GetCell(1).StringCellValue);
+                string[] caps = { "路线", "仓库", "路线名称", "备注" };
+                Assert.Contains("新增1条，更新1条", Import(app, "Line", caps, new[] { no, c1, "改", "" }, new[] { no + "x", c1, "新", "" }));
+                Assert.Equal("改", (string)Grid(app, "/Line/GetList", "LINENO", no, "CORPCODE", c1).First(r => (string)r["LINENO"] == no)["LINENAME"]);
+                Assert.Contains("仓库不存在", Import(app, "Line", caps, new[] { "Z", "NOPE", "x", "" }));
+
+                TestDb.Execute("INSERT INTO MatLowerUpper (MATLUID, LINEID) VALUES (@p0, @p0)", id);
+                Assert.Contains("已维护零件高低储", app.Ok(app.Post("/Line/SingleTableDelete", Form("selectKey", id))));
+                TestDb.Execute("DELETE FROM MatLowerUpper WHERE MATLUID = @p0", id);
+                Assert.Contains("删除成功", app.Ok(app.Post("/Line/SingleTableDelete", Form("selectKey", id))));
             }
         }
     }

@@ -212,7 +212,7 @@ namespace TELVENEX.MD.Web.Controllers
                 // selectKey holds colon-separated LINEIDs; an empty value exports every row the
                 // filter returns. For "A:B" the filter becomes " LINEID='A' or LINEID='B' " once
                 // the trailing "or" is removed.
-                if (str != "")
+                if (!string.IsNullOrEmpty(str))
                 {
                     DataView view = new DataView(table);
                     string rowFilter = "";

@@ -1,0 +1,14 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<TELVENEX.MD.Web.Models.Dict.MotherCarTypeModel>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<h3>母车</h3>
+<%= Html.QSearchForm(Model) %>
+<div class="q-toolbar">
+    <button type="button" onclick="openAppWindow1('/DictMotherCarType/MotherCarTypeEdit', '新增')">新增</button>
+    <button type="button" onclick="editSelected('/DictMotherCarType/MotherCarTypeEdit?MOTHERCARTYPEID=', '修改')">修改</button>
+    <button type="button" onclick="deleteSelected('/DictMotherCarType/MotherCarTypeDelete', '确定删除选中的记录？')">删除</button>
+    <button type="button" onclick="var f = {}; qmParams(document.getElementById('searchForm')).forEach(function (v, k) { f[k] = v; }); f.selectKey = getSelectKeys().join(':'); qmSubmit('/DictMotherCarType/ExportExcel', f)">导出</button>
+    <input type="file" id="importFile" accept=".xls" /><button type="button" onclick="importExcel('/DictMotherCarType/ImportExcel', document.getElementById('importFile'))">导入</button>
+    <button type="button" onclick="qmSubmit('/DictMotherCarType/GetTemplate', {})">模板</button>
+</div>
+<%= Html.QGrid(Model) %>
+</asp:Content>

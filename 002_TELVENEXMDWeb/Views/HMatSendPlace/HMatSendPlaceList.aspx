@@ -1,0 +1,14 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<TELVENEX.MD.Web.Models.Dict.HMatSendPlaceModel>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<h3>自制件发货地</h3>
+<%= Html.QSearchForm(Model) %>
+<div class="q-toolbar">
+    <button type="button" onclick="openAppWindow1('/HMatSendPlace/HMatSendPlaceEdit', '新增')">新增</button>
+    <button type="button" onclick="editSelected('/HMatSendPlace/HMatSendPlaceEdit?SENDPLACEID=', '修改')">修改</button>
+    <button type="button" onclick="deleteSelected('/HMatSendPlace/SingleTableDelete', '确定删除选中的记录？')">删除</button>
+    <button type="button" onclick="var f = {}; qmParams(document.getElementById('searchForm')).forEach(function (v, k) { f[k] = v; }); f.selectKey = getSelectKeys().join(':'); qmSubmit('/HMatSendPlace/ExportExcel', f)">导出</button>
+    <input type="file" id="importFile" accept=".xls" /><button type="button" onclick="importExcel('/HMatSendPlace/ImportExcel', document.getElementById('importFile'))">导入</button>
+    <button type="button" onclick="qmSubmit('/HMatSendPlace/GetTemplate', {})">模板</button>
+</div>
+<%= Html.QGrid(Model) %>
+</asp:Content>

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage<TELVENEX.MD.Web.Models.Dict.LineModel>" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><link href="/Content/site.css" rel="stylesheet" /><script src="/Scripts/qm.js" type="text/javascript"></script></head>
+<body>
+<div id="q-msg"><%: ViewData["Message"] %></div>
+<%= Html.QEditForm(Model, "/Line/SingleTableSave") %>
+<script type="text/javascript">['LINEID', 'CORPID', 'CORPNAME', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE', 'FLGDEL'].forEach(function (n) { var e = document.querySelector('[name=' + n + ']'); if (e && e.closest('tr')) e.closest('tr').style.display = 'none'; });</script>
+</body>
+</html>

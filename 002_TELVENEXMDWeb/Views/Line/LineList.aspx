@@ -1,0 +1,14 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<TELVENEX.MD.Web.Models.Dict.LineModel>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<h3>路线</h3>
+<%= Html.QSearchForm(Model) %>
+<div class="q-toolbar">
+    <button type="button" onclick="openAppWindow1('/Line/LineEdit', '新增')">新增</button>
+    <button type="button" onclick="editSelected('/Line/LineEdit?LineID=', '修改')">修改</button>
+    <button type="button" onclick="deleteSelected('/Line/SingleTableDelete', '确定删除选中的记录？')">删除</button>
+    <button type="button" onclick="var f = {}; qmParams(document.getElementById('searchForm')).forEach(function (v, k) { f[k] = v; }); f.selectKey = getSelectKeys().join(':'); qmSubmit('/Line/ExportExcel', f)">导出</button>
+    <input type="file" id="importFile" accept=".xls" /><button type="button" onclick="importExcel('/Line/ImportExcel', document.getElementById('importFile'))">导入</button>
+    <button type="button" onclick="qmSubmit('/Line/GetTemplate', {})">模板</button>
+</div>
+<%= Html.QGrid(Model) %>
+</asp:Content>
