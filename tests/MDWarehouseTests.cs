@@ -449,5 +449,41 @@ namespace TELVENEX.Tests
                 Assert.Contains("删除成功", app.Ok(app.Post("/Line/SingleTableDelete", Form("selectKey", id))));
             }
         }
+        // ---- In-house parts (HMaterialController sends the service names as numbers) ----
+
+        [Fact]
+        public void In_house_part_is_unique_per_warehouse_and_place_and_imports_by_codes()
+        {
+            using (AppClient app = Md())
+            {
+                string corp = NewCorp(app), corpId = CorpId(app, corp), place = AppClient.Unique("").Substring(0, 3), no = AppClient.Unique("H");
+                app.Ok(app.Post("/HMatSendPlace/SingleTableSave", Form("SENDPLACEID", "", "SENDPLACENO", place, "SENDPLACENAME", "地")));
+                string placeId = (string)Grid(app, "/HMatSendPlace/GetList", "SENDPLACENO", place).Single()["SENDPLACEID"];
+                string m1 = NewPart(no + "1", false, null), m2 = NewPart(no + "2", false, null);
+                Func<string, string, string> save = (key, mat) => app.Ok(app.Post("/HMaterial/SingleTableSave", Form("HMATERIALID", key, "MATERIALID", mat, "CORPID", corpId, "SENDPLACEID", placeId, "CONTENT", "12")));
+                Assert.Contains("id=\"grid\"", app.Ok(app.Get("/HMaterial/HMaterialList")));
+                Assert.Contains("数据保存成功", save("", m1));
+                Assert.Contains("数据保存成功", save("", m2));
+                Assert.Contains("相同的自制件零件相关信息已存在", save("", m1));
+                Assert.Contains("零件不存在", AppClient.Text(app.Post("/HMaterial/SingleTableSave", Form("HMATERIALID", "", "MATERIALID", "", "CORPID", corpId, "SENDPLACEID", placeId))));
+                JObject row = (JObject)Grid(app, "/HMaterial/GetList", "MATERIALNO", no + "2").Single();
+                Assert.Equal(corp, (string)row["CORPCODE"]);
+                Assert.Equal(place, (string)row["SENDPLACENO"]);
+                string id = (string)row["HMATERIALID"];
+                Assert.Contains("editForm", app.Ok(app.Get("/HMaterial/HMaterialEdit?HMATERIALID=" + id)));
+                Assert.Contains("相同的自制件零件相关信息已存在", save(id, m1));
+
+                Assert.Equal(2, Sheet(app.Post("/HMaterial/ExportExcel", Form("MATERIALNO", no))).LastRowNum);
+                Assert.Equal("发货地", Sheet(app.Post("/HMaterial/GetTemplate", Form())).GetRow(0).GetCell(2).StringCellValue);
+                string[] caps = { "零件号", "仓库", "发货地", "工厂", "器具", "器具容量", "备注" };
+                Assert.Contains("新增0条，更新1条", Import(app, "HMaterial", caps, new[] { no + "1", corp, place, "1000", "", "30", "" }));
+                Assert.Equal(30, (int)Grid(app, "/HMaterial/GetList", "MATERIALNO", no + "1").Single()["CONTENT"]);
+                string failed = Import(app, "HMaterial", caps, new[] { no + "1", corp, place, "1000", "NOPE", "1", "" }, new[] { "NOPART", corp, place, "1000", "", "1", "" });
+                Assert.Contains("器具不存在", failed);
+                Assert.Contains("零件不存在", failed);
+                Assert.Contains("删除成功", app.Ok(app.Post("/HMaterial/SingleTableDelete", Form("selectKey", id))));
+                Assert.Single(Grid(app, "/HMaterial/GetList", "MATERIALNO", no));
+            }
+        }
     }
 }

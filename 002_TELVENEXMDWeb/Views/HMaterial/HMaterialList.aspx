@@ -1,0 +1,14 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<TELVENEX.MD.Web.Models.Dict.HMaterialModel>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<h3>自制件零件</h3>
+<%= Html.QSearchForm(Model) %>
+<div class="q-toolbar">
+    <button type="button" onclick="openAppWindow1('/HMaterial/HMaterialEdit', '新增')">新增</button>
+    <button type="button" onclick="editSelected('/HMaterial/HMaterialEdit?HMATERIALID=', '修改')">修改</button>
+    <button type="button" onclick="deleteSelected('/HMaterial/SingleTableDelete', '确定删除选中的记录？')">删除</button>
+    <button type="button" onclick="var f = {}; qmParams(document.getElementById('searchForm')).forEach(function (v, k) { f[k] = v; }); f.selectKey = getSelectKeys().join(':'); qmSubmit('/HMaterial/ExportExcel', f)">导出</button>
+    <input type="file" id="importFile" accept=".xls" /><button type="button" onclick="importExcel('/HMaterial/ImportExcel', document.getElementById('importFile'))">导入</button>
+    <button type="button" onclick="qmSubmit('/HMaterial/GetTemplate', {})">模板</button>
+</div>
+<%= Html.QGrid(Model) %>
+</asp:Content>
