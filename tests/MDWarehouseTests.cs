@@ -485,5 +485,51 @@ namespace TELVENEX.Tests
                 Assert.Single(Grid(app, "/HMaterial/GetList", "MATERIALNO", no));
             }
         }
+        // ---- Part stock alert levels ----
+
+        [Fact]
+        public void Stock_levels_check_route_part_and_range_and_import_by_codes()
+        {
+            using (AppClient app = Md())
+            {
+                TestDb.Execute("INSERT IGNORE INTO Factory (WerksId, WerksNo) VALUES ('i4-w1', '1000')");
+                string corp = NewCorp(app), corpId = CorpId(app, corp), other = CorpId(app, NewCorp(app)), no = AppClient.Unique("U");
+                app.Ok(app.Post("/Line/SingleTableSave", Form("LINEID", "", "LINENO", "R1", "LINENAME", "线", "CORPCODE", corp)));
+                string line = (string)Grid(app, "/Line/GetList", "CORPCODE", corp).Single()["LINEID"];
+                string m1 = NewPart(no + "1", false, null), m2 = NewPart(no + "2", false, null);
+                Func<string, string, string, string, string, string> save = (key, mat, corpKey, low, high) => app.Ok(app.Post("/MatLowerUpper/SingleTableSave",
+                    Form("MATLUID", key, "WERKSID", "i4-w1", "MATERIALID", mat, "CORPID", corpKey, "LINEID", line, "LOWERNUMBER", low, "UPPERNUMBER", high, "CACHELOWNUMBER", "2", "LOWERALERTFLAG", "1")));
+                Assert.Contains("id=\"grid\"", app.Ok(app.Get("/MatLowerUpper/MatLowerUpperList")));
+                Assert.Contains("lineDiv", app.Ok(app.Get("/MatLowerUpper/MatLowerUpperEdit")));
+                Assert.Contains("corpID=" + corpId, app.Ok(app.Get("/MatLowerUpper/UpdateDivLine?CORPID=" + corpId)));
+                Assert.Contains("werksID=i4-w1", app.Ok(app.Get("/MatLowerUpper/UpdateDivMat?WERKSID=i4-w1")));
+                Assert.Contains("数据保存成功", save("", m1, corpId, "5", "50"));
+                Assert.Contains("数据保存成功", save("", m2, corpId, "0", "10"));
+                Assert.Contains("高低储已存在", save("", m1, corpId, "5", "50"));
+                Assert.Contains("低储报警值不能大于高储报警值", save("", NewPart(no + "3", false, null), corpId, "60", "50"));
+                Assert.Contains("路线不属于该仓库", save("", m1, other, "5", "50"));
+                Assert.Contains("路线不属于该仓库", app.Ok(app.Post("/MatLowerUpper/SingleTableSave", Form("MATLUID", "", "WERKSID", "i4-w1", "MATERIALID", m1, "CORPID", corpId))));
+
+                JArray rows = Grid(app, "/MatLowerUpper/GetList", "CORPID", corpId, "LINEID", line);
+                Assert.Equal(2, rows.Count);
+                JObject row = (JObject)rows.First(r => (string)r["MATERIALID"] == m1);
+                Assert.Equal("1", (string)row["LOWERALERTFLAG"]);
+                Assert.Equal("0", (string)row["UPPERALERTFLAG"]);
+                string id = (string)row["MATLUID"];
+                Assert.Contains(m1, app.Ok(app.Get("/MatLowerUpper/MatLowerUpperEdit?ID=" + id)));
+                Assert.Contains("数据保存成功", save(id, m1, corpId, "7", "70"));
+                Assert.Equal(7, (int)Grid(app, "/MatLowerUpper/GetList", "MATERIALNO", no + "1").Single()["LOWERNUMBER"]);
+
+                Assert.Equal(1, Sheet(app.Post("/MatLowerUpper/ExportExcel", Form("MATERIALNO", no, "selectKey", id))).LastRowNum);
+                Assert.Equal("路线", Sheet(app.Post("/MatLowerUpper/GetTemplate", Form())).GetRow(0).GetCell(2).StringCellValue);
+                string[] caps = { "零件号", "仓库", "路线", "工厂", "低储报警值", "高储报警值", "低储报警标识", "高储报警标识", "缓存区低储要货触发值" };
+                Assert.Contains("新增1条，更新1条", Import(app, "MatLowerUpper", caps, new[] { no + "1", corp, "R1", "1000", "8", "80", "1", "1", "3" }, new[] { no + "3", corp, "R1", "1000", "1", "9", "0", "0", "0" }));
+                Assert.Equal(80, (int)Grid(app, "/MatLowerUpper/GetList", "MATERIALNO", no + "1").Single()["UPPERNUMBER"]);
+                string failed = Import(app, "MatLowerUpper", caps, new[] { no + "2", corp, "R9", "1000", "1", "9", "0", "0", "0" }, new[] { no + "2", corp, "R1", "1000", "9", "1", "0", "0", "0" });
+                Assert.Contains("路线不属于该仓库", failed);
+                Assert.Contains("低储报警值不能大于高储报警值", failed);
+                Assert.Contains("删除成功1条", app.Ok(app.Post("/MatLowerUpper/SingleTableDelete", Form("selectKey", id))));
+            }
+        }
     }
 }
