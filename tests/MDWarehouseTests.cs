@@ -531,5 +531,63 @@ namespace TELVENEX.Tests
                 Assert.Contains("删除成功1条", app.Ok(app.Post("/MatLowerUpper/SingleTableDelete", Form("selectKey", id))));
             }
         }
+        // ---- Parts (Material and its second screen MaterialForPAD share the rules) ----
+
+        [Theory, InlineData("Material"), InlineData("MaterialForPAD")]
+        public void Part_add_edit_stop_restore_delete(string ctrl)
+        {
+            using (AppClient app = Md())
+            {
+                TestDb.Execute("INSERT IGNORE INTO Factory (WerksId, WerksNo) VALUES ('i4-w1', '1000')");
+                TestDb.Execute("INSERT IGNORE INTO MaterialSort (MATSORTID, MATSORTNO, SORTNAME) VALUES ('i4-s1', '01', '外购件I4'), ('i4-s3', '03', '自制件I4')");
+                string no = AppClient.Unique("P");
+                Func<string, string, string, string> save = (key, name, sorts) => app.Ok(app.Post("/" + ctrl + "/SingleTableSave", Form("MATERIALID", key, "MATERIALNO", no, "MATERIALNAME", name, "WERKSID", "i4-w1", "MATERIALLEVEL", "9", "Relation", sorts)));
+                Assert.Contains("id=\"grid\"", app.Ok(app.Get("/" + ctrl + "/" + ctrl + "List")));
+                Assert.Contains("value=\"i4-s3\"", app.Ok(app.Get("/" + ctrl + "/" + ctrl + "Edit")));
+                Assert.Contains("自制件零件名称必填", save("", "", "i4-s1,i4-s3"));
+                Assert.Contains("数据保存成功", save("", "", "i4-s1"));
+                Assert.Contains("已存在", save("", "乙", "i4-s1"));
+                JObject row = (JObject)Grid(app, "/" + ctrl + "/GetList", "MATERIALNO", no).Single();
+                Assert.Equal("1000", (string)row["WERKSNO"]);
+                string id = (string)row["MATERIALID"];
+                Assert.Contains("数据保存成功", save(id, "甲", "i4-s1,i4-s3"));
+                Assert.Equal("外购件I4,自制件I4", (string)Grid(app, "/" + ctrl + "/GetList", "MATERIALNO", no).Single()["SORTNAME"]);
+                Assert.Contains("value=\"i4-s3\" checked", app.Ok(app.Get("/" + ctrl + "/" + ctrl + "Edit?MATERIALID=" + id)));
+
+                Assert.Contains(id, app.Ok(app.Get("/" + ctrl + "/StopReason?type=" + id)));
+                Assert.Contains("停用成功", app.Ok(app.Post("/" + ctrl + "/Stop", Form("MATITEM", id, "STOPREASON", "停产"))));
+                Assert.Empty(Grid(app, "/" + ctrl + "/GetList", "MATERIALNO", no));
+                Assert.Equal("停产", (string)Grid(app, "/" + ctrl + "/GetList", "MATERIALNO", no, "STOPFLG", "1").Single()["STOPREASON"]);
+                Assert.Contains("恢复成功", app.Ok(app.Post("/" + ctrl + "/Stop?type=R", Form("selectKey", id))));
+                Assert.Single(Grid(app, "/" + ctrl + "/GetList", "MATERIALNO", no));
+
+                TestDb.Execute("INSERT INTO MatLowerUpper (MATLUID, MATERIALID) VALUES (@p0, @p0)", id);
+                Assert.Contains("已被使用", app.Ok(app.Post("/" + ctrl + "/SingleTableDelete", Form("selectKey", id))));
+                TestDb.Execute("DELETE FROM MatLowerUpper WHERE MATLUID = @p0", id);
+                Assert.Contains("删除成功", app.Ok(app.Post("/" + ctrl + "/SingleTableDelete", Form("selectKey", id))));
+                Assert.Empty(Grid(app, "/" + ctrl + "/GetList", "MATERIALNO", no));
+            }
+        }
+
+        [Theory, InlineData("Material"), InlineData("MaterialForPAD")]
+        public void Part_export_import_by_category_names(string ctrl)
+        {
+            using (AppClient app = Md())
+            {
+                TestDb.Execute("INSERT IGNORE INTO Factory (WerksId, WerksNo) VALUES ('i4-w1', '1000')");
+                TestDb.Execute("INSERT IGNORE INTO MaterialSort (MATSORTID, MATSORTNO, SORTNAME) VALUES ('i4-s1', '01', '外购件I4'), ('i4-s3', '03', '自制件I4')");
+                string no = AppClient.Unique("E");
+                app.Ok(app.Post("/" + ctrl + "/SingleTableSave", Form("MATERIALID", "", "MATERIALNO", no + "a", "WERKSID", "i4-w1", "Relation", "i4-s1")));
+                Assert.Equal(no + "a", Sheet(app.Post("/" + ctrl + "/ExportExcel", Form("MATERIALNO", no))).GetRow(1).GetCell(0).StringCellValue);
+                Assert.Equal("零件类别", Sheet(app.Post("/" + ctrl + "/GetTemplate", Form())).GetRow(0).GetCell(2).StringCellValue);
+                string[] caps = { "零件号", "工厂", "零件类别", "零件名称", "零件优先级", "状态", "到货时长(小时)", "停用原因" };
+                Assert.Contains("新增1条，更新1条", Import(app, ctrl, caps, new[] { no + "a", "1000", "外购件I4", "改", "5", "0", "2", "" }, new[] { no + "b", "1000", "外购件I4", "新", "9", "0", "1", "" }, new[] { no + "b", "1000", "自制件I4", "新", "9", "0", "1", "" }));
+                Assert.Equal("外购件I4,自制件I4", (string)Grid(app, "/" + ctrl + "/GetList", "MATERIALNO", no + "b").Single()["SORTNAME"]);
+                Assert.Equal("改", (string)Grid(app, "/" + ctrl + "/GetList", "MATERIALNO", no + "a").Single()["MATERIALNAME"]);
+                string failed = Import(app, ctrl, caps, new[] { no + "c", "1000", "无此类别", "x", "9", "0", "1", "" }, new[] { no + "d", "1000", "自制件I4", "", "9", "0", "1", "" });
+                Assert.Contains("零件类别不存在", failed);
+                Assert.Contains("自制件零件名称必填", failed);
+            }
+        }
     }
 }

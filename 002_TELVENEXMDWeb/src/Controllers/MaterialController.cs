@@ -208,7 +208,7 @@ namespace TELVENEX.MD.Web.Controllers
         public ActionResult MaterialList(bool? callBack)
         {
             MaterialModel materialModel = new MaterialModel();
-            if (callBack == false)
+            if (callBack == true)
                 TryGetSelectBuffer<MaterialModel>(ref materialModel);
 
             materialModel.rownumbers = false;

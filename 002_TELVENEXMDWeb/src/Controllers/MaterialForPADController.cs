@@ -97,9 +97,8 @@ namespace TELVENEX.MD.Web.Controllers
             {
                 serviceAgent = GetServiceAgent();
                 #region 绑定是否关键件
-                // This list is always empty, so the loop below adds no items. SelectedMATSORT is
-                // only created when it is null, and the matsort argument has no effect.
-                List<MaterialSort> matSortList = new List<MaterialSort>();
+                // All part categories; those in matsort are preselected.
+                List<MaterialSort> matSortList = serviceAgent.InvokeServiceFunction<List<MaterialSort>>(DictService.MaterialSortQueryService.ToString());
 
 
                 if (model.SelectedMATSORT == null)
@@ -181,7 +180,7 @@ namespace TELVENEX.MD.Web.Controllers
                     {
                         SetMessage("自制件零件名称必填");
                         FillRoles(saveModel, matSortList);
-                        return View("MaterialEdit", saveModel);
+                        return View("MaterialForPADEdit", saveModel);
                     }
                 }
                 // An empty MATERIALID means insert, and any other value means update.
@@ -203,7 +202,7 @@ namespace TELVENEX.MD.Web.Controllers
                 {
                     SetMessage(result.Msg);
                     FillRoles(saveModel, matSortList);
-                    return View("MaterialEdit", saveModel);
+                    return View("MaterialForPADEdit", saveModel);
                 }
                 // The parent page reloads the list from page 1, shows the save message, and closes
                 // the dialog window.
@@ -258,9 +257,9 @@ namespace TELVENEX.MD.Web.Controllers
         public ActionResult MaterialForPADList(bool? callBack)
         {
             MaterialModel model = new MaterialModel();
-            // The saved search filter is restored only when callBack is not true. Every action
-            // that ends by returning this list passes true, so those callers skip the restore.
-            if (!(callBack ?? false))
+            // The saved search filter is restored when callBack is true (the actions that end by
+            // returning this list pass true).
+            if (callBack ?? false)
                 TryGetSelectBuffer(out model);
             model.rownumbers = false;
             model.url = "/MaterialForPAD/GetList";
@@ -454,9 +453,8 @@ namespace TELVENEX.MD.Web.Controllers
                     importModel.InfoName = "Material";
                     importModel.Message = result.Result;
                     importModel.ErrorDt = errSourceTable;
-                    // The error details built into importModel are not passed on; both branches
-                    // return the list view.
-                    return MaterialForPADList(true);
+                    // The failed rows are shown on the import-message page.
+                    return new MessageOutputController().OutputImportMessage(importModel);
                 }
                 else
                 {
@@ -564,7 +562,7 @@ namespace TELVENEX.MD.Web.Controllers
                  {
                      // The reuse path shows this message and returns to the list, while the stop
                      // path closes the dialog through script.
-                     SetMessage("已经停用！");
+                     SetMessage("恢复成功！");
                  }
                  else
                  {
