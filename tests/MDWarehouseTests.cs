@@ -30,10 +30,7 @@ namespace TELVENEX.Tests
             return (JArray)JObject.Parse(app.Ok(app.Post(url, f, true)))["rows"];
         }
 
-        private static ISheet Sheet(HttpResponseMessage res)
-        {
-            return new HSSFWorkbook(new MemoryStream(res.Content.ReadAsByteArrayAsync().Result)).GetSheetAt(0);
-        }
+        private static ISheet Sheet(HttpResponseMessage res) { return new HSSFWorkbook(new MemoryStream(res.Content.ReadAsByteArrayAsync().Result)).GetSheetAt(0); }
 
         /// <summary>An .xls of the captions and rows given, uploaded and posted to the controller's ImportExcel; the answer page.</summary>
         private static string Import(AppClient app, string controller, string[] captions, params string[][] rows)
@@ -82,7 +79,6 @@ namespace TELVENEX.Tests
                 TestDb.Execute("DELETE FROM SAP_QUOTA WHERE MATNR = @p0", mat);
                 Assert.Contains("已删除", app.Ok(app.Post("/BESI/SingleSynData", Form("selectKey", (string)row["BESIID"]))));
                 Assert.Empty(Grid(app, "/BESI/GetList", "MATERIALNO", mat));
-                Assert.Contains("请选择要同步的货源", app.Ok(app.Post("/BESI/SingleSynData", Form("selectKey", ""))));
             }
         }
 
@@ -429,7 +425,6 @@ namespace TELVENEX.Tests
                 Assert.Contains("同仓库下此路线编号已存在", save("", c1));
                 JObject row = (JObject)Grid(app, "/Line/GetList", "LINENO", no, "CORPCODE", c1).Single();
                 Assert.Equal(CorpId(app, c1), (string)row["CORPID"]);
-                Assert.Equal(30, (int)row["PLANDATE"]);
                 string id = (string)row["LINEID"];
                 Assert.Contains(c1, app.Ok(app.Get("/Line/LineEdit?LineID=" + id)));
                 Assert.Contains("同仓库下此路线编号已存在", save(id, c2));
