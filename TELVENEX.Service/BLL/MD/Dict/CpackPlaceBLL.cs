@@ -17,10 +17,16 @@ namespace TELVENEX.MD.BLL.Dict
             return new DataResult<DataPage>() { IsSuccess = true, Result = EntityStore<CpackPlace>.Page(filter, page, "t.CORPCODE, t.CPACKPLACENO") };
         }
 
-        public DataResult<CpackPlace> GetCpackPlace(CpackPlace keyOnly)
+        /// <summary>
+        /// The station: for a CpackPlace key (MD edit page) as DataResult&lt;CpackPlace&gt;; for an id
+        /// text (PLP C-pack print, PrintService.GetCpackPlace) the CpackPlace itself.
+        /// </summary>
+        public object GetCpackPlace(object key)
         {
-            CpackPlace c = EntityStore<CpackPlace>.Get("CPACKPLACEID", keyOnly.CPACKPLACEID);
-            return new DataResult<CpackPlace>() { IsSuccess = c != null, Result = c, Ex = c == null ? new KeyNotFoundException("转换包装台不存在：" + keyOnly.CPACKPLACEID) : null };
+            string id = key is CpackPlace ? ((CpackPlace)key).CPACKPLACEID : key as string;
+            CpackPlace c = string.IsNullOrEmpty(id) ? null : EntityStore<CpackPlace>.Get("CPACKPLACEID", id);
+            if (!(key is CpackPlace)) return c ?? new CpackPlace();
+            return new DataResult<CpackPlace>() { IsSuccess = c != null, Result = c, Ex = c == null ? new KeyNotFoundException("转换包装台不存在：" + id) : null };
         }
 
         public DataResult<int> InsertCpackPlace(CpackPlace item) { return Save(item); }
