@@ -30,6 +30,12 @@ namespace TELVENEX.Tests
             return (JArray)JObject.Parse(app.Ok(app.Post(url, f, true)))["rows"];
         }
 
+        /// <summary>The one grid row whose field equals value (the search matches with LIKE).</summary>
+        private static JObject Row(AppClient app, string url, string field, string value)
+        {
+            return (JObject)Grid(app, url, field, value).Single(r => (string)r[field] == value);
+        }
+
         private static ISheet Sheet(HttpResponseMessage res) { return new HSSFWorkbook(new MemoryStream(res.Content.ReadAsByteArrayAsync().Result)).GetSheetAt(0); }
 
         /// <summary>An .xls of the captions and rows given, uploaded and posted to the controller's ImportExcel; the answer page.</summary>
@@ -159,7 +165,7 @@ namespace TELVENEX.Tests
 
         private static string CorpId(AppClient app, string code)
         {
-            return (string)Grid(app, "/Corp/GetList", "CORPCODE", code).Single()["CORPID"];
+            return (string)Row(app, "/Corp/GetList", "CORPCODE", code)["CORPID"];
         }
 
         [Fact]
@@ -174,7 +180,7 @@ namespace TELVENEX.Tests
                 string id = CorpId(app, code);
                 Assert.Contains("甲库", app.Ok(app.Get("/Corp/Edit?CORPID=" + id)));
                 SaveCorp(app, id, code, "丙库");
-                Assert.Equal("丙库", (string)Grid(app, "/Corp/GetList", "CORPCODE", code).Single()["CORPNAME"]);
+                Assert.Equal("丙库", (string)Row(app, "/Corp/GetList", "CORPCODE", code)["CORPNAME"]);
                 app.Ok(app.Post("/Corp/SingleTableDelete", Form("selectKey", id)));
             }
         }
@@ -205,14 +211,15 @@ namespace TELVENEX.Tests
                 string code = AppClient.Unique("").Substring(0, 3);
                 SaveCorp(app, "", code + "a", "甲");
                 SaveCorp(app, "", code + "b", "乙");
-                Assert.Equal(2, Sheet(app.Post("/Corp/ExportExcel", Form("CORPCODE", code))).LastRowNum);
+                ISheet all = Sheet(app.Post("/Corp/ExportExcel", Form("CORPCODE", code)));
+                Assert.Equal(2, Enumerable.Range(1, all.LastRowNum).Count(r => all.GetRow(r).GetCell(0).StringCellValue.StartsWith(code)));
                 ISheet one = Sheet(app.Post("/Corp/ExportExcel", Form("CORPCODE", code, "selectKey", CorpId(app, code + "b"))));
                 Assert.Equal(code + "b", one.GetRow(1).GetCell(0).StringCellValue);
                 Assert.Equal(1, one.LastRowNum);
                 Assert.Equal("仓库名称", Sheet(app.Post("/Corp/GetTemplate", Form())).GetRow(0).GetCell(1).StringCellValue);
                 string[] caps = { "仓库", "仓库名称", "备注" };
                 Assert.Contains("新增1条，更新1条", Import(app, "Corp", caps, new[] { code + "a", "改", "" }, new[] { code + "c", "新", "" }));
-                Assert.Equal("改", (string)Grid(app, "/Corp/GetList", "CORPCODE", code + "a").Single()["CORPNAME"]);
+                Assert.Equal("改", (string)Row(app, "/Corp/GetList", "CORPCODE", code + "a")["CORPNAME"]);
                 Assert.Contains("仓库编号不能超过4位", Import(app, "Corp", caps, new[] { code + "xx", "长", "" }));
             }
         }
@@ -220,8 +227,8 @@ namespace TELVENEX.Tests
 
         private static string NewCorp(AppClient app)
         {
-            string code = AppClient.Unique("").Substring(0, 4);
-            SaveCorp(app, "", code, "库" + code);
+            string code;
+            do code = AppClient.Unique("").Substring(0, 4); while (SaveCorp(app, "", code, "库" + code).Contains("已存在"));
             return code;
         }
 
@@ -394,11 +401,11 @@ namespace TELVENEX.Tests
                 Assert.Contains("id=\"grid\"", app.Ok(app.Get("/HMatSendPlace/HMatSendPlaceList")));
                 Assert.Contains("数据保存成功", save("", "甲"));
                 Assert.Contains("自制件发货地编号已存在", save("", "乙"));
-                string id = (string)Grid(app, "/HMatSendPlace/GetList", "SENDPLACENO", no).Single()["SENDPLACEID"];
+                string id = (string)Row(app, "/HMatSendPlace/GetList", "SENDPLACENO", no)["SENDPLACEID"];
                 Assert.Contains("readonly", app.Ok(app.Get("/HMatSendPlace/HMatSendPlaceEdit?SENDPLACEID=" + id)));
                 save(id, "丙");
-                Assert.Equal("丙", (string)Grid(app, "/HMatSendPlace/GetList", "SENDPLACENO", no).Single()["SENDPLACENAME"]);
-                Assert.Equal(1, Sheet(app.Post("/HMatSendPlace/ExportExcel", Form("SENDPLACENO", no))).LastRowNum);
+                Assert.Equal("丙", (string)Row(app, "/HMatSendPlace/GetList", "SENDPLACENO", no)["SENDPLACENAME"]);
+                Assert.Equal(1, Sheet(app.Post("/HMatSendPlace/ExportExcel", Form("SENDPLACENO", no, "selectKey", id))).LastRowNum);
                 Assert.Equal("发货地名称", Sheet(app.Post("/HMatSendPlace/GetTemplate", Form())).GetRow(0).GetCell(1).StringCellValue);
                 string[] caps = { "发货地", "发货地名称", "备注" };
                 Assert.Contains("更新1条", Import(app, "HMatSendPlace", caps, new[] { no, "丁", "" }));
@@ -423,7 +430,7 @@ namespace TELVENEX.Tests
                 Assert.Contains("数据保存成功", save("", c1));
                 Assert.Contains("数据保存成功", save("", c2));
                 Assert.Contains("同仓库下此路线编号已存在", save("", c1));
-                JObject row = (JObject)Grid(app, "/Line/GetList", "LINENO", no, "CORPCODE", c1).Single();
+                JObject row = (JObject)Grid(app, "/Line/GetList", "LINENO", no, "CORPCODE", c1).Single(r => (string)r["CORPCODE"] == c1 && (string)r["LINENO"] == no);
                 Assert.Equal(CorpId(app, c1), (string)row["CORPID"]);
                 string id = (string)row["LINEID"];
                 Assert.Contains(c1, app.Ok(app.Get("/Line/LineEdit?LineID=" + id)));
@@ -435,7 +442,7 @@ namespace TELVENEX.Tests
                 Assert.Equal("仓库", Sheet(app.Post("/Line/GetTemplate", Form())).GetRow(0).GetCell(1).StringCellValue);
                 string[] caps = { "路线", "仓库", "路线名称", "备注" };
                 Assert.Contains("新增1条，更新1条", Import(app, "Line", caps, new[] { no, c1, "改", "" }, new[] { no + "x", c1, "新", "" }));
-                Assert.Equal("改", (string)Grid(app, "/Line/GetList", "LINENO", no, "CORPCODE", c1).First(r => (string)r["LINENO"] == no)["LINENAME"]);
+                Assert.Equal("改", (string)Grid(app, "/Line/GetList", "LINENO", no, "CORPCODE", c1).First(r => (string)r["LINENO"] == no && (string)r["CORPCODE"] == c1)["LINENAME"]);
                 Assert.Contains("仓库不存在", Import(app, "Line", caps, new[] { "Z", "NOPE", "x", "" }));
 
                 TestDb.Execute("INSERT INTO MatLowerUpper (MATLUID, LINEID) VALUES (@p0, @p0)", id);
@@ -453,7 +460,7 @@ namespace TELVENEX.Tests
             {
                 string corp = NewCorp(app), corpId = CorpId(app, corp), place = AppClient.Unique("").Substring(0, 3), no = AppClient.Unique("H");
                 app.Ok(app.Post("/HMatSendPlace/SingleTableSave", Form("SENDPLACEID", "", "SENDPLACENO", place, "SENDPLACENAME", "地")));
-                string placeId = (string)Grid(app, "/HMatSendPlace/GetList", "SENDPLACENO", place).Single()["SENDPLACEID"];
+                string placeId = (string)Row(app, "/HMatSendPlace/GetList", "SENDPLACENO", place)["SENDPLACEID"];
                 string m1 = NewPart(no + "1", false, null), m2 = NewPart(no + "2", false, null);
                 Func<string, string, string> save = (key, mat) => app.Ok(app.Post("/HMaterial/SingleTableSave", Form("HMATERIALID", key, "MATERIALID", mat, "CORPID", corpId, "SENDPLACEID", placeId, "CONTENT", "12")));
                 Assert.Contains("id=\"grid\"", app.Ok(app.Get("/HMaterial/HMaterialList")));
@@ -490,7 +497,7 @@ namespace TELVENEX.Tests
                 TestDb.Execute("INSERT IGNORE INTO Factory (WerksId, WerksNo) VALUES ('i4-w1', '1000')");
                 string corp = NewCorp(app), corpId = CorpId(app, corp), other = CorpId(app, NewCorp(app)), no = AppClient.Unique("U");
                 app.Ok(app.Post("/Line/SingleTableSave", Form("LINEID", "", "LINENO", "R1", "LINENAME", "线", "CORPCODE", corp)));
-                string line = (string)Grid(app, "/Line/GetList", "CORPCODE", corp).Single()["LINEID"];
+                string line = (string)Row(app, "/Line/GetList", "CORPCODE", corp)["LINEID"];
                 string m1 = NewPart(no + "1", false, null), m2 = NewPart(no + "2", false, null);
                 Func<string, string, string, string, string, string> save = (key, mat, corpKey, low, high) => app.Ok(app.Post("/MatLowerUpper/SingleTableSave",
                     Form("MATLUID", key, "WERKSID", "i4-w1", "MATERIALID", mat, "CORPID", corpKey, "LINEID", line, "LOWERNUMBER", low, "UPPERNUMBER", high, "CACHELOWNUMBER", "2", "LOWERALERTFLAG", "1")));
