@@ -13,14 +13,14 @@ namespace TELVENEX.MD.Web.Controllers
     /// </summary>
     public partial class DictController : QController
     {
-        private static readonly Dictionary<string, string[]> Fixed = new Dictionary<string, string[]>()
+        private static readonly Dictionary<string, string[]> WarehouseFixed = new Dictionary<string, string[]>()
         {
             { "CargoType", new[] { "1", "普通货位", "2", "转换包装货位", "3", "暂存货位" } },
             { "STOCKTYPE", new[] { "1", "平置", "2", "堆叠", "3", "货架" } },
             { "SORTTYPE", new[] { "0", "外购件", "1", "自制件" } }
         };
 
-        private ActionResult Combo(string kind, string parent)
+        private ActionResult WarehouseCombo(string kind, string parent)
         {
             ComboboxResult r = new ComboboxResult();
             r.Add(new ComboboxItem() { ID = "", Text = "" });
@@ -29,23 +29,23 @@ namespace TELVENEX.MD.Web.Controllers
             return Content(r.ToString());
         }
 
-        [HandleException] public ActionResult GetCorpComBoxDataSource() { return Combo("corp", null); }
-        [HandleException] public ActionResult GetFactoryComBoxDataSource() { return Combo("factory", null); }
-        [HandleException] public ActionResult GetMaterialComBoxDataSource(string werksID) { return Combo("material", werksID); }
-        [HandleException] public ActionResult GetMaterialByIdComBoxDataSource(string werksID) { return Combo("material", null); }
-        [HandleException] public ActionResult GetLineComBoxDataSource(string corpID) { return Combo("line", corpID); }
-        [HandleException] public ActionResult GetSendPlaceComBoxDataSource() { return Combo("sendplace", null); }
-        [HandleException] public ActionResult GetUtenSilComBoxDataSource() { return Combo("utensil", null); }
-        [HandleException] public ActionResult GetMotherCarComBoxDataSource() { return Combo("mothercar", null); }
-        [HandleException] public ActionResult GetSonCarComBoxDataSource() { return Combo("soncar", null); }
+        [HandleException] public ActionResult GetCorpComBoxDataSource() { return WarehouseCombo("corp", null); }
+        [HandleException] public ActionResult GetFactoryComBoxDataSource() { return WarehouseCombo("factory", null); }
+        [HandleException] public ActionResult GetMaterialComBoxDataSource(string werksID) { return WarehouseCombo("material", werksID); }
+        [HandleException] public ActionResult GetMaterialByIdComBoxDataSource(string werksID) { return WarehouseCombo("material", null); }
+        [HandleException] public ActionResult GetLineComBoxDataSource(string corpID) { return WarehouseCombo("line", corpID); }
+        [HandleException] public ActionResult GetSendPlaceComBoxDataSource() { return WarehouseCombo("sendplace", null); }
+        [HandleException] public ActionResult GetUtenSilComBoxDataSource() { return WarehouseCombo("utensil", null); }
+        [HandleException] public ActionResult GetMotherCarComBoxDataSource() { return WarehouseCombo("mothercar", null); }
+        [HandleException] public ActionResult GetSonCarComBoxDataSource() { return WarehouseCombo("soncar", null); }
         /// <summary>The repacking stations, for the station choice of the C-pack part page.</summary>
-        [HandleException] public ActionResult GetCpackPlaceComBoxDataSource() { return Combo("cpackplace", null); }
+        [HandleException] public ActionResult GetCpackPlaceComBoxDataSource() { return WarehouseCombo("cpackplace", null); }
 
         /// <summary>kind=corp: the plants (a warehouse's plant); kind=allmatsort: all part categories.</summary>
         [HandleException]
         public ActionResult GetDictList(string kind)
         {
-            return Combo(kind == "corp" ? "factory" : "matsort", null);
+            return WarehouseCombo(kind == "corp" ? "factory" : "matsort", null);
         }
 
         [HandleException]
@@ -54,7 +54,7 @@ namespace TELVENEX.MD.Web.Controllers
             ComboboxResult r = new ComboboxResult();
             r.Add(new ComboboxItem() { ID = "", Text = "" });
             string[] items;
-            if (kind != null && Fixed.TryGetValue(kind, out items))
+            if (kind != null && WarehouseFixed.TryGetValue(kind, out items))
                 for (int i = 0; i < items.Length; i += 2) r.Add(new ComboboxItem() { ID = items[i], Text = items[i + 1] });
             return Content(r.ToString());
         }

@@ -31,28 +31,28 @@ namespace TELVENEX.MD.BLL.Dict
             DataResult<int> r = new DataResult<int>();
             if (string.IsNullOrEmpty(item.CARGOTYPECODE) || string.IsNullOrEmpty(item.CARGOTYPENAME)) { r.Msg = "货位类型和名称不能为空！"; return r; }
             if (EntityStore<CargoType>.Exists("CARGOTYPECODE", item.CARGOTYPECODE, "CARGOTYPEID", string.IsNullOrEmpty(item.CARGOTYPEID) ? null : item.CARGOTYPEID)) { r.Msg = "货位类型" + item.CARGOTYPECODE + "已存在！"; return r; }
-            try { DictRows.Save(item, "CARGOTYPEID"); } catch (Exception ex) { r.Ex = ex; return r; }
+            try { WarehouseDictRows.Save(item, "CARGOTYPEID"); } catch (Exception ex) { r.Ex = ex; return r; }
             r.IsSuccess = true; r.Result = 1; r.Msg = "保存成功";
             return r;
         }
 
         public DataResult<int> CargoTypeDelete(string selectKey)
         {
-            string[] keys = DictRows.Keys(selectKey);
+            string[] keys = WarehouseDictRows.Keys(selectKey);
             if (keys.Length == 0) return new DataResult<int>() { Msg = "请选择要删除的记录" };
             return new DataResult<int>() { IsSuccess = true, Result = EntityStore<CargoType>.Delete("CARGOTYPEID", keys) };
         }
 
         public DataTable CargoTypeExportExcel(CargoType filter)
         {
-            return DictRows.Export(filter, "CARGOTYPEID", "t.CARGOTYPECODE");
+            return WarehouseDictRows.Export(filter, "CARGOTYPEID", "t.CARGOTYPECODE");
         }
 
         public DataResult<ImportMessage> CargoTypeImportExcel(List<CargoType> rows)
         {
-            return DictRows.Import(rows, "CARGOTYPEID",
+            return WarehouseDictRows.Import(rows, "CARGOTYPEID",
                 c => string.IsNullOrEmpty(c.CARGOTYPECODE) ? "货位类型不能为空" : string.IsNullOrEmpty(c.CARGOTYPENAME) ? "货位类型名称不能为空" : null,
-                c => DictRows.FindBy<CargoType>("CARGOTYPECODE", c.CARGOTYPECODE));
+                c => WarehouseDictRows.FindBy<CargoType>("CARGOTYPECODE", c.CARGOTYPECODE));
         }
     }
 }

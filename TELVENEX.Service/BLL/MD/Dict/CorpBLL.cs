@@ -29,20 +29,20 @@ namespace TELVENEX.MD.BLL.Dict
         public int CorpAdd(Corp item)
         {
             if (EntityStore<Corp>.Exists("CORPCODE", item.CORPCODE, "CORPID", null)) return -1;
-            DictRows.Save(item, "CORPID");
+            WarehouseDictRows.Save(item, "CORPID");
             return 1;
         }
 
         public int CorpUpdate(Corp item)
         {
             if (EntityStore<Corp>.Exists("CORPCODE", item.CORPCODE, "CORPID", item.CORPID)) return -1;
-            DictRows.Save(item, "CORPID");
+            WarehouseDictRows.Save(item, "CORPID");
             return 1;
         }
 
         public DataResult CorpDeleteList(string selectKey)
         {
-            string[] keys = DictRows.Keys(selectKey);
+            string[] keys = WarehouseDictRows.Keys(selectKey);
             if (keys.Length == 0) return new DataResult() { Msg = "请选择要删除的仓库" };
             string[] used = keys.Where(k => Convert.ToInt32(DataFactory.Scalar("SELECT (SELECT COUNT(*) FROM Line WHERE CORPID = @p0) + (SELECT COUNT(*) FROM CpackPlace WHERE CORPID = @p0)", k)) > 0).ToArray();
             if (used.Length > 0)
@@ -63,9 +63,9 @@ namespace TELVENEX.MD.BLL.Dict
 
         public DataResult<ImportMessage> CorpImportList(List<Corp> rows)
         {
-            return DictRows.Import(rows, "CORPID",
+            return WarehouseDictRows.Import(rows, "CORPID",
                 c => string.IsNullOrEmpty(c.CORPCODE) ? "仓库不能为空" : c.CORPCODE.Length > 4 ? "仓库编号不能超过4位" : string.IsNullOrEmpty(c.CORPNAME) ? "仓库名称不能为空" : null,
-                c => DictRows.FindBy<Corp>("CORPCODE", c.CORPCODE));
+                c => WarehouseDictRows.FindBy<Corp>("CORPCODE", c.CORPCODE));
         }
     }
 }

@@ -50,7 +50,7 @@ namespace TELVENEX.MD.BLL.Dict
             DataResult<int> r = new DataResult<int>();
             r.MsgCode = Check(item);
             if (r.MsgCode != null) return r;
-            try { DictRows.Save(item, "CPACKPLACEID"); } catch (Exception ex) { r.Ex = ex; return r; }
+            try { WarehouseDictRows.Save(item, "CPACKPLACEID"); } catch (Exception ex) { r.Ex = ex; return r; }
             r.IsSuccess = true; r.Result = 1; r.MsgCode = "保存成功";
             return r;
         }
@@ -66,21 +66,21 @@ namespace TELVENEX.MD.BLL.Dict
 
         public DataTable ExportCpackPlace(CpackPlace filter)
         {
-            return DictRows.Export(filter, "CPACKPLACEID", "t.CORPCODE, t.CPACKPLACENO");
+            return WarehouseDictRows.Export(filter, "CPACKPLACEID", "t.CORPCODE, t.CPACKPLACENO");
         }
 
         /// <summary>Rows keyed by number and warehouse code (CORPCODE names the warehouse).</summary>
         public DataResult<ImportMessage> ImportCpackPlace(List<CpackPlace> rows)
         {
-            return DictRows.Import(rows, "CPACKPLACEID",
+            return WarehouseDictRows.Import(rows, "CPACKPLACEID",
                 c =>
                 {
-                    Corp corp = string.IsNullOrEmpty(c.CORPCODE) ? null : DictRows.FindBy<Corp>("CORPCODE", c.CORPCODE);
+                    Corp corp = string.IsNullOrEmpty(c.CORPCODE) ? null : WarehouseDictRows.FindBy<Corp>("CORPCODE", c.CORPCODE);
                     if (corp == null) return "原包装仓库不存在";
                     c.CORPID = corp.CORPID; c.CORPNAME = corp.CORPNAME;
                     return string.IsNullOrEmpty(c.CPACKPLACENO) || string.IsNullOrEmpty(c.CPACKPLACENAME) ? "转换包装台编号和名称不能为空" : null;
                 },
-                c => DictRows.FindBy<CpackPlace>("CPACKPLACENO", c.CPACKPLACENO, "CORPID", c.CORPID));
+                c => WarehouseDictRows.FindBy<CpackPlace>("CPACKPLACENO", c.CPACKPLACENO, "CORPID", c.CORPID));
         }
     }
 }

@@ -77,7 +77,7 @@ namespace TELVENEX.MD.BLL.Dict
             if (OnStation(m)) return -4;
             int sap = FromSap(m);
             if (sap != 1) return sap;
-            DictRows.Save(m, "CPACKPLACEMATID");
+            WarehouseDictRows.Save(m, "CPACKPLACEMATID");
             return 1;
         }
 
@@ -89,7 +89,7 @@ namespace TELVENEX.MD.BLL.Dict
             if (Convert.ToInt32(DataFactory.Scalar("SELECT COUNT(*) FROM CpackPlaceMat WHERE MATERIALID = @p0 AND CPACKPLACEID = @p1 AND LOCCORPID = @p2 AND CPACKPLACEMATID <> @p3", m.MATERIALID, m.CPACKPLACEID, m.LOCCORPID, m.CPACKPLACEMATID)) > 0) return -3;
             if (OnStation(m)) return -4;
             m.WCONTENT = old.WCONTENT; m.WPACKAGETYPE = old.WPACKAGETYPE; m.FCONTENT = old.FCONTENT; m.FPACKAGETYPE = old.FPACKAGETYPE; m.LIFNR = old.LIFNR;
-            DictRows.Save(m, "CPACKPLACEMATID");
+            WarehouseDictRows.Save(m, "CPACKPLACEMATID");
             return 1;
         }
 
@@ -106,19 +106,19 @@ namespace TELVENEX.MD.BLL.Dict
 
         public DataTable GetCpackPlaceMatForExcel(CpackPlaceMat filter)
         {
-            return DictRows.Export(filter, "CPACKPLACEMATID", "t.CPACKPLACENO, t.MATERIALNO");
+            return WarehouseDictRows.Export(filter, "CPACKPLACEMATID", "t.CPACKPLACENO, t.MATERIALNO");
         }
 
         /// <summary>Rows keyed by part, plant, station, its warehouse and the target warehouse; each checked as an add is.</summary>
         public DataResult<ImportMessage> ImportCpackPlaceMat(List<CpackPlaceMat> rows)
         {
-            return DictRows.Import(rows, "CPACKPLACEMATID",
+            return WarehouseDictRows.Import(rows, "CPACKPLACEMATID",
                 m =>
                 {
-                    Material mat = DictRows.FindBy<Material>("MATERIALNO", m.MATERIALNO ?? "", "WERKSNO", m.WERKSNO ?? "");
-                    Corp old = DictRows.FindBy<Corp>("CORPCODE", m.OLDCOPRCODE ?? "");
-                    CpackPlace place = old == null ? null : DictRows.FindBy<CpackPlace>("CPACKPLACENO", m.CPACKPLACENO ?? "", "CORPID", old.CORPID);
-                    Corp loc = DictRows.FindBy<Corp>("CORPCODE", m.LOCCORPCODE ?? "");
+                    Material mat = WarehouseDictRows.FindBy<Material>("MATERIALNO", m.MATERIALNO ?? "", "WERKSNO", m.WERKSNO ?? "");
+                    Corp old = WarehouseDictRows.FindBy<Corp>("CORPCODE", m.OLDCOPRCODE ?? "");
+                    CpackPlace place = old == null ? null : WarehouseDictRows.FindBy<CpackPlace>("CPACKPLACENO", m.CPACKPLACENO ?? "", "CORPID", old.CORPID);
+                    Corp loc = WarehouseDictRows.FindBy<Corp>("CORPCODE", m.LOCCORPCODE ?? "");
                     if (mat == null) return "零件不存在";
                     if (place == null) return "原仓库下转换包装台不存在";
                     if (loc == null) return "目标仓库不存在";
@@ -135,7 +135,7 @@ namespace TELVENEX.MD.BLL.Dict
 
         private static CpackPlaceMat Find(CpackPlaceMat m)
         {
-            return DictRows.FindBy<CpackPlaceMat>("MATERIALID", m.MATERIALID, "CPACKPLACEID", m.CPACKPLACEID, "LOCCORPID", m.LOCCORPID);
+            return WarehouseDictRows.FindBy<CpackPlaceMat>("MATERIALID", m.MATERIALID, "CPACKPLACEID", m.CPACKPLACEID, "LOCCORPID", m.LOCCORPID);
         }
 
         /// <summary>Refreshes the W/F segments and vendor of every relation from SAP; relations SAP lacks data for stay as they are.</summary>
@@ -145,7 +145,7 @@ namespace TELVENEX.MD.BLL.Dict
             foreach (CpackPlaceMat m in EntityStore<CpackPlaceMat>.ToList(DataFactory.Query("SELECT * FROM CpackPlaceMat")))
             {
                 if (FromSap(m) != 1) { skipped++; continue; }
-                DictRows.Save(m, "CPACKPLACEMATID");
+                WarehouseDictRows.Save(m, "CPACKPLACEMATID");
                 n++;
             }
             return new DataResult<int>() { IsSuccess = true, Result = n, Msg = "SAP同步完成，更新" + n + "条" + (skipped > 0 ? "，" + skipped + "条在SAP中无有效数据未更新" : "") };

@@ -27,13 +27,13 @@ namespace TELVENEX.MD.BLL.Dict
         public int SetHMatSendPlace(HMatSendPlace item)
         {
             if (EntityStore<HMatSendPlace>.Exists("SENDPLACENO", item.SENDPLACENO, "SENDPLACEID", string.IsNullOrEmpty(item.SENDPLACEID) ? null : item.SENDPLACEID)) return -1;
-            DictRows.Save(item, "SENDPLACEID");
+            WarehouseDictRows.Save(item, "SENDPLACEID");
             return 1;
         }
 
         public DataResult<int> DelHMatSendPlace(string selectKey)
         {
-            string[] keys = DictRows.Keys(selectKey);
+            string[] keys = WarehouseDictRows.Keys(selectKey);
             if (keys.Length == 0) return new DataResult<int>() { Msg = "请选择要删除的记录" };
             foreach (string k in keys)
                 if (EntityStore<HMaterial>.Find("SENDPLACEID", k).Count > 0) return new DataResult<int>() { Msg = "发货地已被自制件零件使用，不能删除！" };
@@ -52,9 +52,9 @@ namespace TELVENEX.MD.BLL.Dict
 
         public DataResult<ImportMessage> AddHMatSendPlaceList(List<HMatSendPlace> rows)
         {
-            return DictRows.Import(rows, "SENDPLACEID",
+            return WarehouseDictRows.Import(rows, "SENDPLACEID",
                 p => string.IsNullOrEmpty(p.SENDPLACENO) ? "发货地编号不能为空" : p.SENDPLACENO.Length > 3 ? "发货地编号不能超过3位" : string.IsNullOrEmpty(p.SENDPLACENAME) ? "发货地名称不能为空" : null,
-                p => DictRows.FindBy<HMatSendPlace>("SENDPLACENO", p.SENDPLACENO));
+                p => WarehouseDictRows.FindBy<HMatSendPlace>("SENDPLACENO", p.SENDPLACENO));
         }
     }
 }

@@ -39,7 +39,7 @@ namespace TELVENEX.MD.BLL.Dict
 
         private static HMaterial Same(HMaterial h)
         {
-            return DictRows.FindBy<HMaterial>("MATERIALID", h.MATERIALID, "CORPID", h.CORPID, "SENDPLACEID", h.SENDPLACEID);
+            return WarehouseDictRows.FindBy<HMaterial>("MATERIALID", h.MATERIALID, "CORPID", h.CORPID, "SENDPLACEID", h.SENDPLACEID);
         }
 
         /// <summary>-1: the same part, warehouse and place exist; 1: saved.</summary>
@@ -55,13 +55,13 @@ namespace TELVENEX.MD.BLL.Dict
             if (error != null) throw new ArgumentException(error);
             HMaterial same = Same(item);
             if (same != null && same.HMATERIALID != item.HMATERIALID) return -1;
-            DictRows.Save(item, "HMATERIALID");
+            WarehouseDictRows.Save(item, "HMATERIALID");
             return 1;
         }
 
         public DataResult<int> DeleteHMaterial(string selectKey)
         {
-            string[] keys = DictRows.Keys(selectKey);
+            string[] keys = WarehouseDictRows.Keys(selectKey);
             if (keys.Length == 0) return new DataResult<int>() { Msg = "请选择要删除的记录" };
             return new DataResult<int>() { IsSuccess = true, Result = EntityStore<HMaterial>.Delete("HMATERIALID", keys) };
         }
@@ -73,19 +73,19 @@ namespace TELVENEX.MD.BLL.Dict
 
         public DataTable ExportHMaterialExcel(HMaterial filter)
         {
-            return DictRows.Export(filter, "HMATERIALID", "t.MATERIALNO, t.CORPCODE");
+            return WarehouseDictRows.Export(filter, "HMATERIALID", "t.MATERIALNO, t.CORPCODE");
         }
 
         /// <summary>Rows keyed by part number and plant, warehouse code and place number; the utensil by its number.</summary>
         public DataResult<ImportMessage> ImportHMaterial(List<HMaterial> rows)
         {
-            return DictRows.Import(rows, "HMATERIALID",
+            return WarehouseDictRows.Import(rows, "HMATERIALID",
                 h =>
                 {
-                    Material m = DictRows.FindBy<Material>("MATERIALNO", h.MATERIALNO ?? "", "WERKSNO", h.WERKSNO ?? "");
-                    Corp c = DictRows.FindBy<Corp>("CORPCODE", h.CORPCODE ?? "");
-                    HMatSendPlace p = DictRows.FindBy<HMatSendPlace>("SENDPLACENO", h.SENDPLACENO ?? "");
-                    UtenSil u = string.IsNullOrEmpty(h.UTENSILNO) ? null : DictRows.FindBy<UtenSil>("UTENSILNO", h.UTENSILNO);
+                    Material m = WarehouseDictRows.FindBy<Material>("MATERIALNO", h.MATERIALNO ?? "", "WERKSNO", h.WERKSNO ?? "");
+                    Corp c = WarehouseDictRows.FindBy<Corp>("CORPCODE", h.CORPCODE ?? "");
+                    HMatSendPlace p = WarehouseDictRows.FindBy<HMatSendPlace>("SENDPLACENO", h.SENDPLACENO ?? "");
+                    UtenSil u = string.IsNullOrEmpty(h.UTENSILNO) ? null : WarehouseDictRows.FindBy<UtenSil>("UTENSILNO", h.UTENSILNO);
                     h.MATERIALID = m == null ? "" : m.MATERIALID; h.CORPID = c == null ? "" : c.CORPID; h.SENDPLACEID = p == null ? "" : p.SENDPLACEID;
                     h.UTENSILID = u != null ? u.UTENSILID : string.IsNullOrEmpty(h.UTENSILNO) ? null : "?";
                     return Resolve(h);

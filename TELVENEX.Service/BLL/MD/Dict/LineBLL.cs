@@ -21,8 +21,8 @@ namespace TELVENEX.MD.BLL.Dict
         /// <summary>The warehouse of the route: by code (CORPCODE, or CORPID holding a code) or by id; fills id, code and name.</summary>
         private static bool SetCorp(Line l)
         {
-            Corp c = (string.IsNullOrEmpty(l.CORPCODE) ? null : DictRows.FindBy<Corp>("CORPCODE", l.CORPCODE))
-                ?? (string.IsNullOrEmpty(l.CORPID) ? null : DictRows.FindBy<Corp>("CORPCODE", l.CORPID) ?? EntityStore<Corp>.Get("CORPID", l.CORPID));
+            Corp c = (string.IsNullOrEmpty(l.CORPCODE) ? null : WarehouseDictRows.FindBy<Corp>("CORPCODE", l.CORPCODE))
+                ?? (string.IsNullOrEmpty(l.CORPID) ? null : WarehouseDictRows.FindBy<Corp>("CORPCODE", l.CORPID) ?? EntityStore<Corp>.Get("CORPID", l.CORPID));
             if (c == null) return false;
             l.CORPID = c.CORPID; l.CORPCODE = c.CORPCODE; l.CORPNAME = c.CORPNAME;
             return true;
@@ -44,13 +44,13 @@ namespace TELVENEX.MD.BLL.Dict
         {
             if (!SetCorp(item)) throw new ArgumentException("仓库不存在：" + (item.CORPCODE ?? item.CORPID));
             if (Taken(item)) return -1;
-            DictRows.Save(item, "LINEID");
+            WarehouseDictRows.Save(item, "LINEID");
             return 1;
         }
 
         public DataResult<int> DeleteLine(string selectKey)
         {
-            string[] keys = DictRows.Keys(selectKey);
+            string[] keys = WarehouseDictRows.Keys(selectKey);
             if (keys.Length == 0) return new DataResult<int>() { Msg = "请选择要删除的记录" };
             foreach (string k in keys)
                 if (EntityStore<MatLowerUpper>.Find("LINEID", k).Count > 0) return new DataResult<int>() { Msg = "路线已维护零件高低储，不能删除！" };
@@ -72,9 +72,9 @@ namespace TELVENEX.MD.BLL.Dict
         /// <summary>Rows keyed by number and warehouse; the sheet's warehouse column (CORPID) holds the warehouse code.</summary>
         public DataResult<ImportMessage> ImportLine(List<Line> rows)
         {
-            return DictRows.Import(rows, "LINEID",
+            return WarehouseDictRows.Import(rows, "LINEID",
                 l => string.IsNullOrEmpty(l.LINENO) ? "路线编号不能为空" : l.LINENO.Length > 3 ? "路线编号不能超过3位" : !SetCorp(l) ? "仓库不存在" : null,
-                l => DictRows.FindBy<Line>("LINENO", l.LINENO, "CORPID", l.CORPID));
+                l => WarehouseDictRows.FindBy<Line>("LINENO", l.LINENO, "CORPID", l.CORPID));
         }
     }
 }

@@ -46,7 +46,7 @@ namespace TELVENEX.MD.BLL.Dict
 
         private static MatLowerUpper Same(MatLowerUpper m)
         {
-            return DictRows.FindBy<MatLowerUpper>("MATERIALID", m.MATERIALID ?? "", "CORPID", m.CORPID ?? "", "LINEID", m.LINEID ?? "");
+            return WarehouseDictRows.FindBy<MatLowerUpper>("MATERIALID", m.MATERIALID ?? "", "CORPID", m.CORPID ?? "", "LINEID", m.LINEID ?? "");
         }
 
         public DataResult<int> CreationMatLowerUpper(MatLowerUpper item)
@@ -62,7 +62,7 @@ namespace TELVENEX.MD.BLL.Dict
             {
                 r.Msg = Check(item);
                 if (r.Msg != null) return r;
-                DictRows.Save(item, "MATLUID");
+                WarehouseDictRows.Save(item, "MATLUID");
                 r.IsSuccess = true; r.Result = 1;
             }
             catch (Exception ex) { r.Ex = ex; }
@@ -82,19 +82,19 @@ namespace TELVENEX.MD.BLL.Dict
 
         public DataTable ExportMatLowerUpperInfo(MatLowerUpper filter)
         {
-            return DictRows.Export(filter, "MATLUID", "t.CORPCODE, t.LINENO, t.MATERIALNO");
+            return WarehouseDictRows.Export(filter, "MATLUID", "t.CORPCODE, t.LINENO, t.MATERIALNO");
         }
 
         /// <summary>Rows keyed by part number, warehouse code, route number and plant number.</summary>
         public DataResult<ImportMessage> ImportMatLowerUpperInfo(List<MatLowerUpper> rows)
         {
-            return DictRows.Import(rows, "MATLUID",
+            return WarehouseDictRows.Import(rows, "MATLUID",
                 m =>
                 {
-                    Factory f = DictRows.FindBy<Factory>("WerksNo", m.WERKSNO ?? "");
-                    Corp c = DictRows.FindBy<Corp>("CORPCODE", m.CORPCODE ?? "");
-                    Line l = c == null ? null : DictRows.FindBy<Line>("LINENO", m.LINENO ?? "", "CORPID", c.CORPID);
-                    Material mat = DictRows.FindBy<Material>("MATERIALNO", m.MATERIALNO ?? "", "WERKSNO", m.WERKSNO ?? "");
+                    Factory f = WarehouseDictRows.FindBy<Factory>("WerksNo", m.WERKSNO ?? "");
+                    Corp c = WarehouseDictRows.FindBy<Corp>("CORPCODE", m.CORPCODE ?? "");
+                    Line l = c == null ? null : WarehouseDictRows.FindBy<Line>("LINENO", m.LINENO ?? "", "CORPID", c.CORPID);
+                    Material mat = WarehouseDictRows.FindBy<Material>("MATERIALNO", m.MATERIALNO ?? "", "WERKSNO", m.WERKSNO ?? "");
                     m.WERKSID = f == null ? null : f.WerksId; m.CORPID = c == null ? null : c.CORPID;
                     m.LINEID = l == null ? null : l.LINEID; m.MATERIALID = mat == null ? null : mat.MATERIALID;
                     MatLowerUpper same = Same(m);

@@ -38,7 +38,7 @@ namespace TELVENEX.MD.BLL.Dict
         /// <summary>The error of a part, or null; fills plant and category fields.</summary>
         private static string Check(Material m)
         {
-            Factory f = string.IsNullOrEmpty(m.WERKSID) ? (string.IsNullOrEmpty(m.WERKSNO) ? null : DictRows.FindBy<Factory>("WerksNo", m.WERKSNO)) : EntityStore<Factory>.Get("WerksId", m.WERKSID);
+            Factory f = string.IsNullOrEmpty(m.WERKSID) ? (string.IsNullOrEmpty(m.WERKSNO) ? null : WarehouseDictRows.FindBy<Factory>("WerksNo", m.WERKSNO)) : EntityStore<Factory>.Get("WerksId", m.WERKSID);
             if (string.IsNullOrEmpty(m.MATERIALNO)) return "零件号不能为空";
             if (m.MATERIALNO.Length > 18) return "零件号不能超过18位";
             if (f == null) return "工厂不存在";
@@ -61,7 +61,7 @@ namespace TELVENEX.MD.BLL.Dict
             {
                 r.Msg = Check(m);
                 if (r.Msg != null) return r;
-                DictRows.Save(m, "MATERIALID");
+                WarehouseDictRows.Save(m, "MATERIALID");
                 r.IsSuccess = true; r.Result = 1;
             }
             catch (Exception ex) { r.Ex = ex; }
@@ -85,7 +85,7 @@ namespace TELVENEX.MD.BLL.Dict
         /// <summary>Deletes the parts; none when one of them is used by in-house parts, C-pack relations or stock levels.</summary>
         public DataResult<int> MaterialPhyDeleteService(string selectKey)
         {
-            string[] keys = DictRows.Keys(selectKey);
+            string[] keys = WarehouseDictRows.Keys(selectKey);
             if (keys.Length == 0) return new DataResult<int>() { Msg = "请选择要删除的记录" };
             foreach (string k in keys)
                 if (Convert.ToInt32(DataFactory.Scalar("SELECT (SELECT COUNT(*) FROM HMaterial WHERE MATERIALID = @p0) + (SELECT COUNT(*) FROM CpackPlaceMat WHERE MATERIALID = @p0) + (SELECT COUNT(*) FROM MatLowerUpper WHERE MATERIALID = @p0)", k)) > 0)
@@ -103,35 +103,35 @@ namespace TELVENEX.MD.BLL.Dict
 
         public DataTable MaterialExportExcelService(Material filter)
         {
-            return DictRows.Export(filter, "MATERIALID", "t.MATERIALNO, t.WERKSNO");
+            return WarehouseDictRows.Export(filter, "MATERIALID", "t.MATERIALNO, t.WERKSNO");
         }
 
         /// <summary>Rows keyed by part number and plant number; SORTNAME names the categories, comma-separated.</summary>
         public DataResult<ImportMessage> MaterialImportExcelService(List<Material> rows)
         {
-            return DictRows.Import(rows, "MATERIALID",
+            return WarehouseDictRows.Import(rows, "MATERIALID",
                 m =>
                 {
                     m.MATERIALSORT = new List<MaterialSort>();
                     foreach (string name in (m.SORTNAME ?? "").Split(',').Select(x => x.Trim()).Where(x => x != "").Distinct())
                     {
-                        MaterialSort s = DictRows.FindBy<MaterialSort>("SORTNAME", name);
+                        MaterialSort s = WarehouseDictRows.FindBy<MaterialSort>("SORTNAME", name);
                         if (s == null) return "零件类别不存在：" + name;
                         m.MATERIALSORT.Add(s);
                     }
                     m.WERKSID = null;
-                    Material same = DictRows.FindBy<Material>("MATERIALNO", m.MATERIALNO ?? "", "WERKSNO", m.WERKSNO ?? "");
+                    Material same = WarehouseDictRows.FindBy<Material>("MATERIALNO", m.MATERIALNO ?? "", "WERKSNO", m.WERKSNO ?? "");
                     m.MATERIALID = same == null ? null : same.MATERIALID;
                     return Check(m);
                 },
-                m => DictRows.FindBy<Material>("MATERIALNO", m.MATERIALNO ?? "", "WERKSNO", m.WERKSNO ?? ""));
+                m => WarehouseDictRows.FindBy<Material>("MATERIALNO", m.MATERIALNO ?? "", "WERKSNO", m.WERKSNO ?? ""));
         }
 
         /// <summary>Stops (STOPFLG 1, with STOPREASON) or restores (STOPFLG 0) the parts whose keys MATITEM holds; the count changed.</summary>
         public int MaterialStopServer(Material m)
         {
             int n = 0;
-            foreach (string k in DictRows.Keys(m.MATITEM))
+            foreach (string k in WarehouseDictRows.Keys(m.MATITEM))
                 n += DataFactory.Execute("UPDATE Material SET STOPFLG = @p0, STOPREASON = @p1, UPDATEDATE = @p2 WHERE MATERIALID = @p3", m.STOPFLG == "1" ? "1" : "0", m.STOPFLG == "1" ? m.STOPREASON : null, DateTime.Now, k);
             return n;
         }

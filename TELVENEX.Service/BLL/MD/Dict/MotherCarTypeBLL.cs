@@ -32,13 +32,13 @@ namespace TELVENEX.MD.BLL.Dict
         public int UpdateMotherCarTypeFun(MotherCarType item)
         {
             if (EntityStore<MotherCarType>.Exists("MOTHERCARTYPENO", item.MOTHERCARTYPENO, "MOTHERCARTYPEID", string.IsNullOrEmpty(item.MOTHERCARTYPEID) ? null : item.MOTHERCARTYPEID)) return -1;
-            DictRows.Save(item, "MOTHERCARTYPEID");
+            WarehouseDictRows.Save(item, "MOTHERCARTYPEID");
             return 1;
         }
 
         public DataResult<int> DeleteMotherCarTypeFun(string selectKey)
         {
-            string[] keys = DictRows.Keys(selectKey);
+            string[] keys = WarehouseDictRows.Keys(selectKey);
             if (keys.Length == 0) return new DataResult<int>() { Msg = "请选择要删除的记录" };
             foreach (string k in keys)
                 if (EntityStore<MotherSonRelation>.Find("MOTHERCARTYPEID", k).Count > 0) return new DataResult<int>() { Msg = "母车已维护子母车关系，不能删除！" };
@@ -52,9 +52,9 @@ namespace TELVENEX.MD.BLL.Dict
 
         public DataResult<ImportMessage> ImportMotherCarTypListFun(List<MotherCarType> rows)
         {
-            return DictRows.Import(rows, "MOTHERCARTYPEID",
+            return WarehouseDictRows.Import(rows, "MOTHERCARTYPEID",
                 m => string.IsNullOrEmpty(m.MOTHERCARTYPENO) ? "母车型号不能为空" : m.MOTHERCARTYPENO.Length > 20 ? "母车型号不能超过20位" : null,
-                m => DictRows.FindBy<MotherCarType>("MOTHERCARTYPENO", m.MOTHERCARTYPENO));
+                m => WarehouseDictRows.FindBy<MotherCarType>("MOTHERCARTYPENO", m.MOTHERCARTYPENO));
         }
     }
 }

@@ -32,13 +32,13 @@ namespace TELVENEX.MD.BLL.Dict
         public int DictService_EditSonCarType(SonCarType item)
         {
             if (EntityStore<SonCarType>.Exists("SONCARTYPENO", item.SONCARTYPENO, "SONCARTYPEID", string.IsNullOrEmpty(item.SONCARTYPEID) ? null : item.SONCARTYPEID)) return -1;
-            DictRows.Save(item, "SONCARTYPEID");
+            WarehouseDictRows.Save(item, "SONCARTYPEID");
             return 1;
         }
 
         public DataResult<int> DictService_DeleteSonCarType(string selectKey)
         {
-            string[] keys = DictRows.Keys(selectKey);
+            string[] keys = WarehouseDictRows.Keys(selectKey);
             if (keys.Length == 0) return new DataResult<int>() { Msg = "请选择要删除的记录" };
             foreach (string k in keys)
                 if (EntityStore<MotherSonRelation>.Find("SONCARTYPEID", k).Count > 0) return new DataResult<int>() { Msg = "子车已维护子母车关系，不能删除！" };
@@ -52,9 +52,9 @@ namespace TELVENEX.MD.BLL.Dict
 
         public DataResult<ImportMessage> DictService_ImportSonCarType(List<SonCarType> rows)
         {
-            return DictRows.Import(rows, "SONCARTYPEID",
+            return WarehouseDictRows.Import(rows, "SONCARTYPEID",
                 m => string.IsNullOrEmpty(m.SONCARTYPENO) ? "子车型号不能为空" : m.SONCARTYPENO.Length > 20 ? "子车型号不能超过20位" : null,
-                m => DictRows.FindBy<SonCarType>("SONCARTYPENO", m.SONCARTYPENO));
+                m => WarehouseDictRows.FindBy<SonCarType>("SONCARTYPENO", m.SONCARTYPENO));
         }
     }
 }

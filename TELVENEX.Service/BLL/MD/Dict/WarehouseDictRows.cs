@@ -12,7 +12,7 @@ namespace TELVENEX.MD.BLL.Dict
     /// Shared steps of the MD master-data functions (issue 4): keys from a selectKey, save with
     /// audit fields, export of the selected or matching rows, import by a business key.
     /// </summary>
-    internal static class DictRows
+    internal static class WarehouseDictRows
     {
         public static string[] Keys(string selectKey)
         {
