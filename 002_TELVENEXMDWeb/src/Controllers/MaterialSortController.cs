@@ -89,7 +89,7 @@ namespace TELVENEX.MD.Web.Controllers
                     if (serviceAgent.InvokeServiceFunction<int>("MaterialSortManageBLL_Insert", model) == -1)
                     {
                         SetMessage("零件类别名称已存在！");
-                        return View("MaterialSortEdit", saveModel);
+                        return View("MaterialsortEdit", saveModel);
                     }
                 }
                 else
@@ -97,7 +97,7 @@ namespace TELVENEX.MD.Web.Controllers
                     if (serviceAgent.InvokeServiceFunction<int>("MaterialSortManageBLL_Update", model) == -1)
                     {
                         SetMessage("零件类别名称已存在！");
-                        return View("MaterialSortEdit", saveModel);
+                        return View("MaterialsortEdit", saveModel);
                     }
                 }
                 // On success the dialog lives inside a parent page, so the returned script
@@ -214,7 +214,7 @@ namespace TELVENEX.MD.Web.Controllers
                 // Export first fetches every row matching the current filter. When selectKey is
                 // not empty it keeps only the chosen ids.
                 dt = serviceAgent.InvokeServiceFunction<DataTable>("MaterialSortManageBLL_GetExportData", reqEntity);
-                if (selectKey != "")
+                if (!string.IsNullOrEmpty(selectKey))
                 {
                     DataView dv = new DataView(dt);
                     string str = "";

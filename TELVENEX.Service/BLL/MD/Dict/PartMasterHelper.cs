@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TELVENEX.Common.Web.Controllers;
+using TELVENEX.Entity;
+
+namespace TELVENEX.MD.BLL.Dict
+{
+    /// <summary>Small pieces the part-master BLL classes (categories, quotas, source list, carts, fixtures) share.</summary>
+    internal static class PartMasterHelper
+    {
+        /// <summary>The signed-in user, for CREATEUSER/UPDATEUSER.</summary>
+        public static string User()
+        {
+            return AccountController.GetLoginInfo().UserName;
+        }
+
+        /// <summary>The keys of a posted selectKey ("k1:k2"), blanks left out.</summary>
+        public static List<string> Keys(string selectKey)
+        {
+            return (selectKey ?? "").Split(new[] { ':', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(k => k.Trim()).Where(k => k != "").ToList();
+        }
+
+        /// <summary>
+        /// Runs an import: row(item, 1-based index) returns null when the row was inserted, "" when
+        /// it was updated, otherwise the error text of that row.
+        /// </summary>
+        public static DataResult<ImportMessage> Import<T>(List<T> list, Func<T, int, string> row)
+        {
+            DataResult<ImportMessage> result = new DataResult<ImportMessage>() { Result = new ImportMessage() };
+            try
+            {
+                for (int i = 0; i < (list ?? new List<T>()).Count; i++)
+                {
+                    string error = row(list[i], i + 1);
+                    if (error == null) result.Result.insertNum++;
+                    else if (error == "") result.Result.updateNum++;
+                    else { result.Result.failureNum++; result.Result.Errors.Add(new RowError() { Key = i + 1, Value = error }); }
+                }
+                result.IsSuccess = result.Result.failureNum == 0;
+                result.Msg = result.MsgCode = "导入完成";
+            }
+            catch (Exception ex)
+            {
+                result.Ex = ex;
+            }
+            return result;
+        }
+    }
+}
