@@ -120,5 +120,150 @@ namespace TELVENEX.Tests
                 Assert.Contains("零件类别名称已存在", page);
             }
         }
+
+        // ---------------- Matnr (SAP part master) ----------------
+
+        [Fact]
+        public void Matnr_sync_all_and_selected_from_SAP()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                string m = "T" + Code(9);
+                TestDb.Execute("INSERT INTO SAP_MATNR (MATNR, WERKS, MATKL, MAKTX) VALUES (@p0, '1000', 'A01', '甲'), (@p0, '2000', 'A01', '乙')", m);
+                Assert.Contains("/Matnr/GetList", app.Ok(app.Get("/Matnr/MatnrList")));
+                Assert.Contains("同步完成", app.Ok(app.Post("/Matnr/AllSynData", F())));
+                JArray rows = Rows(app, "/Matnr/GetList", "MATNR", m);
+                Assert.Equal(2, rows.Count);
+                TestDb.Execute("UPDATE SAP_MATNR SET MAKTX = '甲改' WHERE MATNR = @p0", m);
+                string id = (string)rows.First(r => (string)r["WERKS"] == "1000")["MATNRID"];
+                Assert.Contains("同步1条", app.Ok(app.Post("/Matnr/SingleSynData", F("selectKey", id))));
+                Assert.Equal("甲改", (string)Rows(app, "/Matnr/GetList", "MATNR", m, "WERKS", "1000").Single()["MAKTX"]);
+                Assert.Contains("请选择要同步的物料", app.Ok(app.Post("/Matnr/SingleSynData", F("selectKey", ""))));
+                TestDb.Execute("DELETE FROM SAP_MATNR WHERE MATNR = @p0", m);
+                Assert.Contains("SAP中不存在物料：" + m, app.Ok(app.Post("/Matnr/SingleSynData", F("selectKey", id))));
+            }
+        }
+
+        // ---------------- QuoTa (JDE), QuotaListPercept, Zspqa ----------------
+
+        /// <summary>Two JDE quota lines of a new part (suppliers V1 and V2, valid in 2026), synced; the part number.</summary>
+        private static string Quotas(AppClient app)
+        {
+            string m = "Q" + Code(9);
+            TestDb.Execute("INSERT INTO JDE_QUOTA (MATERIALNO, WERKSNO, LIFNR, QUPOS, MATERIALNAME, VDATU, BDATU, QUOTE, MENGE) VALUES (@p0, '1000', 'V1', 1, '件', '2026-01-01', '2026-12-31', 60, 6), (@p0, '1000', 'V2', 2, '件', '2026-01-01', '2026-12-31', 40, 4)", m);
+            Assert.Contains("同步完成", app.Ok(app.Post("/QuoTa/AllSynData", F())));
+            return m;
+        }
+
+        [Fact]
+        public void QuoTa_sync_from_JDE_and_search_by_dates()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                Assert.Contains("/QuoTa/GetList", app.Ok(app.Get("/QuoTa/List")));
+                string m = Quotas(app);
+                JArray rows = Rows(app, "/QuoTa/GetList", "MATERIALNO", m);
+                Assert.Equal(2, rows.Count);
+                Assert.Equal("2026-01-01", (string)rows[0]["VDATUTXT"]);
+                Assert.Empty(Rows(app, "/QuoTa/GetList", "MATERIALNO", m, "VDATUBEGIN", "2026-01-02"));
+                Assert.Equal(2, Rows(app, "/QuoTa/GetList", "MATERIALNO", m, "BDATUBEGIN", "2026-12-31", "BDATUEND", "2026-12-31").Count);
+                TestDb.Execute("UPDATE JDE_QUOTA SET QUOTE = 70 WHERE MATERIALNO = @p0 AND LIFNR = 'V1'", m);
+                Assert.Contains("同步2条", app.Ok(app.Post("/QuoTa/SingleSynData", F("selectKey", (string)rows[0]["QUOTAID"]))));
+                Assert.Equal(70, (int)Rows(app, "/QuoTa/GetList", "MATERIALNO", m, "LIFNR", "V1").Single()["QUOTE"]);
+                TestDb.Execute("DELETE FROM JDE_QUOTA WHERE MATERIALNO = @p0", m);
+                Assert.Contains("JDE中没有零件" + m, app.Ok(app.Post("/QuoTa/SingleSynData", F("selectKey", (string)rows[0]["QUOTAID"]))));
+            }
+        }
+
+        [Fact]
+        public void QuotaListPercept_pages_and_filters_the_quotas()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                string m = Quotas(app);
+                Assert.Contains("selectItem", app.Ok(app.Get("/QuotaListPercept/QuotaListPercept?kind=materialnolistbyquota&paramList=all")));
+                JObject page = JObject.Parse(app.Ok(app.Post("/QuotaListPercept/GetPerceptData?kind=materialnolistbyquota&paramList=all&mode=list&term=" + m.ToLower(), F("page", "2", "rows", "1"))));
+                Assert.Equal(2, (int)page["total"]);
+                Assert.Equal("V2", (string)page["rows"].Single()["LIFNR"]);
+                Assert.Equal(2, JArray.Parse(app.Ok(app.Get("/QuotaListPercept/GetPerceptData?kind=materialnolistbyquota&paramList=" + m))).Count);
+                Assert.Empty(JArray.Parse(app.Ok(app.Get("/QuotaListPercept/GetPerceptData?kind=materialnolistbyquota&paramList=none"))));
+                Assert.Empty(JArray.Parse(app.Ok(app.Get("/QuotaListPercept/GetPerceptData"))));
+            }
+        }
+
+        [Fact]
+        public void Zspqa_add_edit_delete_and_its_rules()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                string m = Quotas(app);
+                string q = (string)Rows(app, "/QuoTa/GetList", "MATERIALNO", m, "LIFNR", "V1").Single()["QUOTAID"];
+                Assert.Contains("/Zspqa/GetList", app.Ok(app.Get("/Zspqa/ZspqaList")));
+                Assert.Contains("QuotaListPercept", app.Ok(app.Get("/Zspqa/ZspqaEdit")));
+                Assert.Equal("3月", (string)JArray.Parse(app.Ok(app.Get("/Zspqa/GetMonthList")))[2]["Text"]);
+                Assert.Contains("保存成功", app.Ok(app.Post("/Zspqa/ZspqaSave", F("QUOTAID", q, "MONTH", "03", "VDATU", "2026-03-01", "BDATU", "2026-03-31"))));
+                JObject row = (JObject)Rows(app, "/Zspqa/GetList", "MATERIALNO", m).Single();
+                Assert.Equal("V1", (string)row["LIFNR"]);
+                Assert.Equal("2026-03-01", (string)row["VDATUTXT"]);
+                string id = (string)row["ZSPQAID"];
+                Assert.Contains("2026-03-31", app.Ok(app.Get("/Zspqa/ZspqaEdit?ID=" + id)));
+                Assert.Contains("保存成功", app.Ok(app.Post("/Zspqa/ZspqaSave", F("ZSPQAID", id, "QUOTAID", q, "MONTH", "03", "VDATU", "2026-03-02", "BDATU", "2026-03-30"))));
+                Assert.Equal("2026-03-30", (string)Rows(app, "/Zspqa/GetList", "MATERIALNO", m).Single()["BDATUTXT"]);
+
+                Assert.Contains("该配额在03月已有特殊配额", app.Ok(app.Post("/Zspqa/ZspqaSave", F("QUOTAID", q, "MONTH", "03", "VDATU", "2026-03-01", "BDATU", "2026-03-31"))));
+                Assert.Contains("有效起始日期不能大于有效截止日期", app.Ok(app.Post("/Zspqa/ZspqaSave", F("QUOTAID", q, "MONTH", "04", "VDATU", "2026-04-30", "BDATU", "2026-04-01"))));
+                Assert.Contains("特殊配额的有效期须在配额有效期内", app.Ok(app.Post("/Zspqa/ZspqaSave", F("QUOTAID", q, "MONTH", "04", "VDATU", "2025-12-01", "BDATU", "2026-04-01"))));
+                Assert.Contains("请选择配额", app.Ok(app.Post("/Zspqa/ZspqaSave", F("QUOTAID", "", "MONTH", "04", "VDATU", "2026-04-01", "BDATU", "2026-04-30"))));
+                Assert.Contains("请选择月份", app.Ok(app.Post("/Zspqa/ZspqaSave", F("QUOTAID", q, "MONTH", "13", "VDATU", "2026-04-01", "BDATU", "2026-04-30"))));
+
+                Assert.Contains("删除成功", app.Ok(app.Post("/Zspqa/ZspqaDelete", F("selectKey", id))));
+                Assert.Empty(Rows(app, "/Zspqa/GetList", "MATERIALNO", m));
+            }
+        }
+
+        [Fact]
+        public void Zspqa_export_import_and_template()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                string m = Quotas(app);
+                string[] head = { "零件号", "工厂编号", "供应商代码", "月份", "有效起始日期", "有效截止日期" };
+                Assert.Equal(head[5], Export(app, "/Zspqa/GetTemplate").GetRow(0).GetCell(5).StringCellValue);
+                Assert.Contains("新增2条，更新0条", Import(app, "/Zspqa/ImportExcel", head, new[] { m, "1000", "V1", "03", "2026-03-01", "2026-03-31" }, new[] { m, "1000", "V2", "03", "2026-03-01", "2026-03-31" }));
+                Assert.Contains("新增0条，更新1条", Import(app, "/Zspqa/ImportExcel", head, new[] { m, "1000", "V1", "03", "2026-03-05", "2026-03-25" }));
+                string page = Import(app, "/Zspqa/ImportExcel", head, new[] { m + "X", "1000", "V1", "03", "2026-03-05", "2026-03-25" }, new[] { m, "1000", "V2", "04", "2026-04-05", "2027-03-25" });
+                Assert.Contains("失败2条", page);
+                Assert.Contains("配额不存在", page);
+                Assert.Contains("/Zspqa/ZspqaList?callBack=true", page);
+                JArray rows = Rows(app, "/Zspqa/GetList", "MATERIALNO", m);
+                Assert.Equal(2, rows.Count);
+                Assert.Equal("2026-03-05", rows.First(r => (string)r["LIFNR"] == "V1")["VDATUTXT"]);
+                ISheet sheet = Export(app, "/Zspqa/ExportExcel", "MATERIALNO", m, "selectKey", (string)rows[0]["ZSPQAID"]);
+                Assert.Equal(1, sheet.LastRowNum);
+                Assert.Equal(2, Export(app, "/Zspqa/ExportExcel", "MATERIALNO", m).LastRowNum);
+            }
+        }
+
+        // ---------------- SourceList (SAP) ----------------
+
+        [Fact]
+        public void SourceList_sync_from_SAP_and_into_the_part_table()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                string m = "S" + Code(9);
+                TestDb.Execute("INSERT INTO SAP_EORD (MATNR, ZEORD, MAKTX, VDATU, BDATU, LIFNR, EBELN, EBELP) VALUES (@p0, '1', '源件', '2026-02-01', '2026-12-31', 'V9', '4500', '10')", m);
+                Assert.Contains("/SourceList/GetList", app.Ok(app.Get("/SourceList/List")));
+                Assert.Contains("同步完成", app.Ok(app.Post("/SourceList/AllSynData", F())));
+                JObject row = (JObject)Rows(app, "/SourceList/GetList", "MATERIALNO", m).Single();
+                Assert.Equal("V9", (string)row["LIFNR"]);
+                Assert.Empty(Rows(app, "/SourceList/GetList", "MATERIALNO", m, "VDATUEND", "2026-01-31"));
+                Assert.Contains("已新增到物料表", app.Ok(app.Post("/SourceList/SingleSynData", F("selectKey", (string)row["SOURCELISTID"]))));
+                Assert.Contains("已在物料表中", app.Ok(app.Post("/SourceList/SingleSynData", F("selectKey", (string)row["SOURCELISTID"]))));
+                Assert.Equal(1L, System.Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM Material WHERE MATERIALNO = @p0 AND MATERIALNAME = '源件'", m)));
+                Assert.False(string.IsNullOrEmpty((string)Rows(app, "/SourceList/GetList", "MATERIALNO", m).Single()["MATERIALID"]));
+                Assert.Contains("请选择要同步的货源清单", app.Ok(app.Post("/SourceList/SingleSynData", F("selectKey", ""))));
+            }
+        }
     }
 }

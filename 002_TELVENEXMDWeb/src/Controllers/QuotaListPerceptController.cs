@@ -38,7 +38,7 @@ namespace TELVENEX.MD.Web.Controllers
 
                 // The grid always asks for mode "list", so the paged grid JSON is returned, not
                 // the plain list.
-                model.url = string.Format("/QuotaListPercept/GetPerceptData?kind={0}&paramList={1}&term={2}&mode={3}", kind, param, term, "list");
+                model.url = string.Format("/QuotaListPercept/GetPerceptData?kind={0}&paramList={1}&term={2}&mode={3}", Url.Encode(kind), Url.Encode(param), Url.Encode(term), "list");
 
                 return View("QuotaListPercept", model);
             }
@@ -54,8 +54,8 @@ namespace TELVENEX.MD.Web.Controllers
         [HandleException]
         public ActionResult GetPerceptData(string term)
         {
-            // The search term is upper-cased before use. A missing term makes ToUpper throw.
-            term = term.ToUpper();
+            // The search term is upper-cased before use; a missing term counts as empty.
+            term = (term ?? "").ToUpper();
             string kind = Request.Params["kind"];
             List<QuoTa> result = null;
             List<string> paramList = new List<string>();
@@ -82,7 +82,7 @@ namespace TELVENEX.MD.Web.Controllers
                     }
                 }
 
-                result = GetList(kind, paramList.ToArray()).ToList();
+                result = GetList(kind ?? "", paramList.ToArray()).Where(t => (t.MATERIALNO ?? "").ToUpper().Contains(term)).ToList();
 
                 // A missing mode is treated as not "list", which returns the whole list as plain
                 // JSON.
@@ -138,13 +138,13 @@ namespace TELVENEX.MD.Web.Controllers
         public IList<QuoTa> GetList(string kind, params string[] ps)
         {
             IList<QuoTa> result = new List<QuoTa>();
-            // kind must not be null, or ToLower throws; unknown kinds give an empty list.
+            // kind must not be null (the caller passes "" for none); unknown kinds give an empty list.
             switch (kind.ToLower())
             {
                 case "materialnolistbyquota":
                     // An empty first parameter, which also comes from "none", returns no rows;
                     // "all" is turned into an empty string.
-                    if (ps[0] == "")
+                    if (ps.Length == 0 || ps[0] == "")
                     {
                         // An empty list is returned rather than null, so callers can always call
                         // ToList.
@@ -155,7 +155,7 @@ namespace TELVENEX.MD.Web.Controllers
                         if (ps[0] == "all")
                             ps[0] = "";
                         // A new controller instance is used only to obtain a service agent.
-                        List<QuoTa> list = new QController().GetServiceAgent().InvokeServiceFunction<List<QuoTa>>("ZspqaBLL_GetMaterListByQuota");
+                        List<QuoTa> list = new QController().GetServiceAgent().InvokeServiceFunction<List<QuoTa>>("ZspqaBLL_GetMaterListByQuota", ps[0]);
                         result = list.Select(t => new QuoTa
                         {
                             QUOTAID = t.QUOTAID,

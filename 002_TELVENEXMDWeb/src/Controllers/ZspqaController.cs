@@ -248,7 +248,7 @@ namespace TELVENEX.MD.Web.Controllers
                 entZspqaModel.ZSPQAID = strKey;
                 dtZspqa = serviceAgent.InvokeServiceFunction<DataTable>(DictService.ExportZspqaExcel.ToString(), entZspqaModel);
                 // The service result is narrowed to the selected keys only when some were chosen.
-                if (strKey != "")
+                if (!string.IsNullOrEmpty(strKey))
                 {
                     DataView dv = new DataView(dtZspqa);
                     string strFilter = "";
@@ -453,6 +453,7 @@ namespace TELVENEX.MD.Web.Controllers
                     }
                     ImportMessageModel imploModel = new ImportMessageModel();
                     imploModel.InfoName = "ZspqaInfoImp";
+                    imploModel.ReturnUrl = "/Zspqa/ZspqaList?callBack=true";
                     imploModel.Message = result.Result;
                     imploModel.ErrorDt = dtTmp;
                     MessageOutputController moc = new MessageOutputController();
@@ -460,9 +461,9 @@ namespace TELVENEX.MD.Web.Controllers
                 }
                 else
                 {
-                    // With no failures only the inserted count is reported before returning to the
-                    // list.
-                    SetMessage(result.Msg + "，如下：<br/>新增" + result.Result.insertNum + "条");
+                    // With no failures the inserted and updated counts are reported before returning
+                    // to the list.
+                    SetMessage(result.Msg + "，如下：<br/>新增" + result.Result.insertNum + "条，更新" + result.Result.updateNum + "条");
                     return ZspqaList(true);
                 }
 

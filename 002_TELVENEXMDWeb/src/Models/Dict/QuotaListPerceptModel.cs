@@ -61,6 +61,8 @@ namespace TELVENEX.MD.Web.Models.Dict
         private string _term = null;
         public string term { get { return this._term; } set { this._term = value; } }
         private string _Url = null;
-        public string Url { get { return this._Url; } set { this._Url = value; } }
+        // Internal: as a public property its name clashes, case-insensitively, with QDGModel.url
+        // and the model binder fails on the model.
+        internal string Url { get { return this._Url; } set { this._Url = value; } }
     }
 }

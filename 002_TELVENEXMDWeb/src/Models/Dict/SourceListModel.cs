@@ -265,9 +265,10 @@ namespace TELVENEX.MD.Web.Models.Dict
 
         /// <summary>
         /// The getter reads the "PageSize" app setting each time it is called; the property has no
-        /// setter, so binding cannot change it.
+        /// setter, so binding cannot change it. Internal: as a public property its name clashes,
+        /// case-insensitively, with QDGModel.pageSize and the model binder fails on the model.
         /// </summary>
-        public string PAGESIZE
+        internal string PAGESIZE
         {
             get
             {

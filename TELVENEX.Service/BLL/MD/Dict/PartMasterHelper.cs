@@ -21,6 +21,21 @@ namespace TELVENEX.MD.BLL.Dict
             return (selectKey ?? "").Split(new[] { ':', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(k => k.Trim()).Where(k => k != "").ToList();
         }
 
+        /// <summary>Adds to extra the condition from &lt;= column &lt; to + 1 day for the dates given (search ranges).</summary>
+        public static string Range(string extra, List<object> args, string column, string from, string to)
+        {
+            DateTime d;
+            if (DateTime.TryParse(from, out d)) { extra += " AND t." + column + " >= @p" + args.Count; args.Add(d.Date); }
+            if (DateTime.TryParse(to, out d)) { extra += " AND t." + column + " < @p" + args.Count; args.Add(d.Date.AddDays(1)); }
+            return extra;
+        }
+
+        /// <summary>A sync answer: IsSuccess and the message shown on the list page.</summary>
+        public static DataResult<int> Synced(int count, string msg, bool ok = true)
+        {
+            return new DataResult<int>() { IsSuccess = ok, Result = count, Msg = msg };
+        }
+
         /// <summary>
         /// Runs an import: row(item, 1-based index) returns null when the row was inserted, "" when
         /// it was updated, otherwise the error text of that row.
