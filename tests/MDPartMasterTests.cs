@@ -265,5 +265,78 @@ namespace TELVENEX.Tests
                 Assert.Contains("请选择要同步的货源清单", app.Ok(app.Post("/SourceList/SingleSynData", F("selectKey", ""))));
             }
         }
+
+        // ---------------- CKDBatchPriority ----------------
+
+        /// <summary>A new plant (Factory row): its id and number.</summary>
+        private static string[] Plant()
+        {
+            string id = AppClient.Unique("w"), no = Code(4);
+            TestDb.Execute("INSERT INTO Factory (WerksId, WerksNo, WerksName, FlgDel) VALUES (@p0, @p1, '测试厂', '0')", id, no);
+            return new[] { id, no };
+        }
+
+        private static List<string> Order(AppClient app, string werksNo)
+        {
+            return Rows(app, "/CKDBatchPriority/GetList", "WERKSNO", werksNo).Select(r => (string)r["FILTERSTRING"] + (int)r["PRIORITY"]).ToList();
+        }
+
+        [Fact]
+        public void CKDBatchPriority_add_edit_move_delete()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                string[] w = Plant();
+                Assert.Contains("/CKDBatchPriority/GetList", app.Ok(app.Get("/CKDBatchPriority/CKDBatchPriorityList")));
+                Assert.Contains("GetFactoryComBoxDataSource", app.Ok(app.Get("/CKDBatchPriority/CKDBatchPriorityEdit")));
+                Assert.Contains(w[0], app.Ok(app.Get("/Dict/GetFactoryComBoxDataSource")));
+                Assert.Contains("批次号", app.Ok(app.Get("/Dict/GetFixedComboxSource?kind=FilterType")));
+                foreach (string f in new[] { "A", "B", "C" })
+                    Assert.Contains("parent.List(1)", app.Ok(app.Post("/CKDBatchPriority/Save", F("FILTERTYPE", "1", "FILTERSTRING", f, "PRIORITY", "0", "WERKSID", w[0]))));
+                Assert.Equal(new[] { "A1", "B2", "C3" }, Order(app, w[1]));
+                Assert.Contains("编号已存在", app.Ok(app.Post("/CKDBatchPriority/Save", F("FILTERTYPE", "1", "FILTERSTRING", "A", "WERKSID", w[0]))));
+                JArray rows = Rows(app, "/CKDBatchPriority/GetList", "WERKSNO", w[1]);
+                string a = (string)rows[0]["CKDBATCHPRIORITYID"], c = (string)rows[2]["CKDBATCHPRIORITYID"];
+                Assert.Contains("编号已存在", app.Ok(app.Post("/CKDBatchPriority/Save", F("CKDBATCHPRIORITYID", c, "FILTERTYPE", "1", "FILTERSTRING", "B", "WERKSID", w[0]))));
+                Assert.Contains("测试厂", app.Ok(app.Get("/CKDBatchPriority/CKDBatchPriorityEdit?CKDBATCHPRIORITYID=" + a)));
+
+                app.Ok(app.Post("/CKDBatchPriority/Forward", F("selectKey", c)));
+                Assert.Equal(new[] { "A1", "C2", "B3" }, Order(app, w[1]));
+                Assert.Contains("已经是第一个了", app.Ok(app.Post("/CKDBatchPriority/Forward", F("selectKey", a))));
+                app.Ok(app.Post("/CKDBatchPriority/Backone", F("selectKey", a)));
+                Assert.Equal(new[] { "C1", "A2", "B3" }, Order(app, w[1]));
+                app.Ok(app.Post("/CKDBatchPriority/Backone", F("selectKey", a)));
+                Assert.Contains("已经是最后一个了", app.Ok(app.Post("/CKDBatchPriority/Backone", F("selectKey", a))));
+                Assert.Contains("前移失败", app.Ok(app.Post("/CKDBatchPriority/Forward", F("selectKey", "nokey"))));
+
+                app.Ok(app.Post("/CKDBatchPriority/Save", F("CKDBATCHPRIORITYID", c, "FILTERTYPE", "2", "FILTERSTRING", "P1", "PRIORITY", "1", "WERKSID", w[0])));
+                Assert.Equal("零件号", (string)Rows(app, "/CKDBatchPriority/GetList", "WERKSNO", w[1], "FILTERSTRING", "P1").Single()["FILTERTYPECONTENT"]);
+                Assert.Contains("id=\"grid\"", app.Ok(app.Post("/CKDBatchPriority/Delete", F("selectKey", a + ":" + c))));
+                Assert.Equal(new[] { "B2" }, Order(app, w[1]));
+                Assert.Equal(HttpStatusCode.InternalServerError, app.Post("/CKDBatchPriority/Save", F("FILTERTYPE", "1", "FILTERSTRING", "X", "WERKSID", "")).StatusCode);
+            }
+        }
+
+        [Fact]
+        public void CKDBatchPriority_export_import_and_template()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                string[] w = Plant();
+                string[] head = { "工厂", "筛选类型", "筛选内容", "优先级", "激活状态" };
+                Assert.Equal("筛选内容", Export(app, "/CKDBatchPriority/GetTemplate").GetRow(0).GetCell(2).StringCellValue);
+                Assert.Contains("新增2条，更新0条", Import(app, "/CKDBatchPriority/ImportExcel", head, new[] { w[1], "批次号", "X1", "", "1" }, new[] { w[1], "3", "V9", "", "1" }));
+                string page = Import(app, "/CKDBatchPriority/ImportExcel", head, new[] { w[1], "1", "X1", "7", "0" }, new[] { "NOPL", "1", "X2", "", "" }, new[] { w[1], "9", "X3", "", "" });
+                Assert.Contains("新增0条，更新1条，失败2条", page);
+                Assert.Contains("工厂不存在", page);
+                Assert.Contains("筛选类型不存在", page);
+                JArray rows = Rows(app, "/CKDBatchPriority/GetList", "WERKSNO", w[1]);
+                Assert.Equal("0", (string)rows.First(r => (string)r["FILTERSTRING"] == "X1")["ISACTIVE"]);
+                ISheet sheet = Export(app, "/CKDBatchPriority/ExportExcel", "WERKSNO", w[1], "selectKey", (string)rows[0]["CKDBATCHPRIORITYID"]);
+                Assert.Equal(1, sheet.LastRowNum);
+                Assert.Equal(2, Export(app, "/CKDBatchPriority/ExportExcel", "WERKSNO", w[1]).LastRowNum);
+                Assert.Equal(HttpStatusCode.InternalServerError, app.Post("/CKDBatchPriority/ImportExcel", F("fileName", "")).StatusCode);
+            }
+        }
     }
 }

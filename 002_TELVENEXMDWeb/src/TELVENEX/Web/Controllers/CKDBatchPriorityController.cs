@@ -138,9 +138,9 @@ namespace TELVENEX.Web.Controllers
 		public ActionResult CKDBatchPriorityList(bool? callBack)
 		{
             CKDBatchPriorityModel model = new CKDBatchPriorityModel();
-			// Unlike the stock list, the buffer is restored only when this is not a callback; on a
-			// callback the grid's GetList call restores it.
-			if (callBack != true)
+			// As in the other lists, a callback (return from edit, delete or import) restores the
+			// last search.
+			if (callBack == true)
 				TryGetSelectBuffer(ref model);
 			model.rownumbers = false;
 			model.url = "/CKDBatchPriority/GetList";
@@ -260,6 +260,7 @@ namespace TELVENEX.Web.Controllers
                 DataTable excelDT = null;
                 // 返回Excel文件的Sheet1内容数据 
                 excelDT = iefiletool.ExcelToDataTable("CKDBatchPriority", filePath, excelDT); // 获取excel数据
+                if (!excelDT.Columns.Contains("InfoError")) excelDT.Columns.Add("InfoError");
                 // 把DataTable 数据转换成List list1
                 list = BindHelper.ConvertToList<CKDBatchPriority>(excelDT).ToList(); // 转换datatable数据为list数据
 
@@ -322,10 +323,10 @@ namespace TELVENEX.Web.Controllers
         /// </summary>
         private static string GetImportFilePath(string fileName)
         {
-            // Only a bare file name is accepted; any directory part, or "." or "..", would let the
-            // path reach outside the temporary folder.
-            if (!string.IsNullOrEmpty(fileName)
-                && (Path.GetFileName(fileName) != fileName || fileName == "." || fileName == ".."))
+            // Only a bare, non-empty file name is accepted; any directory part, or "." or "..",
+            // would let the path reach outside the temporary folder (and an empty one is the folder).
+            if (string.IsNullOrEmpty(fileName)
+                || Path.GetFileName(fileName) != fileName || fileName == "." || fileName == "..")
             {
                 throw new ArgumentException("Invalid file name.", "fileName");
             }
