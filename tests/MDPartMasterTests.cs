@@ -338,5 +338,134 @@ namespace TELVENEX.Tests
                 Assert.Equal(HttpStatusCode.InternalServerError, app.Post("/CKDBatchPriority/ImportExcel", F("fileName", "")).StatusCode);
             }
         }
+
+        // ---------------- MotherSonRelation ----------------
+
+        /// <summary>New master rows: mother car, two son cars, plant, warehouse, line and part; their ids and codes.</summary>
+        private static Dictionary<string, string> Carts()
+        {
+            string u = Code(6);
+            Dictionary<string, string> d = F("m", "m" + u, "s1", "s1" + u, "s2", "s2" + u, "w", "w" + u, "c", "c" + u, "l", "l" + u, "p", "p" + u);
+            TestDb.Execute("INSERT INTO MotherCarType (MOTHERCARTYPEID, MOTHERCARTYPENO, FLGDEL) VALUES (@p0, @p0, '0')", d["m"]);
+            TestDb.Execute("INSERT INTO SonCarType (SONCARTYPEID, SONCARTYPENO, FLGDEL) VALUES (@p0, @p0, '0'), (@p1, @p1, '0')", d["s1"], d["s2"]);
+            TestDb.Execute("INSERT INTO Factory (WerksId, WerksNo, FlgDel) VALUES (@p0, @p1, '0')", d["w"], u.Substring(0, 4));
+            TestDb.Execute("INSERT INTO Corp (CORPID, CORPCODE, FLGDEL) VALUES (@p0, @p0, '0')", d["c"]);
+            TestDb.Execute("INSERT INTO Line (LINEID, LINENO, CORPID, FLGDEL) VALUES (@p0, @p0, @p1, '0')", d["l"], d["c"]);
+            TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, MATERIALNAME, WERKSID, FLGDEL) VALUES (@p0, @p0, '件', @p1, '0')", d["p"], d["w"]);
+            d["wno"] = u.Substring(0, 4);
+            return d;
+        }
+
+        private static Dictionary<string, string> Relation(Dictionary<string, string> d, string son, string side)
+        {
+            return F("MSID", "", "MOTHERCARTYPEID", d["m"], "SONCARTYPEID", son, "CORPID", d["c"], "LINEID", d["l"], "WERKSID", d["w"], "MATERIALID", d["p"], "CAROPEN", side, "REMARK", "r");
+        }
+
+        [Fact]
+        public void MotherSonRelation_add_edit_delete_with_its_cascades()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                Dictionary<string, string> d = Carts();
+                Assert.Contains("/MotherSonRelation/GetList", app.Ok(app.Get("/MotherSonRelation/MotherSonRelationList")));
+                Assert.Contains("GetMotherCarComBoxDataSource", app.Ok(app.Get("/MotherSonRelation/MotherSonRelationEdit")));
+                Assert.Contains("cropId=" + d["c"], app.Ok(app.Get("/MotherSonRelation/UpdateDivLine?corpID=" + d["c"])));
+                Assert.Contains("werksID=" + d["w"], app.Ok(app.Get("/MotherSonRelation/UpdateDivMat?werksID=" + d["w"])));
+                Assert.Contains(d["l"], app.Ok(app.Get("/Dict/GetLineComBoxDataSource?cropId=" + d["c"])));
+                Assert.Contains(d["p"], app.Ok(app.Get("/Dict/GetMaterialByIdComBoxDataSource?werksID=" + d["w"])));
+                foreach (string url in new[] { "/Dict/GetMotherCarComBoxDataSource", "/Dict/GetSonCarComBoxDataSource", "/Dict/GetCorpComBoxDataSource", "/Dict/GetFixedComboxSource?kind=CarOpen" })
+                    Assert.NotEmpty(JArray.Parse(app.Ok(app.Get(url))));
+
+                Assert.Contains("parent.List(1)", app.Ok(app.Post("/MotherSonRelation/MotherSonRelationSave", Relation(d, d["s1"], "1"))));
+                Assert.Contains("parent.List(1)", app.Ok(app.Post("/MotherSonRelation/MotherSonRelationSave", Relation(d, d["s2"], "1"))));
+                Assert.Contains("子母车关联关系已存在", app.Ok(app.Post("/MotherSonRelation/MotherSonRelationSave", Relation(d, d["s1"], "2"))));
+                JArray rows = Rows(app, "/MotherSonRelation/GetList", "CORPCODE", d["c"]);
+                Assert.Equal(2, rows.Count);
+                JObject one = (JObject)rows.First(r => (string)r["SONCARTYPEID"] == d["s1"]);
+                Assert.Equal(d["l"], (string)one["LINENO"]);
+                Assert.Equal("左开", (string)one["CAROPENNAME"]);
+                string id = (string)one["MSID"], other = (string)rows.First(r => (string)r["SONCARTYPEID"] == d["s2"])["MSID"];
+                Assert.Contains("data-value=\"" + d["l"] + "\"", app.Ok(app.Get("/MotherSonRelation/MotherSonRelationEdit?BINID=" + id)));
+                Dictionary<string, string> edit = Relation(d, d["s1"], "3");
+                edit["MSID"] = id;
+                app.Ok(app.Post("/MotherSonRelation/MotherSonRelationSave", edit));
+                Assert.Equal("双开", (string)Rows(app, "/MotherSonRelation/GetList", "CORPCODE", d["c"], "SONCARTYPENO", d["s1"]).Single()["CAROPENNAME"]);
+                edit["SONCARTYPEID"] = d["s2"];
+                Assert.Contains("子母车关联关系已存在", app.Ok(app.Post("/MotherSonRelation/MotherSonRelationSave", edit)));
+                Dictionary<string, string> bad = Relation(d, d["s1"], "1");
+                bad["LINEID"] = "";
+                Assert.Equal(HttpStatusCode.InternalServerError, app.Post("/MotherSonRelation/MotherSonRelationSave", bad).StatusCode);
+
+                Assert.Contains("id=\"grid\"", app.Ok(app.Post("/MotherSonRelation/MSRDelete", F("selectKey", id + ":" + other))));
+                Assert.Empty(Rows(app, "/MotherSonRelation/GetList", "CORPCODE", d["c"]));
+            }
+        }
+
+        [Fact]
+        public void MotherSonRelation_export_import_and_template()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                Dictionary<string, string> d = Carts();
+                string[] head = { "母车型号", "子车型号", "零件号", "工厂", "仓库", "路线", "开口方向", "备注" };
+                Assert.Equal("路线", Export(app, "/MotherSonRelation/GetTemplate").GetRow(0).GetCell(5).StringCellValue);
+                Assert.Contains("新增2条，更新0条", Import(app, "/MotherSonRelation/ImportExcel", head, new[] { d["m"], d["s1"], d["p"], d["wno"], d["c"], d["l"], "左开", "a" }, new[] { d["m"], d["s2"], d["p"], d["wno"], d["c"], d["l"], "2", "b" }));
+                string page = Import(app, "/MotherSonRelation/ImportExcel", head, new[] { d["m"], d["s1"], d["p"], d["wno"], d["c"], d["l"], "右开", "c" }, new[] { d["m"], d["s2"], d["p"], d["wno"], d["c"], "NOLINE", "1", "" }, new[] { d["m"], d["s2"], d["p"], d["wno"], d["c"], d["l"], "上开", "" });
+                Assert.Contains("新增0条，更新1条，失败2条", page);
+                Assert.Contains("路线不存在", page);
+                Assert.Contains("开口方向不存在", page);
+                JArray rows = Rows(app, "/MotherSonRelation/GetList", "CORPCODE", d["c"]);
+                Assert.Equal("右开", (string)rows.First(r => (string)r["SONCARTYPEID"] == d["s1"])["CAROPENNAME"]);
+                ISheet sheet = Export(app, "/MotherSonRelation/ExportExcel", "CORPCODE", d["c"], "selectKey", (string)rows[0]["MSID"]);
+                Assert.Equal(1, sheet.LastRowNum);
+                Assert.Equal(2, Export(app, "/MotherSonRelation/ExportExcel", "CORPCODE", d["c"], "selectKey", "").LastRowNum);
+            }
+        }
+
+        // ---------------- UtenSil ----------------
+
+        [Fact]
+        public void UtenSil_add_edit_delete_and_fixtures_in_use_stay()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                string a = Code(6), b = Code(6);
+                Assert.Contains("/UtenSil/GetList", app.Ok(app.Get("/UtenSil/UtenSilList")));
+                Assert.Contains("/UtenSil/SingleTableSave", app.Ok(app.Get("/UtenSil/UtenSilEdit")));
+                Assert.Contains("parent.List(1)", app.Ok(app.Post("/UtenSil/SingleTableSave", F("UTENSILNO", a, "UTENSILNAME", "器具甲"))));
+                Assert.Contains("parent.List(1)", app.Ok(app.Post("/UtenSil/SingleTableSave", F("UTENSILNO", b, "UTENSILNAME", "器具乙"))));
+                Assert.Contains("自制件器具编号已存在", app.Ok(app.Post("/UtenSil/SingleTableSave", F("UTENSILNO", a, "UTENSILNAME", "x"))));
+                string idA = (string)Rows(app, "/UtenSil/GetList", "UTENSILNO", a).Single()["UTENSILID"], idB = (string)Rows(app, "/UtenSil/GetList", "UTENSILNO", b).Single()["UTENSILID"];
+                Assert.Contains("器具甲", app.Ok(app.Get("/UtenSil/UtenSilEdit?UTENSILID=" + idA)));
+                app.Ok(app.Post("/UtenSil/SingleTableSave", F("UTENSILID", idA, "UTENSILNO", a, "UTENSILNAME", "器具甲改", "REMARK", "备")));
+                Assert.Equal("器具甲改", (string)Rows(app, "/UtenSil/GetList", "UTENSILNO", a).Single()["UTENSILNAME"]);
+                Assert.Contains("自制件器具编号已存在", app.Ok(app.Post("/UtenSil/SingleTableSave", F("UTENSILID", idA, "UTENSILNO", b, "UTENSILNAME", "x"))));
+
+                TestDb.Execute("INSERT INTO HMaterial (HMATERIALID, UTENSILID) VALUES (@p0, @p1)", AppClient.Unique("h"), idB);
+                Assert.Contains("器具" + b + "已被自制件零件使用，不能删除", app.Ok(app.Post("/UtenSil/SingleTableDelete", F("selectKey", idA + ":" + idB))));
+                Assert.Empty(Rows(app, "/UtenSil/GetList", "UTENSILNO", a));
+                Assert.Single(Rows(app, "/UtenSil/GetList", "UTENSILNO", b));
+            }
+        }
+
+        [Fact]
+        public void UtenSil_export_import_and_template()
+        {
+            using (AppClient app = new AppClient(8082))
+            {
+                string a = Code(6), b = Code(6);
+                string[] head = { "器具", "器具名称", "备注" };
+                Assert.Equal("器具名称", Export(app, "/UtenSil/GetTemplate").GetRow(0).GetCell(1).StringCellValue);
+                Assert.Contains("新增2条，更新0条", Import(app, "/UtenSil/ImportExcel", head, new[] { a, "甲", "" }, new[] { b, "乙", "r" }));
+                string page = Import(app, "/UtenSil/ImportExcel", head, new[] { a, "甲改", "" }, new[] { "TOOLONG1", "x", "" });
+                Assert.Contains("新增0条，更新1条，失败1条", page);
+                Assert.Contains("器具编号不能超过6位", page);
+                Assert.Equal("甲改", (string)Rows(app, "/UtenSil/GetList", "UTENSILNO", a).Single()["UTENSILNAME"]);
+                string idA = (string)Rows(app, "/UtenSil/GetList", "UTENSILNO", a).Single()["UTENSILID"];
+                ISheet sheet = Export(app, "/UtenSil/ExportExcel", "UTENSILNAME", "甲改", "selectKey", idA);
+                Assert.Equal(a, sheet.GetRow(1).GetCell(0).StringCellValue);
+                Assert.Equal(1, sheet.LastRowNum);
+            }
+        }
     }
 }
