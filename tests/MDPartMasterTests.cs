@@ -172,6 +172,9 @@ namespace TELVENEX.Tests
                 Assert.Equal(70, (int)Rows(app, "/QuoTa/GetList", "MATERIALNO", m, "LIFNR", "V1").Single()["QUOTE"]);
                 TestDb.Execute("DELETE FROM JDE_QUOTA WHERE MATERIALNO = @p0", m);
                 Assert.Contains("JDE中没有零件" + m, app.Ok(app.Post("/QuoTa/SingleSynData", F("selectKey", (string)rows[0]["QUOTAID"]))));
+                string blank = AppClient.Unique("q");
+                TestDb.Execute("INSERT INTO QuoTa (QUOTAID) VALUES (@p0)", blank);
+                Assert.Contains("JDE中没有零件", app.Ok(app.Post("/QuoTa/SingleSynData", F("selectKey", blank))));
             }
         }
 
@@ -263,6 +266,9 @@ namespace TELVENEX.Tests
                 Assert.Equal(1L, System.Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM Material WHERE MATERIALNO = @p0 AND MATERIALNAME = '源件'", m)));
                 Assert.False(string.IsNullOrEmpty((string)Rows(app, "/SourceList/GetList", "MATERIALNO", m).Single()["MATERIALID"]));
                 Assert.Contains("请选择要同步的货源清单", app.Ok(app.Post("/SourceList/SingleSynData", F("selectKey", ""))));
+                string empty = AppClient.Unique("sl");
+                TestDb.Execute("INSERT INTO SourceList (SOURCELISTID, FLGDEL) VALUES (@p0, '0')", empty);
+                Assert.Contains("该货源清单没有零件号", app.Ok(app.Post("/SourceList/SingleSynData", F("selectKey", empty))));
             }
         }
 
@@ -311,7 +317,8 @@ namespace TELVENEX.Tests
 
                 app.Ok(app.Post("/CKDBatchPriority/Save", F("CKDBATCHPRIORITYID", c, "FILTERTYPE", "2", "FILTERSTRING", "P1", "PRIORITY", "1", "WERKSID", w[0])));
                 Assert.Equal("零件号", (string)Rows(app, "/CKDBatchPriority/GetList", "WERKSNO", w[1], "FILTERSTRING", "P1").Single()["FILTERTYPECONTENT"]);
-                Assert.Contains("id=\"grid\"", app.Ok(app.Post("/CKDBatchPriority/Delete", F("selectKey", a + ":" + c))));
+                Rows(app, "/CKDBatchPriority/GetList", "WERKSNO", w[1]);
+                Assert.Contains("value=\"" + w[1] + "\"", app.Ok(app.Post("/CKDBatchPriority/Delete", F("selectKey", a + ":" + c))));
                 Assert.Equal(new[] { "B2" }, Order(app, w[1]));
                 Assert.Equal(HttpStatusCode.InternalServerError, app.Post("/CKDBatchPriority/Save", F("FILTERTYPE", "1", "FILTERSTRING", "X", "WERKSID", "")).StatusCode);
             }

@@ -25,7 +25,7 @@
         qmRequest('GET', url, null, function (html) {
             div.innerHTML = html;
             var sel = div.querySelector('select');
-            if (sel) { if (old) sel.setAttribute('data-value', old.value); qmLoadCombo(sel); }
+            if (sel) { if (old) sel.setAttribute('data-value', old.value || old.getAttribute('data-value')); qmLoadCombo(sel); }
         });
     }
 </script>

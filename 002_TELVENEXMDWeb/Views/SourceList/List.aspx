@@ -7,4 +7,5 @@
     <button type="button" onclick="if(confirm('确定全部同步？'))qmSubmit('/SourceList/AllSynData',{})">全部同步</button>
 </div>
 <%= Html.QGrid(Model) %>
+<script type="text/javascript">document.getElementById('grid').setAttribute('data-key', 'SOURCELISTID'); // the model also marks the old SOURCEID as key</script>
 </asp:Content>

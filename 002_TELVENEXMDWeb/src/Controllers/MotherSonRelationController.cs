@@ -259,6 +259,8 @@ namespace TELVENEX.MD.Web.Controllers
             // The sheet layout is looked up by the name "MotherSonRelation", which must match the
             // template's column names used below.
             dt = GetTableByExcel("MotherSonRelation", fileName, dt);
+            // The upload is read; it is removed so that uploads do not pile up beside the templates.
+            System.IO.File.Delete(MvcApplication.TempPath + System.IO.Path.GetFileName(fileName));
 
             // Rows are grouped by the six key columns, so duplicate keys become one row that takes
             // CAROPEN, REMARK and InfoError from the last duplicate. For example, two rows with

@@ -36,7 +36,7 @@ namespace TELVENEX.MD.BLL.Dict
             {
                 MatnrInfo info = EntityStore<MatnrInfo>.Get("MATNRID", key);
                 if (info == null) continue;
-                DataTable dt = SapMatnr.Read(info.MATNR, info.WERKS);
+                DataTable dt = SapMatnr.Read(info.MATNR ?? "", info.WERKS ?? "");
                 if (dt.Rows.Count == 0) missing.Add(info.MATNR);
                 n += Save(dt);
             }

@@ -30,6 +30,15 @@ namespace TELVENEX.MD.BLL.Dict
             return extra;
         }
 
+        /// <summary>Runs fill on each row of the page (to set display texts) and stores the rows back.</summary>
+        public static QMFrameWork.Data.DataPage Each<T>(QMFrameWork.Data.DataPage page, Action<T> fill)
+        {
+            List<T> rows = QMFrameWork.Common.Serialization.JsonConvertHelper.GetDeserialize<List<T>>(page.Result.ToString());
+            rows.ForEach(fill);
+            page.Result = QMFrameWork.Common.Serialization.JsonConvertHelper.GetSerializes(rows);
+            return page;
+        }
+
         /// <summary>A sync answer: IsSuccess and the message shown on the list page.</summary>
         public static DataResult<int> Synced(int count, string msg, bool ok = true)
         {

@@ -21,7 +21,8 @@ namespace TELVENEX.MD.BLL.Dict
                 List<object> args = new List<object>();
                 string extra = PartMasterHelper.Range("", args, "VDATU", filter.VDATUBEGIN, filter.VDATUEND);
                 extra = PartMasterHelper.Range(extra, args, "BDATU", filter.BDATUBEGIN, filter.BDATUEND);
-                result.Result = EntityStore<SourceList>.Page(filter, page, "MATERIALNO, ZEORD", extra, args.ToArray());
+                result.Result = PartMasterHelper.Each<SourceList>(EntityStore<SourceList>.Page(filter, page, "MATERIALNO, ZEORD", extra, args.ToArray()),
+                    l => l.UPDATEDATETXT = l.UPDATEDATE == DateTime.MinValue ? "" : l.UPDATEDATE.ToString("yyyy-MM-dd"));
                 result.IsSuccess = true;
             }
             catch (Exception ex)
@@ -36,6 +37,7 @@ namespace TELVENEX.MD.BLL.Dict
         {
             SourceList line = PartMasterHelper.Keys(selectKey).Select(k => EntityStore<SourceList>.Get("SOURCELISTID", k)).FirstOrDefault(x => x != null);
             if (line == null) return PartMasterHelper.Synced(0, "请选择要同步的货源清单", false);
+            if (string.IsNullOrEmpty(line.MATERIALNO)) return PartMasterHelper.Synced(0, "该货源清单没有零件号", false);
             string materialId = Convert.ToString(DataFactory.Scalar("SELECT MATERIALID FROM Material WHERE MATERIALNO = @p0 LIMIT 1", line.MATERIALNO));
             bool isNew = materialId == "";
             if (isNew)
@@ -57,7 +59,7 @@ namespace TELVENEX.MD.BLL.Dict
             {
                 SourceList s = EntityStore<SourceList>.ToList(DataFactory.Query("SELECT * FROM SourceList WHERE MATERIALNO = @p0 AND ZEORD = @p1", r["MATNR"], r["ZEORD"])).FirstOrDefault();
                 bool isNew = s == null;
-                if (isNew) s = new SourceList() { SOURCELISTID = Guid.NewGuid().ToString(), MATERIALNO = r["MATNR"].ToString(), ZEORD = r["ZEORD"].ToString(), CREATEUSER = user, CREATEDATE = DateTime.Now, FLGDEL = "0" };
+                if (isNew) s = new SourceList() { SOURCELISTID = Guid.NewGuid().ToString(), MATERIALNO = r["MATNR"].ToString(), ZEORD = r["ZEORD"].ToString(), CREATEUSER = user, CREATEUSERNAME = user, CREATEDATE = DateTime.Now, FLGDEL = "0" };
                 s.MATERIALID = Convert.ToString(DataFactory.Scalar("SELECT MATERIALID FROM Material WHERE MATERIALNO = @p0 LIMIT 1", s.MATERIALNO));
                 s.MATERIALNAME = r["MAKTX"] as string;
                 s.VDATU = r["VDATU"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(r["VDATU"]);
@@ -65,7 +67,7 @@ namespace TELVENEX.MD.BLL.Dict
                 s.LIFNR = r["LIFNR"] as string;
                 s.EBELN = r["EBELN"] as string;
                 s.EBELP = r["EBELP"] as string;
-                s.UPDATEUSER = user;
+                s.UPDATEUSER = s.UPDATEUSERNAME = user;
                 s.UPDATEDATE = DateTime.Now;
                 if (isNew) EntityStore<SourceList>.Insert(s); else EntityStore<SourceList>.Update(s, "SOURCELISTID");
             }
