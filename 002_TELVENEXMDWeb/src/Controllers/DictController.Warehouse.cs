@@ -17,7 +17,9 @@ namespace TELVENEX.MD.Web.Controllers
         {
             { "CargoType", new[] { "1", "普通货位", "2", "转换包装货位", "3", "暂存货位" } },
             { "STOCKTYPE", new[] { "1", "平置", "2", "堆叠", "3", "货架" } },
-            { "SORTTYPE", new[] { "0", "外购件", "1", "自制件" } }
+            { "SORTTYPE", new[] { "0", "外购件", "1", "自制件" } },
+            { "FilterType", new[] { "1", "批次号", "2", "零件号", "3", "供应商" } },
+            { "CarOpen", new[] { "1", "左开", "2", "右开", "3", "双开" } }
         };
 
         private ActionResult WarehouseCombo(string kind, string parent)
@@ -32,8 +34,8 @@ namespace TELVENEX.MD.Web.Controllers
         [HandleException] public ActionResult GetCorpComBoxDataSource() { return WarehouseCombo("corp", null); }
         [HandleException] public ActionResult GetFactoryComBoxDataSource() { return WarehouseCombo("factory", null); }
         [HandleException] public ActionResult GetMaterialComBoxDataSource(string werksID) { return WarehouseCombo("material", werksID); }
-        [HandleException] public ActionResult GetMaterialByIdComBoxDataSource(string werksID) { return WarehouseCombo("material", null); }
-        [HandleException] public ActionResult GetLineComBoxDataSource(string corpID) { return WarehouseCombo("line", corpID); }
+        [HandleException] public ActionResult GetMaterialByIdComBoxDataSource(string werksID) { return WarehouseCombo("material", werksID); }
+        [HandleException] public ActionResult GetLineComBoxDataSource(string corpID, string cropId) { return WarehouseCombo("line", corpID ?? cropId); }
         [HandleException] public ActionResult GetSendPlaceComBoxDataSource() { return WarehouseCombo("sendplace", null); }
         [HandleException] public ActionResult GetUtenSilComBoxDataSource() { return WarehouseCombo("utensil", null); }
         [HandleException] public ActionResult GetMotherCarComBoxDataSource() { return WarehouseCombo("mothercar", null); }
