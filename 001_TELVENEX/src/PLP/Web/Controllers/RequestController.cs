@@ -240,10 +240,9 @@ namespace TELVENEX.PLP.Web.Controllers
             mm.CORPCODE = CORPCODE;
             mm.LINEID = LINEID;
             mm.LINENO = LINENO;
-            // JB must be at least 20 characters long, or Substring throws and the save is never
-            // sent. Only the first 20 characters are kept as MATHU, so a 26-character scan is
-            // stored as its first 20 characters.
-            mm.MATHU = JB.Substring(0,20);
+            // Only the first 20 characters are kept as MATHU, so a 26-character scan is stored as
+            // its first 20 characters; a shorter scan is kept whole and rejected by the service.
+            mm.MATHU = JB.Substring(0, Math.Min(20, JB.Length));
             mm.MATERIALID = materialid;
             mm.MATERIALNO = materialno;
             mm.MATSORT = matsort;
@@ -282,9 +281,8 @@ namespace TELVENEX.PLP.Web.Controllers
             requestMModel.LINEID = LINEID;
             requestMModel.LINENO = LINENO;
             // The same service as CheckMaterial is called here, but the scan goes in MATHU, cut to
-            // its first 20 characters. A scan shorter than 20 characters throws before the service
-            // is reached.
-            requestMModel.MATHU = JB.Substring(0, 20);
+            // its first 20 characters. A shorter scan is checked whole.
+            requestMModel.MATHU = JB.Substring(0, Math.Min(20, JB.Length));
             ServiceAgent agent = GetServiceAgent();
             List<RequestMaterial> list = new List<RequestMaterial>();
             ComboboxResult comboResult = new ComboboxResult();
@@ -445,6 +443,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
                 dpage = GetDataPage(mm);
                 requestmat = CopyToModel<RequestMaterial, MMRequestmaterialModel>(mm);
+                result = agent.InvokeServiceFunction<DataResult<DataPage>>("RequestMaterial_GetList", requestmat, dpage);
                 if (result.Ex != null)
                 {
                     throw result.Ex;
@@ -472,13 +471,14 @@ namespace TELVENEX.PLP.Web.Controllers
             ServiceAgent agent = GetServiceAgent();
             try
             {
+                result = agent.InvokeServiceFunction<DataResult>("RequestMaterial_Delete", selectkeys);
                 if (result.IsSuccess)
                 {
                     SetMessage(result.Msg);
                 }
                 else
                 {
-                    SetMessage(AppResource.DeleteMessage);
+                    SetMessage(result.Msg);
                 }
 
                 // Going back through QuestSearch(true) restores the buffered search criteria
@@ -546,6 +546,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 requestmat = CopyToModel<RequestMaterial, MMRequestmaterialModel>(mm);
                 //预备单状态：pf 
                 requestmat.STATUSPREPAIRFORM = "pf";
+                result = agent.InvokeServiceFunction<DataResult<DataPage>>("RequestMaterial_GetList", requestmat, dpage);
                 if (result.Ex != null)
                 {
                     throw result.Ex;
@@ -572,6 +573,7 @@ namespace TELVENEX.PLP.Web.Controllers
             DataResult<ImportMessage> listHu = null;
             try
             {
+                listHu = agent.InvokeServiceFunction<DataResult<ImportMessage>>("PrepairForm_DeleteByRequest", selectkeys);
                 if (listHu.Ex != null)
                 {
                     throw listHu.Ex;
@@ -632,9 +634,9 @@ namespace TELVENEX.PLP.Web.Controllers
             mm.CORPCODE = CORPCODE;
             mm.LINEID = LINEID;
             mm.LINENO = LINENO;
-            // Same rule as in Save: JB needs at least 20 characters, and only those first 20
-            // become MATHU. Anything after them is dropped.
-            mm.MATHU = JB.Substring(0, 20);
+            // Same rule as in Save: only the first 20 characters become MATHU. Anything after them
+            // is dropped.
+            mm.MATHU = JB.Substring(0, Math.Min(20, JB.Length));
             mm.MATERIALID = materialid;
             mm.MATERIALNO = materialno;
             mm.MATSORT = matsort;

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace TELVENEX.Tests
+{
+    /// <summary>PLP web (8081): material requests, send plans, waybills, returns, in-transit goods-out, SAP differences, prints and stock moves.</summary>
+    public class PlpMaterialFlowTests
+    {
+        private static Dictionary<string, string> F(params string[] kv)
+        {
+            Dictionary<string, string> d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        private static AppClient App()
+        {
+            AppClient app = new AppClient(8081);
+            app.Ok(app.Post("/Account/Login", F("userName", "i8tester")));
+            return app;
+        }
+
+        /// <summary>A 20-character label unique to the test.</summary>
+        private static string Hu() { return ("HU" + Guid.NewGuid().ToString("N")).Substring(0, 20).ToUpper(); }
+
+        /// <summary>A company, a material with a delivery point and two labels of it in stock; returns corp, material no, hu1, hu2.</summary>
+        private static string[] Seed()
+        {
+            string corp = AppClient.Unique("c"), mat = AppClient.Unique("M").ToUpper(), hu1 = Hu(), hu2 = Hu();
+            TestDb.Execute("INSERT INTO Corp (CORPID, CORPCODE, FLGDEL) VALUES (@p0, @p1, '0')", corp, corp.Substring(0, 4));
+            TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, MATERIALNAME, FLGDEL) VALUES (@p0, @p1, '零件', '0')", "id" + mat, mat);
+            TestDb.Execute("INSERT INTO HMaterial (HMATERIALID, MATERIALID, MATERIALNO, CORPID, SENDPLACEID, SENDPLACENO, FLGDEL) VALUES (@p0, @p1, @p2, @p3, @p4, 'SP1', '0')", Guid.NewGuid().ToString(), "id" + mat, mat, corp, "sp" + corp);
+            foreach (string hu in new[] { hu1, hu2 })
+                TestDb.Execute("INSERT INTO Stock (STOCKINFOID, MATHU, JBARCODE, MATERIALID, MATERIALNO, CORPID, BINID, BINNO) VALUES (@p0, @p1, @p1, @p2, @p3, @p4, @p5, 'B1')", Guid.NewGuid().ToString(), hu, "id" + mat, mat, corp, "bin" + corp);
+            return new[] { corp, mat, hu1, hu2 };
+        }
+
+        #region Request
+
+        [Fact]
+        public void Request_pages_open()
+        {
+            using (AppClient app = App())
+            {
+                foreach (string page in new[] { "QuestSpecial", "NewQuestSpecial", "QuestSingle", "NewQuestSingle", "QuestMore", "NewQuestMore", "R3ReqMid?Jcode=J&mat=M&mathu=H" })
+                    Assert.Contains("id=\"reqForm\"", app.Ok(app.Get("/Request/" + page)));
+                Assert.Contains("/Request/GetList", app.Ok(app.Get("/Request/QuestSearch")));
+                Assert.Contains("/Request/GetListPrepariForm", app.Ok(app.Get("/Request/PrepairFormDel")));
+                Assert.Contains("name=\"LINEID\"", app.Ok(app.Get("/Request/UpdateDivLine?CORPID=x")));
+            }
+        }
+
+        [Fact]
+        public void Request_checks_find_material_label_and_delivery_points()
+        {
+            string[] s = Seed();
+            using (AppClient app = App())
+            {
+                JObject hu = JObject.Parse(app.Ok(app.Post("/Request/CheckHu", F("JB", s[2] + "XYZ", "CORPID", s[0]))));
+                Assert.True((bool)hu["result"]);
+                Assert.Equal(s[1], (string)hu["ReturnModel"]["MATERIALNO"]);
+                Assert.False((bool)JObject.Parse(app.Ok(app.Post("/Request/CheckHu", F("JB", "SHORT", "CORPID", s[0]))))["result"]);
+                Assert.Equal("id" + s[1], (string)JObject.Parse(app.Ok(app.Post("/Request/CheckMaterial", F("JB", s[1]))))["ReturnModel"]["MATERIALID"]);
+                Assert.Contains("零件号不存在", app.Ok(app.Post("/Request/CheckMaterial", F("JB", "NOSUCH"))));
+                Assert.Equal("SP1", (string)JObject.Parse(app.Ok(app.Post("/Request/CheckSendPlaceList", F("MATID", s[1], "CORPID", s[0]))))["dt"][0]["SENDPLACENO"]);
+                Assert.Equal("id" + s[1], (string)JObject.Parse(app.Ok(app.Post("/Request/CheckMatNum", F("MatNo", s[1], "sendplaceID", "sp" + s[0], "corpID", s[0]))))["MATERIALID"]);
+                Assert.Equal("", (string)JObject.Parse(app.Ok(app.Post("/Request/CheckMatNum", F("MatNo", s[1], "sendplaceID", "other", "corpID", s[0]))))["MATERIALID"]);
+            }
+        }
+
+        [Fact]
+        public void Request_saves_refuse_missing_company_unknown_and_requested_labels()
+        {
+            string[] s = Seed();
+            using (AppClient app = App())
+            {
+                JObject ok = JObject.Parse(app.Ok(app.Post("/Request/Save", F("JB", s[2] + "TAIL", "CORPID", s[0], "materialno", s[1]))));
+                Assert.True((bool)ok["IsSuccess"]);
+                Assert.Equal(s[2], (string)TestDb.Scalar("SELECT MATHU FROM RequestMaterial WHERE MATHU = @p0", s[2]));
+                Assert.Contains("条码已要货", app.Ok(app.Post("/Request/NewSaveSingle", F("JB", s[2], "CORPID", s[0]))));
+                string list = "[{\"MATHU\":\"" + s[3] + "\",\"CORPID\":\"" + s[0] + "\"},{\"MATHU\":\"NOPE\",\"CORPID\":\"" + s[0] + "\"},{\"MATHU\":\"" + s[3] + "\"}]";
+                JObject more = JObject.Parse(app.Ok(app.Post("/Request/SaveNewMore", F("RequestInfoList", list))));
+                Assert.Equal(1, (int)more["Result"]["insertNum"]);
+                Assert.Equal(new[] { 2, 3 }, more["Result"]["Errors"].Select(e => (int)e["Key"]).ToArray());
+                Assert.Contains("条码已要货", app.Ok(app.Post("/Request/SaveMore", F("RequestInfoList", "[{\"MATHU\":\"" + s[3] + "\",\"CORPID\":\"" + s[0] + "\"}]"))));
+                Assert.Contains("保存成功", app.Ok(app.Post("/Request/SaveSpecial", F("JB", s[1], "CORPID", s[0], "sendplaceid", "SP1", "MATCOUNT", "4"))));
+                Assert.Contains("请选择仓库", app.Ok(app.Post("/Request/SaveSpecial", F("JB", s[1], "MATCOUNT", "4"))));
+                Assert.Equal(4, Convert.ToInt32(TestDb.Scalar("SELECT MATCOUNT FROM RequestMaterial WHERE CORPID = @p0 AND SENDPLACENO = 'SP1'", s[0])));
+            }
+        }
+
+        [Fact]
+        public void Request_search_and_deletes_keep_requests_with_prepared_or_printed_forms()
+        {
+            string[] s = Seed();
+            using (AppClient app = App())
+            {
+                foreach (string hu in new[] { s[2], s[3] }) app.Ok(app.Post("/Request/Save", F("JB", hu, "CORPID", s[0])));
+                app.Ok(app.Post("/Request/SaveSpecial", F("JB", s[1], "CORPID", s[0])));
+                string today = DateTime.Today.ToString("yyyy-MM-dd");
+                Func<string, JObject> list = url => JObject.Parse(app.Ok(app.Post(url, F("BEGREQUESTDATE", today, "ENDREQUESTDATE", today, "CORPID", s[0], "page", "1", "rows", "10"))));
+                Assert.Equal(3, (int)list("/Request/GetList")["total"]);
+                Assert.Equal(0, (int)JObject.Parse(app.Ok(app.Post("/Request/GetList", F("BEGREQUESTDATE", DateTime.Today.AddDays(1).ToString("yyyy-MM-dd"), "CORPID", s[0]))))["total"]);
+                string[] ids = list("/Request/GetList")["rows"].Select(r => (string)r["REQUESTID"]).ToArray();
+                TestDb.Execute("INSERT INTO PrepairForm (PREPAIRFORMID, REQUESTID, PRINTFLAG) VALUES (@p0, @p1, '0'), (@p2, @p3, '1')", Guid.NewGuid().ToString(), ids[0], Guid.NewGuid().ToString(), ids[1]);
+                Assert.Equal(2, (int)list("/Request/GetListPrepariForm")["total"]);
+                Assert.Contains("配货单已打印", app.Ok(app.Post("/Request/DeletePrePair", F("selectKey", ids[0] + ":" + ids[1]))));
+                Assert.Equal(1, (int)list("/Request/GetListPrepariForm")["total"]);
+                Assert.Contains("删除2条；已生成配货单", app.Ok(app.Post("/Request/SingleTableDelete", F("selectKey", string.Join(":", ids)))));
+                Assert.Equal(ids[1], (string)list("/Request/GetList")["rows"].Single()["REQUESTID"]);
+            }
+        }
+
+        #endregion
+    }
+}
