@@ -115,5 +115,65 @@ namespace TELVENEX.Tests
         }
 
         #endregion
+
+        #region SendPlan
+
+        private static string Form(string corp)
+        {
+            string id = Guid.NewGuid().ToString();
+            TestDb.Execute("INSERT INTO PrepairForm (PREPAIRFORMID, MATERIALNO, BINNO, CORPID, REQUESTTIME, MATCOUNT) VALUES (@p0, 'M1', 'B1', @p1, NOW(), 2)", id, corp);
+            return id;
+        }
+
+        [Fact]
+        public void SendPlan_save_lists_prints_and_deletes_with_its_prepared_forms()
+        {
+            string corp = AppClient.Unique("c"), code = AppClient.Unique("S"), f1 = Form(corp), f2 = Form(corp), f3 = Form(corp);
+            string truck = Guid.NewGuid().ToString();
+            TestDb.Execute("INSERT INTO SendSplr (SENDSPLRID, SENDSPLRNO, SENDSPLR, TRUCKNO, FLGDEL) VALUES (@p0, 'S9', '承运', 'T1', '0')", truck);
+            using (AppClient app = App())
+            {
+                Assert.Contains("/SendPlan/GetSendPlanList", app.Ok(app.Get("/SendPlan/SendPlanIndex")));
+                Assert.Contains("editForm", app.Ok(app.Get("/SendPlan/SendPlanEdit")));
+                Assert.Contains(truck, app.Ok(app.Get("/Dict/GetSendTrucknoComboxSource")));
+                Assert.True((bool)JObject.Parse(app.Ok(app.Get("/SendPlan/GetSendSplr?trucknoID=" + truck)))["IsSuccess"]);
+                Assert.Contains("未获取到该车辆信息", app.Ok(app.Get("/SendPlan/GetSendSplr?trucknoID=x")));
+                Func<string, JObject> free = skip => JObject.Parse(app.Ok(app.Post("/SendPlan/GetEkbList?CORPID=" + corp + "&MATHUSTRING=" + skip, F("page", "1", "rows", "10"))));
+                Assert.Equal(2, (int)free(f3)["total"]);
+                string saved = app.Ok(app.Post("/SendPlan/SendPlanSave", F("SENDID", "", "SENDCODE", code, "CORPID", corp, "TRUCKNO", truck, "TRUCKNOVALUE", "T1", "EkbInfo", "[{\"PREPAIRFORMID\":\"" + f1 + "\"}]")));
+                Assert.Contains("parent.showTitle('保存成功')", saved);
+                Assert.Contains("要货单号已存在", app.Ok(app.Post("/SendPlan/SendPlanSave", F("SENDID", "", "SENDCODE", code, "CORPID", corp, "EkbInfo", "[]"))));
+                JObject plan = (JObject)JObject.Parse(app.Ok(app.Post("/SendPlan/GetSendPlanList", F("SENDCODE", code, "page", "1", "rows", "10"))))["rows"].Single();
+                string sid = (string)plan["SENDID"];
+                Assert.Equal("T1", (string)plan["TRUCKNO"]);
+                Assert.Contains("value=\"" + code + "\"", app.Ok(app.Get("/SendPlan/SendPlanEdit?SENDID=" + sid)));
+                Assert.Equal(2, (int)free("")["total"]);
+                Assert.True((bool)JObject.Parse(app.Ok(app.Get("/SendPlan/AddEkb?ADDEKB=" + f2 + "&SENDID=" + sid)))["IsSuccess"]);
+                Assert.Contains("已在其他要货单中", app.Ok(app.Get("/SendPlan/AddEkb?ADDEKB=" + f2 + "&SENDID=other")));
+                Assert.Equal(2, (int)JObject.Parse(app.Ok(app.Post("/SendPlan/GetEkbList?SENDID=" + sid, F("page", "1", "rows", "10"))))["total"]);
+                string print = app.Ok(app.Get("/SendPlan/PrintTransList?ids=" + sid));
+                Assert.Contains(code, print);
+                Assert.Contains(f2, print);
+                Assert.True((bool)JObject.Parse(app.Ok(app.Get("/SendPlan/DeleteEkb?DeleteEkb=" + f2 + "&SENDID=" + sid)))["IsSuccess"]);
+                Assert.Contains("删除成功", app.Ok(app.Get("/SendPlan/Delete?ID=" + sid)));
+                Assert.Equal(0, (int)JObject.Parse(app.Ok(app.Post("/SendPlan/GetSendPlanList", F("SENDCODE", code))))["total"]);
+                Assert.Equal(3, (int)free("")["total"]);
+            }
+        }
+
+        [Fact]
+        public void SendPlan_print_of_two_plans_prints_each_plan_once()
+        {
+            string corp = AppClient.Unique("c"), a = AppClient.Unique("PA"), b = AppClient.Unique("PB");
+            using (AppClient app = App())
+            {
+                foreach (string code in new[] { a, b }) app.Ok(app.Post("/SendPlan/SendPlanSave", F("SENDCODE", code, "CORPID", corp, "EkbInfo", "[]")));
+                string ids = string.Join(":", new[] { a, b }.Select(c => (string)JObject.Parse(app.Ok(app.Post("/SendPlan/GetSendPlanList", F("SENDCODE", c))))["rows"][0]["SENDID"]));
+                string print = app.Ok(app.Get("/SendPlan/PrintTransList?ids=" + ids));
+                Assert.Equal(1, print.Split(new[] { a }, StringSplitOptions.None).Length - 1);
+            }
+        }
+
+        #endregion
     }
 }

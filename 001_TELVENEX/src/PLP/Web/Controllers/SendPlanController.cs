@@ -77,7 +77,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 dPage = this.GetDataPage(seachModel);
                 param = CopyToModel<SendPlan, SendPlanModel>(seachModel);
 
-                DataResult<DataPage> result = new DataResult<DataPage>();
+                DataResult<DataPage> result = agent.InvokeServiceFunction<DataResult<DataPage>>("SendPlan_GetList", param, dPage);
                 if (result.Ex != null)
                 {
                     throw result.Ex;
@@ -114,7 +114,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 ServiceAgent agent = GetServiceAgent();
                 SendPlan param = new SendPlan();
                 param.SENDID = id;
-                SendPlan emp = new SendPlan();
+                SendPlan emp = agent.InvokeServiceFunction<SendPlan>("SendPlan_Get", param);
                 model = CopyToModel<SendPlanModel, SendPlan>(emp);
             }
             return View(model);
@@ -143,6 +143,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 {
                     emp.PrepairFormList = JsonConvertHelper.GetDeserialize<List<PrepairForm>>(model.EkbInfo);
                 }
+                result = agent.InvokeServiceFunction<DataResult>("SendPlan_Save", emp);
 
                 if (!result.IsSuccess)
                 {
@@ -170,7 +171,7 @@ namespace TELVENEX.PLP.Web.Controllers
             ServiceAgent agent = GetServiceAgent();
             try
             {
-                DataResult result = new DataResult();
+                DataResult result = agent.InvokeServiceFunction<DataResult>("SendPlan_Delete", id);
                 base.SetMessage(result.Msg);
                 // Returns the index with callBack true, so the list reopens with the search that
                 // was active before the delete.
@@ -245,7 +246,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 dPage = this.GetDataPage(seachModel);
                 param = CopyToModel<PrepairForm, PrepairFormSelectModel>(seachModel);
 
-                DataResult<DataPage> result = new DataResult<DataPage>();
+                DataResult<DataPage> result = agent.InvokeServiceFunction<DataResult<DataPage>>("SendPlan_GetEkbList", param, dPage);
                 if (result.Ex != null) throw result.Ex;
                 DateGridResult<PrepairForm> dateGridResult = new DateGridResult<PrepairForm>();
                 dateGridResult.Total = result.Result.RecordCount;
@@ -269,7 +270,7 @@ namespace TELVENEX.PLP.Web.Controllers
             DataResult<SendSplr> result = new DataResult<SendSplr>();
             try
             {
-                SendSplr re = new SendSplr();
+                SendSplr re = agent.InvokeServiceFunction<SendSplr>("SendSplr_GetByTruck", trucknoID);
                 result.Result = re;
                 // A truck counts as found only when the returned record has a non-empty
                 // SENDSPLRID. Otherwise the client gets IsSuccess false and a message.
@@ -307,6 +308,7 @@ namespace TELVENEX.PLP.Web.Controllers
             DataResult result = new DataResult();
             try
             {
+                result = agent.InvokeServiceFunction<DataResult>("SendPlan_DeleteEkb", emcode, sendId);
                 return Json(result, JsonRequestBehavior.AllowGet);	//将返回值result转化json格式
             }
             catch (Exception)
@@ -330,6 +332,7 @@ namespace TELVENEX.PLP.Web.Controllers
             DataResult result = new DataResult();
             try
             {
+                result = agent.InvokeServiceFunction<DataResult>("SendPlan_AddEkb", emcode, sendId);
                 return Json(result, JsonRequestBehavior.AllowGet);	//将返回值result转化json格式
             }
             catch (Exception)
@@ -351,6 +354,7 @@ namespace TELVENEX.PLP.Web.Controllers
             DataResult<List<SendPlan>> results = new DataResult<List<SendPlan>>();
             string ids = Request.Params["ids"];
             ServiceAgent agent = GetServiceAgent();
+            results = agent.InvokeServiceFunction<DataResult<List<SendPlan>>>("SendPlan_GetPrintList", ids);
 
             TELVENEX.Common.Web.Models.PrintInfoModel printConfig = new TELVENEX.Common.Web.Models.PrintInfoModel();
             TELVENEX.Common.Web.Controllers.PrintController printController = new TELVENEX.Common.Web.Controllers.PrintController();
@@ -404,6 +408,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 content.Append(footHtml);
 
                 printConfig.AddContent(content.ToString());
+                content.Clear();
                 // Each plan ends with a page break, so every plan starts on a new page.
                 printConfig.AddNewPage();
             }

@@ -1,0 +1,24 @@
+using System.Data;
+using System.Web.Mvc;
+using QMFrameWork.WebUI.DataSource;
+
+namespace TELVENEX.PLP.Web.Controllers
+{
+    /// <summary>Combo boxes of the send-plan and transport pages: warehouses, carriers, trucks, delivery places, C-pack places.</summary>
+    public partial class DictController
+    {
+        private ActionResult Combo(string function, string id, string text, params object[] args)
+        {
+            ComboboxResult c = new ComboboxResult();
+            c.Add(new ComboboxItem() { ID = "", Text = EmptyItemTitle });
+            foreach (DataRow r in GetServiceAgent().InvokeServiceFunction<DataTable>(function, args).Rows)
+                c.Add(new ComboboxItem() { ID = r[id].ToString(), Text = r[text].ToString() });
+            return Content(c.ToString());
+        }
+
+        public ActionResult GetWarehouseByPapsComboxSource() { return Combo("Dict_GetWarehouses", "CORPID", "CORPCODE"); }
+        public ActionResult GetWarehouseComboxSource() { return Combo("Dict_GetWarehouses", "CORPCODE", "CORPCODE"); }
+        public ActionResult GetSendSplrComboxSource() { return Combo("SendSplr_GetAll", "SENDSPLRNO", "SENDSPLR"); }
+        public ActionResult GetSendTrucknoComboxSource() { return Combo("SendSplr_GetAll", "SENDSPLRID", "TRUCKNO"); }
+    }
+}
