@@ -174,6 +174,30 @@ namespace TELVENEX.Tests
             }
         }
 
+        [Fact]
+        public void TransportForm_receives_the_forms_of_a_waybill_once_and_at_their_place()
+        {
+            string corp = AppClient.Unique("c"), code = AppClient.Unique("W"), f1 = Form(corp), f2 = Form(corp);
+            using (AppClient app = App())
+            {
+                Assert.Contains("tfForm", app.Ok(app.Get("/TransportForm/TransportFormDeal")));
+                app.Ok(app.Get("/TransportForm/Index"));
+                app.Ok(app.Post("/SendPlan/SendPlanSave", F("SENDCODE", code, "CORPID", corp, "EkbInfo", "[{\"PREPAIRFORMID\":\"" + f1 + "\"},{\"PREPAIRFORMID\":\"" + f2 + "\"}]")));
+                TestDb.Execute("UPDATE PrepairForm SET PLACEDISNO = 'P7' WHERE PREPAIRFORMID = @p0", f1);
+                Func<string, string[], JObject> call = (url, kv) => JObject.Parse(app.Ok(app.Post("/TransportForm/" + url, F(kv))));
+                JObject bill = call("GetYunDan", new[] { "JB", code, "PLACE", "P7-门" });
+                Assert.Equal(2, (int)bill["STATUS"]);
+                string sid = (string)bill["dt"][0]["SENDID"];
+                Assert.Contains("运单不存在", call("GetYunDan", new[] { "JB", "nope", "PLACE", "" })["msg"].ToString());
+                Assert.Contains("卸货点不符", call("YunDanIn", new[] { "FORMID", sid, "JB", f1, "PLACE", "P8-x" })["msg"].ToString());
+                Assert.Equal(1, (int)call("YunDanIn", new[] { "FORMID", sid, "JB", f1, "PLACE", "P7" })["STATUS"]);
+                Assert.Contains("已接收", call("YunDanIn", new[] { "FORMID", sid, "JB", f1, "PLACE", "P7" })["msg"].ToString());
+                Assert.Contains("不在此运单中", call("YunDanIn", new[] { "FORMID", sid, "JB", "other", "PLACE", "P7" })["msg"].ToString());
+                Assert.Equal("运单已全部接收", (string)call("YunDanIn", new[] { "FORMID", sid, "JB", f2, "PLACE", "P7" })["msg"]);
+                Assert.Equal(0, (int)call("RefYunDan", new[] { "FORMID", sid, "PLACE", "P7" })["STATUS"]);
+            }
+        }
+
         #endregion
     }
 }

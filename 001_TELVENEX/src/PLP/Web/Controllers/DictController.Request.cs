@@ -20,5 +20,6 @@ namespace TELVENEX.PLP.Web.Controllers
         public ActionResult GetWarehouseComboxSource() { return Combo("Dict_GetWarehouses", "CORPCODE", "CORPCODE"); }
         public ActionResult GetSendSplrComboxSource() { return Combo("SendSplr_GetAll", "SENDSPLRNO", "SENDSPLR"); }
         public ActionResult GetSendTrucknoComboxSource() { return Combo("SendSplr_GetAll", "SENDSPLRID", "TRUCKNO"); }
+        public ActionResult GetReqPlaceComBoxDataSource() { return Combo("Dict_GetReqPlaces", "PLACEDISNO", "PLACETEXT"); }
     }
 }

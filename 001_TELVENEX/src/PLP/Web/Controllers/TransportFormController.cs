@@ -17,7 +17,7 @@ using TELVENEX.PLP.Entity.Dict;
 namespace TELVENEX.PLP.Web.Controllers
 {
     /// <summary>
-    /// Transport-order screen. Every list it renders and every lookup it answers comes back empty.
+    /// Transport-order screen: scans a waybill and receives its prepared forms at a place of discharge.
     /// </summary>
     public class TransportFormController : QController
     {
@@ -62,9 +62,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 // serialized.
                 string[] text = PLACE.Split(new char[]{'-'});
                 PLACE = text[0].ToString();
-
-                // Replies with a freshly constructed PublicModel, so the client always receives an
-                // empty result.
+                result = sAgent.InvokeServiceFunction<PublicModel<TransportFormDetail>>("TransportForm_GetYunDan", JB, PLACE);
                 return this.Content(JsonConvertHelper.GetSerializes(result));
             }
             catch (Exception ex)
@@ -81,8 +79,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
             try
             {
-                // Serializes the untouched result. FORMID, JB and PLACE have no effect on the
-                // reply.
+                result = sAgent.InvokeServiceFunction<PublicModel<TransportFormDetail>>("TransportForm_YunDanIn", FORMID, JB, PLACE);
                 return this.Content(JsonConvertHelper.GetSerializes(result));
             }
             catch (Exception ex)
@@ -99,7 +96,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
             try
             {
-                // Same empty reply as the other lookups, whatever FORMID and PLACE are.
+                result = sAgent.InvokeServiceFunction<PublicModel<TransportFormDetail>>("TransportForm_RefYunDan", FORMID, PLACE);
                 return this.Content(JsonConvertHelper.GetSerializes(result));
             }
             catch (Exception ex)
