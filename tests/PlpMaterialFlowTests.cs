@@ -199,5 +199,49 @@ namespace TELVENEX.Tests
         }
 
         #endregion
+
+        #region ReturnBin, ReturnSearch
+
+        [Fact]
+        public void ReturnBin_books_returns_into_bins_and_staging_area_and_the_search_lists_them()
+        {
+            string[] s = Seed();
+            string bin = Guid.NewGuid().ToString(), binNo = AppClient.Unique("B");
+            TestDb.Execute("INSERT INTO StorageBin (BINID, BINNO, CORPID, CORPCODE, MATERIALNO, FLGDEL) VALUES (@p0, @p1, @p2, 'CC', @p3, '0')", bin, binNo, s[0], s[1]);
+            using (AppClient app = App())
+            {
+                foreach (string page in new[] { "CorpReturnBinRecord", "CorpReturnBinCount", "BuildReturnBinRecord", "BuildReturnBinCount" })
+                    Assert.Contains("rbForm", app.Ok(app.Get("/ReturnBin/" + page)));
+                Assert.Equal(s[2], (string)JArray.Parse(app.Ok(app.Get("/ReturnBin/GetStockInfoByNO?no=" + s[2] + "99")))[0]["MATHU"]);
+                Assert.Equal("id" + s[1], (string)JArray.Parse(app.Ok(app.Get("/ReturnBin/GetCorpReturnBinData?no=" + s[1])))[0]["MATERIALID"]);
+                Assert.Equal(binNo, (string)JArray.Parse(app.Ok(app.Get("/ReturnBin/GetBinByWorkID?no=" + s[2])))[0]["BINNO"]);
+                Func<string, string[], string> post = (url, kv) => app.Ok(app.Post("/ReturnBin/" + url, F(kv)));
+                Assert.Contains("退货成功", post("ExeBuildReturnBin", new[] { "No", s[2] + "XX", "StorageBinID", bin, "Amount", "2", "StoreReturnReason", "R1" }));
+                Assert.Equal(binNo, (string)TestDb.Scalar("SELECT BINNO FROM Stock WHERE MATHU = @p0", s[2]));
+                Assert.Contains("库位不存在", post("ExeBuildReturnBin", new[] { "No", s[3], "StorageBinID", "x", "Amount", "2", "StoreReturnReason", "R1" }));
+                Assert.Contains("请扫描包装条码", post("ExeBuildReturnBinCount", new[] { "No", s[1], "ReturnMotorList", "[]", "Amount", "1", "StoreReturnReason", "R1" }));
+                Assert.Contains("条码不存在", post("ExeCorpReturnBin", new[] { "No", "NOSUCHLABEL000000000", "IsCheckLoc", "true", "Amount", "1", "StoreReturnReason", "R1" }));
+                Assert.Contains("退货成功", post("ExeCorpReturnBin", new[] { "No", s[3], "StorageBin", "nowhere", "IsCheckLoc", "true", "Amount", "1", "StoreReturnReason", "R2" }));
+                Assert.Contains("库位不存在", post("ExeCorpReturnBin", new[] { "No", s[3], "StorageBin", "nowhere", "Amount", "1", "StoreReturnReason", "R2" }));
+                Assert.Contains("数量必须大于0", post("ExeCorpReturnBin", new[] { "No", s[1], "CorpID", s[0], "StorageBin", binNo, "Amount", "0", "StoreReturnReason", "R2" }));
+                Assert.Contains("请选择退货原因", post("ExeCorpReturnBin", new[] { "No", s[1], "CorpID", s[0], "StorageBin", binNo, "Amount", "3" }));
+                Assert.Contains("请选择仓库", post("ExeCorpReturnBin", new[] { "No", s[1], "Amount", "3", "StoreReturnReason", "R2" }));
+                Assert.Contains("退货成功", post("ExeCorpReturnBinCount", new[] { "No", s[1], "CorpID", s[0], "StorageBin", binNo, "BatchNo", "BT", "Amount", "3", "StoreReturnReason", "R2", "ReturnMotorList", "[{\"MotorCode\":\"E1\"},{\"MotorCode\":\"\"},{\"MotorCode\":\"E2\"}]" }));
+
+                Assert.Contains("/ReturnSearch/GetList", app.Ok(app.Get("/ReturnSearch/ReturnSearchList")));
+                JObject all = JObject.Parse(app.Ok(app.Post("/ReturnSearch/GetList", F("CORPID", s[0], "page", "1", "rows", "10"))));
+                Assert.Equal(3, (int)all["total"]);
+                Assert.Equal("E1,E2", (string)all["rows"].Single(r => (string)r["MOTOCODE"] != null)["MOTOCODE"]);
+                Assert.Equal(0, (int)JObject.Parse(app.Ok(app.Post("/ReturnSearch/GetList", F("MATERIALNO", s[1]))))["total"]);
+                Assert.Equal(0, (int)JObject.Parse(app.Ok(app.Post("/ReturnSearch/GetList", F("CORPID", s[0], "CREATEDATEEND", DateTime.Today.ToString("yyyy-MM-dd")))))["total"]);
+                Assert.Equal(3, (int)JObject.Parse(app.Ok(app.Post("/ReturnSearch/GetList", F("MATERIALNO", s[1], "CREATEDATEBEGIN", DateTime.Today.ToString("yyyy-MM-dd")))))["total"]);
+                var xls = app.Post("/ReturnSearch/ExportExcel", F("CORPID", s[0]));
+                var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls.Content.ReadAsStreamAsync().Result).GetSheetAt(0);
+                Assert.Equal(3, sheet.LastRowNum);
+                Assert.Equal("条码号", sheet.GetRow(0).GetCell(0).StringCellValue);
+            }
+        }
+
+        #endregion
     }
 }

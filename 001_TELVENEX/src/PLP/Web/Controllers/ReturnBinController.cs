@@ -81,8 +81,9 @@ namespace TELVENEX.PLP.Web.Controllers
                 {
                     buildReturnBin.MaterialNo = binModel.No.Trim();
                 }
-                // The success path returns a fresh BuildReturnBinRecord view, not the posted
-                // model, so entered values are not echoed back.
+                // After booking, a fresh BuildReturnBinRecord view shows the service's message, not
+                // the posted model, so entered values are not echoed back.
+                SetMessage(serviceAgent.InvokeServiceFunction<TELVENEX.Entity.DataResult>("ReturnBin_BuildReturnBin", buildReturnBin).Msg);
                 return BuildReturnBinRecord();
             }
             catch (Exception ex)
@@ -145,6 +146,7 @@ namespace TELVENEX.PLP.Web.Controllers
                     buildReturnBin.MaterialNo = binModel.No.Trim();
                 }
 
+                SetMessage(serviceAgent.InvokeServiceFunction<TELVENEX.Entity.DataResult>("ReturnBin_BuildReturnBin", buildReturnBin).Msg);
                 return BuildReturnBinCount();
             }
             catch (Exception ex)
@@ -166,15 +168,14 @@ namespace TELVENEX.PLP.Web.Controllers
                     throw new Exception("号码不能为空！");
                 }
 
-                // Both branches return null, so this endpoint yields no data yet whatever the
-                // length.
+                // A barcode (20 or more characters) answers its stock row, a part number its part.
                 if (no.Length >= 20)
                 {
-                    return null;
+                    return Content(JsonConvertHelper.GetSerializes(serviceAgent.InvokeServiceFunction<System.Data.DataTable>("ReturnBin_GetStockByHu", no.Trim().Substring(0, 20))));
                 }
                 else
                 {
-                    return null;
+                    return Content(JsonConvertHelper.GetSerializes(serviceAgent.InvokeServiceFunction<System.Data.DataTable>("ReturnBin_GetMaterialByNo", no.Trim())));
                 }
 
             }
@@ -218,18 +219,19 @@ namespace TELVENEX.PLP.Web.Controllers
                 }
                 else
                 {
-                    // A part-number entry needs CorpID, StorageBin, FactoryID and BatchNo, since
-                    // each is trimmed without a null check and a missing one throws.
+                    // A part-number entry takes CorpID, StorageBin, FactoryID and BatchNo, trimmed;
+                    // a missing one is sent empty.
                     buildReturnBin.MaterialNo = binModel.No.Trim();
-                    buildReturnBin.CorpID = binModel.CorpID.Trim();
-                    buildReturnBin.BinNO = binModel.StorageBin.Trim();
-                    buildReturnBin.WerksID = binModel.FactoryID.Trim();
-                    buildReturnBin.Batch = binModel.BatchNo.Trim();
+                    buildReturnBin.CorpID = (binModel.CorpID ?? "").Trim();
+                    buildReturnBin.BinNO = (binModel.StorageBin ?? "").Trim();
+                    buildReturnBin.WerksID = (binModel.FactoryID ?? "").Trim();
+                    buildReturnBin.Batch = (binModel.BatchNo ?? "").Trim();
                     buildReturnBin.MatCount = binModel.Amount;
                     buildReturnBin.IsCheckLoc = binModel.IsCheckLoc ? "1" : "0";
                     buildReturnBin.ReturnReason = binModel.StoreReturnReason;
                     buildReturnBin.ReturnReasonDes = binModel.ReturnReasonDes;
                 }
+                SetMessage(serviceAgent.InvokeServiceFunction<TELVENEX.Entity.DataResult>("ReturnBin_CorpReturnBin", buildReturnBin).Msg);
                 return CorpReturnBinRecord();
             }
             catch (Exception ex)
@@ -279,15 +281,16 @@ namespace TELVENEX.PLP.Web.Controllers
                 else
                 {
                     buildReturnBin.MaterialNo = binModel.No.Trim();
-                    buildReturnBin.CorpID = binModel.CorpID.Trim();
-                    buildReturnBin.BinNO = binModel.StorageBin.Trim();
-                    buildReturnBin.WerksID = binModel.FactoryID.Trim();
-                    buildReturnBin.Batch = binModel.BatchNo.Trim();
+                    buildReturnBin.CorpID = (binModel.CorpID ?? "").Trim();
+                    buildReturnBin.BinNO = (binModel.StorageBin ?? "").Trim();
+                    buildReturnBin.WerksID = (binModel.FactoryID ?? "").Trim();
+                    buildReturnBin.Batch = (binModel.BatchNo ?? "").Trim();
                     buildReturnBin.MatCount = binModel.Amount;
                     buildReturnBin.IsCheckLoc = binModel.IsCheckLoc ? "1" : "0";
                     buildReturnBin.ReturnReason = binModel.StoreReturnReason;
                     buildReturnBin.ReturnReasonDes = binModel.ReturnReasonDes;
                 }
+                SetMessage(serviceAgent.InvokeServiceFunction<TELVENEX.Entity.DataResult>("ReturnBin_CorpReturnBin", buildReturnBin).Msg);
                 return CorpReturnBinCount();
             }
             catch (Exception ex)
@@ -308,14 +311,14 @@ namespace TELVENEX.PLP.Web.Controllers
                     throw new Exception("号码不能为空！");
                 }
 
-                // Like GetStockInfoByNO, both branches return null.
+                // The same lookups as GetStockInfoByNO.
                 if (no.Length >= 20)
                 {
-                    return null;
+                    return Content(JsonConvertHelper.GetSerializes(serviceAgent.InvokeServiceFunction<System.Data.DataTable>("ReturnBin_GetStockByHu", no.Trim().Substring(0, 20))));
                 }
                 else
                 {
-                    return null;
+                    return Content(JsonConvertHelper.GetSerializes(serviceAgent.InvokeServiceFunction<System.Data.DataTable>("ReturnBin_GetMaterialByNo", no.Trim())));
                 }
 
             }
@@ -336,9 +339,8 @@ namespace TELVENEX.PLP.Web.Controllers
                 {
                     throw new Exception("号码不能为空！");
                 }
-                // Only the empty check on no is enforced. workid is not read, and the method
-                // returns null.
-                return null;
+                // The bins kept for the part, at the workstation's line when workid is given.
+                return Content(JsonConvertHelper.GetSerializes(serviceAgent.InvokeServiceFunction<System.Data.DataTable>("ReturnBin_GetBinByWorkID", no.Trim(), workid)));
             }
             catch (Exception ex)
             {

@@ -67,6 +67,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 // The service is queried only when ValidateDate accepts the filter combination.
                 if (ValidateDate(condition))
                 {
+                    result = agent.InvokeServiceFunction<DataResult<DataPage>>("ReturnSearch_GetList", condition, page);
                     if (result.Ex != null) throw result.Ex;
 
                     dataSource.Total = result.Result.RecordCount;
@@ -136,6 +137,7 @@ namespace TELVENEX.PLP.Web.Controllers
             {
                 model = GetModel<ReturnSearchModel>();
                 condition = CopyToModel<ReturnSearchInfo, ReturnSearchModel>(model);
+                dt = agent.InvokeServiceFunction<DataTable>("ReturnSearch_GetExport", condition);
                 IEFileTool fileTool = new IEFileTool();
                 // The file name carries the current date in yyyy-MM-dd form, so exports made on
                 // the same day get the same name.
