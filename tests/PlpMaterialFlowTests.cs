@@ -243,5 +243,40 @@ namespace TELVENEX.Tests
         }
 
         #endregion
+
+        #region SInTransitStockOut
+
+        private static string Import(AppClient app, string controller, params string[] hus)
+        {
+            NPOI.HSSF.UserModel.HSSFWorkbook wb = new NPOI.HSSF.UserModel.HSSFWorkbook(app.Post("/" + controller + "/GetTemplate", F()).Content.ReadAsStreamAsync().Result);
+            for (int i = 0; i < hus.Length; i++) wb.GetSheetAt(0).CreateRow(i + 1).CreateCell(0).SetCellValue(hus[i]);
+            System.IO.MemoryStream ms = new System.IO.MemoryStream();
+            wb.Write(ms);
+            System.Net.Http.MultipartFormDataContent upload = new System.Net.Http.MultipartFormDataContent();
+            upload.Add(new System.Net.Http.ByteArrayContent(ms.ToArray()), "file", "in.xls");
+            string saved = app.Ok(app.Post("/" + controller + "/UploadFile", upload, true));
+            return app.Ok(app.Post("/" + controller + "/ImportExcel", F("fileName", saved)));
+        }
+
+        [Fact]
+        public void SInTransitStockOut_books_labels_out_once_by_scan_and_by_import()
+        {
+            string[] s = Seed(), t = Seed();
+            using (AppClient app = App())
+            {
+                Assert.Contains("soForm", app.Ok(app.Get("/SInTransitStockOut/SInTransitStockOut")));
+                Assert.Equal("\"\"", app.Ok(app.Post("/SInTransitStockOut/SSInTransitStockOut", F("MATHU", s[2]))));
+                Assert.Equal("2", (string)TestDb.Scalar("SELECT INOROUT FROM Stock WHERE MATHU = @p0", s[2]));
+                Assert.Contains("条码已出库", app.Ok(app.Post("/SInTransitStockOut/SSInTransitStockOut", F("MATHU", s[2]))));
+                Assert.Contains("条码不存在", app.Ok(app.Post("/SInTransitStockOut/SSInTransitStockOut", F("MATHU", "NOSUCH"))));
+                string failed = Import(app, "SInTransitStockOut", s[3], "NOSUCH", s[2], s[3]);
+                Assert.Contains("条码不存在：NOSUCH", failed);
+                Assert.Contains("条码已出库：" + s[2], failed);
+                Assert.Equal("2", (string)TestDb.Scalar("SELECT INOROUT FROM Stock WHERE MATHU = @p0", s[3]));
+                Assert.Contains("更新2条", Import(app, "SInTransitStockOut", t[2], t[3]));
+            }
+        }
+
+        #endregion
     }
 }
