@@ -278,5 +278,40 @@ namespace TELVENEX.Tests
         }
 
         #endregion
+
+        #region DiffDeal
+
+        [Fact]
+        public void DiffDeal_reposts_to_sap_keeps_refused_ones_deletes_and_exports_each_list()
+        {
+            string blocked = AppClient.Unique("BLK"), tag = AppClient.Unique("H");
+            string[] ids = Enumerable.Range(0, 4).Select(i => Guid.NewGuid().ToString()).ToArray();
+            TestDb.Execute("INSERT INTO SAP_POSTING_BLOCK (MATNR, MESSAGE) VALUES (@p0, '物料已冻结')", blocked);
+            for (int i = 0; i < 4; i++)
+                TestDb.Execute("INSERT INTO CWDiffDeal (OPERATESAPID, MATHU, MATERIALNO, OPERATESAPTIME, OPERATETYPE, DIFFKIND) VALUES (@p0, @p1, @p2, NOW(), '101', @p3)", ids[i], tag + i, i == 1 ? blocked : "M1", i < 3 ? "L" : "C");
+            using (AppClient app = App())
+            {
+                foreach (string page in new[] { "DiffDealList", "DiffDealList1", "CWDiffDealList", "CWDiffDealList1" })
+                    Assert.Contains("/DiffDeal/", app.Ok(app.Get("/DiffDeal/" + page)));
+                Func<string, string, int> total = (url, flag) => (int)JObject.Parse(app.Ok(app.Post("/DiffDeal/" + url, F("MATHU", tag, "FirstInFlag", flag, "page", "1", "rows", "10"))))["total"];
+                Assert.Equal(0, total("GetList", ""));
+                Assert.Equal(3, total("GetList", "ok"));
+                Assert.Equal(1, total("CWGetList1", ""));
+                var xls = new NPOI.HSSF.UserModel.HSSFWorkbook(app.Post("/DiffDeal/ExportExcel", F("MATHU", tag, "selectKey", ids[0] + ":" + ids[2])).Content.ReadAsStreamAsync().Result).GetSheetAt(0);
+                Assert.Equal(2, xls.LastRowNum);
+                Assert.Equal(3, new NPOI.HSSF.UserModel.HSSFWorkbook(app.Post("/DiffDeal/ExportExcel", F("MATHU", tag)).Content.ReadAsStreamAsync().Result).GetSheetAt(0).LastRowNum);
+                Assert.Contains("处理成功1条，失败1条", app.Ok(app.Post("/DiffDeal/DiffDealProcess", F("selectKey", ids[0] + ":" + ids[1]))));
+                Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM SAP_POSTING WHERE MATHU = @p0", tag + "0")));
+                Assert.Equal("物料已冻结", (string)TestDb.Scalar("SELECT SAPMSG FROM CWDiffDeal WHERE OPERATESAPID = @p0", ids[1]));
+                Assert.Equal(2, total("GetList1", ""));
+                Assert.Contains("请选择要删除的差异", app.Ok(app.Post("/DiffDeal/DiffDealDelete", F("selectKey", ids[3]))));
+                Assert.Contains("删除1条", app.Ok(app.Post("/DiffDeal/CWDiffDealDelete", F("selectKey", ids[3]))));
+                Assert.Contains("处理成功1条", app.Ok(app.Post("/DiffDeal/DiffDealProcess", F("selectKey", ids[2]))));
+                Assert.Equal(1, total("GetList1", ""));
+                Assert.Equal(200, (int)app.Post("/DiffDeal/GetTemplate", F()).StatusCode);
+            }
+        }
+
+        #endregion
     }
 }

@@ -1,0 +1,5 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<TELVENEX.PLP.Web.Models.Bus.CWDiffDealModel>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<h3>财务接口差异处理</h3>
+<% ViewData["p"] = "CW"; Html.RenderPartial("DiffForm", Model); %>
+</asp:Content>
