@@ -313,5 +313,37 @@ namespace TELVENEX.Tests
         }
 
         #endregion
+
+        #region EKBPrint
+
+        [Fact]
+        public void EKBPrint_prints_reprints_and_corrects_slips_by_kind()
+        {
+            string corp = AppClient.Unique("c"), today = DateTime.Today.ToString("yyyy-MM-dd");
+            string[] ids = Enumerable.Range(0, 3).Select(i => AppClient.Unique("e")).ToArray();
+            for (int i = 0; i < 3; i++)
+                TestDb.Execute("INSERT INTO EKBHomemade (PREPAIRFORMID, REQUESTID, MATERIALNO, CORPID, MATCOUNT, REQUESTDATA, `INOUT`) VALUES (@p0, @p1, 'M1', @p2, 5, @p3, @p4)", ids[i], "r" + ids[i], corp, today, new[] { null, "IN", "OUT" }[i]);
+            using (AppClient app = App())
+            {
+                foreach (string page in new[] { "Index", "EKBPrintList", "HMatInList", "HMatNoInList" }) app.Ok(app.Get("/EKBPrint/" + page));
+                Func<string, JObject> list = url => JObject.Parse(app.Ok(app.Post("/EKBPrint/" + url, F("CORPID", corp, "REQUIREDATEBEGIN", today, "REQUIREDATEEND", today, "page", "1", "rows", "10"))));
+                Assert.Equal(ids[0], (string)list("GetList")["rows"].Single()["PREPAIRFORMID"]);
+                Assert.Equal(ids[1], (string)list("GetHMatInList")["rows"].Single()["PREPAIRFORMID"]);
+                Assert.Equal(ids[2], (string)list("GetHMatNoInList")["rows"].Single()["PREPAIRFORMID"]);
+                Assert.Equal(0, (int)JObject.Parse(app.Ok(app.Post("/EKBPrint/GetList", F("CORPID", corp, "REQUIREDATEBEGIN", DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")))))["total"]);
+                Assert.Contains(ids[0], app.Ok(app.Get("/EKBPrint/EKBAutoPrint?ids=r" + ids[0])));
+                Assert.Equal("1", (string)TestDb.Scalar("SELECT LOOKCARDPRINT FROM EKBHomemade WHERE PREPAIRFORMID = @p0", ids[0]));
+                Assert.Contains(ids[1], app.Ok(app.Get("/EKBPrint/EKBHMatInPrint?ids=" + ids[1])));
+                Assert.Equal("\"\"", app.Ok(app.Post("/EKBPrint/InUpdate", F("ids", ids[1]))));
+                Assert.Equal("\"Error\"", app.Ok(app.Post("/EKBPrint/InUpdate", F("ids", "nope"))));
+                Assert.Contains("value=\"5\"", app.Ok(app.Get("/EKBPrint/NoInNum?type=" + ids[2])));
+                Assert.Contains(">9<", app.Ok(app.Get("/EKBPrint/UpdateNumPrint?ids=" + ids[2] + "&content=9")).Replace(" ", ""));
+                Assert.NotEqual("\"\"", app.Ok(app.Post("/EKBPrint/NoInUpdate", F("ids", ids[2], "content", "-3"))));
+                Assert.Equal("\"\"", app.Ok(app.Post("/EKBPrint/NoInUpdate", F("ids", ids[2], "content", "9"))));
+                Assert.Equal(9, Convert.ToInt32(TestDb.Scalar("SELECT CONTENT FROM EKBHomemade WHERE PREPAIRFORMID = @p0", ids[2])));
+            }
+        }
+
+        #endregion
     }
 }

@@ -414,8 +414,9 @@ namespace TELVENEX.Web.Controllers
             }
             catch (Exception e)
             {
-                // No progress-closing script is written here, unlike the other print actions; only
+                // As in the other print actions, the progress indicator is closed before
                 // DealException handles the failure.
+                Response.Write("<script>parent._closeProgress();</script>");
                 return print.DealException(new Exception("data - " + e.Message));
             }
         }
