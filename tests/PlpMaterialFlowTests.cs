@@ -345,5 +345,34 @@ namespace TELVENEX.Tests
         }
 
         #endregion
+
+        #region PrintCpackMat
+
+        [Fact]
+        public void PrintCpackMat_binds_demands_to_one_form_and_prints_30_rows_a_page()
+        {
+            string place = Guid.NewGuid().ToString(), placeNo = AppClient.Unique("CP"), line = AppClient.Unique("L").Substring(0, 3);
+            TestDb.Execute("INSERT INTO CpackPlace (CPACKPLACEID, CPACKPLACENO, CORPID, CORPCODE, FLGDEL) VALUES (@p0, @p1, 'oc', 'OC', '0')", place, placeNo);
+            string[] ids = Enumerable.Range(0, 31).Select(i => Guid.NewGuid().ToString()).ToArray();
+            for (int i = 0; i < ids.Length; i++)
+                TestDb.Execute("INSERT INTO CpackMatInfo (CPREQUESTID, MATERIALNO, MATCOUNT, CPACKPLACEID, LINENO, REQUESTTIME) VALUES (@p0, @p1, '2', @p2, @p3, @p4)", ids[i], "M" + i, place, line, i.ToString("D3"));
+            using (AppClient app = App())
+            {
+                Assert.Contains("/PrintCpackMat/GetList", app.Ok(app.Get("/PrintCpackMat/List")));
+                Assert.Contains(placeNo, app.Ok(app.Get("/Dict/GetCpackPlaceList2ComBoxDataSource")));
+                Func<int> open = () => (int)JObject.Parse(app.Ok(app.Post("/PrintCpackMat/GetList", F("CPACKPLACEID", place, "LINENO", line, "page", "1", "rows", "10"))))["total"];
+                Assert.Equal(31, open());
+                string print = app.Ok(app.Get("/PrintCpackMat/AutoPrint?ids=" + string.Join(":", ids.Take(30)) + "&CPACKPLACEID=" + place + "&PREPARECORPCODE=PC&LINENO=" + line));
+                Assert.Equal(1, print.Split(new[] { "<th>工厂</th>" }, StringSplitOptions.None).Length - 1);
+                Assert.Contains("M29", print);
+                Assert.Equal(1, open());
+                Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(DISTINCT CPACKFORMID) FROM CpackMatInfo WHERE LINENO = @p0 AND CPACKFORMID IS NOT NULL", line)));
+                Assert.Contains("已生成领料单", app.Ok(app.Get("/PrintCpackMat/AutoPrint?ids=" + ids[0] + ":" + ids[30] + "&CPACKPLACEID=" + place)));
+                Assert.Contains("转换包装台不存在", app.Ok(app.Get("/PrintCpackMat/AutoPrint?ids=" + ids[30] + "&CPACKPLACEID=nope")));
+                Assert.Equal(1, open());
+            }
+        }
+
+        #endregion
     }
 }

@@ -141,9 +141,9 @@ namespace TELVENEX.Web.Controllers
                 int count_row = 0;
                 cpackList = agent.InvokeServiceFunction<List<CpackMatInfo>>(ServiceAgent.PrintService.GetCpackList.ToString(), ids);
 
-                // A page is closed when count_row reaches 30, before that row is appended, and the
-                // counter then restarts at 0. So the first page holds 29 rows and later pages 30
-                // each; for example, 65 items print as 29, 30 and 6.
+                // A page is closed when a 31st row comes, before that row is appended, and the
+                // counter then restarts at 1 for it. So every page holds 30 rows; for example, 65
+                // items print as 30, 30 and 5.
                 for (int i = 0; i < cpackList.Count; i++)
                 {
                     count_row = count_row + 1;
@@ -151,7 +151,7 @@ namespace TELVENEX.Web.Controllers
                     string detail = Pcontroller.GetPrintTemplate("CpackMat", "table_detail");
                     detail = Pcontroller.BingInfoToTemplate<CpackMatInfo>(detail, item);
 
-                    if ((count_row) % 30 == 0)
+                    if (count_row > 30)
                     {
                         // Binding cpackInfo again fills header placeholders in the accumulated
                         // page before its footer is added.
@@ -160,7 +160,7 @@ namespace TELVENEX.Web.Controllers
                         PrintInfoModel.AddContent(Html);
                         PrintInfoModel.AddNewPage();
                         Html = string.Empty;
-                        count_row = 0;
+                        count_row = 1;
                         Html = Pcontroller.GetPrintTemplate("CpackMat", "main");
                         Html = Pcontroller.BingInfoToTemplate<CpackMatInfo>(Html, cpackInfo);
                         bg_css = Pcontroller.GetPrintTemplate("CpackMat", "css");

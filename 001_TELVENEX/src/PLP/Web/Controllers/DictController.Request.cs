@@ -20,6 +20,7 @@ namespace TELVENEX.PLP.Web.Controllers
         public ActionResult GetWarehouseComboxSource() { return Combo("Dict_GetWarehouses", "CORPCODE", "CORPCODE"); }
         public ActionResult GetSendSplrComboxSource() { return Combo("SendSplr_GetAll", "SENDSPLRNO", "SENDSPLR"); }
         public ActionResult GetSendTrucknoComboxSource() { return Combo("SendSplr_GetAll", "SENDSPLRID", "TRUCKNO"); }
+        public ActionResult GetCpackPlaceList2ComBoxDataSource() { return Combo("Dict_GetCpackPlaces", "CPACKPLACEID", "CPACKPLACENO"); }
         public ActionResult GetReqPlaceComBoxDataSource() { return Combo("Dict_GetReqPlaces", "PLACEDISNO", "PLACETEXT"); }
     }
 }
