@@ -374,5 +374,34 @@ namespace TELVENEX.Tests
         }
 
         #endregion
+
+        #region PrintGoodsBox
+
+        [Fact]
+        public void PrintGoodsBox_lists_details_prints_and_marks_slips_printed()
+        {
+            string no = AppClient.Unique("GB"), a = Guid.NewGuid().ToString(), b = Guid.NewGuid().ToString(), today = DateTime.Today.ToString("yyyy-MM-dd");
+            TestDb.Execute("INSERT INTO PrintGoodsBoxInfo (MATERIALSGATHERID, GETMATERIALSNO, CREATEUSER, CREATEDATE) VALUES (@p0, @p1, 'u1', @p3), (@p2, @p4, 'u1', @p3)", a, no + "A", b, today + " 08:00:00", no + "B");
+            TestDb.Execute("INSERT INTO PrintGoodsBoxDetailInfo (IMPLEMENTCOUNTID, IMPLEMENTSMODLE, IMPLEMENTSNUM, MATERIALSGATHERID) VALUES (@p0, 'QJ1', '3', @p2), (@p1, 'QJ2', '4', @p2)", Guid.NewGuid().ToString(), Guid.NewGuid().ToString(), a);
+            using (AppClient app = App())
+            {
+                Assert.Contains("/PrintGoodsBox/GetList", app.Ok(app.Get("/PrintGoodsBox/GoodsBoxList")));
+                Func<string, string, int> total = (flag, printed) => (int)JObject.Parse(app.Ok(app.Post("/PrintGoodsBox/GetList", F("GETMATERIALSNO", no, "FirstInFlag", flag, "PRINTFLG", printed, "CREATEDATEBEGIN", today, "CREATEDATEEND", today, "page", "1", "rows", "10"))))["total"];
+                Assert.Equal(0, total("", ""));
+                Assert.Equal(2, total("ok", ""));
+                Assert.Contains(no + "A", app.Ok(app.Get("/PrintGoodsBox/ShowDetail?GETMATERIALSNO=" + no + "A")));
+                Assert.Equal(new[] { "QJ1", "QJ2" }, JObject.Parse(app.Ok(app.Get("/PrintGoodsBox/GetListShowDetail?GETMATERIALSNO=" + no + "A")))["rows"].Select(r => (string)r["IMPLEMENTSMODLE"]).ToArray());
+                string print = app.Ok(app.Get("/PrintGoodsBox/AutoPrint?ids=" + a + ":" + b));
+                Assert.Contains("QJ2", print);
+                Assert.Contains(no + "B", print);
+                Assert.Contains("签收", print);
+                Assert.Equal("\"\"", app.Ok(app.Post("/PrintGoodsBox/UpdateState", F("id", a + ":" + b))));
+                Assert.Equal("\"Error\"", app.Ok(app.Post("/PrintGoodsBox/UpdateState", F("id", "nope"))));
+                Assert.Equal(2, total("ok", "1"));
+                Assert.Equal(0, total("ok", "0"));
+            }
+        }
+
+        #endregion
     }
 }

@@ -213,7 +213,7 @@ namespace TELVENEX.Web.Controllers
 
                     string tablefoot = string.Empty;
 
-                    tablefoot = con.GetPrintTemplate("RepSendForm", "table_foot");
+                    tablefoot = con.GetPrintTemplate("LiaoXiangDetailPrint", "table_foot");
 
                     mainhtml += tablefoot;
 
