@@ -403,5 +403,37 @@ namespace TELVENEX.Tests
         }
 
         #endregion
+
+        #region StockMove
+
+        [Fact]
+        public void StockMove_moves_a_label_or_chosen_bin_items_to_another_bin()
+        {
+            string[] s = Seed();
+            string bin = "bin" + s[0], other = Guid.NewGuid().ToString(), locked = Guid.NewGuid().ToString();
+            TestDb.Execute("INSERT INTO StorageBin (BINID, BINNO, CORPID, CORPCODE, FLGDEL, INSTORAGELOCK) VALUES (@p0, 'B1', @p3, 'CC', '0', '0'), (@p1, 'B2', @p3, 'CC', '0', '0'), (@p2, 'B3', @p3, 'CC', '0', '1')", bin, other, locked, s[0]);
+            using (AppClient app = App())
+            {
+                foreach (string page in new[] { "AllStationMove", "HuNoMove", "StockBetweenMove" }) app.Ok(app.Get("/StockMove/" + page));
+                Assert.Contains("value=\"" + bin + "\"", app.Ok(app.Post("/StockMove/DivStorageBin", F("MATHU", s[2] + "TAIL"))));
+                Assert.Contains("条码不在库存中", app.Ok(app.Post("/StockMove/DivStorageBin", F("MATHU", "SHORT"))));
+                Assert.Contains("corpId=" + s[0], app.Ok(app.Get("/StockMove/UpdateDivStorage?NEWCORPID=" + s[0])));
+                Assert.Contains(other, app.Ok(app.Get("/Dict/GetBinByCorpComboxSource?corpId=" + s[0])));
+                Assert.Equal(2, JObject.Parse(app.Ok(app.Post("/StockMove/DivStockList1", F("OLDBINID", bin, "CORPID", s[0]))))["rows"].Count());
+                Assert.Contains("目标库位已锁定", app.Ok(app.Post("/StockMove/HuNoMoveSave", F("MATHU", s[2], "NEWBINID", locked))));
+                Assert.Contains("目标库位与原库位相同", app.Ok(app.Post("/StockMove/HuNoMoveSave", F("MATHU", s[2], "NEWBINID", bin))));
+                Assert.Contains("移库成功", app.Ok(app.Post("/StockMove/HuNoMoveSave", F("MATHU", s[2], "NEWBINID", other))));
+                string[] ids = JObject.Parse(app.Ok(app.Post("/StockMove/DivStockList1", F("OLDBINID", other, "CORPID", s[0]))))["rows"].Select(r => (string)r["STOCKINFOID"]).ToArray();
+                string left = (string)TestDb.Scalar("SELECT STOCKINFOID FROM Stock WHERE MATHU = @p0", s[3]);
+                Assert.Contains("所选零件不在原库位中", app.Ok(app.Post("/StockMove/StockMove", F("selectKey", ids[0] + ":" + left, "OLDBINID", bin, "NEWBINID", other))));
+                Assert.Contains("请选择要移库的零件", app.Ok(app.Post("/StockMove/StockMove", F("selectKey", "", "OLDBINID", bin, "NEWBINID", other))));
+                Assert.Contains("移库成功", app.Ok(app.Post("/StockMove/StockMove", F("selectKey", left, "OLDBINID", bin, "NEWBINID", other))));
+                Assert.Contains("sm-key", app.Ok(app.Post("/StockMove/DivStockList", F("OLDBINID", other, "CORPID", s[0]))));
+                Assert.Equal(2, JObject.Parse(app.Ok(app.Post("/StockMove/DivStockList1", F("OLDBINID", other, "CORPID", s[0]))))["rows"].Count());
+                Assert.Equal("B1", (string)TestDb.Scalar("SELECT OLDBINNO FROM StoragDynamic WHERE STOCKINFOID = @p0", left));
+            }
+        }
+
+        #endregion
     }
 }

@@ -4,7 +4,7 @@ using QMFrameWork.WebUI.DataSource;
 
 namespace TELVENEX.PLP.Web.Controllers
 {
-    /// <summary>Combo boxes of the send-plan and transport pages: warehouses, carriers, trucks, delivery places, C-pack places.</summary>
+    /// <summary>Combo boxes of the send-plan, transport, C-pack and stock-move pages: warehouses, carriers, trucks, delivery places, C-pack places, bins.</summary>
     public partial class DictController
     {
         private ActionResult Combo(string function, string id, string text, params object[] args)
@@ -21,6 +21,7 @@ namespace TELVENEX.PLP.Web.Controllers
         public ActionResult GetSendSplrComboxSource() { return Combo("SendSplr_GetAll", "SENDSPLRNO", "SENDSPLR"); }
         public ActionResult GetSendTrucknoComboxSource() { return Combo("SendSplr_GetAll", "SENDSPLRID", "TRUCKNO"); }
         public ActionResult GetCpackPlaceList2ComBoxDataSource() { return Combo("Dict_GetCpackPlaces", "CPACKPLACEID", "CPACKPLACENO"); }
+        public ActionResult GetBinByCorpComboxSource(string corpId) { return Combo("Dict_GetBinsByCorp", "BINID", "BINNO", corpId); }
         public ActionResult GetReqPlaceComBoxDataSource() { return Combo("Dict_GetReqPlaces", "PLACEDISNO", "PLACETEXT"); }
     }
 }
