@@ -16,6 +16,11 @@ function ekbPrint(url, done) {
 function ekbPost(url, body) {
     qmRequest('POST', url, new URLSearchParams(body).toString(), function (t) { var r = JSON.parse(t); showTitle(r ? r : '已记录'); List(1); _closeProgress(); });
 }
+function noInPrint(ids, content) {
+    ekbIds = ids; window.noInContent = content; closeAppWindow1(); _showProgress();
+    openAppWindow1('/EKBPrint/UpdateNumPrint?ids=' + encodeURIComponent(ids) + '&content=' + encodeURIComponent(content), '打印');
+    document.querySelector('#q-dialog iframe').onload = NoInUpdate;
+}
 function InUpdate() { ekbPost('/EKBPrint/InUpdate', { ids: ekbIds }); }
 function NoInUpdate() { ekbPost('/EKBPrint/NoInUpdate', { ids: ekbIds, content: window.noInContent }); }
 </script>

@@ -11,9 +11,7 @@
 <script type="text/javascript">
 function noInPrint(f) {
     if (!/^\d+$/.test(f.content.value)) { showTitle('数量必须是不小于0的整数'); return; }
-    parent.ekbIds = f.ids.value; parent.noInContent = f.content.value; parent._showProgress();
-    parent.openAppWindow1('/EKBPrint/UpdateNumPrint?ids=' + encodeURIComponent(f.ids.value) + '&content=' + encodeURIComponent(f.content.value), '打印');
-    parent.document.querySelector('#q-dialog iframe').onload = function () { parent.NoInUpdate(); };
+    parent.noInPrint(f.ids.value, f.content.value);
 }
 </script>
 </body>
