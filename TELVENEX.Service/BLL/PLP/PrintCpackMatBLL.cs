@@ -84,7 +84,7 @@ namespace TELVENEX.PLP.BLL.Print
         }
 
         /// <summary>The C-pack places not deleted (combo boxes).</summary>
-        public DataTable Dict_GetCpackPlaces()
+        public DataTable PrintCpackMat_GetPlaces()
         {
             return DataFactory.Query("SELECT CPACKPLACEID, CPACKPLACENO FROM CpackPlace WHERE COALESCE(FLGDEL,'0') <> '1' ORDER BY CPACKPLACENO");
         }

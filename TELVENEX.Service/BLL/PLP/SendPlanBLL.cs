@@ -122,7 +122,7 @@ namespace TELVENEX.PLP.BLL.Bus
         }
 
         /// <summary>The warehouses (Corp) not deleted (combo boxes).</summary>
-        public DataTable Dict_GetWarehouses()
+        public DataTable SendPlan_GetWarehouses()
         {
             return DataFactory.Query("SELECT CORPID, CORPCODE, CORPNAME FROM Corp WHERE COALESCE(FLGDEL,'0') <> '1' ORDER BY CORPCODE");
         }

@@ -31,7 +31,7 @@ namespace TELVENEX.PLP.BLL.Bus
         }
 
         /// <summary>The bins of a warehouse not deleted (combo boxes).</summary>
-        public DataTable Dict_GetBinsByCorp(string corpId)
+        public DataTable StockMove_GetBins(string corpId)
         {
             return DataFactory.Query("SELECT BINID, BINNO FROM StorageBin WHERE CORPID = @p0 AND COALESCE(FLGDEL,'0') <> '1' ORDER BY BINNO", corpId ?? "");
         }

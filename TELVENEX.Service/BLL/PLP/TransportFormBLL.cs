@@ -57,7 +57,7 @@ namespace TELVENEX.PLP.BLL.Bus
         }
 
         /// <summary>The places of discharge not deleted (combo box; ID = PLACEDISNO).</summary>
-        public DataTable Dict_GetReqPlaces()
+        public DataTable TransportForm_GetPlaces()
         {
             return DataFactory.Query("SELECT PLACEDISNO, CONCAT(PLACEDISNO, '-', COALESCE(DESCRIBE_SITE,'')) AS PLACETEXT FROM Placedis WHERE COALESCE(FLGDEL,'0') <> '1' ORDER BY PLACEDISNO");
         }

@@ -7,7 +7,7 @@ namespace TELVENEX.PLP.Web.Controllers
     /// <summary>Combo boxes of the send-plan, transport, C-pack and stock-move pages: warehouses, carriers, trucks, delivery places, C-pack places, bins.</summary>
     public partial class DictController
     {
-        private ActionResult Combo(string function, string id, string text, params object[] args)
+        private ActionResult RequestCombo(string function, string id, string text, params object[] args)
         {
             ComboboxResult c = new ComboboxResult();
             c.Add(new ComboboxItem() { ID = "", Text = EmptyItemTitle });
@@ -16,12 +16,12 @@ namespace TELVENEX.PLP.Web.Controllers
             return Content(c.ToString());
         }
 
-        public ActionResult GetWarehouseByPapsComboxSource() { return Combo("Dict_GetWarehouses", "CORPID", "CORPCODE"); }
-        public ActionResult GetWarehouseComboxSource() { return Combo("Dict_GetWarehouses", "CORPCODE", "CORPCODE"); }
-        public ActionResult GetSendSplrComboxSource() { return Combo("SendSplr_GetAll", "SENDSPLRNO", "SENDSPLR"); }
-        public ActionResult GetSendTrucknoComboxSource() { return Combo("SendSplr_GetAll", "SENDSPLRID", "TRUCKNO"); }
-        public ActionResult GetCpackPlaceList2ComBoxDataSource() { return Combo("Dict_GetCpackPlaces", "CPACKPLACEID", "CPACKPLACENO"); }
-        public ActionResult GetBinByCorpComboxSource(string corpId) { return Combo("Dict_GetBinsByCorp", "BINID", "BINNO", corpId); }
-        public ActionResult GetReqPlaceComBoxDataSource() { return Combo("Dict_GetReqPlaces", "PLACEDISNO", "PLACETEXT"); }
+        public ActionResult GetWarehouseByPapsComboxSource() { return RequestCombo("SendPlan_GetWarehouses", "CORPID", "CORPCODE"); }
+        public ActionResult GetWarehouseComboxSource() { return RequestCombo("SendPlan_GetWarehouses", "CORPCODE", "CORPCODE"); }
+        public ActionResult GetSendSplrComboxSource() { return RequestCombo("SendSplr_GetAll", "SENDSPLRNO", "SENDSPLR"); }
+        public ActionResult GetSendTrucknoComboxSource() { return RequestCombo("SendSplr_GetAll", "SENDSPLRID", "TRUCKNO"); }
+        public ActionResult GetCpackPlaceList2ComBoxDataSource() { return RequestCombo("PrintCpackMat_GetPlaces", "CPACKPLACEID", "CPACKPLACENO"); }
+        public ActionResult GetBinByCorpComboxSource(string corpId) { return RequestCombo("StockMove_GetBins", "BINID", "BINNO", corpId); }
+        public ActionResult GetReqPlaceComBoxDataSource() { return RequestCombo("TransportForm_GetPlaces", "PLACEDISNO", "PLACETEXT"); }
     }
 }
