@@ -390,7 +390,9 @@ namespace TELVENEX.Tests
                 Assert.Equal(0, total("", ""));
                 Assert.Equal(2, total("ok", ""));
                 Assert.Contains(no + "A", app.Ok(app.Get("/PrintGoodsBox/ShowDetail?GETMATERIALSNO=" + no + "A")));
-                Assert.Equal(new[] { "QJ1", "QJ2" }, JObject.Parse(app.Ok(app.Get("/PrintGoodsBox/GetListShowDetail?GETMATERIALSNO=" + no + "A")))["rows"].Select(r => (string)r["IMPLEMENTSMODLE"]).ToArray());
+                JObject detail = JObject.Parse(app.Ok(app.Get("/PrintGoodsBox/GetListShowDetail?GETMATERIALSNO=" + no + "A")));
+                Assert.Equal(new[] { "QJ1", "QJ2" }, detail["rows"].Select(r => (string)r["IMPLEMENTSMODLE"]).ToArray());
+                Assert.Equal(2, (int)detail["total"]);
                 string print = app.Ok(app.Get("/PrintGoodsBox/AutoPrint?ids=" + a + ":" + b));
                 Assert.Contains("QJ2", print);
                 Assert.Contains(no + "B", print);

@@ -146,6 +146,7 @@ namespace TELVENEX.Web.Controllers
                 List<PrintGoodsBoxDetailInfo> list = agent.InvokeServiceFunction<List<PrintGoodsBoxDetailInfo>>(PrintService.GETGOODSGBOXDETAILLIST.ToString(), goodsNo);
                 DateGridResult<PrintGoodsBoxDetailInfo> dglist1 = new DateGridResult<PrintGoodsBoxDetailInfo>();
                 dglist1.Rows = list;
+                dglist1.Total = list.Count;
                 return Content(dglist1.GetJsonSource());
             }
             catch (Exception ex)
