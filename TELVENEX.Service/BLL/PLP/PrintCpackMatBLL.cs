@@ -40,19 +40,6 @@ namespace TELVENEX.PLP.BLL.Print
             return new CpackMatInfo { PRINTUSERNO = user, CPUSERNO = user };
         }
 
-        /// <summary>
-        /// A C-pack place: by id (string) as the record, or by the key of a CpackPlace as a
-        /// DataResult (the MD C-pack place page calls it so).
-        /// </summary>
-        public object GetCpackPlace(object key)
-        {
-            CpackPlace keyOnly = key as CpackPlace;
-            CpackPlace place = EntityStore<CpackPlace>.Get("CPACKPLACEID", keyOnly != null ? keyOnly.CPACKPLACEID : (string)key ?? "");
-            if (keyOnly != null) return new DataResult<CpackPlace> { Result = place, IsSuccess = place != null };
-            if (place == null) throw new KeyNotFoundException("转换包装台不存在：" + key);
-            return place;
-        }
-
         /// <summary>A new picking form id (CP + time) for the preparing warehouse and line.</summary>
         public DataResult<string> CreateCpackFormMat(string prepareCorpCode, string lineNo)
         {
