@@ -55,5 +55,49 @@ namespace TELVENEX.Tests
                 Assert.Empty(Combo(app, "/Dict/GetLineUsersComBoxDataSource?cropId=" + other));
             }
         }
+
+        private static string Box()
+        {
+            string no = AppClient.Unique("B");
+            TestDb.Execute("INSERT INTO PrintGoodsBoxInfo (MATERIALSGATHERID, GETMATERIALSNO, PRINTFLG) VALUES (@p0, @p0, '1')", no);
+            return no;
+        }
+
+        private static string SaveBoxes(AppClient app, params string[] nos)
+        {
+            return app.Ok(app.Post("/GoodsBox/Save", new Dictionary<string, string>() { { "InfoList", new JArray(nos.Select(n => new JObject(new JProperty("GETMATERIALSNO", n)))).ToString() } }));
+        }
+
+        [Fact]
+        public void GoodsBox_scanned_lists_are_checked_and_saved_as_boxed()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                Assert.Contains("scanBox()", app.Ok(app.Get("/GoodsBox/GoodsBoxDeal")));
+                string a = Box(), b = Box();
+                Assert.True((bool)JObject.Parse(app.Ok(app.Get("/GoodsBox/CheckHu?JB=" + a)))["result"]);
+                Assert.Contains("保存成功", SaveBoxes(app, a, b));
+                Assert.Equal(2L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM PrintGoodsBoxInfo WHERE GETMATERIALSNO IN (@p0, @p1) AND BOXFLAG = '1'", a, b)));
+                JObject again = JObject.Parse(app.Ok(app.Get("/GoodsBox/CheckHu?JB=" + a)));
+                Assert.False((bool)again["result"]);
+                Assert.Contains("已装箱", (string)again["msg"]);
+            }
+        }
+
+        [Fact]
+        public void GoodsBox_save_boxes_none_when_one_list_is_unknown_repeated_or_boxed()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string a = Box(), b = Box(), boxed = Box();
+                SaveBoxes(app, boxed);
+                Assert.Contains("不存在", JObject.Parse(app.Ok(app.Get("/GoodsBox/CheckHu?JB=nosuch")))["msg"].ToString());
+                string reply = SaveBoxes(app, a, "nosuch" + a, b, b, boxed);
+                Assert.Contains("料箱清单不存在", reply);
+                Assert.Contains("料箱清单重复", reply);
+                Assert.Contains("料箱清单已装箱", reply);
+                Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM PrintGoodsBoxInfo WHERE GETMATERIALSNO IN (@p0, @p1) AND BOXFLAG = '1'", a, b)));
+            }
+        }
     }
 }

@@ -141,7 +141,7 @@ namespace TELVENEX.Common.Web.Controllers
         /// <summary>A page that runs script; the edit frames use it to refresh the list and close.</summary>
         public ActionResult GetJsViewResult(string script)
         {
-            return Content("<html><body><script type=\"text/javascript\">" + script + "</script></body></html>", "text/html");
+            return Content("<html><head><meta charset=\"utf-8\" /></head><body><script type=\"text/javascript\">" + script + "</script></body></html>", "text/html");
         }
 
         /// <summary>A message the next page shows (Site.Master).</summary>

@@ -66,6 +66,7 @@ namespace TELVENEX.PLP.Web.Controllers
             PublicModel<GoodsboxInfo> publicmodel = new PublicModel<GoodsboxInfo>();
             try
             {
+                publicmodel = sa.InvokeServiceFunction<PublicModel<GoodsboxInfo>>("GoodsBox_CheckGoodsBox", JB);
                 // Returns the model serialized to JSON as text content.
                 return Content(QMFrameWork.Common.Serialization.JsonConvertHelper.GetSerializes(publicmodel));
             }
@@ -98,6 +99,7 @@ namespace TELVENEX.PLP.Web.Controllers
                     form.GETMATERIALSNO = info.GETMATERIALSNO;
                     formprint.Add(form);
                 }
+                dataResult = sa.InvokeServiceFunction<DataResult<ImportMessage>>("GoodsBox_SaveGoodsBox", formprint);
                 // Success and failure both send the browser back to the boxing page. Failure also
                 // records the message and shows it in an alert.
                 if (dataResult.IsSuccess)
