@@ -99,5 +99,43 @@ namespace TELVENEX.Tests
                 Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM PrintGoodsBoxInfo WHERE GETMATERIALSNO IN (@p0, @p1) AND BOXFLAG = '1'", a, b)));
             }
         }
+
+        private static JObject Returns(AppClient app, params string[] fields)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>() { { "page", "1" }, { "rows", "50" } };
+            for (int i = 0; i < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
+            return JObject.Parse(app.Ok(app.Post("/HReturnSearch/GetList", form, true)));
+        }
+
+        [Fact]
+        public void HReturnSearch_lists_and_exports_returns_by_date_and_fields()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string user = AppClient.Unique("退"), corp = AppClient.Unique("c");
+                TestDb.Execute("INSERT INTO ReturnSearchInfo (ID, MATHU, MATERIALNO, CORPID, USERDES, CREATEDATE) VALUES (@p0, 'HU1', 'M1', @p2, @p1, '2020-03-01 10:00:00'), (@p3, 'HU2', 'M2', @p2, @p1, '2020-03-02 23:00:00'), (@p4, 'HU3', 'M3', 'other', @p1, '2020-03-05 08:00:00')",
+                    AppClient.Unique("r"), user, corp, AppClient.Unique("r"), AppClient.Unique("r"));
+                Assert.Contains("/HReturnSearch/GetList", app.Ok(app.Get("/HReturnSearch/HReturnSearchList")));
+                Assert.Equal(new[] { "HU2", "HU1" }, Returns(app, "USERDES", user, "CREATEDATEBEGIN", "2020-03-01", "CREATEDATEEND", "2020-03-02")["rows"].Select(r => (string)r["MATHU"]));
+                Assert.Equal(2, (int)Returns(app, "CORPID", corp)["total"]);
+                Assert.Equal(3, (int)Returns(app, "USERDES", user)["total"]);
+                byte[] file = app.Post("/HReturnSearch/ExportExcel", new Dictionary<string, string>() { { "USERDES", user }, { "CREATEDATEBEGIN", "2020-03-02" } }).Content.ReadAsByteArrayAsync().Result;
+                NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(new System.IO.MemoryStream(file)).GetSheetAt(0);
+                Assert.Equal("条码号", sheet.GetRow(0).GetCell(0).StringCellValue);
+                Assert.Equal(2, sheet.LastRowNum);
+                Assert.Equal("HU3", sheet.GetRow(1).GetCell(0).StringCellValue);
+            }
+        }
+
+        [Fact]
+        public void HReturnSearch_without_a_begin_date_or_a_key_field_gives_an_empty_grid()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                Assert.Equal(0, (int)Returns(app, "CREATEDATEEND", "2030-01-01")["total"]);
+                Assert.Equal(0, (int)Returns(app, "MATERIALNO", "M1")["total"]);
+                Assert.True((int)Returns(app, "CREATEDATEBEGIN", "2020-03-01")["total"] >= 3);
+            }
+        }
     }
 }

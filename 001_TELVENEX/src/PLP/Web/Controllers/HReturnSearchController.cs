@@ -84,6 +84,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 // error.
                 if (ValidateDate(info))
                 {
+                    result = serviceAgent.InvokeServiceFunction<DataResult<DataPage>>("HReturnSearch_GetList", info, page);
                     if (result.Ex != null) throw result.Ex;
                     writeInfo.Total = result.Result.RecordCount;
                     writeInfo.Rows = JsonConvertHelper.GetDeserialize<List<TELVENEX.PLP.Entity.ReturnSearchInfo>>(result.Result.Result.ToString());
@@ -148,6 +149,7 @@ namespace TELVENEX.PLP.Web.Controllers
             {
                 rowParams = GetModel<TELVENEX.PLP.Web.Models.ReturnSearchModel>();
                 info = CopyToModel<TELVENEX.PLP.Entity.ReturnSearchInfo, TELVENEX.PLP.Web.Models.ReturnSearchModel>(rowParams);
+                resultDt = serviceAgent.InvokeServiceFunction<DataTable>("HReturnSearch_GetExportData", info);
 
                      QMFrameWork.WebUI.Util.IEFileTool exportFile = new QMFrameWork.WebUI.Util.IEFileTool();
                     return exportFile.GetExcelFileResult("ReturnSearch", "退货信息" + DateTime.Now.ToString("yyyy-MM-dd") + ".xls", resultDt);
