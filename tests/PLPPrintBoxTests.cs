@@ -137,5 +137,62 @@ namespace TELVENEX.Tests
                 Assert.True((int)Returns(app, "CREATEDATEBEGIN", "2020-03-01")["total"] >= 3);
             }
         }
+
+        /// <summary>A part, a package of it in stock at bin A of a warehouse (bins A and B), and a bin of another warehouse; returns { corp, part no, barcode, bin A, bin B, other bin }.</summary>
+        private static string[] Stocked()
+        {
+            string k = AppClient.Unique(""), corp = "c" + k, part = "P" + k, code = ("J" + k + "000000000000000").Substring(0, 20);
+            TestDb.Execute("INSERT INTO Corp (CORPID, CORPCODE) VALUES (@p0, @p1), (@p2, 'OT')", corp, k.Substring(0, 4), "o" + k);
+            TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO) VALUES (@p0, @p1)", "m" + k, part);
+            TestDb.Execute("INSERT INTO StorageBin (BINID, BINNO, CORPID) VALUES (@p0, @p1, @p2), (@p3, @p4, @p2), (@p5, @p6, @p7)", "a" + k, "A" + k.Substring(0, 6), corp, "b" + k, "B" + k.Substring(0, 6), "x" + k, "X" + k.Substring(0, 6), "o" + k);
+            TestDb.Execute("INSERT INTO Stock (STOCKINFOID, JBARCODE, MATERIALID, MATERIALNO, CORPID, BINID, BINNO) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)", "s" + k, code, "m" + k, part, corp, "a" + k, "A" + k.Substring(0, 6));
+            return new[] { corp, part, code, "A" + k.Substring(0, 6), "B" + k.Substring(0, 6), "X" + k.Substring(0, 6) };
+        }
+
+        private static string Return(AppClient app, string action, params string[] fields)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            for (int i = 0; i < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
+            return AppClient.Text(app.Post("/MatReturnBin/" + action, form));
+        }
+
+        [Fact]
+        public void MatReturnBin_returns_parts_and_packages_into_bins_and_records_them()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string[] s = Stocked();
+                Assert.Contains("ExeCorpReturnBin", app.Ok(app.Get("/MatReturnBin/MatCorpReturnBin")));
+                Assert.Contains("ExeBuildReturnBin", app.Ok(app.Get("/MatReturnBin/MatBuildReturnBin")));
+                JObject part = JObject.Parse(app.Ok(app.Post("/MatReturnBin/GetCorpReturnBinData", new Dictionary<string, string>() { { "no", s[1] } })));
+                Assert.Equal("0", (string)part["NoKind"]);
+                JObject pack = JObject.Parse(app.Ok(app.Post("/MatReturnBin/GetStockInfoByNO", new Dictionary<string, string>() { { "no", s[2] + "9" } })));
+                Assert.Equal(s[3], (string)pack["BinNO"]);
+                Assert.Contains("退库成功", Return(app, "ExeCorpReturnBin", "No", s[1], "NoID", (string)part["MaterialID"], "CorpID", s[0], "StorageBin", s[4], "Amount", "4", "ReturnReasonDes", "多送"));
+                Assert.Contains("退库成功", Return(app, "ExeCorpReturnBin", "No", s[2] + "9", "StorageBin", s[4], "Amount", "1"));
+                Assert.Equal(s[4], TestDb.Scalar("SELECT BINNO FROM Stock WHERE JBARCODE = @p0", s[2]));
+                Assert.Contains("退库成功", Return(app, "ExeBuildReturnBin", "No", s[2], "StockInfoID", (string)pack["StockInfoID"], "CorpID", s[0], "StorageBin", s[3], "Amount", "2"));
+                Assert.Equal(s[3], TestDb.Scalar("SELECT BINNO FROM Stock WHERE JBARCODE = @p0", s[2]));
+                Assert.Equal("1:4:多送,1:1:,2:2:", TestDb.Scalar("SELECT GROUP_CONCAT(CONCAT(DYNAMICSTATUS, ':', MATCOUNT, ':', IFNULL(PRORETURNREASON, '')) ORDER BY DYNAMICSTATUS, MATHU, MATCOUNT DESC) FROM ReturnSearchInfo WHERE MATERIALNO = @p0", s[1]));
+            }
+        }
+
+        [Fact]
+        public void MatReturnBin_refuses_unknown_numbers_bad_amounts_and_bins_of_other_warehouses()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string[] s = Stocked();
+                Assert.Contains("号码不能为空", AppClient.Text(app.Post("/MatReturnBin/GetStockInfoByNO", new Dictionary<string, string>() { { "no", "" } })));
+                Assert.Contains("零件不存在", AppClient.Text(app.Post("/MatReturnBin/GetCorpReturnBinData", new Dictionary<string, string>() { { "no", "nosuch" } })));
+                Assert.Contains("条码不存在", AppClient.Text(app.Post("/MatReturnBin/GetCorpReturnBinData", new Dictionary<string, string>() { { "no", "Z0000000000000000000" } })));
+                Assert.Contains("数量必须大于0", Return(app, "ExeCorpReturnBin", "No", s[1], "CorpID", s[0], "StorageBin", s[4], "Amount", "0"));
+                Assert.Contains("库位不属于该仓库", Return(app, "ExeCorpReturnBin", "No", s[1], "CorpID", s[0], "StorageBin", s[5], "Amount", "1"));
+                Assert.Contains("请选择仓库", Return(app, "ExeBuildReturnBin", "No", s[1], "StorageBin", s[4], "Amount", "1"));
+                Assert.Contains("零件不存在", Return(app, "ExeCorpReturnBin", "StorageBin", s[4], "Amount", "1"));
+                Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM ReturnSearchInfo WHERE MATERIALNO = @p0", s[1])));
+                Assert.Contains("退库成功", Return(app, "ExeCorpReturnBin", "No", s[1], "CorpID", s[0], "StorageBin", "FREE1", "IsCheckLoc", "true", "Amount", "1"));
+            }
+        }
     }
 }

@@ -55,7 +55,7 @@ namespace TELVENEX.PLP.Web.Controllers
         /// </summary>
         /// <param name="binModel"></param>
         /// <returns></returns>
-        [HttpPost]
+        [HttpPost, HandleException]
         public ActionResult ExeBuildReturnBin(MatBuildReturnBinModel binModel)
         {
             // The action fills a BuildReturnBinInfo from the posted model and then returns a new
@@ -81,6 +81,9 @@ namespace TELVENEX.PLP.Web.Controllers
                 returnBinInfo.MatCount = binModel.Amount;
                 // The filled returnBinInfo and the agent are not used again before this return, so
                 // the screen comes back blank.
+                TELVENEX.Entity.DataResult<bool> done = agent.InvokeServiceFunction<TELVENEX.Entity.DataResult<bool>>("MatReturnBin_ExeBuildReturnBin", returnBinInfo);
+                if (done.Ex != null) throw done.Ex;
+                SetMessage("退库成功：" + binModel.No);
                 return MatBuildReturnBin();
             }
             catch (Exception ex)
@@ -95,7 +98,7 @@ namespace TELVENEX.PLP.Web.Controllers
         [HandleException]
         public ActionResult GetStockInfoByNO(string no)
         {
-            // An empty or null number throws; any other number returns null whatever its length.
+            // An empty or null number throws; any other number gives what it is (package or part) as JSON.
             ServiceAgent agent = GetServiceAgent();
             try
             {
@@ -105,11 +108,11 @@ namespace TELVENEX.PLP.Web.Controllers
                 }
                 else if (no.Length < 20)
                 {
-                    return null;
+                    return Content(QMFrameWork.Common.Serialization.JsonConvertHelper.GetSerializes(agent.InvokeServiceFunction<BuildReturnBinInfo>("MatReturnBin_GetReturnData", no)));
                 }
                 else
                 {
-                    return null;
+                    return Content(QMFrameWork.Common.Serialization.JsonConvertHelper.GetSerializes(agent.InvokeServiceFunction<BuildReturnBinInfo>("MatReturnBin_GetReturnData", no)));
                 }
             }
             catch (Exception ex)
@@ -119,7 +122,7 @@ namespace TELVENEX.PLP.Web.Controllers
            
  
         }
-        [HttpPost]
+        [HttpPost, HandleException]
         public ActionResult ExeCorpReturnBin(MatCorpReturnBinModel binModel)
         {
             BuildReturnBinInfo returnBinInfo = new BuildReturnBinInfo();
@@ -128,9 +131,8 @@ namespace TELVENEX.PLP.Web.Controllers
             {
                 returnBinInfo.NoKind = binModel.NoKind;
                 // A number of 20 characters or more is taken as a bar code: the whole string goes
-                // to StockInfoID and the first 20 characters after Trim go to JBarCode. A null No
-                // throws here.
-                if (binModel.No.Length >= 20)
+                // to StockInfoID and the first 20 characters after Trim go to JBarCode.
+                if ((binModel.No ?? "").Length >= 20)
                 {
                     returnBinInfo.NoKind = binModel.NoKind;
                     returnBinInfo.StockInfoID = binModel.No;
@@ -166,6 +168,9 @@ namespace TELVENEX.PLP.Web.Controllers
                 
                 // As in ExeBuildReturnBin, the filled returnBinInfo is not used again and a new
                 // empty screen is returned.
+                TELVENEX.Entity.DataResult<bool> done = agent.InvokeServiceFunction<TELVENEX.Entity.DataResult<bool>>("MatReturnBin_ExeCorpReturnBin", returnBinInfo);
+                if (done.Ex != null) throw done.Ex;
+                SetMessage("退库成功：" + binModel.No);
                 return MatCorpReturnBin();
             }
             catch (Exception ex)
@@ -180,18 +185,18 @@ namespace TELVENEX.PLP.Web.Controllers
             try
             {
                 // GetCorpReturnBinData follows the same rules as GetStockInfoByNO: an empty number
-                // throws and any other number returns null.
+                // throws and any other number gives what it is as JSON.
                 if (string.IsNullOrEmpty(no))
                 {
                     throw new Exception("号码不能为空！");
                 }
                 else if (no.Length < 20)
                 {
-                    return null;
+                    return Content(QMFrameWork.Common.Serialization.JsonConvertHelper.GetSerializes(agent.InvokeServiceFunction<BuildReturnBinInfo>("MatReturnBin_GetReturnData", no)));
                 }
                 else
                 {
-                    return null;
+                    return Content(QMFrameWork.Common.Serialization.JsonConvertHelper.GetSerializes(agent.InvokeServiceFunction<BuildReturnBinInfo>("MatReturnBin_GetReturnData", no)));
                 }
             }
             catch (Exception ex)
