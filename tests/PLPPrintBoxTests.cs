@@ -194,5 +194,91 @@ namespace TELVENEX.Tests
                 Assert.Contains("退库成功", Return(app, "ExeCorpReturnBin", "No", s[1], "CorpID", s[0], "StorageBin", "FREE1", "IsCheckLoc", "true", "Amount", "1"));
             }
         }
+
+        /// <summary>A stock-up form requested now, with a plain line, and a cart line and a material-box line when asked; its number.</summary>
+        private static string SendForm(string printFlag, bool cart, bool box)
+        {
+            string id = AppClient.Unique("F");
+            TestDb.Execute("INSERT INTO RepSendFormInfo (FORMINDEX, `LINENO`, CORPCODE, REQUESTUSER, SUBMITDATE, REQUESTTIME, UPLINEWORKSTATIONNO, PRINTFLAG) VALUES (@p0, 'L9', 'C9', '张三', NOW(), NOW(), 'W1-W2', @p1)", id, printFlag);
+            TestDb.Execute("INSERT INTO RepSendFormDetail (DETAILID, FORMINDEX, SEQ, MATERIALNO, MATCOUNT, WORKSTATIONNO) VALUES (@p1, @p0, 1, 'PLAIN1', 3, 'W1')", id, id + "1");
+            if (cart) TestDb.Execute("INSERT INTO RepSendFormDetail (DETAILID, FORMINDEX, SEQ, MATERIALNO, MATCOUNT, SONCARTYPENO) VALUES (@p1, @p0, 2, 'CART1', 4, 'SC')", id, id + "2");
+            if (box) TestDb.Execute("INSERT INTO RepSendFormDetail (DETAILID, FORMINDEX, SEQ, MATERIALNO, MATCOUNT, LIAOXIANG) VALUES (@p1, @p0, 3, 'BOX1', 5, '1')", id, id + "3");
+            return id;
+        }
+
+        private static string Flag(string column, string id)
+        {
+            return Convert.ToString(TestDb.Scalar("SELECT " + column + " FROM RepSendFormInfo WHERE FORMINDEX = @p0", id));
+        }
+
+        [Theory]
+        [InlineData("PrintSendFormNew", "0", "SendFromPrintNewUpdate", "PRINTFLAG")]
+        [InlineData("PrintRepSendForm", "0", "SendFormUpdate", "PRINTFLAG")]
+        [InlineData("PrintAGSendNew", "1", "ReSendFromPrintNewUpdate", "REPRINTFLAG")]
+        [InlineData("PrintRepAgainForm", "1", "ReSendFormUpdate", "REPRINTFLAG")]
+        public void SendForm_pages_list_show_print_and_mark_their_forms(string page, string listed, string update, string flag)
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string a = SendForm(listed, true, true), b = SendForm(listed, false, false), other = SendForm(listed == "0" ? "1" : "0", false, false);
+                Assert.Contains("/" + page + "/GetList", app.Ok(app.Get("/" + page + "/List")));
+                string today = DateTime.Today.ToString("yyyy-MM-dd");
+                Func<string, JObject> list = no => JObject.Parse(app.Ok(app.Post("/" + page + "/GetList", new Dictionary<string, string>() { { "FORMINDEX", no }, { "REQUESTTIMEBEGIN", today }, { "REQUESTTIMEEND", today }, { "page", "1" }, { "rows", "10" } }, true)));
+                Assert.Equal(a, (string)list(a)["rows"].Single()["FORMINDEX"]);
+                Assert.Equal(0, (int)list(other)["total"]);
+                string detail = app.Ok(app.Get("/" + page + "/ShowDetail?formIndex=" + a));
+                Assert.Contains(a, detail);
+                string lines = app.Ok(app.Get(System.Text.RegularExpressions.Regex.Match(detail, "data-url=\"([^\"]+)\"").Groups[1].Value.Replace("&amp;", "&"), true));
+                Assert.Contains("CART1", lines);
+                string print = app.Ok(app.Get("/" + page + "/AutoPrint?ids=" + a + ":" + b));
+                Assert.Contains("备货单号：" + b, print);
+                Assert.Contains("PLAIN1", print);
+                Assert.Contains("parent." + update + "()", print);
+                Assert.Equal("\"\"", app.Ok(app.Post("/" + page + "/" + update, new Dictionary<string, string>() { { "ids", a + ":" + b } })));
+                Assert.Equal("1", Flag(flag, a));
+                Assert.Equal("1", Flag(flag, b));
+                string moSon = app.Ok(app.Get("/" + page + "/AutoPrintMoSonSendForm?ids=" + a + ":" + b));
+                Assert.Contains("子母车备货单", moSon);
+                Assert.Contains("BOX1", moSon);
+            }
+        }
+
+        [Fact]
+        public void SendForm_material_box_section_keeps_each_form_with_box_lines_and_flags_them()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string a = SendForm("0", false, true), b = SendForm("0", true, false), c = SendForm("0", false, true);
+                string print = app.Ok(app.Get("/PrintSendFormNew/AutoPrintMoSonSendForm?ids=" + a + ":" + b + ":" + c));
+                Assert.Contains("子母车备货单", print);
+                int box = print.IndexOf("料箱备货单");
+                Assert.True(box > 0);
+                Assert.Contains(a, print.Substring(box));
+                Assert.Contains(c, print.Substring(box));
+                Assert.Contains(".sf{", print.Substring(print.IndexOf("子母车备货单")));
+                Assert.Equal("1", Flag("LXPRINTFLAG", a));
+                string d = SendForm("0", false, false);
+                string none = app.Ok(app.Get("/PrintAGSendNew/AutoPrintMoSonSendForm?ids=" + d));
+                Assert.DoesNotContain("料箱备货单", none);
+                Assert.DoesNotContain("子母车备货单", none);
+                Assert.Equal("", Flag("LXPRINTFLAG", d));
+            }
+        }
+
+        [Fact]
+        public void SendForm_errors_reach_the_page_and_printed_lists_need_a_date()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string a = SendForm("1", false, false);
+                Assert.Equal(0, (int)JObject.Parse(app.Ok(app.Post("/PrintRepAgainForm/GetList", new Dictionary<string, string>() { { "FORMINDEX", a } }, true)))["total"]);
+                Assert.Contains("获取打印数据时出现异常", app.Ok(app.Get("/PrintRepSendForm/AutoPrint?ids=nosuchform")));
+                Assert.Equal("\"Error\"", app.Ok(app.Post("/PrintSendFormNew/SendFromPrintNewUpdate", new Dictionary<string, string>() { { "ids", "nosuchform" } })));
+                app.Ok(app.Get("/PrintRepAgainForm/AutoPrint?ids=" + a));
+                Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM RepSendFormPrintLog WHERE FORMINDEX = @p0", a)));
+                app.Ok(app.Get("/PrintRepSendForm/AutoPrint?ids=" + a));
+                Assert.Equal("1", Flag("PRINTCOUNT", a));
+            }
+        }
     }
 }

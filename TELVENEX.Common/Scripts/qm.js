@@ -156,6 +156,7 @@ function qmTree(el, url) {
 function qmPrint(mode, callBack) {
     if (mode !== 'File' && mode !== 'Preview') window.print();
     if (callBack && window.parent && window.parent !== window && typeof window.parent[callBack] === 'function') window.parent[callBack]();
+    else if (callBack && window.parent && window.parent !== window) new Function(callBack)(); // a script such as "parent.List(1);"
 }
 
 document.addEventListener('DOMContentLoaded', function () {

@@ -325,10 +325,8 @@ namespace TELVENEX.PLP.Web.Controllers
                 // sheet) begins on a new page.
                 printInfo.AddNewPage();
 
-                // At this point bingList holds the detail lines of the last id in idsArr only. So
-                // whether the parent/child cart section prints at all depends on the first line of
-                // that last form having SONCARTYPENO set.
-                if (bingList.Count > 0 && !string.IsNullOrEmpty(bingList[0].SONCARTYPENO))
+                // The parent/child cart section prints when any of the forms has cart lines.
+                if (Array.Exists(idsArr, x => serviceAgent.InvokeServiceFunction<List<RepSendFormInfo>>(PrintService.GetPrintPrepareNoPrintListFromAction.ToString(), x).Count > 0))
                 {
                     // The page settings are set again for this section with the same values as the
                     // first section.
@@ -436,17 +434,13 @@ namespace TELVENEX.PLP.Web.Controllers
                     }
                     else
                     {
-                        // A form with no material-box lines clears everything gathered so far in
-                        // this section, including the css. Forms after it are appended to the
-                        // empty string without the css, so the outcome depends on the order of
-                        // idsArr.
-                        lxContent = "";
+                        // A form with no material-box lines is left out of this section.
                     }
                 }
                 // The print flag is written, with flag "1" for all ids, only when the material-box
                 // section is left with content. A service exception here goes to the catch below,
                 // and no page is printed.
-                if (lxContent != "")
+                if (lxContent != lxTempCss)
                 {
                     printInfo.AddContent(lxContent);
                     DataResult<bool> result = new DataResult<bool>();

@@ -602,11 +602,10 @@ namespace TELVENEX.PLP.Web.Controllers
                     // stock sheet.
                     datumMo = datumMo.Where(p => !string.IsNullOrEmpty(p.SONCARTYPENO)).ToList();//过滤子母车
                     int count = datumMo.Count;//总数量
-                    // break, not continue: as soon as one list has no such rows, the cart sheets
-                    // for all later ids are skipped as well.
+                    // A form with no such rows gets no cart sheet; the later forms still do.
                     if (count < 1)
                     {
-                        break;
+                        continue;
                     }
 
                     //打印子单据

@@ -395,10 +395,9 @@ namespace TELVENEX.PLP.Web.Controllers
                     // Only rows that have a child cart type number are listed.
                     costTime = costTime.Where(p => !string.IsNullOrEmpty(p.SONCARTYPENO)).ToList();
                     int dataCacl = costTime.Count;
-                    // This stops the whole loop and not only the current form, so later forms get
-                    // no mother/child list once one form has no child-cart rows.
+                    // A form with no such rows gets no cart sheet; the later forms still do.
                     if (dataCacl < 1)
-                        break;
+                        continue;
                     for (int k = 0; k < costTime.Count; k++)
                     {
                         count++;

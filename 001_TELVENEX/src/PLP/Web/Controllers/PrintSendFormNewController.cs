@@ -255,10 +255,8 @@ namespace TELVENEX.PLP.Web.Controllers
                 info.AddContent(mainStr);
                 info.AddNewPage();
 
-                // Whether the parent/child section prints is decided only by SONCARTYPENO on the
-                // first detail row of the last form in idArray, because ms still holds that form's
-                // rows after the loop above.
-                if (!string.IsNullOrEmpty(ms[0].SONCARTYPENO))
+                // The parent/child section prints when any of the forms has cart rows.
+                if (Array.Exists(idArray, x => agent.InvokeServiceFunction<List<RepSendFormInfo>>(Enum.GetName(typeof(PrintService), PrintService.GetMoSonSendFormDetail), x).Count > 0))
                 {
                     // Page settings are set again because info carries one set of settings that
                     // later sections overwrite.
@@ -360,10 +358,8 @@ namespace TELVENEX.PLP.Web.Controllers
                     }
                     else
                     {
-                        // A form with no container rows clears everything gathered so far in
-                        // mainStr3, so the container section keeps only forms after the last empty
-                        // one; the last form in the list decides whether anything prints.
-                        mainStr3 = "";
+                        // A form with no container rows is left out of the container section.
+                        mainStr3 = mainStr3.Substring(0, mainStr3.Length - cont3.Length);
                     }
 
                 }
@@ -371,7 +367,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 // The MoSonSendFormNewUpdate call runs only when container content is added, and
                 // it runs on the server before the page goes to the printer, not in the print
                 // callback.
-                if (mainStr3 != "")
+                if (mainStr3 != css3)
                 {
                     info.AddContent(mainStr3);
 
