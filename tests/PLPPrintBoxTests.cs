@@ -280,5 +280,43 @@ namespace TELVENEX.Tests
                 Assert.Equal("1", Flag("PRINTCOUNT", a));
             }
         }
+
+        [Fact]
+        public void PrintCpack_lists_prints_and_asks_awms_for_a_scanned_package()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string k = AppClient.Unique(""), code = ("K" + k + "00000000000").Substring(0, 20);
+                TestDb.Execute("INSERT INTO Stock (STOCKINFOID, JBARCODE, MATERIALNO) VALUES (@p0, @p1, 'CPM')", "s" + k, code);
+                TestDb.Execute("INSERT INTO PrepairForm (PREPAIRFORMID, MATERIALNO, MATHU, LINEID, CONTENT, REQUESTTIME) VALUES (@p0, 'CPM', @p2, 'L1', 20, NOW()), (@p1, 'CPM', @p2, 'L2', 10, NULL)", "A" + k, "B" + k, code);
+                TestDb.Execute("INSERT INTO AWMS_PACKAGE (JBARCODE, LOCATION, STATUS) VALUES (@p0, 'AS-1', '在库')", code);
+                Assert.Contains("PrintCpackEKB", app.Ok(app.Get("/PrintCpack/PrintCpackList")));
+                JObject all = JObject.Parse(app.Ok(app.Get("/PrintCpack/PrintCpackEKB?jbarcode=" + code + "9&lineid=&lineNO=")));
+                Assert.True((bool)all["result"]);
+                Assert.Equal(2, ((JArray)all["dt"]).Count);
+                Assert.Equal("B" + k, (string)JObject.Parse(app.Ok(app.Get("/PrintCpack/PrintCpackEKB?jbarcode=" + code + "&lineid=L2&lineNO=")))["dt"].Single()["PREPAIRFORMID"]);
+                string print = app.Ok(app.Get("/PrintCpack/AutoPrint?jbarcode=" + code));
+                Assert.Contains("A" + k, print);
+                Assert.Contains("B" + k, print);
+                Assert.Equal(8, System.Text.RegularExpressions.Regex.Matches(print, "print-barcode").Count);
+                Assert.Equal("AS-1", (string)JObject.Parse(app.Ok(app.Get("/PrintCpack/AWMSTEST?jbarcode=" + code)))["dt"].Single()["LOCATION"]);
+            }
+        }
+
+        [Fact]
+        public void PrintCpack_tells_unknown_barcodes_and_packages_without_forms()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string code = ("N" + AppClient.Unique("") + "00000000000").Substring(0, 20);
+                Assert.Contains("条码不存在", (string)JObject.Parse(app.Ok(app.Get("/PrintCpack/PrintCpackEKB?jbarcode=" + code)))["msg"]);
+                TestDb.Execute("INSERT INTO Stock (STOCKINFOID, JBARCODE) VALUES (@p0, @p0)", code);
+                JObject none = JObject.Parse(app.Ok(app.Get("/PrintCpack/PrintCpackEKB?jbarcode=" + code)));
+                Assert.False((bool)none["result"]);
+                Assert.Contains("没有配货单", (string)none["msg"]);
+                Assert.Contains("没有配货单", app.Ok(app.Get("/PrintCpack/AutoPrint?jbarcode=" + code)));
+                Assert.False((bool)JObject.Parse(app.Ok(app.Get("/PrintCpack/AWMSTEST?jbarcode=" + code)))["result"]);
+            }
+        }
     }
 }

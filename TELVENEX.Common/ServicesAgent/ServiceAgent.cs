@@ -105,6 +105,8 @@ namespace TELVENEX.ServicesAgent
             {
                 throw new ArgumentException("Service function " + functionName + " does not take " + (args == null ? 1 : args.Length) + " arguments.", ex);
             }
+            // A result of another type than the caller's of the same shape (the web's own model) crosses as JSON, as over the wire.
+            if (result != null && !(result is T)) return QMFrameWork.Common.Serialization.JsonConvertHelper.GetDeserialize<T>(QMFrameWork.Common.Serialization.JsonConvertHelper.GetSerializes(result));
             return (T)result;
         }
 
