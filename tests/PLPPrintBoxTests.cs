@@ -318,5 +318,63 @@ namespace TELVENEX.Tests
                 Assert.False((bool)JObject.Parse(app.Ok(app.Get("/PrintCpack/AWMSTEST?jbarcode=" + code)))["result"]);
             }
         }
+
+        private static string SaveBill(AppClient app, string id, string no, params string[] materials)
+        {
+            JArray lines = new JArray(materials.Select(m => new JObject(new JProperty("MATERIALID", m), new JProperty("MATERIALNO", m), new JProperty("CONTENT", 2), new JProperty("MATCONTENT", 40))));
+            return app.Ok(app.Post("/PrintInOrderWayBill/Save", new Dictionary<string, string>() { { "INORDERWAYBILLID", id }, { "WAYBILLNO", no }, { "SENDSPLRNO", "S1" }, { "PREDICTDATE", "2026-12-14T08:30" }, { "MatNoList", lines.ToString() } }));
+        }
+
+        private static JObject Bills(AppClient app, string no)
+        {
+            return JObject.Parse(app.Ok(app.Post("/PrintInOrderWayBill/GetList", new Dictionary<string, string>() { { "WAYBILLNO", no }, { "page", "1" }, { "rows", "10" } }, true)));
+        }
+
+        [Fact]
+        public void InOrderWayBill_is_added_edited_printed_received_and_deleted()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string no = AppClient.Unique("W");
+                Assert.Contains("/PrintInOrderWayBill/GetList", app.Ok(app.Get("/PrintInOrderWayBill/InOrderWayBillList")));
+                Assert.Contains("\"ID\":\"1\"", app.Ok(app.Get("/PrintInOrderWayBill/IsPrint")));
+                Assert.Contains("WAYBILLNO", app.Ok(app.Get("/PrintInOrderWayBill/InOrderWayBillEdit")));
+                Assert.Contains("保存成功", SaveBill(app, "", no + "a", "M1", "M2"));
+                Assert.Contains("保存成功", SaveBill(app, "", no + "b", "M3"));
+                JArray rows = (JArray)Bills(app, no)["rows"];
+                Assert.Equal(2, rows.Count);
+                string a = (string)rows.Single(r => (string)r["WAYBILLNO"] == no + "a")["INORDERWAYBILLID"], b = (string)rows.Single(r => (string)r["WAYBILLNO"] == no + "b")["INORDERWAYBILLID"];
+                Assert.Contains("M2", app.Ok(app.Get("/PrintInOrderWayBill/InOrderWayBillEdit?INORDERWAYBILLID=" + a)));
+                Assert.Contains("保存成功", SaveBill(app, a, no + "a", "M2"));
+                Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM InOrderWayBillList WHERE INORDERWAYBILLID = @p0", a)));
+                string print = app.Ok(app.Get("/PrintInOrderWayBill/PrintList?ids=" + a + ":" + b));
+                string[] pages = print.Split(new[] { "class=\"print-page\"" }, StringSplitOptions.None);
+                Assert.Contains(no + "a", pages[1]);
+                Assert.DoesNotContain(no + "a", pages[2]);
+                Assert.Contains(no + "b", pages[2]);
+                Assert.Equal("1", (string)Bills(app, no + "a")["rows"][0]["PRINTSTATUS"]);
+                Assert.Equal("\"\"", app.Ok(app.Post("/PrintInOrderWayBill/InUpdate", new Dictionary<string, string>() { { "ids", a } })));
+                Assert.Equal("\"Error\"", app.Ok(app.Post("/PrintInOrderWayBill/InUpdate", new Dictionary<string, string>() { { "ids", a } })));
+                Assert.Contains("删除成功", app.Ok(app.Post("/PrintInOrderWayBill/Delete", new Dictionary<string, string>() { { "selectKey", a + ":" + b } })));
+                Assert.Equal(0, (int)Bills(app, no)["total"]);
+            }
+        }
+
+        [Fact]
+        public void InOrderWayBill_numbers_are_unique_among_live_waybills()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string no = AppClient.Unique("U");
+                SaveBill(app, "", no, "M1");
+                SaveBill(app, "", no + "x", "M1");
+                Assert.Contains("编号已存在", SaveBill(app, "", no, "M1"));
+                string other = (string)Bills(app, no + "x")["rows"][0]["INORDERWAYBILLID"];
+                Assert.Contains("编号已存在", SaveBill(app, other, no, "M1"));
+                app.Ok(app.Post("/PrintInOrderWayBill/Delete", new Dictionary<string, string>() { { "selectKey", (string)Bills(app, no)["rows"].Single(r => (string)r["WAYBILLNO"] == no)["INORDERWAYBILLID"] } }));
+                Assert.Contains("保存成功", SaveBill(app, other, no, "M1"));
+                Assert.Contains("print-page", app.Ok(app.Get("/PrintInOrderWayBill/PrintList")));
+            }
+        }
     }
 }

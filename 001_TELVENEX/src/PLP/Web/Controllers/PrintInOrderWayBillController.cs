@@ -170,7 +170,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 }
 
                 //返回客户端结果
-                return GetJsViewResult(string.Format("parent.List(1);parent.showTitle('{0}');parent.closeAppWindow1();", AppResource.SaveMessge));
+                return GetJsViewResult(string.Format("parent.List(1);parent.showTitle('{0}');parent.closeAppWindow1();", "保存成功"));
 
             }
             catch (Exception EX)
@@ -191,7 +191,7 @@ namespace TELVENEX.PLP.Web.Controllers
             try
             {
                 agent.InvokeServiceFunction<int>(BusService.DeleteInOrderWayBill.ToString(), new object[] { ids });
-                SetMessage(AppResource.DeleteMessage);
+                SetMessage("删除成功");
                 // After deleting, the list page is rendered directly with the delete message set.
                 return InOrderWayBillList();
             }
@@ -303,7 +303,7 @@ namespace TELVENEX.PLP.Web.Controllers
             //把样式代码加入打印代码中
             sbHtml.Append(printController.GetPrintTemplate(strFileNo, "css"));
             //打印内容
-            foreach (InOrderWayBill r in result.Result)
+            foreach (InOrderWayBill r in result.Result ?? new List<InOrderWayBill>())
             {
                 // The waybill number is turned into a Code 128 string before binding so the
                 // template can show the barcode.
@@ -332,9 +332,9 @@ namespace TELVENEX.PLP.Web.Controllers
                 string strTableFoot = string.Empty;
                 strTableFoot = printController.GetPrintTemplate(strFileNo, "table_foot");
                 sbHtml.Append(strTableFoot);
-                // sbHtml is never cleared, so each page's content holds the stylesheet and every
-                // waybill printed so far, not only the current one.
+                // Each page holds its own waybill; sbHtml is emptied after it is added.
                 model.AddContent(sbHtml.ToString());
+                sbHtml.Clear();
                 model.AddNewPage(); //追加一页，如果没有执行此方法，则认为只打印一页，多调一次打印一页
             }
             return printController.PrintHtml(model); //转入打印页面
