@@ -376,5 +376,28 @@ namespace TELVENEX.Tests
                 Assert.Contains("print-page", app.Ok(app.Get("/PrintInOrderWayBill/PrintList")));
             }
         }
+
+        [Fact]
+        public void RepCpackMat_lists_forms_by_request_day_or_key_shows_and_prints_their_lines()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string k = AppClient.Unique(""), form = "CF" + k, station = "st" + k, today = DateTime.Today.ToString("yyyy-MM-dd");
+                TestDb.Execute("INSERT INTO CpackMatInfo (CPREQUESTID, CPACKFORMID, MATERIALNO, MATCOUNT, CPACKPLACEID, REQUESTTIME) VALUES (@p0, @p2, 'MA', '3', @p3, @p4), (@p1, @p2, 'MB', '2', @p3, @p4), (@p5, @p6, 'MC', '1', @p3, '2020-01-01')",
+                    "a" + k, "b" + k, form, station, today, "c" + k, "old" + k);
+                Assert.Contains("/PrintRepCpackMat/GetList", app.Ok(app.Get("/PrintRepCpackMat/RepCpackMatList")));
+                Func<string[], JObject> list = f => { Dictionary<string, string> d = new Dictionary<string, string>() { { "page", "1" }, { "rows", "50" } }; for (int i = 0; i < f.Length; i += 2) d[f[i]] = f[i + 1]; return JObject.Parse(app.Ok(app.Post("/PrintRepCpackMat/GetList", d, true))); };
+                Assert.Equal(new[] { form, "old" + k }, list(new[] { "CPACKPLACEID", station })["rows"].Select(r => (string)r["CPACKFORMID"]));
+                Assert.Equal(new[] { form }, list(new[] { "CPACKPLACEID", station, "RECEIVEEDTIMEBEGIN", today, "RECEIVEEDTIMEEND", today })["rows"].Select(r => (string)r["CPACKFORMID"]));
+                Assert.Equal(0, (int)list(new[] { "RECEIVEEDTIMEEND", today })["total"]);
+                Assert.Contains("GetListShowDetail?CPACKFORMID=" + form, app.Ok(app.Get("/PrintRepCpackMat/ShowDetail?CPACKFORMID=" + form)));
+                Assert.Equal(new[] { "MA", "MB" }, JObject.Parse(app.Ok(app.Get("/PrintRepCpackMat/GetListShowDetail?CPACKFORMID=" + form)))["rows"].Select(r => (string)r["MATERIALNO"]));
+                string print = app.Ok(app.Get("/PrintRepCpackMat/AutoPrint?ids=" + form + ":old" + k));
+                Assert.Contains("清单顺序号：" + form, print);
+                Assert.Contains("<td>MB</td>", print);
+                Assert.Contains("清单顺序号：old" + k, print);
+                Assert.Contains("获取打印数据时出现异常", app.Ok(app.Get("/PrintRepCpackMat/AutoPrint?ids=nosuch" + k)));
+            }
+        }
     }
 }
