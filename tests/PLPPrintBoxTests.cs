@@ -399,5 +399,27 @@ namespace TELVENEX.Tests
                 Assert.Contains("获取打印数据时出现异常", app.Ok(app.Get("/PrintRepCpackMat/AutoPrint?ids=nosuch" + k)));
             }
         }
+
+        [Fact]
+        public void PrintStorageBin_lists_bins_by_stock_type_and_prints_labels_with_barcodes()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string k = AppClient.Unique("").Substring(0, 7), corp = "c" + k;
+                TestDb.Execute("INSERT INTO CargoType (CARGOTYPEID, CARGOTYPECODE, STOCKTYPE) VALUES (@p0, 'H', '1'), (@p1, 'D', '2')", "h" + k, "d" + k);
+                TestDb.Execute("INSERT INTO StorageBin (BINID, BINNO, CORPID, CARGOTYPEID) VALUES (@p0, @p1, @p4, @p6), (@p2, @p3, @p4, @p6), (@p5, @p7, @p4, @p8)", "a" + k, "A" + k, "b" + k, "B" + k, corp, "x" + k, "h" + k, "X" + k, "d" + k);
+                Assert.Contains("/PrintStorageBin/GetList", app.Ok(app.Get("/PrintStorageBin/StorageBinList")));
+                Func<string, JObject> list = type => JObject.Parse(app.Ok(app.Post("/PrintStorageBin/GetList", new Dictionary<string, string>() { { "CORPID", corp }, { "STOCKTYPE", type }, { "page", "1" }, { "rows", "10" } }, true)));
+                Assert.Equal(new[] { "A" + k, "B" + k }, list("")["rows"].Select(r => (string)r["BINNO"]));
+                Assert.Equal("X" + k, (string)list("2")["rows"].Single()["BINNO"]);
+                foreach (string type in new[] { "1", "2" })
+                {
+                    string print = app.Ok(app.Get("/PrintStorageBin/AutoPrint?type=" + type + "&ids=a" + k + ":b" + k));
+                    Assert.Contains("B" + k, print);
+                    Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(print, "print-barcode").Count);
+                }
+                Assert.Contains("获取打印数据时出现异常", app.Ok(app.Get("/PrintStorageBin/AutoPrint?type=1&ids=")));
+            }
+        }
     }
 }
