@@ -421,5 +421,41 @@ namespace TELVENEX.Tests
                 Assert.Contains("获取打印数据时出现异常", app.Ok(app.Get("/PrintStorageBin/AutoPrint?type=1&ids=")));
             }
         }
+
+        [Fact]
+        public void PrintStorageBinDZ_imports_the_template_sheet_and_prints_two_labels_a_page()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                Assert.Contains("importFile", app.Ok(app.Get("/PrintStorageBinDZ/StorageBinDZList")));
+                byte[] template = app.Post("/PrintStorageBinDZ/GetTemplate", new Dictionary<string, string>()).Content.ReadAsByteArrayAsync().Result;
+                NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook(new System.IO.MemoryStream(template));
+                NPOI.SS.UserModel.ISheet sheet = book.GetSheetAt(0);
+                Assert.Equal("零件号", sheet.GetRow(0).GetCell(0).StringCellValue);
+                for (int i = 1; i <= 3; i++)
+                {
+                    NPOI.SS.UserModel.IRow row = sheet.CreateRow(i);
+                    string[] v = { "M" + i, "零件" + i, "U" + i, "10", "W" + i, "EA", "1", "9", "自制", "DZ-" + i };
+                    for (int c = 0; c < v.Length; c++) row.CreateCell(c).SetCellValue(v[c]);
+                }
+                System.IO.MemoryStream ms = new System.IO.MemoryStream();
+                book.Write(ms);
+                System.Net.Http.MultipartFormDataContent upload = new System.Net.Http.MultipartFormDataContent();
+                upload.Add(new System.Net.Http.ByteArrayContent(ms.ToArray()), "file", "dz.xls");
+                string saved = app.Ok(app.Post("/PrintStorageBinDZ/UploadFile", upload, true));
+                string page = app.Ok(app.Post("/PrintStorageBinDZ/ImportExcel", new Dictionary<string, string>() { { "fileName", saved } }));
+                JArray rows = JArray.Parse(System.Text.RegularExpressions.Regex.Unescape(System.Text.RegularExpressions.Regex.Match(page, @"JSON\.parse\('(.*?)'\)").Groups[1].Value));
+                Assert.Equal(3, rows.Count);
+                Assert.Equal("零件2", (string)rows[1]["MATERIALNAME"]);
+                Assert.Equal("U2/10", (string)rows[1]["UTENSILNOANDCONTENT"]);
+                string print = app.Ok(app.Post("/PrintStorageBinDZ/AutoPrint", new Dictionary<string, string>() { { "content", rows.ToString() } }));
+                string[] pages = print.Split(new[] { "class=\"print-page\"" }, StringSplitOptions.None);
+                Assert.Equal(3, pages.Length);
+                Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(pages[1], "class=\"dz\"").Count);
+                Assert.Contains("DZ-3", pages[2]);
+                Assert.DoesNotContain("DZ-1CODE", print);
+                Assert.Contains("导入文件不存在", AppClient.Text(app.Post("/PrintStorageBinDZ/ImportExcel", new Dictionary<string, string>() { { "fileName", "nosuch.xls" } })));
+            }
+        }
     }
 }

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Text;
@@ -118,14 +119,14 @@ namespace TELVENEX.Common.Web.Controllers
         public string BingInfoToTemplate<T>(string templateHtml, T info) where T : new()
         {
             // Replaces "@PropertyName" with the value's ToString(), and null with an empty string.
-            // Placeholders are matched by plain substring, so if one property name is a prefix of
-            // another, the order from GetProperties decides the output. Values are not encoded
-            // here.
+            // Placeholders are matched by plain substring, longest property name first. Values are
+            // not encoded here.
             Type ot = null;
             try
             {
                 ot = typeof(T);
-                PropertyInfo[] properties = ot.GetProperties();
+                // Longer names first, so that "@BINNOCODE" is not taken for "@BINNO" followed by "CODE".
+                PropertyInfo[] properties = ot.GetProperties().OrderByDescending(p => p.Name.Length).ToArray();
                 foreach (PropertyInfo propertyInfo in properties)
                 {
                     string name = propertyInfo.Name;

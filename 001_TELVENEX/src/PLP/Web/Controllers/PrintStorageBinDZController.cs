@@ -229,8 +229,7 @@ namespace TELVENEX.PLP.Web.Controllers
                     // Seq is 1-based and numbers the spreadsheet rows in order.
                     backDr["Seq"] = seq;
                     backDr["MATERIALNO"] = dr["MATERIALNO"].ToString();
-                    // MATERIALNAME is filled from the MATERIALNO column.
-                    backDr["MATERIALNAME"] = dr["MATERIALNO"].ToString();
+                    backDr["MATERIALNAME"] = dr["MATERIALNAME"].ToString();
                     // Container number and content are joined as "number/content"; two empty cells
                     // give "/".
                     backDr["UTENSILNOANDCONTENT"] = dr["UTENSILNO"].ToString() + "/" + dr["CONTENT"].ToString();
