@@ -79,6 +79,7 @@ namespace TELVENEX.PLP.BLL.Basic
             { "sendsplr", new[] { "SendSplr", "SENDSPLRNO", "SENDSPLR" } },
             { "cpackplace", new[] { "CpackPlace", "CPACKPLACEID", "CPACKPLACENO" } },
             { "returnreason", new[] { "ReturnReason", "REASONID", "REASONDESC" } },
+            { "organ", new[] { "Organ", "ORGANID", "ORGANNAME" } },
         };
 
         /// <summary>The rows (columns ID, TEXT) of the master-data list of kind, in text order.</summary>

@@ -25,7 +25,7 @@ namespace TELVENEX.PLP.Web.Controllers
             return Content(comboboxResult.ToString());
         }
 
-        /// <summary>A master-data list (kind corp, factory, material, utensil, sendplace, sendsplr, cpackplace, returnreason).</summary>
+        /// <summary>A master-data list (kind corp, factory, material, utensil, sendplace, sendsplr, cpackplace, returnreason, organ).</summary>
         [HandleException]
         public ActionResult GetDictList(string kind)
         {
@@ -48,5 +48,6 @@ namespace TELVENEX.PLP.Web.Controllers
         public ActionResult GetSendPlaceComBoxDataSource() { return GetDictList("sendplace"); }
         public ActionResult GetSendSplrListComboxSource() { return GetDictList("sendsplr"); }
         public ActionResult GetCpackPlaceList2ComBoxDataSource() { return GetDictList("cpackplace"); }
+        public ActionResult GetOrganComboxDataSource() { return GetDictList("organ"); }
     }
 }
