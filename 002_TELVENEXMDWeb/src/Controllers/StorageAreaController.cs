@@ -45,9 +45,7 @@ namespace TELVENEX.MD.Web.Controllers
                     entity = serviceAgent.InvokeServiceFunction<StorageArea>(DictService.StorageArea_SelectById.ToString(), entity);
                     model = CopyToModel<StorageAreaModel, StorageArea>(entity);
                     cop.CORPID = model.CORPID;
-                    // The area entity itself is passed as the argument, not cop, so the CORPID set
-                    // on cop just above never reaches the service call.
-                    cop = serviceAgent.InvokeServiceFunction<Corp>(DictService.Corp_SelectById.ToString(), entity);
+                    cop = serviceAgent.InvokeServiceFunction<Corp>(DictService.Corp_SelectById.ToString(), cop);
                     // Corp names are filled in only when a corp is found; otherwise they stay
                     // empty.
                     if (cop != null)
@@ -128,7 +126,7 @@ namespace TELVENEX.MD.Web.Controllers
                 }
                 else
                 {
-                    this.SetMessage(AppResource.DeleteMessage);
+                    this.SetMessage(string.IsNullOrEmpty(res.Msg) ? AppResource.DeleteMessage : res.Msg);
                 }
                 // After deletion the list view is rendered again, carrying the message that was
                 // set.
@@ -201,9 +199,8 @@ namespace TELVENEX.MD.Web.Controllers
                 search = CopyToModel<StorageArea,StorageAreaModel>(model);
                 dt = service.InvokeServiceFunction<DataTable>(DictService.StorageArea_GetExcel.ToString(), search);
                 // Filtering applies only when selectKey is present and not empty; then only the
-                // chosen rows are exported, otherwise every row matching the search is. A missing
-                // field gives null, which still passes this check.
-                if (seleckey != "")
+                // chosen rows are exported, otherwise every row matching the search is.
+                if (!string.IsNullOrEmpty(seleckey))
                 {
                     // The whole search result is fetched first and narrowed in memory, so a
                     // selection can only pick rows that also match the current search.

@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using Newtonsoft.Json.Linq;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace TELVENEX.Tests
+{
+    /// <summary>MD web (8082): storage areas, bins, workstations and their parts, delivery places, request types, return reasons, carriers.</summary>
+    public class MDStorageTests
+    {
+        private const int MD = 8082;
+
+        private static Dictionary<string, string> F(params string[] kv)
+        {
+            Dictionary<string, string> d = new Dictionary<string, string>();
+            for (int i = 0; i + 1 < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        private static JArray Rows(AppClient app, string url, params string[] kv)
+        {
+            Dictionary<string, string> f = F(kv);
+            f["page"] = "1"; f["rows"] = "50";
+            return (JArray)JObject.Parse(app.Ok(app.Post(url, f, true)))["rows"];
+        }
+
+        /// <summary>A warehouse with one line, and a plant with two parts, made for one test.</summary>
+        private static string Corp(string code)
+        {
+            TestDb.Execute("INSERT INTO Corp (CORPID, CORPCODE, CORPNAME, FLGDEL) VALUES (@p0, @p0, @p1, '0')", code, "仓库" + code);
+            TestDb.Execute("INSERT INTO Line (LINEID, LINENO, LINENAME, CORPID, CORPCODE, FLGDEL) VALUES (@p0, @p1, @p1, @p2, @p2, '0')", (code + "-line-000000000000000000000000000000").Substring(0, 36), code + "L", code);
+            return code;
+        }
+
+        private static string Line(string corp) { return (corp + "-line-000000000000000000000000000000").Substring(0, 36); }
+
+        private static void Plant(string werks)
+        {
+            TestDb.Execute("INSERT INTO Factory (WerksId, WerksNo, WerksName, FlgDel) VALUES (@p0, @p0, @p0, '0')", werks);
+            TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, MATERIALNAME, WERKSID, WERKSNO, FLGDEL) VALUES (@p0, @p0, '零件', @p1, @p1, '0'), (@p2, @p2, '零件', @p1, @p1, '0')", werks + "M1", werks, werks + "M2");
+        }
+
+        /// <summary>Uploads a sheet (header row = captions) and posts it to the import action; the answer page.</summary>
+        private static string Import(AppClient app, string controller, string[] header, params string[][] rows)
+        {
+            HSSFWorkbook book = new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet("s");
+            for (int r = 0; r <= rows.Length; r++)
+            {
+                IRow row = sheet.CreateRow(r);
+                string[] cells = r == 0 ? header : rows[r - 1];
+                for (int c = 0; c < cells.Length; c++) row.CreateCell(c).SetCellValue(cells[c]);
+            }
+            MemoryStream ms = new MemoryStream();
+            book.Write(ms);
+            MultipartFormDataContent upload = new MultipartFormDataContent();
+            upload.Add(new ByteArrayContent(ms.ToArray()), "file", "in.xls");
+            string saved = app.Ok(app.Post("/" + controller + "/UploadFile", upload, true));
+            return app.Ok(app.Post("/" + controller + "/ImportExcel", F("fileName", saved)));
+        }
+
+        private static ISheet Export(AppClient app, string url, params string[] kv)
+        {
+            HttpResponseMessage res = app.Post(url, F(kv));
+            Assert.Equal(HttpStatusCode.OK, res.StatusCode);
+            return new HSSFWorkbook(new MemoryStream(res.Content.ReadAsByteArrayAsync().Result)).GetSheetAt(0);
+        }
+
+        // ---------------------------------------------------------------- StorageArea
+
+        private static string SaveArea(AppClient app, string id, string code, string corp)
+        {
+            return app.Ok(app.Post("/StorageArea/SingleTableSave", F("AREAID", id, "AREACODE", code, "AREANAME", "区" + code, "CARGOTYPE", "1", "CORPID", corp)));
+        }
+
+        [Fact]
+        public void StorageArea_jobs_from_list_to_import()
+        {
+            using (AppClient app = new AppClient(MD))
+            {
+                string corp = Corp(AppClient.Unique("C6a")), code = AppClient.Unique("A").Substring(0, 8);
+                Assert.Contains("/StorageArea/GetList", app.Ok(app.Get("/StorageArea/StorageAreaList")));
+                Assert.Contains("parent.List(1)", SaveArea(app, "", code + "1", corp));
+                Assert.Contains("parent.List(1)", SaveArea(app, "", code + "2", corp));
+                Assert.Contains("区域编号已存在", SaveArea(app, "", code + "1", corp));
+                JArray rows = Rows(app, "/StorageArea/GetList", "AREACODE", code);
+                Assert.Equal(2, rows.Count);
+                string id1 = (string)rows.First(r => (string)r["AREACODE"] == code + "1")["AREAID"], id2 = (string)rows.First(r => (string)r["AREACODE"] == code + "2")["AREAID"];
+                Assert.Contains("仓库" + corp, app.Ok(app.Get("/StorageArea/StorageAreaEdit?AREAID=" + id1)));
+                Assert.Contains("区域编号已存在", SaveArea(app, id1, code + "2", corp));
+
+                ISheet sheet = Export(app, "/StorageArea/ExportExcel", "AREACODE", code, "selectKey", id2);
+                Assert.Equal(1, sheet.LastRowNum);
+                Assert.Equal(code + "2", sheet.GetRow(1).GetCell(0).StringCellValue);
+                Assert.Equal(2, Export(app, "/StorageArea/ExportExcel", "AREACODE", code).LastRowNum);
+
+                string[] head = { "区域编号", "区域名称", "存储类型", "仓库", "备注" };
+                string bad = Import(app, "StorageArea", head, new[] { code + "3", "新", "1", corp, "" }, new[] { code + "4", "新", "1", "NOSUCHCORP", "" });
+                Assert.Contains("仓库不存在", bad);
+                Assert.Empty(Rows(app, "/StorageArea/GetList", "AREACODE", code + "3"));
+                Assert.Contains("新增1条，更新1条", Import(app, "StorageArea", head, new[] { code + "3", "新", "1", corp, "" }, new[] { code + "1", "改", "2", corp, "" }));
+                Assert.Equal("改", (string)Rows(app, "/StorageArea/GetList", "AREACODE", code + "1")[0]["AREANAME"]);
+
+                TestDb.Execute("INSERT INTO StorageBin (BINID, BINNO, AREAID) VALUES (@p0, 'X', @p1)", code + "b", id2);
+                Assert.Contains("不能删除", app.Ok(app.Post("/StorageArea/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
+                Assert.Equal(3, Rows(app, "/StorageArea/GetList", "AREACODE", code).Count);
+                TestDb.Execute("DELETE FROM StorageBin WHERE BINID = @p0", code + "b");
+                Assert.Contains("已删除2条", app.Ok(app.Post("/StorageArea/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
+                Assert.Single(Rows(app, "/StorageArea/GetList", "AREACODE", code));
+                Assert.Equal(HttpStatusCode.OK, app.Post("/StorageArea/GetTemplate", F()).StatusCode);
+            }
+        }
+    }
+}
