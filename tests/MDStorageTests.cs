@@ -39,10 +39,13 @@ namespace TELVENEX.Tests
 
         private static string Line(string corp) { return (corp + "-line-000000000000000000000000000000").Substring(0, 36); }
 
-        private static void Plant(string werks)
+        /// <summary>A plant (id werks, number = its last 4 characters) with parts werks+"M1" and werks+"M2".</summary>
+        private static string Plant(string werks)
         {
-            TestDb.Execute("INSERT INTO Factory (WerksId, WerksNo, WerksName, FlgDel) VALUES (@p0, @p0, @p0, '0')", werks);
-            TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, MATERIALNAME, WERKSID, WERKSNO, FLGDEL) VALUES (@p0, @p0, '零件', @p1, @p1, '0'), (@p2, @p2, '零件', @p1, @p1, '0')", werks + "M1", werks, werks + "M2");
+            string no = werks.Substring(werks.Length - 4).ToUpper();
+            TestDb.Execute("INSERT INTO Factory (WerksId, WerksNo, WerksName, FlgDel) VALUES (@p0, @p1, @p0, '0')", werks, no);
+            TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, MATERIALNAME, WERKSID, WERKSNO, FLGDEL) VALUES (@p0, @p0, '零件', @p1, @p3, '0'), (@p2, @p2, '零件', @p1, @p3, '0')", werks + "M1", werks, werks + "M2", no);
+            return no;
         }
 
         /// <summary>Uploads a sheet (header row = captions) and posts it to the import action; the answer page.</summary>
@@ -113,6 +116,70 @@ namespace TELVENEX.Tests
                 Assert.Contains("已删除2条", app.Ok(app.Post("/StorageArea/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
                 Assert.Single(Rows(app, "/StorageArea/GetList", "AREACODE", code));
                 Assert.Equal(HttpStatusCode.OK, app.Post("/StorageArea/GetTemplate", F()).StatusCode);
+            }
+        }
+
+        // ---------------------------------------------------------------- StorageBin
+
+        private static string SaveBin(AppClient app, string id, string no, string corp, string line, string mats, params string[] more)
+        {
+            Dictionary<string, string> f = F("BINID", id, "BINNO", no, "BINNAME", "库位" + no, "HiddeType", "", "CORPID", corp, "LINEID", line, "HiddeLineId", line, "MatNoList", mats, "CREATEDATE", "2026-01-02 03:04:05");
+            for (int i = 0; i + 1 < more.Length; i += 2) f[more[i]] = more[i + 1];
+            return app.Ok(app.Post("/StorageBin/SingleTableSave", f));
+        }
+
+        [Fact]
+        public void StorageBin_jobs_save_check_lock_sync_and_import()
+        {
+            using (AppClient app = new AppClient(MD))
+            {
+                string corp = Corp(AppClient.Unique("C6b")), line = Line(corp), werks = AppClient.Unique("W6"), werksNo = Plant(werks);
+                string no = AppClient.Unique("B").Substring(0, 8), m1 = "[{\"MATERIALID\":\"" + werks + "M1\"}]";
+                Assert.Contains("/StorageBin/GetList", app.Ok(app.Get("/StorageBin/StorageBinList")));
+                Assert.Contains("editForm", app.Ok(app.Get("/StorageBin/StorageBinEdit")));
+                Assert.Contains(werks + "M2", app.Ok(app.Get("/Dict/GetMaterialByIdComBoxDataSource?werksID=" + werks)));
+                Assert.Contains("cropId=" + corp, app.Ok(app.Get("/StorageBin/UpdateDivLine?CORPID=" + corp + "&LINENO=")));
+                Assert.Contains("线路不能为空", SaveBin(app, "", no + "1", corp, "", "[]", "HiddeLineId", ""));
+                Assert.Contains("parent.List(1)", SaveBin(app, "", no + "1", corp, line, m1, "INSTORAGELOCK", "true"));
+                Assert.Contains("parent.List(1)", SaveBin(app, "", no + "2", corp, line, "[]"));
+                Assert.Contains("存在相同数据", SaveBin(app, "", no + "1", corp, line, "[]"));
+                JArray rows = Rows(app, "/StorageBin/GetList", "BINNO", no);
+                Assert.Equal(2, rows.Count);
+                JObject b1 = (JObject)rows.First(r => (string)r["BINNO"] == no + "1");
+                string id1 = (string)b1["BINID"], id2 = (string)rows.First(r => (string)r["BINNO"] == no + "2")["BINID"];
+                Assert.Equal("1", (string)b1["INSTORAGELOCK"]);
+                Assert.Equal(corp + "L", (string)b1["LINENO"]);
+                Assert.Contains(werks + "M1", app.Ok(app.Get("/StorageBin/StorageBinEdit?BINID=" + id1 + ",,,,")));
+
+                // the part is on bin 1 of the line: adding it to bin 2 is refused; stock in bin 1 blocks its removal, a cargo-type change and the delete
+                Assert.Equal("\"\"", app.Ok(app.Post("/StorageBin/CheckMaterial", F("MATERIALID", werks + "M1", "LINEID", line, "BINNO", no + "2"))));
+                Assert.Equal("\"OK\"", app.Ok(app.Post("/StorageBin/CheckMaterial", F("MATERIALID", werks + "M2", "LINEID", line, "BINNO", no + "2"))));
+                TestDb.Execute("INSERT INTO Stock (STOCKINFOID, MATERIALID, BINID) VALUES (@p0, @p1, @p2)", no, werks + "M1", id1);
+                Assert.Equal("\"\"", app.Ok(app.Post("/StorageBin/CheckdDeleteMaterial", F("MATERIALID", werks + "M1", "BINID", id1))));
+                string ct = (string)TestDb.Scalar("SELECT CARGOTYPEID FROM CargoType LIMIT 1");
+                if (ct != null) Assert.Contains("不能修改存储类型", SaveBin(app, id1, no + "1", corp, line, m1, "CARGOTYPEID", ct));
+                Assert.Contains("不能删除", app.Ok(app.Post("/StorageBin/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
+                TestDb.Execute("DELETE FROM Stock WHERE STOCKINFOID = @p0", no);
+                Assert.Contains("parent.List(1)", SaveBin(app, id1, no + "1", corp, line, "[{\"MATERIALID\":\"" + werks + "M2\"}]", "BINNAME", "改"));
+                Assert.Equal(werks + "M2", (string)TestDb.Scalar("SELECT MATERIALNO FROM MaterialStorageBin WHERE BINID = @p0", id1));
+
+                Assert.Contains("checked", app.Ok(app.Get("/StorageBin/ToLock?ids=" + id1 + ":" + id2)));
+                app.Ok(app.Post("/StorageBin/Lock", F("BinIds", id1 + ":" + id2, "OUTSTORAGELOCK", "true")));
+                Assert.All(Rows(app, "/StorageBin/GetList", "BINNO", no), r => Assert.Equal("01", (string)r["INSTORAGELOCK"] + (string)r["OUTSTORAGELOCK"]));
+
+                TestDb.Execute("INSERT INTO SAP_STORAGELOCK (KIND, KEYNO) VALUES ('BIN', @p0)", corp + "/" + no + "2");
+                Assert.Contains("成功1条，失败1条", app.Ok(app.Post("/StorageBin/SapSyn", F("selectKey", id1 + ":" + id2))));
+                Assert.Contains("\"BINNAME\":\"改\"", (string)TestDb.Scalar("SELECT DATA FROM SAP_STORAGEPOST WHERE KIND = 'BIN' AND KEYNO = @p0", corp + "/" + no + "1"));
+
+                Assert.Equal(1, Export(app, "/StorageBin/ExportExcel", "BINNO", no, "selectKey", id2).LastRowNum);
+                string[] head = { "库位", "库位名称", "仓库", "路线", "区域", "工厂", "货位类型", "入库锁", "出库锁" };
+                Assert.Contains("路线不存在", Import(app, "StorageBin", head, new[] { no + "3", "n", corp, "NOLINE", "", "", "", "", "" }));
+                Assert.Contains("新增1条，更新1条", Import(app, "StorageBin", head, new[] { no + "3", "n", corp, corp + "L", "", werksNo, "", "1", "" }, new[] { no + "2", "导入", corp, corp + "L", "", "", "", "", "" }));
+                Assert.Equal("导入", (string)Rows(app, "/StorageBin/GetList", "BINNO", no + "2")[0]["BINNAME"]);
+                Assert.Contains("id=\"grid\"", app.Ok(app.Post("/StorageBin/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
+                Assert.Equal(0L, System.Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM MaterialStorageBin WHERE BINID = @p0", id1)));
+                Assert.Single(Rows(app, "/StorageBin/GetList", "BINNO", no));
+                Assert.Equal(HttpStatusCode.OK, app.Post("/StorageBin/GetTemplate", F()).StatusCode);
             }
         }
     }

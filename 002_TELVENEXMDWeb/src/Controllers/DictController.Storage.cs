@@ -49,6 +49,29 @@ namespace TELVENEX.MD.Web.Controllers
         [HandleException]
         public ActionResult GetWarehouseComboxSource() { return Combo(Corps(true)); }
 
+        private ActionResult Rows(string function, string id, string text, params object[] args)
+        {
+            List<string[]> list = new List<string[]>();
+            foreach (System.Data.DataRow r in GetServiceAgent().InvokeServiceFunction<System.Data.DataTable>(function, args).Rows)
+                list.Add(new[] { System.Convert.ToString(r[id]), System.Convert.ToString(r[text]) });
+            return Combo(list);
+        }
+
+        /// <summary>The lines of a warehouse (all lines when none is given).</summary>
+        [HandleException]
+        public ActionResult GetLineComBoxDataSource(string cropId) { return Rows("StorageDict_GetLineList", "LINEID", "LINENO", cropId ?? ""); }
+
+        /// <summary>The parts of a plant (all parts when none is given).</summary>
+        [HandleException]
+        public ActionResult GetMaterialByIdComBoxDataSource(string werksID) { return Rows("StorageDict_GetMaterialList", "MATERIALID", "MATERIALNO", werksID ?? ""); }
+
+        /// <summary>The storage areas of a warehouse.</summary>
+        [HandleException]
+        public ActionResult GetAreaComBoxDataSource(string corpId) { return Rows("StorageDict_GetAreaList", "AREAID", "AREACODE", corpId ?? ""); }
+
+        [HandleException]
+        public ActionResult GetCargoTypeComBoxDataSource() { return Rows("StorageDict_GetCargoTypeList", "CARGOTYPEID", "CARGOTYPECODE"); }
+
         [HandleException]
         public ActionResult GetFactoryComBoxDataSource()
         {

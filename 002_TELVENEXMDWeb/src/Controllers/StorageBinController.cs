@@ -126,7 +126,7 @@ namespace TELVENEX.MD.Web.Controllers
                 storageBin = CopyToModel<StorageBin, StorageBinModel>(saveModel);
                 storageBin.MaterialStorageBin = JsonConvertHelper.GetDeserialize<List<MaterialStorageBin>>(saveModel.MatNoList);
 
-                isExit = agent.InvokeServiceFunction<StorageBin>(DictService.ValidateBin.ToString(),saveModel );
+                isExit = agent.InvokeServiceFunction<StorageBin>(DictService.ValidateBin.ToString(),storageBin );
                 if (saveModel.INSTORAGELOCK)
                 {
                     storageBin.INSTORAGELOCK = "1";
@@ -150,7 +150,7 @@ namespace TELVENEX.MD.Web.Controllers
                 }
                 else
                 {
-                    storageBin.LINEID = storageBin.LINEID.Substring(0, 36);
+                    storageBin.LINEID = storageBin.LINEID.Substring(0, Math.Min(36, storageBin.LINEID.Length));
                 }
                 if (string.IsNullOrEmpty(storageBin.BINID))
                 {
@@ -160,7 +160,7 @@ namespace TELVENEX.MD.Web.Controllers
                         {
                             if ((string.IsNullOrEmpty(storageBin.BINID)
                                 || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"])
-                                && storageBin.LINEID.Substring(0, 36) != (Request.Params["HiddeLineId"]))) && isExit.FLGDEL == "0")
+                                && storageBin.LINEID != (Request.Params["HiddeLineId"]))) && isExit.FLGDEL == "0")
                             {
                                 SetMessage("存在相同数据！");
                                 return View("StorageBinEdit", saveModel);
@@ -199,7 +199,7 @@ namespace TELVENEX.MD.Web.Controllers
                             storageBin.CARGOTYPEID = "";
                         }
                         int isResult = 0;
-                        agent.InvokeServiceFunction<int>(DictService.BinstockCount.ToString(), storageBin.BINID, storageBin.CARGOTYPEID);
+                        isResult = agent.InvokeServiceFunction<int>(DictService.BinstockCount.ToString(), storageBin.BINID, storageBin.CARGOTYPEID);
                         if (isResult > 0)
                         {
                             SetMessage("此库位有库存，不能修改存储类型！");
@@ -244,7 +244,7 @@ namespace TELVENEX.MD.Web.Controllers
             try
             {
                 int result = 0;
-                agent.InvokeServiceFunction<int>(DictService.DelBin.ToString(), keys);
+                result = agent.InvokeServiceFunction<int>(DictService.DelBin.ToString(), keys);
                 if (result < 0)
                 {
                     SetMessage("库存中此库位正在使用，不能删除");
@@ -324,7 +324,7 @@ namespace TELVENEX.MD.Web.Controllers
                 storageBin = CopyToModel<StorageBin, StorageBinModel>(model);
                 datatable = agent.InvokeServiceFunction<DataTable>(DictService.ExportStorageBin.ToString(), storageBin);
 
-                if (keys != "") //选中Dt
+                if (!string.IsNullOrEmpty(keys)) //选中Dt
                 {
                     DataView dv = new DataView(datatable);
                     string strWhere = "";
@@ -390,7 +390,7 @@ namespace TELVENEX.MD.Web.Controllers
                     }
                     ImportMessageModel messageModel = new ImportMessageModel();
                     messageModel.InfoName = "StorageBin";
-                    messageModel.ReturnUrl = "/StorageArea/StorageAreaList?callBack=true";
+                    messageModel.ReturnUrl = "/StorageBin/StorageBinList?callBack=true";
                     messageModel.Message = result.Result;
                     messageModel.ErrorDt = dt;
 
@@ -478,7 +478,7 @@ namespace TELVENEX.MD.Web.Controllers
             StorageBin storage = new StorageBin();
             ServiceAgent agent = GetServiceAgent();
             storage.MATERIALID = MATERIALID;
-            storage.LINEID = LINEID.Substring(0, 36);
+            storage.LINEID = LINEID;
             storage.BINNO = BINNO;
             jResult = agent.InvokeServiceFunction<int>(DictService.ValidateBinLine.ToString(), storage );
             if (jResult == 1)

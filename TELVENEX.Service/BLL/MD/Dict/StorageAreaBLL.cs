@@ -164,5 +164,25 @@ namespace TELVENEX.MD.BLL.Dict
         {
             return EntityStore<Factory>.ToList(DataFactory.Query("SELECT * FROM Factory WHERE COALESCE(FlgDel, '0') <> '1' ORDER BY WerksNo"));
         }
+    
+        public DataTable StorageDict_GetLineList(string corpId)
+        {
+            return DataFactory.Query("SELECT LINEID, LINENO FROM Line WHERE (CORPID = @p0 OR @p0 = '') AND COALESCE(FLGDEL, '0') <> '1' ORDER BY LINENO", corpId);
+        }
+
+        public DataTable StorageDict_GetMaterialList(string werksId)
+        {
+            return DataFactory.Query("SELECT MATERIALID, MATERIALNO FROM Material WHERE (WERKSID = @p0 OR @p0 = '') AND COALESCE(FLGDEL, '0') <> '1' ORDER BY MATERIALNO", werksId);
+        }
+
+        public DataTable StorageDict_GetAreaList(string corpId)
+        {
+            return DataFactory.Query("SELECT AREAID, AREACODE FROM StorageArea WHERE CORPID = @p0 ORDER BY AREACODE", corpId);
+        }
+
+        public DataTable StorageDict_GetCargoTypeList()
+        {
+            return DataFactory.Query("SELECT CARGOTYPEID, CARGOTYPECODE FROM CargoType WHERE COALESCE(FLGDEL, '0') <> '1' ORDER BY CARGOTYPECODE");
+        }
     }
 }
