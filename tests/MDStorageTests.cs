@@ -182,5 +182,42 @@ namespace TELVENEX.Tests
                 Assert.Equal(HttpStatusCode.OK, app.Post("/StorageBin/GetTemplate", F()).StatusCode);
             }
         }
+
+        // ---------------------------------------------------------------- MatstorageBinstation
+
+        /// <summary>A cargo type with this code.</summary>
+        private static string CargoType(string code)
+        {
+            TestDb.Execute("INSERT INTO CargoType (CARGOTYPEID, CARGOTYPECODE, CARGOTYPE, FLGDEL) VALUES (@p0, @p0, '1', '0')", code);
+            return code;
+        }
+
+        [Fact]
+        public void MatstorageBinstation_jobs_replace_export_and_import_cargo_types()
+        {
+            using (AppClient app = new AppClient(MD))
+            {
+                string corp = Corp(AppClient.Unique("C6m")), ws = AppClient.Unique("S").Substring(0, 5), mw = ws + "-mw", ct1 = CargoType(AppClient.Unique("T6")), ct2 = CargoType(AppClient.Unique("T6"));
+                TestDb.Execute("INSERT INTO WorkStation (WORKSTATID, WORKSTATIONNO, CORPID, CORPCODE, LINEID, LINENO, FLGDEL) VALUES (@p0, @p0, @p1, @p1, @p2, @p3, '0')", ws, corp, Line(corp), corp + "L");
+                TestDb.Execute("INSERT INTO MaterialWorkStation (MWID, WORKSTATID, MATERIALID, MATERIALNO, WERKSNO) VALUES (@p0, @p1, @p0, @p0, '')", mw, ws);
+                Assert.Contains("/MatStorageBinStation/GetList", app.Ok(app.Get("/MatstorageBinstation/MatstorageBinstationList")));
+                Assert.Equal(mw, (string)Rows(app, "/MatStorageBinStation/GetList", "WORKSTATIONNO", ws).Single()["WORKSTATID"]);
+                Assert.Contains(corp + "L", app.Ok(app.Get("/MatstorageBinstation/MatstorageBinstationEdit?WORKSTATID=" + mw)));
+                Assert.Equal(HttpStatusCode.InternalServerError, app.Get("/MatstorageBinstation/MatstorageBinstationEdit?WORKSTATID=nosuch").StatusCode);
+                string two = "[{\"CARGOTYPEID\":\"" + ct1 + "\",\"CARGOTYPELEVEL\":\"1\",\"LAYEROFHIGH\":2},{\"CARGOTYPEID\":\"" + ct2 + "\",\"CARGOTYPELEVEL\":\"2\",\"LAYEROFHIGH\":3}]";
+                Assert.Contains("parent.List(1)", app.Ok(app.Post("/MatstorageBinstation/SingleTableSave", F("MWID", mw, "MatNoList", two))));
+                Assert.Equal(2, Rows(app, "/MatStorageBinStation/GetList", "WORKSTATIONNO", ws).Count);
+                Assert.Contains("数据保存失败", app.Ok(app.Post("/MatstorageBinstation/SingleTableSave", F("MWID", "nosuch", "MatNoList", "[]"))));
+                Assert.Equal(HttpStatusCode.InternalServerError, app.Post("/MatstorageBinstation/SingleTableSave", F("MWID", mw, "MatNoList", two.Replace(ct2, ct1))).StatusCode);
+                Assert.Equal(2, Export(app, "/MatstorageBinstation/ExportExcel", "selectKey", mw).LastRowNum);
+
+                string[] head = { "工位", "仓库", "路线", "零件号", "工厂", "货位类型", "优先级", "库位能力" };
+                Assert.Contains("工位零件关系不存在", Import(app, "MatstorageBinstation", head, new[] { ws, corp, "NOLINE", mw, "", ct1, "1", "5" }));
+                Assert.Contains("新增0条，更新1条", Import(app, "MatstorageBinstation", head, new[] { ws, corp, corp + "L", mw, "", ct1, "9", "5" }));
+                JArray rows = Rows(app, "/MatStorageBinStation/GetList", "WORKSTATIONNO", ws, "CARGOTYPECODE", ct1);
+                Assert.Equal(5, (int)rows.Single()["LAYEROFHIGH"]);
+                Assert.Equal(HttpStatusCode.OK, app.Post("/MatstorageBinstation/GetTemplate", F()).StatusCode);
+            }
+        }
     }
 }
