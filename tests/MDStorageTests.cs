@@ -219,5 +219,65 @@ namespace TELVENEX.Tests
                 Assert.Equal(HttpStatusCode.OK, app.Post("/MatstorageBinstation/GetTemplate", F()).StatusCode);
             }
         }
+
+        // ---------------------------------------------------------------- WorkStation
+
+        private static string SaveWs(AppClient app, string action, string id, string no, string corp, string mats, params string[] more)
+        {
+            Dictionary<string, string> f = F("WORKSTATID", id, "WORKSTATIONNO", no, "CORPID", corp, "LINEID", Line(corp), "HiddeLineId", Line(corp), "MatNoList", mats, "CREATEDATE", "2026-01-02 03:04:05");
+            for (int i = 0; i + 1 < more.Length; i += 2) f[more[i]] = more[i + 1];
+            return app.Ok(app.Post("/WorkStation/" + action, f));
+        }
+
+        [Fact]
+        public void WorkStation_jobs_parts_pad_delete_sync_and_import()
+        {
+            using (AppClient app = new AppClient(MD))
+            {
+                string corp = Corp(AppClient.Unique("C6w")), werks = AppClient.Unique("W6"), werksNo = Plant(werks), no = AppClient.Unique("").Substring(0, 4);
+                string part1 = "[{\"MATERIALID\":\"" + werks + "M1\",\"CONSUMETIME\":5,\"SXWZ\":\"A1\",\"BATSTATUS\":\"是\"}]";
+                Assert.Contains("/WorkStation/GetList", app.Ok(app.Get("/WorkStation/WorkStationList")));
+                Assert.Contains("/WorkStation/PADTableSave", app.Ok(app.Get("/WorkStation/WorkStationPADEdit")));
+                Assert.Contains("cropId=" + corp, app.Ok(app.Get("/WorkStation/UpdateDivLine?CORPID=" + corp + "&LINENO=")));
+                Assert.Contains("线路不能为空", SaveWs(app, "SingleTableSave", "", no + "1", corp, "[]", "LINEID", "", "HiddeLineId", ""));
+                Assert.Contains("保存成功", SaveWs(app, "SingleTableSave", "", no + "1", corp, part1));
+                Assert.Contains("保存成功", SaveWs(app, "PADTableSave", "", no + "2", corp, "[]"));
+                string dup = SaveWs(app, "PADTableSave", "", no + "2", corp, "[]");
+                Assert.Contains("存在相同数据", dup);
+                Assert.Contains("PADTableSave", dup);
+                JArray rows = Rows(app, "/WorkStation/GetList", "WORKSTATIONNO", no, "CORPCODE", corp);
+                Assert.Equal(2, rows.Count);
+                string id1 = (string)rows.First(r => (string)r["WORKSTATIONNO"] == no + "1")["WORKSTATID"], id2 = (string)rows.First(r => (string)r["WORKSTATIONNO"] == no + "2")["WORKSTATID"];
+                string mw = (string)TestDb.Scalar("SELECT MWID FROM MaterialWorkStation WHERE WORKSTATID = @p0", id1);
+                Assert.Contains(werks + "M1", app.Ok(app.Get("/WorkStation/WorkStationEdit?WORKSTATID=" + id1 + ",,,,")));
+
+                // a part with cargo types kept cannot be removed; an area without bins is refused
+                TestDb.Execute("INSERT INTO MatStorageBinStation (MSID, MWID) VALUES (@p0, @p1)", mw.Substring(0, 30) + "ms", mw);
+                Assert.Equal("\"1\"", app.Ok(app.Post("/WorkStation/DivGrid", F("MWID", mw))));
+                TestDb.Execute("DELETE FROM MatStorageBinStation WHERE MWID = @p0", mw);
+                Assert.Equal("\"\"", app.Ok(app.Post("/WorkStation/DivGrid", F("MWID", mw))));
+                Assert.Equal("\"\"", app.Ok(app.Post("/WorkStation/CheckdArea", F("AREAID", "noarea"))));
+                Assert.Contains("保存成功", SaveWs(app, "PADTableSave", id1, no + "1", corp, "[{\"MATERIALID\":\"" + werks + "M2\",\"BATSTATUS\":\"否\"}]", "hidDeletes", mw));
+                Assert.Equal(werks + "M2", (string)TestDb.Scalar("SELECT GROUP_CONCAT(MATERIALNO) FROM MaterialWorkStation WHERE WORKSTATID = @p0", id1));
+
+                TestDb.Execute("INSERT INTO SAP_STORAGELOCK (KIND, KEYNO) VALUES ('WORKSTATION', @p0)", corp + "/" + corp + "L/" + no + "2");
+                Assert.Contains("成功1条，失败1条", app.Ok(app.Post("/WorkStation/SapSyn", F("selectKey", id1 + ":" + id2))));
+                Assert.Contains("SAP同步失败", SaveWs(app, "SingleTableSave", id2, no + "2", corp, "[]"));
+                Assert.Contains("SAP同步失败", app.Ok(app.Post("/WorkStation/SingleTableDelete", F("selectKey", id2))));
+                TestDb.Execute("DELETE FROM SAP_STORAGELOCK WHERE KEYNO = @p0", corp + "/" + corp + "L/" + no + "2");
+                TestDb.Execute("INSERT INTO Stock (STOCKINFOID, WORKSTATIONID) VALUES (@p0, @p1)", no + id1.Substring(0, 20), id1);
+                Assert.Contains("该工位被库存使用", app.Ok(app.Post("/WorkStation/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
+                TestDb.Execute("DELETE FROM Stock WHERE WORKSTATIONID = @p0", id1);
+
+                Assert.Equal(1, Export(app, "/WorkStation/ExportExcel", "WORKSTATIONNO", no, "selectKey", id2).LastRowNum);
+                string[] head = { "工位", "仓库", "路线", "工位顺序", "工厂", "零件号", "区域", "消耗时间", "上线位置", "批次管理" };
+                Assert.Contains("零件不存在", Import(app, "WorkStation", head, new[] { no + "3", corp, corp + "L", "1", "", "NOPART", "", "", "", "" }));
+                Assert.Contains("新增1条，更新1条", Import(app, "WorkStation", head, new[] { no + "3", corp, corp + "L", "3", werksNo, werks + "M1", "", "4", "", "1" }, new[] { no + "1", corp, corp + "L", "9", "", werks + "M1", "", "", "", "" }));
+                Assert.Equal(2L, System.Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM MaterialWorkStation WHERE WORKSTATID = @p0", id1)));
+                Assert.Contains("删除成功", app.Ok(app.Post("/WorkStation/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
+                Assert.Single(Rows(app, "/WorkStation/GetList", "WORKSTATIONNO", no, "CORPCODE", corp));
+                Assert.Equal(HttpStatusCode.OK, app.Post("/WorkStation/GetTemplate", F()).StatusCode);
+            }
+        }
     }
 }

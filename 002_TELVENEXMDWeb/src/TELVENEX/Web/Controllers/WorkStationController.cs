@@ -116,7 +116,7 @@ namespace TELVENEX.Web.Controllers
                 workdata = CopyToModel<WorkStation, WorkStationModel>(saveModel);
                 workdata.MaterialWorkStation = JsonConvertHelper.GetDeserialize<List<MaterialWorkStation>>(saveModel.MatNoList);
 
-                check = service.InvokeServiceFunction<WorkStation>("WorkStationManageBLL_CheckSame", saveModel);
+                check = service.InvokeServiceFunction<WorkStation>("WorkStationManageBLL_CheckSame", workdata);
 
                 foreach (var item in workdata.MaterialWorkStation)
                 {
@@ -128,7 +128,7 @@ namespace TELVENEX.Web.Controllers
                 {
                     if (check != null)
                     {
-                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, 36) != Request.Params["HiddeLineId"]))
+                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length)) != Request.Params["HiddeLineId"]))
                         {
                             if (check.FLGDEL == "0")
                             {
@@ -137,14 +137,15 @@ namespace TELVENEX.Web.Controllers
                             }
                         }
                     }
-                    workdata.LINEID = workdata.LINEID.Substring(0, 36);
+                    if (string.IsNullOrEmpty(workdata.LINEID)) { SetMessage("线路不能为空！"); return View("WorkStationEdit", saveModel); }
+                    workdata.LINEID = workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length));
                     result = service.InvokeServiceFunction<int>("WorkStationManageBLL_Insert", workdata);
                 }
                 else
                 {
                     if (check != null)
                     {
-                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, 36) != Request.Params["HiddeLineId"]))
+                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length)) != Request.Params["HiddeLineId"]))
                         {
                             SetMessage("存在相同数据！");
                             return View("WorkStationEdit", saveModel);
@@ -155,7 +156,7 @@ namespace TELVENEX.Web.Controllers
                         workdata.LINEID = Request.Params["HiddeLineId"];
                     }
                     workdata.hidDeletes = Request.Params["hidDeletes"];
-                    workdata.LINEID = workdata.LINEID.Substring(0, 36);
+                    workdata.LINEID = workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length));
                     workdata.CREATEUSER = Request.Params["CREATEUSERID"];
                     workdata.CREATEDATE = Convert.ToDateTime(Request.Params["CREATEDATE"]);
                     result = service.InvokeServiceFunction<int>("WorkStationManageBLL_Update", workdata);
@@ -271,7 +272,7 @@ namespace TELVENEX.Web.Controllers
                 workdata = CopyToModel<WorkStation, WorkStationModel>(saveModel);
                 workdata.MaterialWorkStation = JsonConvertHelper.GetDeserialize<List<MaterialWorkStation>>(saveModel.MatNoList);
 
-                check = service.InvokeServiceFunction<WorkStation>("WorkStationManageBLL_CheckSame", saveModel);
+                check = service.InvokeServiceFunction<WorkStation>("WorkStationManageBLL_CheckSame", workdata);
 
                 foreach (var item in workdata.MaterialWorkStation)
                 {
@@ -283,26 +284,27 @@ namespace TELVENEX.Web.Controllers
                 {
                     if (check != null)
                     {
-                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, 36) != Request.Params["HiddeLineId"]))
+                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length)) != Request.Params["HiddeLineId"]))
                         {
                             if (check.FLGDEL == "0")
                             {
                                 SetMessage("存在相同数据！");
-                                return View("WorkStationEdit", saveModel);
+                                return View("WorkStationPADEdit", saveModel);
                             }
                         }
                     }
-                    workdata.LINEID = workdata.LINEID.Substring(0, 36);
+                    if (string.IsNullOrEmpty(workdata.LINEID)) { SetMessage("线路不能为空！"); return View("WorkStationPADEdit", saveModel); }
+                    workdata.LINEID = workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length));
                     result = service.InvokeServiceFunction<int>("WorkStationManageBLL_PADInsert", workdata);
                 }
                 else
                 {
                     if (check != null)
                     {
-                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, 36) != Request.Params["HiddeLineId"]))
+                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length)) != Request.Params["HiddeLineId"]))
                         {
                             SetMessage("存在相同数据！");
-                            return View("WorkStationEdit", saveModel);
+                            return View("WorkStationPADEdit", saveModel);
                         }
                     }
                     if (string.IsNullOrEmpty(workdata.LINEID))
@@ -310,7 +312,7 @@ namespace TELVENEX.Web.Controllers
                         workdata.LINEID = Request.Params["HiddeLineId"];
                     }
                     workdata.hidDeletes = Request.Params["hidDeletes"];
-                    workdata.LINEID = workdata.LINEID.Substring(0, 36);
+                    workdata.LINEID = workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length));
                     workdata.CREATEUSER = Request.Params["CREATEUSERID"];
                     workdata.CREATEDATE = Convert.ToDateTime(Request.Params["CREATEDATE"]);
                     result = service.InvokeServiceFunction<int>("WorkStationManageBLL_Update", workdata);
@@ -361,7 +363,7 @@ namespace TELVENEX.Web.Controllers
                 }
                 else
                 {
-                    showWindow = "保存成功";
+                    showWindow = "删除成功";
                 };
                 SetMessage(showWindow);
                 return WorkStationList();
@@ -420,7 +422,7 @@ namespace TELVENEX.Web.Controllers
                 model = GetModel<WorkStationModel>();
                 workdata = CopyToModel<WorkStation, WorkStationModel>(model);
                 inputListTable = service.InvokeServiceFunction<DataTable>("WorkStationManageBLL_GetExportData", workdata);
-                if (selecteds != "")
+                if (!string.IsNullOrEmpty(selecteds))
                 {
                     DataView dv = new DataView(inputListTable);
                     string strF = "";

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="System.Web.Mvc.ViewUserControl<TELVENEX.MD.Web.Models.Dict.WorkStationModel>" %>
+<select name="MATERIALID" data-url="/Dict/GetMaterialByIdComBoxDataSource?werksID=<%: Url.Encode(Model.WERKSID ?? "") %>"></select>
