@@ -279,5 +279,29 @@ namespace TELVENEX.Tests
                 Assert.Equal(HttpStatusCode.OK, app.Post("/WorkStation/GetTemplate", F()).StatusCode);
             }
         }
+
+        // ---------------------------------------------------------------- WorkStationMaterial (GWQJ)
+
+        [Fact]
+        public void WorkStationMaterial_list_view_and_push_to_SAP()
+        {
+            using (AppClient app = new AppClient(MD))
+            {
+                string g = AppClient.Unique("G6"), part = g.Substring(0, 9);
+                TestDb.Execute("INSERT INTO GWQJ (GWQJID, MATERIALNO, CX, WERKSNO) VALUES (@p0, @p1, 'AB1', 'W6'), (@p2, @p1, 'AB2', 'W6')", g + "1", part, g + "2");
+                Assert.Contains("/WorkStationMaterial/GetList", app.Ok(app.Get("/WorkStationMaterial/WorkStationMaterialList")));
+                JArray rows = Rows(app, "/WorkStationMaterial/GetList", "MATERIALNO", part);
+                Assert.Equal(2, rows.Count);
+                Assert.Equal("", (string)rows[0]["UPDATEDATETXT"] ?? "");
+                Assert.Contains("AB1", app.Ok(app.Get("/WorkStationMaterial/WorkStationSearch?GWQJID=" + g + "1")));
+                Assert.Contains("成功1条，失败0条", app.Ok(app.Post("/WorkStationMaterial/SingleSynData", F("selectKey", g + "1"))));
+                Assert.Contains("请选择", app.Ok(app.Post("/WorkStationMaterial/SingleSynData", F("selectKey", ""))));
+                Assert.NotEqual("", (string)Rows(app, "/WorkStationMaterial/GetList", "GWQJID", g + "1")[0]["UPDATEDATETXT"] ?? "");
+                Assert.Contains("AB1", (string)TestDb.Scalar("SELECT DATA FROM SAP_STORAGEPOST WHERE KIND = 'GWQJ' AND KEYNO = @p0", "W6/" + part + "/AB1"));
+                TestDb.Execute("INSERT INTO SAP_STORAGELOCK (KIND, KEYNO) VALUES ('GWQJ', @p0)", "W6/" + part + "/AB2");
+                Assert.Contains("W6/" + part + "/AB2被锁定", app.Ok(app.Post("/WorkStationMaterial/AllSynData", F())));
+                Assert.Equal(HttpStatusCode.InternalServerError, app.Get("/WorkStationMaterial/WorkStationSearch?GWQJID=nosuch").StatusCode);
+            }
+        }
     }
 }
