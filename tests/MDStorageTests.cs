@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -301,6 +302,53 @@ namespace TELVENEX.Tests
                 TestDb.Execute("INSERT INTO SAP_STORAGELOCK (KIND, KEYNO) VALUES ('GWQJ', @p0)", "W6/" + part + "/AB2");
                 Assert.Contains("W6/" + part + "/AB2被锁定", app.Ok(app.Post("/WorkStationMaterial/AllSynData", F())));
                 Assert.Equal(HttpStatusCode.InternalServerError, app.Get("/WorkStationMaterial/WorkStationSearch?GWQJID=nosuch").StatusCode);
+            }
+        }
+
+        // ---------------------------------------------------------------- Placedis
+
+        [Fact]
+        public void Placedis_jobs_save_with_SAP_delete_export_import()
+        {
+            using (AppClient app = new AppClient(MD))
+            {
+                string corp = Corp(AppClient.Unique("C6p")), werks = AppClient.Unique("W6"), werksNo = Plant(werks), no = AppClient.Unique("").Substring(0, 5);
+                Func<string, string, string[], string> save = (id, n, more) =>
+                {
+                    Dictionary<string, string> f = F("PLACEDISID", id, "PLACEDISNO", n, "WERKSNO", werksNo, "CORPCODE", corp, "DESCRIBE_SITE", "描述" + n);
+                    for (int i = 0; i + 1 < more.Length; i += 2) f[more[i]] = more[i + 1];
+                    return app.Ok(app.Post("/Placedis/SingleTableSave", f));
+                };
+                Assert.Contains("/Placedis/GetList", app.Ok(app.Get("/Placedis/PlacedisList")));
+                Assert.Contains("parent.List(1)", save("", no + "1", new[] { "OUTTEMP", "true" }));
+                Assert.Contains("parent.List(1)", save("", no + "2", new string[0]));
+                Assert.Contains("要货地编号已存在", save("", no + "1", new string[0]));
+                TestDb.Execute("INSERT INTO SAP_STORAGELOCK (KIND, KEYNO) VALUES ('PLACEDIS', @p0)", werksNo + "/" + no + "3");
+                Assert.Contains("同步SAP失败", save("", no + "3", new string[0]));
+                JArray rows = Rows(app, "/Placedis/GetList", "PLACEDISNO", no, "WERKSNO", werksNo);
+                Assert.Equal(2, rows.Count);
+                JObject p1 = (JObject)rows.First(r => (string)r["PLACEDISNO"] == no + "1");
+                string id1 = (string)p1["PLACEDISID"], id2 = (string)rows.First(r => (string)r["PLACEDISNO"] == no + "2")["PLACEDISID"];
+                Assert.Equal("1", (string)p1["OUT"]);
+                Assert.Contains("checked", app.Ok(app.Get("/Placedis/PlacedisEdit?PLACEDISID=" + id1)));
+                Assert.Contains("要货地编号已存在", save(id2, no + "1", new string[0]));
+                Assert.Contains("parent.List(1)", save(id1, no + "1", new[] { "DESCRIBE_SITE", "改" }));
+                Assert.Equal("0", (string)Rows(app, "/Placedis/GetList", "PLACEDISID", id1)[0]["OUT"]);
+                Assert.Contains("描述" + no + "2", (string)TestDb.Scalar("SELECT DATA FROM SAP_STORAGEPOST WHERE KIND = 'PLACEDIS' AND KEYNO = @p0", werksNo + "/" + no + "2"));
+                Assert.Contains("SAP同步要货地", app.Ok(app.Post("/Placedis/SapSyn", F())));
+
+                Assert.Equal(1, Export(app, "/Placedis/ExportExcel", "WERKSNO", werksNo, "selectKey", id2).LastRowNum);
+                string[] head = { "要货地编号", "仓库", "工厂", "要货地描述", "成本中心" };
+                Assert.Contains("工厂不存在", Import(app, "Placedis", head, new[] { no + "4", corp, "NOWK", "", "" }));
+                Assert.Contains("新增1条，更新1条", Import(app, "Placedis", head, new[] { no + "4", corp, werksNo, "新", "C1" }, new[] { no + "2", corp, werksNo, "导入", "C2" }));
+                Assert.Equal("导入", (string)Rows(app, "/Placedis/GetList", "PLACEDISID", id2)[0]["DESCRIBE_SITE"]);
+
+                TestDb.Execute("INSERT INTO GWQJ (GWQJID, PLACEDISID) VALUES (@p0, @p1)", no + "gwqj", id1);
+                Assert.Contains("不能删除", app.Ok(app.Post("/Placedis/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
+                TestDb.Execute("DELETE FROM GWQJ WHERE GWQJID = @p0", no + "gwqj");
+                Assert.Contains("删除成功", app.Ok(app.Post("/Placedis/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
+                Assert.Single(Rows(app, "/Placedis/GetList", "PLACEDISNO", no, "WERKSNO", werksNo));
+                Assert.Equal(HttpStatusCode.OK, app.Post("/Placedis/GetTemplate", F()).StatusCode);
             }
         }
     }
