@@ -351,5 +351,66 @@ namespace TELVENEX.Tests
                 Assert.Equal(HttpStatusCode.OK, app.Post("/Placedis/GetTemplate", F()).StatusCode);
             }
         }
+
+        // ---------------------------------------------------------------- RequestType
+
+        [Fact]
+        public void RequestType_jobs_one_record_per_plant_warehouse_and_part()
+        {
+            using (AppClient app = new AppClient(MD))
+            {
+                string corp = Corp(AppClient.Unique("C6r")), werks = AppClient.Unique("W6"), werksNo = Plant(werks);
+                Func<string, string, string, string> save = (id, part, type) => app.Ok(app.Post("/RequestType/SingleTableSave", F("ID", id, "WERKSNO", werksNo, "CORPCODE", corp, "MATERIALNO", part, "REQTYPE", type, "CONSUMETIME", "3")));
+                Assert.Contains("/RequestType/GetList", app.Ok(app.Get("/RequestType/List")));
+                Assert.Contains("data-value=\"1\"", app.Ok(app.Get("/RequestType/Edit")));
+                Assert.Contains("parent.List(1)", save("", werks + "M1", "1"));
+                Assert.Contains("parent.List(1)", save("", werks + "M2", "2"));
+                Assert.Contains("数据已存在", save("", werks + "M1", "2"));
+                Assert.Equal(HttpStatusCode.InternalServerError, app.Post("/RequestType/SingleTableSave", F("ID", "", "CORPCODE", corp, "MATERIALNO", "NOPART", "REQTYPE", "1")).StatusCode);
+                JArray rows = Rows(app, "/RequestType/GetList", "WERKSNO", werksNo);
+                Assert.Equal(2, rows.Count);
+                string id1 = (string)rows.First(r => (string)r["MATERIALNO"] == werks + "M1")["ID"], id2 = (string)rows.First(r => (string)r["MATERIALNO"] == werks + "M2")["ID"];
+                Assert.Contains(werks + "M1", app.Ok(app.Get("/RequestType/Edit?ID=" + id1)));
+                Assert.Contains("数据已存在", save(id2, werks + "M1", "2"));
+                Assert.Contains("parent.List(1)", save(id1, werks + "M1", "2"));
+                Assert.Equal(1, Export(app, "/RequestType/ExportExcel", "WERKSNO", werksNo, "selectKey", id2).LastRowNum);
+                string[] head = { "工厂", "仓库", "零件号", "要货类型", "消耗时间", "备注" };
+                Assert.Contains("零件不存在", Import(app, "RequestType", head, new[] { werksNo, corp, "NOPART", "1", "1", "" }));
+                Assert.Contains("新增0条，更新2条", Import(app, "RequestType", head, new[] { werksNo, corp, werks + "M1", "1", "7", "" }, new[] { werksNo, corp, werks + "M2", "1", "8", "" }));
+                Assert.All(Rows(app, "/RequestType/GetList", "WERKSNO", werksNo), r => Assert.Equal("1", (string)r["REQTYPE"]));
+                Assert.Contains("删除成功", app.Ok(app.Post("/RequestType/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
+                Assert.Empty(Rows(app, "/RequestType/GetList", "WERKSNO", werksNo));
+                Assert.Equal(HttpStatusCode.OK, app.Post("/RequestType/GetTemplate", F()).StatusCode);
+            }
+        }
+
+        // ---------------------------------------------------------------- ReturnReason
+
+        [Fact]
+        public void ReturnReason_jobs_unique_number()
+        {
+            using (AppClient app = new AppClient(MD))
+            {
+                string no = AppClient.Unique("").Substring(0, 5);
+                Func<string, string, string> save = (id, n) => app.Ok(app.Post("/ReturnReason/ReturnReasonSave", F("REASONID", id, "REASONNO", n, "REASONDESC", "原因" + n)));
+                Assert.Contains("/ReturnReason/GetList", app.Ok(app.Get("/ReturnReason/ReturnReasonList")));
+                Assert.Contains("parent.List(1)", save("", no + "1"));
+                Assert.Contains("parent.List(1)", save("", no + "2"));
+                Assert.Contains("已存在", save("", no + "1"));
+                JArray rows = Rows(app, "/ReturnReason/GetList", "REASONNO", no);
+                Assert.Equal(2, rows.Count);
+                string id1 = (string)rows.First(r => (string)r["REASONNO"] == no + "1")["REASONID"], id2 = (string)rows.First(r => (string)r["REASONNO"] == no + "2")["REASONID"];
+                Assert.Contains("原因" + no + "1", app.Ok(app.Get("/ReturnReason/ReturnReasonEdit?REASONID=" + id1)));
+                Assert.Contains("已存在", save(id2, no + "1"));
+                Assert.Equal(1, Export(app, "/ReturnReason/ExportExcel", "REASONNO", no, "selectKey", id2).LastRowNum);
+                string[] head = { "原因编号", "原因描述" };
+                Assert.Contains("不能为空", Import(app, "ReturnReason", head, new[] { no + "3", "" }, new[] { no + "4", "新" }));
+                Assert.Contains("新增1条，更新1条", Import(app, "ReturnReason", head, new[] { no + "3", "新" }, new[] { no + "1", "改" }));
+                Assert.Equal("改", (string)Rows(app, "/ReturnReason/GetList", "REASONID", id1)[0]["REASONDESC"]);
+                app.Ok(app.Post("/ReturnReason/SingleTableDelete", F("selectKey", id1 + ":" + id2)));
+                Assert.Single(Rows(app, "/ReturnReason/GetList", "REASONNO", no));
+                Assert.Equal(HttpStatusCode.OK, app.Post("/ReturnReason/GetTemplate", F()).StatusCode);
+            }
+        }
     }
 }
