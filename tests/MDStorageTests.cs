@@ -412,5 +412,39 @@ namespace TELVENEX.Tests
                 Assert.Equal(HttpStatusCode.OK, app.Post("/ReturnReason/GetTemplate", F()).StatusCode);
             }
         }
+
+        // ---------------------------------------------------------------- SendSplr
+
+        [Fact]
+        public void SendSplr_jobs_unique_number_and_checked_import()
+        {
+            using (AppClient app = new AppClient(MD))
+            {
+                string corp = Corp(AppClient.Unique("C6s")), no = AppClient.Unique("").Substring(0, 8);
+                Func<string, string, string> save = (id, n) => app.Ok(app.Post("/SendSplr/SingleTableSave", F("SENDSPLRID", id, "SENDSPLRNO", n, "SENDSPLR", "承运" + n, "CORPCODE", corp, "TRANSCAPACITY", "5")));
+                Assert.Contains("/SendSplr/GetList", app.Ok(app.Get("/SendSplr/SendSplrList")));
+                Assert.Contains("GetWarehouseComboxSource", app.Ok(app.Get("/SendSplr/SendSplrEdit")));
+                Assert.Contains(corp, app.Ok(app.Get("/Dict/GetWarehouseComboxSource")));
+                Assert.Contains("parent.List(1)", save("", no + "1"));
+                Assert.Contains("parent.List(1)", save("", no + "2"));
+                Assert.Contains("承运商编号已存在", save("", no + "1"));
+                Assert.Contains("仓库不存在", app.Ok(app.Post("/SendSplr/SingleTableSave", F("SENDSPLRID", "", "SENDSPLRNO", no + "9", "SENDSPLR", "x", "CORPCODE", "NOCORP"))));
+                JArray rows = Rows(app, "/SendSplr/GetList", "SENDSPLRNO", no);
+                Assert.Equal(2, rows.Count);
+                string id1 = (string)rows.First(r => (string)r["SENDSPLRNO"] == no + "1")["SENDSPLRID"], id2 = (string)rows.First(r => (string)r["SENDSPLRNO"] == no + "2")["SENDSPLRID"];
+                Assert.Contains("承运" + no + "1", app.Ok(app.Get("/SendSplr/SendSplrEdit?id=" + id1)));
+                Assert.Contains("承运商编号已存在", save(id2, no + "1"));
+                Assert.Equal(1, Export(app, "/SendSplr/ExportExcel", "SENDSPLRNO", no, "selectKey", id2).LastRowNum);
+                string[] head = { "承运商编号", "承运商", "车牌号", "仓库", "联系电话", "运输能力", "备注" };
+                string bad = Import(app, "SendSplr", head, new[] { no + "3", "新", "", corp, "", "1", "" }, new[] { no + "4", "新", "", "NOCORP", "", "1", "" });
+                Assert.Contains("第2行", bad);
+                Assert.Empty(Rows(app, "/SendSplr/GetList", "SENDSPLRNO", no + "3"));
+                Assert.Contains("新增1条，更新1条", Import(app, "SendSplr", head, new[] { no + "3", "新", "", corp, "", "1", "" }, new[] { no + "1", "改", "", corp, "", "2", "" }));
+                Assert.Equal("改", (string)Rows(app, "/SendSplr/GetList", "SENDSPLRID", id1)[0]["SENDSPLR"]);
+                app.Ok(app.Post("/SendSplr/SingleTableDelete", F("selectKey", id1 + ":" + id2)));
+                Assert.Single(Rows(app, "/SendSplr/GetList", "SENDSPLRNO", no));
+                Assert.Equal(HttpStatusCode.OK, app.Get("/SendSplr/DownloadTemplate").StatusCode);
+            }
+        }
     }
 }
