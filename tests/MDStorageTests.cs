@@ -116,6 +116,7 @@ namespace TELVENEX.Tests
                 TestDb.Execute("DELETE FROM StorageBin WHERE BINID = @p0", code + "b");
                 Assert.Contains("已删除2条", app.Ok(app.Post("/StorageArea/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
                 Assert.Single(Rows(app, "/StorageArea/GetList", "AREACODE", code));
+                Assert.Equal(HttpStatusCode.InternalServerError, app.Post("/StorageArea/ImportExcel", F("fileName", "StorageArea.xls")).StatusCode);
                 Assert.Equal(HttpStatusCode.OK, app.Post("/StorageArea/GetTemplate", F()).StatusCode);
             }
         }
@@ -348,6 +349,7 @@ namespace TELVENEX.Tests
                 TestDb.Execute("DELETE FROM GWQJ WHERE GWQJID = @p0", no + "gwqj");
                 Assert.Contains("删除成功", app.Ok(app.Post("/Placedis/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
                 Assert.Single(Rows(app, "/Placedis/GetList", "PLACEDISNO", no, "WERKSNO", werksNo));
+                Assert.Equal(HttpStatusCode.InternalServerError, app.Post("/Placedis/ImportExcel", F("fileName", "Placedis.xls")).StatusCode);
                 Assert.Equal(HttpStatusCode.OK, app.Post("/Placedis/GetTemplate", F()).StatusCode);
             }
         }

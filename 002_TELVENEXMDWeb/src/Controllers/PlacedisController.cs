@@ -328,7 +328,7 @@ namespace TELVENEX.MD.Web.Controllers
 
         /// <summary>
         /// Maps an uploaded file name to a full path that must lie inside the application temp
-        /// folder, or throws ArgumentException.
+        /// folder and not be the import template kept there, or throws ArgumentException.
         /// </summary>
         private static string GetTempFilePath(string fileName)
         {
@@ -344,7 +344,7 @@ namespace TELVENEX.MD.Web.Controllers
             string fullPath = Path.GetFullPath(MvcApplication.TempPath + fileName);
             // Any name that resolves outside the temp folder is rejected before it reaches
             // File.Delete in ImportExcel.
-            if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
+            if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase) || Path.GetFileName(fullPath).Equals("Placedis.xls", StringComparison.OrdinalIgnoreCase))
                 throw new ArgumentException("fileName");
             return fullPath;
         }

@@ -336,14 +336,15 @@ namespace TELVENEX.MD.Web.Controllers
 
         /// <summary>
         /// True only for a non-empty name with no invalid file-name characters that is not "." or
-        /// "..".
+        /// "..", nor the import template kept in the same folder (the import deletes the file).
         /// </summary>
         private static bool IsPlainFileName(string name)
         {
             return !string.IsNullOrEmpty(name)
                 && name.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0
                 && name != "."
-                && name != "..";
+                && name != ".."
+                && !name.Equals("StorageArea.xls", StringComparison.OrdinalIgnoreCase);
         }
             //下载导入区域模板
         [HttpPost]
