@@ -45,9 +45,7 @@ namespace TELVENEX.MD.Web.Controllers
                     entity = serviceAgent.InvokeServiceFunction<StorageArea>(DictService.StorageArea_SelectById.ToString(), entity);
                     model = CopyToModel<StorageAreaModel, StorageArea>(entity);
                     cop.CORPID = model.CORPID;
-                    // The area entity itself is passed as the argument, not cop, so the CORPID set
-                    // on cop just above never reaches the service call.
-                    cop = serviceAgent.InvokeServiceFunction<Corp>(DictService.Corp_SelectById.ToString(), entity);
+                    cop = serviceAgent.InvokeServiceFunction<Corp>(DictService.Corp_SelectById.ToString(), cop);
                     // Corp names are filled in only when a corp is found; otherwise they stay
                     // empty.
                     if (cop != null)
@@ -128,7 +126,7 @@ namespace TELVENEX.MD.Web.Controllers
                 }
                 else
                 {
-                    this.SetMessage(AppResource.DeleteMessage);
+                    this.SetMessage(string.IsNullOrEmpty(res.Msg) ? AppResource.DeleteMessage : res.Msg);
                 }
                 // After deletion the list view is rendered again, carrying the message that was
                 // set.
@@ -201,9 +199,8 @@ namespace TELVENEX.MD.Web.Controllers
                 search = CopyToModel<StorageArea,StorageAreaModel>(model);
                 dt = service.InvokeServiceFunction<DataTable>(DictService.StorageArea_GetExcel.ToString(), search);
                 // Filtering applies only when selectKey is present and not empty; then only the
-                // chosen rows are exported, otherwise every row matching the search is. A missing
-                // field gives null, which still passes this check.
-                if (seleckey != "")
+                // chosen rows are exported, otherwise every row matching the search is.
+                if (!string.IsNullOrEmpty(seleckey))
                 {
                     // The whole search result is fetched first and narrowed in memory, so a
                     // selection can only pick rows that also match the current search.
@@ -339,14 +336,15 @@ namespace TELVENEX.MD.Web.Controllers
 
         /// <summary>
         /// True only for a non-empty name with no invalid file-name characters that is not "." or
-        /// "..".
+        /// "..", nor the import template kept in the same folder (the import deletes the file).
         /// </summary>
         private static bool IsPlainFileName(string name)
         {
             return !string.IsNullOrEmpty(name)
                 && name.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0
                 && name != "."
-                && name != "..";
+                && name != ".."
+                && !name.Equals("StorageArea.xls", StringComparison.OrdinalIgnoreCase);
         }
             //下载导入区域模板
         [HttpPost]
