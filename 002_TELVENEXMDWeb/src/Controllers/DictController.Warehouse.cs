@@ -19,7 +19,8 @@ namespace TELVENEX.MD.Web.Controllers
             { "STOCKTYPE", new[] { "1", "平置", "2", "堆叠", "3", "货架" } },
             { "SORTTYPE", new[] { "0", "外购件", "1", "自制件" } },
             { "FilterType", new[] { "1", "批次号", "2", "零件号", "3", "供应商" } },
-            { "CarOpen", new[] { "1", "左开", "2", "右开", "3", "双开" } }
+            { "CarOpen", new[] { "1", "左开", "2", "右开", "3", "双开" } },
+            { "REQTYPE", new[] { "1", "拉动要货", "2", "计划要货" } }
         };
 
         private ActionResult WarehouseCombo(string kind, string parent)

@@ -20,7 +20,6 @@ namespace TELVENEX.PLP.Web.Controllers
         public ActionResult GetWarehouseComboxSource() { return RequestCombo("SendPlan_GetWarehouses", "CORPCODE", "CORPCODE"); }
         public ActionResult GetSendSplrComboxSource() { return RequestCombo("SendSplr_GetAll", "SENDSPLRNO", "SENDSPLR"); }
         public ActionResult GetSendTrucknoComboxSource() { return RequestCombo("SendSplr_GetAll", "SENDSPLRID", "TRUCKNO"); }
-        public ActionResult GetCpackPlaceList2ComBoxDataSource() { return RequestCombo("PrintCpackMat_GetPlaces", "CPACKPLACEID", "CPACKPLACENO"); }
         public ActionResult GetBinByCorpComboxSource(string corpId) { return RequestCombo("StockMove_GetBins", "BINID", "BINNO", corpId); }
         public ActionResult GetReqPlaceComBoxDataSource() { return RequestCombo("TransportForm_GetPlaces", "PLACEDISNO", "PLACETEXT"); }
     }
