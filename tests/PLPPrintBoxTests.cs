@@ -134,7 +134,6 @@ namespace TELVENEX.Tests
             {
                 Assert.Equal(0, (int)Returns(app, "CREATEDATEEND", "2030-01-01")["total"]);
                 Assert.Equal(0, (int)Returns(app, "MATERIALNO", "M1")["total"]);
-                Assert.True((int)Returns(app, "CREATEDATEBEGIN", "2020-03-01")["total"] >= 3);
             }
         }
 

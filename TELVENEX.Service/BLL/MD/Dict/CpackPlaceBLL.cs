@@ -25,7 +25,7 @@ namespace TELVENEX.MD.BLL.Dict
         {
             string id = key is CpackPlace ? ((CpackPlace)key).CPACKPLACEID : key as string;
             CpackPlace c = string.IsNullOrEmpty(id) ? null : EntityStore<CpackPlace>.Get("CPACKPLACEID", id);
-            if (!(key is CpackPlace)) return c ?? new CpackPlace();
+            if (!(key is CpackPlace)) return c ?? throw new KeyNotFoundException("转换包装台不存在：" + id);
             return new DataResult<CpackPlace>() { IsSuccess = c != null, Result = c, Ex = c == null ? new KeyNotFoundException("转换包装台不存在：" + id) : null };
         }
 
