@@ -258,7 +258,7 @@ namespace TELVENEX.MD.Web.Controllers
                 info = CopyToModel<Corp, CorpModel>(model);
                 dtAll = agent.InvokeServiceFunction<System.Data.DataTable>(DictService.CorpExtToExcel.ToString(), info);
                 // No selectKey (null or empty) skips filtering.
-                if (!string.IsNullOrEmpty(key))
+                if (key != "")
                 {
                     var dv = new System.Data.DataView(dtAll);
                     string rowFilter = "";

@@ -241,7 +241,7 @@ namespace TELVENEX.MD.Web.Controllers
                 dataTable = agent.InvokeServiceFunction<DataTable>(DictService.GetMotherCarTypeListByDTFun.ToString(), entity);
                 // An empty selectKey exports all filtered rows; otherwise only rows whose IDs
                 // appear in the colon separated list remain.
-                if (!string.IsNullOrEmpty(selectKey))
+                if (selectKey != "")
                 {
 
                     DataView dv = new DataView(dataTable);

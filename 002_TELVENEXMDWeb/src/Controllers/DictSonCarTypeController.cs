@@ -210,7 +210,7 @@ namespace TELVENEX.MD.Web.Controllers
                 // When ids are selected, the exported rows are narrowed with a DataView RowFilter.
                 // For "A:B" it is " SONCARTYPEID='A' or SONCARTYPEID='B'". Quotes are doubled, and
                 // the last two characters, "or", are removed.
-                if (!string.IsNullOrEmpty(selectKey))
+                if (selectKey != "")
                 {
                     DataView dv = new DataView(dt);
                     string str = "";

@@ -251,7 +251,7 @@ namespace TELVENEX.MD.Web.Controllers
                 dt = serviceAgent.InvokeServiceFunction<DataTable>(DictService.ExpordHMatSendPlace.ToString(), HMatSendPlace);
                 // Keys arrive joined by ':'; when no row is picked, selectKey is "" and every row
                 // matching the search is exported.
-                if (!string.IsNullOrEmpty(ckey))
+                if (ckey != "")
                 {
                     DataView dv = new DataView(dt);
                     string rowFilter = "";

@@ -134,12 +134,12 @@ namespace TELVENEX.MD.Web.Controllers
                     // The line field may post a comma-separated list; only the first value is
                     // stored, e.g. "L01,L02" becomes "L01". An empty string stays empty, but a
                     // null LINEID throws here.
-                    entityView.LINEID = (entityView.LINEID ?? "").Split(',').ToArray()[0].ToString();
+                    entityView.LINEID = entityView.LINEID.Split(',').ToArray()[0].ToString();
                     result = serviceAgent.InvokeServiceFunction<DataResult<int>>(DictService.CreationMatLowerUpper.ToString(), entityView);
                 }
                 else
                 {
-                    entityView.LINEID = (entityView.LINEID ?? "").Split(',').ToArray()[0].ToString();
+                    entityView.LINEID = entityView.LINEID.Split(',').ToArray()[0].ToString();
                     // An edit always writes the delete flag as "0", so saving a record marks it as
                     // not deleted.
                     entityView.FLGDEL = "0";

@@ -214,7 +214,7 @@ namespace TELVENEX.MD.Web.Controllers
                 // Export first fetches every row matching the current filter. When selectKey is
                 // not empty it keeps only the chosen ids.
                 dt = serviceAgent.InvokeServiceFunction<DataTable>("MaterialSortManageBLL_GetExportData", reqEntity);
-                if (!string.IsNullOrEmpty(selectKey))
+                if (selectKey != "")
                 {
                     DataView dv = new DataView(dt);
                     string str = "";

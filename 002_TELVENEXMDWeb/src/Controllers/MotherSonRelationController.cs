@@ -147,8 +147,9 @@ namespace TELVENEX.MD.Web.Controllers
             try
             {
                 model = CopyToModel<MotherSonRelation, MotherSonRelationModel>(saveModel);
-                // Only the first 36 characters of LINEID are kept; a missing or shorter id stays.
-                if (model.LINEID != null && model.LINEID.Length > 36) model.LINEID = model.LINEID.Substring(0, 36);
+                // Only the first 36 characters of LINEID are kept. Substring throws if LINEID is
+                // null or shorter than 36 characters.
+                model.LINEID = model.LINEID.Substring(0, 36);
                 // An empty MSID means insert, otherwise update.
                 if (string.IsNullOrEmpty(model.MSID))
                 {

@@ -54,8 +54,8 @@ namespace TELVENEX.MD.Web.Controllers
         [HandleException]
         public ActionResult GetPerceptData(string term)
         {
-            // The search term is upper-cased before use; a missing term counts as empty.
-            term = (term ?? "").ToUpper();
+            // The search term is upper-cased before use. A missing term makes ToUpper throw.
+            term = term.ToUpper();
             string kind = Request.Params["kind"];
             List<QuoTa> result = null;
             List<string> paramList = new List<string>();
@@ -82,7 +82,7 @@ namespace TELVENEX.MD.Web.Controllers
                     }
                 }
 
-                result = GetList(kind ?? "", paramList.ToArray()).Where(t => (t.MATERIALNO ?? "").ToUpper().Contains(term)).ToList();
+                result = GetList(kind, paramList.ToArray()).Where(t => (t.MATERIALNO ?? "").ToUpper().Contains(term)).ToList();
 
                 // A missing mode is treated as not "list", which returns the whole list as plain
                 // JSON.
@@ -138,7 +138,7 @@ namespace TELVENEX.MD.Web.Controllers
         public IList<QuoTa> GetList(string kind, params string[] ps)
         {
             IList<QuoTa> result = new List<QuoTa>();
-            // kind must not be null (the caller passes "" for none); unknown kinds give an empty list.
+            // kind must not be null, or ToLower throws; unknown kinds give an empty list.
             switch (kind.ToLower())
             {
                 case "materialnolistbyquota":

@@ -224,7 +224,7 @@ namespace TELVENEX.MD.Web.Controllers
                 result = serviceResult;
 
                 //选择了部分数据，执行选择导出
-                if (!string.IsNullOrEmpty(selectKey))
+                if (selectKey != "")
                 {
                     DataView dv = new DataView(result);
                     string selectlist = "";

@@ -199,8 +199,9 @@ namespace TELVENEX.MD.Web.Controllers
                 search = CopyToModel<StorageArea,StorageAreaModel>(model);
                 dt = service.InvokeServiceFunction<DataTable>(DictService.StorageArea_GetExcel.ToString(), search);
                 // Filtering applies only when selectKey is present and not empty; then only the
-                // chosen rows are exported, otherwise every row matching the search is.
-                if (!string.IsNullOrEmpty(seleckey))
+                // chosen rows are exported, otherwise every row matching the search is. A missing
+                // field gives null, which still passes this check.
+                if (seleckey != "")
                 {
                     // The whole search result is fetched first and narrowed in memory, so a
                     // selection can only pick rows that also match the current search.

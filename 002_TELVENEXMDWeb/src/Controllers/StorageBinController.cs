@@ -150,7 +150,7 @@ namespace TELVENEX.MD.Web.Controllers
                 }
                 else
                 {
-                    storageBin.LINEID = storageBin.LINEID.Substring(0, Math.Min(36, storageBin.LINEID.Length));
+                    storageBin.LINEID = storageBin.LINEID.Substring(0, 36);
                 }
                 if (string.IsNullOrEmpty(storageBin.BINID))
                 {
@@ -324,7 +324,7 @@ namespace TELVENEX.MD.Web.Controllers
                 storageBin = CopyToModel<StorageBin, StorageBinModel>(model);
                 datatable = agent.InvokeServiceFunction<DataTable>(DictService.ExportStorageBin.ToString(), storageBin);
 
-                if (!string.IsNullOrEmpty(keys)) //选中Dt
+                if (keys != "") //选中Dt
                 {
                     DataView dv = new DataView(datatable);
                     string strWhere = "";

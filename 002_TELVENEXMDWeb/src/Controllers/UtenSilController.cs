@@ -250,7 +250,7 @@ namespace TELVENEX.MD.Web.Controllers
                 dataTable = agent.InvokeServiceFunction<DataTable>(DictService.GetUtenSilListFun.ToString(),entity);
                 // An empty selectKey exports every row matching the filter; otherwise only the
                 // selected IDs are kept.
-                if (!string.IsNullOrEmpty(selectKey))
+                if (selectKey != "")
                 {
 
                     DataView dv = new DataView(dataTable);

@@ -248,7 +248,7 @@ namespace TELVENEX.MD.Web.Controllers
                 entZspqaModel.ZSPQAID = strKey;
                 dtZspqa = serviceAgent.InvokeServiceFunction<DataTable>(DictService.ExportZspqaExcel.ToString(), entZspqaModel);
                 // The service result is narrowed to the selected keys only when some were chosen.
-                if (!string.IsNullOrEmpty(strKey))
+                if (strKey != "")
                 {
                     DataView dv = new DataView(dtZspqa);
                     string strFilter = "";

@@ -319,7 +319,7 @@ namespace TELVENEX.Report.Web.Controllers
 
                 // ids is a list of STOCKINFOID values joined by ':'; an empty string exports every
                 // row the query returns.
-                if (!string.IsNullOrEmpty(ids))
+                if (ids != "")
                 {
                     DataView view = new DataView(retDT);
                     string rowfilter = "";

@@ -275,7 +275,7 @@ namespace TELVENEX.Web.Controllers
         [HttpPost]
         public ActionResult ExportExcel()
         {
-            String selectKey = Request.Form["selectKey"] ?? "";
+            String selectKey = Request.Form["selectKey"];
 
             CWDiffDealModel currentModel = null;
             CWDiffDeal parameter = null;
@@ -565,7 +565,7 @@ namespace TELVENEX.Web.Controllers
         [HandleError]
         public ActionResult CWExportExcel()
         {
-            String selectKey = Request.Form["selectKey"] ?? "";
+            String selectKey = Request.Form["selectKey"];
 
             CWDiffDealModel currentModel = null;
             CWDiffDeal parameter = null;

@@ -60,9 +60,10 @@ namespace TELVENEX.Web.Controllers
             bool buserFlag = false;
             try
             {
-                // Takes the first 20 characters of the scanned value as the HU number; a shorter
-                // input is looked up whole (a missing field throws here).
-                string nHu = Request.Form["MATHU"].Substring(0, Math.Min(20, Request.Form["MATHU"].Length));
+                // Takes the first 20 characters of the scanned value as the HU number; an input
+                // shorter than 20 characters (or a missing field) throws here, before any lookup
+                // is made.
+                string nHu = Request.Form["MATHU"].Substring(0, 20);
                 modelList = sc.InvokeServiceFunction<DataResult<Stock>>(BusService.StockMove_GetHu.ToString(), nHu);
                 if (modelList.Result != null)
                 {

@@ -131,8 +131,9 @@ namespace TELVENEX.PLP.Web.Controllers
             {
                 returnBinInfo.NoKind = binModel.NoKind;
                 // A number of 20 characters or more is taken as a bar code: the whole string goes
-                // to StockInfoID and the first 20 characters after Trim go to JBarCode.
-                if ((binModel.No ?? "").Length >= 20)
+                // to StockInfoID and the first 20 characters after Trim go to JBarCode. A null No
+                // throws here.
+                if (binModel.No.Length >= 20)
                 {
                     returnBinInfo.NoKind = binModel.NoKind;
                     returnBinInfo.StockInfoID = binModel.No;

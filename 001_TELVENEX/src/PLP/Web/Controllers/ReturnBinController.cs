@@ -219,13 +219,13 @@ namespace TELVENEX.PLP.Web.Controllers
                 }
                 else
                 {
-                    // A part-number entry takes CorpID, StorageBin, FactoryID and BatchNo, trimmed;
-                    // a missing one is sent empty.
+                    // A part-number entry needs CorpID, StorageBin, FactoryID and BatchNo, since
+                    // each is trimmed without a null check and a missing one throws.
                     buildReturnBin.MaterialNo = binModel.No.Trim();
-                    buildReturnBin.CorpID = (binModel.CorpID ?? "").Trim();
-                    buildReturnBin.BinNO = (binModel.StorageBin ?? "").Trim();
-                    buildReturnBin.WerksID = (binModel.FactoryID ?? "").Trim();
-                    buildReturnBin.Batch = (binModel.BatchNo ?? "").Trim();
+                    buildReturnBin.CorpID = binModel.CorpID.Trim();
+                    buildReturnBin.BinNO = binModel.StorageBin.Trim();
+                    buildReturnBin.WerksID = binModel.FactoryID.Trim();
+                    buildReturnBin.Batch = binModel.BatchNo.Trim();
                     buildReturnBin.MatCount = binModel.Amount;
                     buildReturnBin.IsCheckLoc = binModel.IsCheckLoc ? "1" : "0";
                     buildReturnBin.ReturnReason = binModel.StoreReturnReason;
@@ -281,10 +281,10 @@ namespace TELVENEX.PLP.Web.Controllers
                 else
                 {
                     buildReturnBin.MaterialNo = binModel.No.Trim();
-                    buildReturnBin.CorpID = (binModel.CorpID ?? "").Trim();
-                    buildReturnBin.BinNO = (binModel.StorageBin ?? "").Trim();
-                    buildReturnBin.WerksID = (binModel.FactoryID ?? "").Trim();
-                    buildReturnBin.Batch = (binModel.BatchNo ?? "").Trim();
+                    buildReturnBin.CorpID = binModel.CorpID.Trim();
+                    buildReturnBin.BinNO = binModel.StorageBin.Trim();
+                    buildReturnBin.WerksID = binModel.FactoryID.Trim();
+                    buildReturnBin.Batch = binModel.BatchNo.Trim();
                     buildReturnBin.MatCount = binModel.Amount;
                     buildReturnBin.IsCheckLoc = binModel.IsCheckLoc ? "1" : "0";
                     buildReturnBin.ReturnReason = binModel.StoreReturnReason;

@@ -128,7 +128,7 @@ namespace TELVENEX.Web.Controllers
                 {
                     if (check != null)
                     {
-                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length)) != Request.Params["HiddeLineId"]))
+                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, 36) != Request.Params["HiddeLineId"]))
                         {
                             if (check.FLGDEL == "0")
                             {
@@ -137,15 +137,14 @@ namespace TELVENEX.Web.Controllers
                             }
                         }
                     }
-                    if (string.IsNullOrEmpty(workdata.LINEID)) { SetMessage("线路不能为空！"); return View("WorkStationEdit", saveModel); }
-                    workdata.LINEID = workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length));
+                    workdata.LINEID = workdata.LINEID.Substring(0, 36);
                     result = service.InvokeServiceFunction<int>("WorkStationManageBLL_Insert", workdata);
                 }
                 else
                 {
                     if (check != null)
                     {
-                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length)) != Request.Params["HiddeLineId"]))
+                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, 36) != Request.Params["HiddeLineId"]))
                         {
                             SetMessage("存在相同数据！");
                             return View("WorkStationEdit", saveModel);
@@ -156,7 +155,7 @@ namespace TELVENEX.Web.Controllers
                         workdata.LINEID = Request.Params["HiddeLineId"];
                     }
                     workdata.hidDeletes = Request.Params["hidDeletes"];
-                    workdata.LINEID = workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length));
+                    workdata.LINEID = workdata.LINEID.Substring(0, 36);
                     workdata.CREATEUSER = Request.Params["CREATEUSERID"];
                     workdata.CREATEDATE = Convert.ToDateTime(Request.Params["CREATEDATE"]);
                     result = service.InvokeServiceFunction<int>("WorkStationManageBLL_Update", workdata);
@@ -284,7 +283,7 @@ namespace TELVENEX.Web.Controllers
                 {
                     if (check != null)
                     {
-                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length)) != Request.Params["HiddeLineId"]))
+                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, 36) != Request.Params["HiddeLineId"]))
                         {
                             if (check.FLGDEL == "0")
                             {
@@ -293,15 +292,14 @@ namespace TELVENEX.Web.Controllers
                             }
                         }
                     }
-                    if (string.IsNullOrEmpty(workdata.LINEID)) { SetMessage("线路不能为空！"); return View("WorkStationPADEdit", saveModel); }
-                    workdata.LINEID = workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length));
+                    workdata.LINEID = workdata.LINEID.Substring(0, 36);
                     result = service.InvokeServiceFunction<int>("WorkStationManageBLL_PADInsert", workdata);
                 }
                 else
                 {
                     if (check != null)
                     {
-                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length)) != Request.Params["HiddeLineId"]))
+                        if (string.IsNullOrEmpty(workdata.WORKSTATID) || (!string.IsNullOrEmpty(Request.Params["HiddeLineId"]) && workdata.LINEID.Substring(0, 36) != Request.Params["HiddeLineId"]))
                         {
                             SetMessage("存在相同数据！");
                             return View("WorkStationPADEdit", saveModel);
@@ -312,7 +310,7 @@ namespace TELVENEX.Web.Controllers
                         workdata.LINEID = Request.Params["HiddeLineId"];
                     }
                     workdata.hidDeletes = Request.Params["hidDeletes"];
-                    workdata.LINEID = workdata.LINEID.Substring(0, Math.Min(36, workdata.LINEID.Length));
+                    workdata.LINEID = workdata.LINEID.Substring(0, 36);
                     workdata.CREATEUSER = Request.Params["CREATEUSERID"];
                     workdata.CREATEDATE = Convert.ToDateTime(Request.Params["CREATEDATE"]);
                     result = service.InvokeServiceFunction<int>("WorkStationManageBLL_Update", workdata);
@@ -422,7 +420,7 @@ namespace TELVENEX.Web.Controllers
                 model = GetModel<WorkStationModel>();
                 workdata = CopyToModel<WorkStation, WorkStationModel>(model);
                 inputListTable = service.InvokeServiceFunction<DataTable>("WorkStationManageBLL_GetExportData", workdata);
-                if (!string.IsNullOrEmpty(selecteds))
+                if (selecteds != "")
                 {
                     DataView dv = new DataView(inputListTable);
                     string strF = "";
