@@ -166,7 +166,7 @@ namespace TELVENEX.Tests
                 var res = app.Post("/MicQuery/ExportExcel", Form("MATERIALNO", m, "ids", m + "2"));
                 NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(res.Content.ReadAsStreamAsync().Result).GetSheetAt(0);
                 Assert.Equal(1, sheet.LastRowNum);
-                Xls(app, "/MicQuery/ExportExcel", "MATERIALNO", m);
+                Xls(app, "/MicQuery/ExportExcel", "MATERIALNO", m, "ids", "");
                 Xls(app, "/MicQuery/ExportStockDetail", "STOCKINFOID", m + "1");
             }
         }
