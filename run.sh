@@ -5,7 +5,8 @@
 #   bash run.sh stop    stops what start started (MariaDB only when run.sh started it)
 #   bash run.sh test [xunit args]   build, start, run tests/bin/TELVENEX.Tests.dll, stop what it started
 # Overrides: TELVENEX_RUN (run dir, default /tmp/telvenex-run), TELVENEX_APPS ("webroot:port ..."),
-#            TELVENEX_SLN, TELVENEX_SQL (schema folder), TELVENEX_WAIT (seconds), XUNIT_CONSOLE.
+#            TELVENEX_SLN, TELVENEX_SQL (schema folder), TELVENEX_WAIT (seconds), XUNIT_CONSOLE,
+#            TELVENEX_FRESH_DB=1 (drop and reload the database at start).
 set -u
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 RUN=${TELVENEX_RUN:-/tmp/telvenex-run}
@@ -47,6 +48,8 @@ start_db() {
     db_up || die "MariaDB did not start, see $RUN/mariadb.log and /var/log/mysql"
   fi
   local sql=(mariadb -uroot --default-character-set=utf8mb4)
+  # TELVENEX_FRESH_DB=1 (CI): the database is made anew, so the schema is the tree's own
+  [ -n "${TELVENEX_FRESH_DB:-}" ] && "${sql[@]}" -e "DROP DATABASE IF EXISTS $DB"
   if [ -z "$("${sql[@]}" -N -e "SHOW DATABASES LIKE '$DB'")" ]; then
     say "creating database $DB"
     "${sql[@]}" -e "CREATE DATABASE $DB CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci" || die "cannot create database $DB"
