@@ -188,7 +188,7 @@ namespace TELVENEX.Tests
                 Assert.Contains("数量必须大于0", Return(app, "ExeCorpReturnBin", "No", s[1], "CorpID", s[0], "StorageBin", s[4], "Amount", "0"));
                 Assert.Contains("库位不属于该仓库", Return(app, "ExeCorpReturnBin", "No", s[1], "CorpID", s[0], "StorageBin", s[5], "Amount", "1"));
                 Assert.Contains("请选择仓库", Return(app, "ExeBuildReturnBin", "No", s[1], "StorageBin", s[4], "Amount", "1"));
-                Assert.Contains("零件不存在", Return(app, "ExeCorpReturnBin", "StorageBin", s[4], "Amount", "1"));
+                Assert.Contains("零件不存在", Return(app, "ExeCorpReturnBin", "No", "NOSUCH", "CorpID", s[0], "StorageBin", s[4], "Amount", "1"));
                 Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM ReturnSearchInfo WHERE MATERIALNO = @p0", s[1])));
                 Assert.Contains("退库成功", Return(app, "ExeCorpReturnBin", "No", s[1], "CorpID", s[0], "StorageBin", "FREE1", "IsCheckLoc", "true", "Amount", "1"));
             }

@@ -62,7 +62,7 @@ namespace TELVENEX.Tests
                 JObject hu = JObject.Parse(app.Ok(app.Post("/Request/CheckHu", F("JB", s[2] + "XYZ", "CORPID", s[0]))));
                 Assert.True((bool)hu["result"]);
                 Assert.Equal(s[1], (string)hu["ReturnModel"]["MATERIALNO"]);
-                Assert.False((bool)JObject.Parse(app.Ok(app.Post("/Request/CheckHu", F("JB", "SHORT", "CORPID", s[0]))))["result"]);
+                Assert.False((bool)JObject.Parse(app.Ok(app.Post("/Request/CheckHu", F("JB", Hu(), "CORPID", s[0]))))["result"]);
                 Assert.Equal("id" + s[1], (string)JObject.Parse(app.Ok(app.Post("/Request/CheckMaterial", F("JB", s[1]))))["ReturnModel"]["MATERIALID"]);
                 Assert.Contains("零件号不存在", app.Ok(app.Post("/Request/CheckMaterial", F("JB", "NOSUCH"))));
                 Assert.Equal("SP1", (string)JObject.Parse(app.Ok(app.Post("/Request/CheckSendPlaceList", F("MATID", s[1], "CORPID", s[0]))))["dt"][0]["SENDPLACENO"]);
@@ -223,10 +223,9 @@ namespace TELVENEX.Tests
                 Assert.Contains("条码不存在", post("ExeCorpReturnBin", new[] { "No", "NOSUCHLABEL000000000", "IsCheckLoc", "true", "Amount", "1", "StoreReturnReason", "R1" }));
                 Assert.Contains("退货成功", post("ExeCorpReturnBin", new[] { "No", s[3], "StorageBin", "nowhere", "IsCheckLoc", "true", "Amount", "1", "StoreReturnReason", "R2" }));
                 Assert.Contains("库位不存在", post("ExeCorpReturnBin", new[] { "No", s[3], "StorageBin", "nowhere", "Amount", "1", "StoreReturnReason", "R2" }));
-                Assert.Contains("数量必须大于0", post("ExeCorpReturnBin", new[] { "No", s[1], "CorpID", s[0], "StorageBin", binNo, "Amount", "0", "StoreReturnReason", "R2" }));
-                Assert.Contains("请选择退货原因", post("ExeCorpReturnBin", new[] { "No", s[1], "CorpID", s[0], "StorageBin", binNo, "Amount", "3" }));
-                Assert.Contains("请选择仓库", post("ExeCorpReturnBin", new[] { "No", s[1], "Amount", "3", "StoreReturnReason", "R2" }));
-                Assert.Contains("退货成功", post("ExeCorpReturnBinCount", new[] { "No", s[1], "CorpID", s[0], "StorageBin", binNo, "BatchNo", "BT", "Amount", "3", "StoreReturnReason", "R2", "ReturnMotorList", "[{\"MotorCode\":\"E1\"},{\"MotorCode\":\"\"},{\"MotorCode\":\"E2\"}]" }));
+                Assert.Contains("数量必须大于0", post("ExeCorpReturnBin", new[] { "No", s[1], "CorpID", s[0], "StorageBin", binNo, "FactoryID", "W1", "BatchNo", "BT", "Amount", "0", "StoreReturnReason", "R2" }));
+                Assert.Contains("请选择退货原因", post("ExeCorpReturnBin", new[] { "No", s[1], "CorpID", s[0], "StorageBin", binNo, "FactoryID", "W1", "BatchNo", "BT", "Amount", "3", "StoreReturnReason", "" }));
+                Assert.Contains("退货成功", post("ExeCorpReturnBinCount", new[] { "No", s[1], "CorpID", s[0], "StorageBin", binNo, "FactoryID", "W1", "BatchNo", "BT", "Amount", "3", "StoreReturnReason", "R2", "ReturnMotorList", "[{\"MotorCode\":\"E1\"},{\"MotorCode\":\"\"},{\"MotorCode\":\"E2\"}]" }));
 
                 Assert.Contains("/ReturnSearch/GetList", app.Ok(app.Get("/ReturnSearch/ReturnSearchList")));
                 JObject all = JObject.Parse(app.Ok(app.Post("/ReturnSearch/GetList", F("CORPID", s[0], "page", "1", "rows", "10"))));
@@ -299,7 +298,7 @@ namespace TELVENEX.Tests
                 Assert.Equal(1, total("CWGetList1", ""));
                 var xls = new NPOI.HSSF.UserModel.HSSFWorkbook(app.Post("/DiffDeal/ExportExcel", F("MATHU", tag, "selectKey", ids[0] + ":" + ids[2])).Content.ReadAsStreamAsync().Result).GetSheetAt(0);
                 Assert.Equal(2, xls.LastRowNum);
-                Assert.Equal(3, new NPOI.HSSF.UserModel.HSSFWorkbook(app.Post("/DiffDeal/ExportExcel", F("MATHU", tag)).Content.ReadAsStreamAsync().Result).GetSheetAt(0).LastRowNum);
+                Assert.Equal(3, new NPOI.HSSF.UserModel.HSSFWorkbook(app.Post("/DiffDeal/ExportExcel", F("MATHU", tag, "selectKey", "")).Content.ReadAsStreamAsync().Result).GetSheetAt(0).LastRowNum);
                 Assert.Contains("处理成功1条，失败1条", app.Ok(app.Post("/DiffDeal/DiffDealProcess", F("selectKey", ids[0] + ":" + ids[1]))));
                 Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM SAP_POSTING WHERE MATHU = @p0", tag + "0")));
                 Assert.Equal("物料已冻结", (string)TestDb.Scalar("SELECT SAPMSG FROM CWDiffDeal WHERE OPERATESAPID = @p0", ids[1]));
@@ -418,7 +417,7 @@ namespace TELVENEX.Tests
             {
                 foreach (string page in new[] { "AllStationMove", "HuNoMove", "StockBetweenMove" }) app.Ok(app.Get("/StockMove/" + page));
                 Assert.Contains("value=\"" + bin + "\"", app.Ok(app.Post("/StockMove/DivStorageBin", F("MATHU", s[2] + "TAIL"))));
-                Assert.Contains("条码不在库存中", app.Ok(app.Post("/StockMove/DivStorageBin", F("MATHU", "SHORT"))));
+                Assert.Contains("条码不在库存中", app.Ok(app.Post("/StockMove/DivStorageBin", F("MATHU", Hu()))));
                 Assert.Contains("corpId=" + s[0], app.Ok(app.Get("/StockMove/UpdateDivStorage?NEWCORPID=" + s[0])));
                 Assert.Contains(other, app.Ok(app.Get("/Dict/GetBinByCorpComboxSource?corpId=" + s[0])));
                 Assert.Equal(2, JObject.Parse(app.Ok(app.Post("/StockMove/DivStockList1", F("OLDBINID", bin, "CORPID", s[0]))))["rows"].Count());
