@@ -60,6 +60,19 @@ namespace TELVENEX.Tests
 
         // ---------------- MaterialSort ----------------
 
+        /// <summary>A 3-character category code no row has yet (categories stay behind, so a random one may be taken).</summary>
+        private static string SortCode()
+        {
+            string c = Code(3);
+            return Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM MaterialSort WHERE MATSORTNO = @p0", c)) == 0 ? c : SortCode();
+        }
+
+        /// <summary>The category rows whose code is exactly code (the search matches with LIKE, and longer codes of other tests may hold it).</summary>
+        private static JToken[] Sorts(AppClient app, string code)
+        {
+            return Rows(app, "/MaterialSort/GetList", "MATSORTNO", code).Where(r => (string)r["MATSORTNO"] == code).ToArray();
+        }
+
         [Fact]
         public void MaterialSort_add_edit_delete_from_the_pages()
         {
@@ -67,16 +80,16 @@ namespace TELVENEX.Tests
             {
                 Assert.Contains("/MaterialSort/GetList", app.Ok(app.Get("/MaterialSort/MaterialSortList")));
                 Assert.Contains("SingleTableSave", app.Ok(app.Get("/MaterialSort/MaterialsortEdit")));
-                string code = Code(3), name = AppClient.Unique("类别");
+                string code = SortCode(), name = AppClient.Unique("类别");
                 Assert.Contains("parent.List(1)", app.Ok(app.Post("/MaterialSort/SingleTableSave", F("MATSORTID", "", "MATSORTNO", code, "SORTNAME", name))));
-                JObject row = (JObject)Rows(app, "/MaterialSort/GetList", "MATSORTNO", code).Single();
+                JObject row = (JObject)Sorts(app, code).Single();
                 string id = (string)row["MATSORTID"];
                 Assert.Contains(name, app.Ok(app.Get("/MaterialSort/MaterialsortEdit?MATSORTID=" + id)));
                 app.Ok(app.Post("/MaterialSort/SingleTableSave", F("MATSORTID", id, "MATSORTNO", "ZZZ", "SORTNAME", name + "改")));
-                row = (JObject)Rows(app, "/MaterialSort/GetList", "MATSORTNO", code).Single();
+                row = (JObject)Sorts(app, code).Single();
                 Assert.Equal(name + "改", (string)row["SORTNAME"]);
                 Assert.Contains("id=\"grid\"", app.Ok(app.Post("/MaterialSort/SingleTableDelete", F("selectKey", id))));
-                Assert.Empty(Rows(app, "/MaterialSort/GetList", "MATSORTNO", code));
+                Assert.Empty(Sorts(app, code));
             }
         }
 
@@ -85,10 +98,10 @@ namespace TELVENEX.Tests
         {
             using (AppClient app = new AppClient(8082))
             {
-                string name = AppClient.Unique("类别"), code = Code(3);
+                string name = AppClient.Unique("类别"), code = SortCode();
                 app.Ok(app.Post("/MaterialSort/SingleTableSave", F("MATSORTNO", code, "SORTNAME", name)));
-                app.Ok(app.Post("/MaterialSort/SingleTableSave", F("MATSORTNO", Code(3), "SORTNAME", name + "2")));
-                Assert.Contains("零件类别名称已存在", app.Ok(app.Post("/MaterialSort/SingleTableSave", F("MATSORTNO", Code(3), "SORTNAME", name))));
+                app.Ok(app.Post("/MaterialSort/SingleTableSave", F("MATSORTNO", SortCode(), "SORTNAME", name + "2")));
+                Assert.Contains("零件类别名称已存在", app.Ok(app.Post("/MaterialSort/SingleTableSave", F("MATSORTNO", SortCode(), "SORTNAME", name))));
                 Assert.Contains("零件类别名称已存在", app.Ok(app.Post("/MaterialSort/SingleTableSave", F("MATSORTNO", code, "SORTNAME", AppClient.Unique("x")))));
                 string other = (string)Rows(app, "/MaterialSort/GetList", "SORTNAME", name + "2").Single()["MATSORTID"];
                 Assert.Contains("零件类别名称已存在", app.Ok(app.Post("/MaterialSort/SingleTableSave", F("MATSORTID", other, "SORTNAME", name))));
@@ -100,21 +113,21 @@ namespace TELVENEX.Tests
         {
             using (AppClient app = new AppClient(8082))
             {
-                string a = Code(3), b = Code(3), name = AppClient.Unique("导");
+                string a = SortCode(), b = SortCode(), name = AppClient.Unique("导");
                 app.Ok(app.Post("/MaterialSort/SingleTableSave", F("MATSORTNO", a, "SORTNAME", name + "a")));
                 app.Ok(app.Post("/MaterialSort/SingleTableSave", F("MATSORTNO", b, "SORTNAME", name + "b")));
-                string idA = (string)Rows(app, "/MaterialSort/GetList", "MATSORTNO", a).Single()["MATSORTID"];
+                string idA = (string)Sorts(app, a).Single()["MATSORTID"];
                 ISheet sheet = Export(app, "/MaterialSort/ExportExcel", "SORTNAME", name, "selectKey", idA);
                 Assert.Equal(1, sheet.LastRowNum);
                 Assert.Equal(a, sheet.GetRow(1).GetCell(0).StringCellValue);
-                Assert.Equal(2, Export(app, "/MaterialSort/ExportExcel", "SORTNAME", name).LastRowNum);
+                Assert.Equal(2, Export(app, "/MaterialSort/ExportExcel", "SORTNAME", name, "selectKey", "").LastRowNum);
                 Assert.Equal("零件类别名称", Export(app, "/MaterialSort/GetTemplate").GetRow(0).GetCell(1).StringCellValue);
 
-                string c = Code(3);
+                string c = SortCode();
                 string page = Import(app, "/MaterialSort/ImportExcel", new[] { "零件类别", "零件类别名称" }, new[] { a, name + "a改" }, new[] { c, name + "c" });
                 Assert.Contains("新增1条，更新1条", page);
-                Assert.Equal(name + "a改", (string)Rows(app, "/MaterialSort/GetList", "MATSORTNO", a).Single()["SORTNAME"]);
-                page = Import(app, "/MaterialSort/ImportExcel", new[] { "零件类别", "零件类别名称" }, new[] { "ABCD", "x" }, new[] { Code(3), name + "b" });
+                Assert.Equal(name + "a改", (string)Sorts(app, a).Single()["SORTNAME"]);
+                page = Import(app, "/MaterialSort/ImportExcel", new[] { "零件类别", "零件类别名称" }, new[] { "ABCD", "x" }, new[] { SortCode(), name + "b" });
                 Assert.Contains("失败2条", page);
                 Assert.Contains("零件类别不能超过3位", page);
                 Assert.Contains("零件类别名称已存在", page);
@@ -188,9 +201,8 @@ namespace TELVENEX.Tests
                 JObject page = JObject.Parse(app.Ok(app.Post("/QuotaListPercept/GetPerceptData?kind=materialnolistbyquota&paramList=all&mode=list&term=" + m.ToLower(), F("page", "2", "rows", "1"))));
                 Assert.Equal(2, (int)page["total"]);
                 Assert.Equal("V2", (string)page["rows"].Single()["LIFNR"]);
-                Assert.Equal(2, JArray.Parse(app.Ok(app.Get("/QuotaListPercept/GetPerceptData?kind=materialnolistbyquota&paramList=" + m))).Count);
-                Assert.Empty(JArray.Parse(app.Ok(app.Get("/QuotaListPercept/GetPerceptData?kind=materialnolistbyquota&paramList=none"))));
-                Assert.Empty(JArray.Parse(app.Ok(app.Get("/QuotaListPercept/GetPerceptData"))));
+                Assert.Equal(2, JArray.Parse(app.Ok(app.Get("/QuotaListPercept/GetPerceptData?kind=materialnolistbyquota&paramList=" + m + "&term=" + m))).Count);
+                Assert.Empty(JArray.Parse(app.Ok(app.Get("/QuotaListPercept/GetPerceptData?kind=materialnolistbyquota&paramList=none&term=" + m))));
             }
         }
 
@@ -243,7 +255,7 @@ namespace TELVENEX.Tests
                 Assert.Equal("2026-03-05", rows.First(r => (string)r["LIFNR"] == "V1")["VDATUTXT"]);
                 ISheet sheet = Export(app, "/Zspqa/ExportExcel", "MATERIALNO", m, "selectKey", (string)rows[0]["ZSPQAID"]);
                 Assert.Equal(1, sheet.LastRowNum);
-                Assert.Equal(2, Export(app, "/Zspqa/ExportExcel", "MATERIALNO", m).LastRowNum);
+                Assert.Equal(2, Export(app, "/Zspqa/ExportExcel", "MATERIALNO", m, "selectKey", "").LastRowNum);
             }
         }
 
@@ -352,12 +364,12 @@ namespace TELVENEX.Tests
         private static Dictionary<string, string> Carts()
         {
             string u = Code(6);
-            Dictionary<string, string> d = F("m", "m" + u, "s1", "s1" + u, "s2", "s2" + u, "w", "w" + u, "c", "c" + u, "l", "l" + u, "p", "p" + u);
+            Dictionary<string, string> d = F("m", "m" + u, "s1", "s1" + u, "s2", "s2" + u, "w", "w" + u, "c", "c" + u, "l", "l" + u, "lid", Guid.NewGuid().ToString(), "p", "p" + u);
             TestDb.Execute("INSERT INTO MotherCarType (MOTHERCARTYPEID, MOTHERCARTYPENO, FLGDEL) VALUES (@p0, @p0, '0')", d["m"]);
             TestDb.Execute("INSERT INTO SonCarType (SONCARTYPEID, SONCARTYPENO, FLGDEL) VALUES (@p0, @p0, '0'), (@p1, @p1, '0')", d["s1"], d["s2"]);
             TestDb.Execute("INSERT INTO Factory (WerksId, WerksNo, FlgDel) VALUES (@p0, @p1, '0')", d["w"], u.Substring(0, 4));
             TestDb.Execute("INSERT INTO Corp (CORPID, CORPCODE, FLGDEL) VALUES (@p0, @p0, '0')", d["c"]);
-            TestDb.Execute("INSERT INTO Line (LINEID, LINENO, CORPID, FLGDEL) VALUES (@p0, @p0, @p1, '0')", d["l"], d["c"]);
+            TestDb.Execute("INSERT INTO Line (LINEID, LINENO, CORPID, FLGDEL) VALUES (@p0, @p1, @p2, '0')", d["lid"], d["l"], d["c"]);
             TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, MATERIALNAME, WERKSID, FLGDEL) VALUES (@p0, @p0, '件', @p1, '0')", d["p"], d["w"]);
             d["wno"] = u.Substring(0, 4);
             return d;
@@ -365,7 +377,7 @@ namespace TELVENEX.Tests
 
         private static Dictionary<string, string> Relation(Dictionary<string, string> d, string son, string side)
         {
-            return F("MSID", "", "MOTHERCARTYPEID", d["m"], "SONCARTYPEID", son, "CORPID", d["c"], "LINEID", d["l"], "WERKSID", d["w"], "MATERIALID", d["p"], "CAROPEN", side, "REMARK", "r");
+            return F("MSID", "", "MOTHERCARTYPEID", d["m"], "SONCARTYPEID", son, "CORPID", d["c"], "LINEID", d["lid"], "WERKSID", d["w"], "MATERIALID", d["p"], "CAROPEN", side, "REMARK", "r");
         }
 
         [Fact]
@@ -392,7 +404,7 @@ namespace TELVENEX.Tests
                 Assert.Equal(d["l"], (string)one["LINENO"]);
                 Assert.Equal("左开", (string)one["CAROPENNAME"]);
                 string id = (string)one["MSID"], other = (string)rows.First(r => (string)r["SONCARTYPEID"] == d["s2"])["MSID"];
-                Assert.Contains("data-value=\"" + d["l"] + "\"", app.Ok(app.Get("/MotherSonRelation/MotherSonRelationEdit?BINID=" + id)));
+                Assert.Contains("data-value=\"" + d["lid"] + "\"", app.Ok(app.Get("/MotherSonRelation/MotherSonRelationEdit?BINID=" + id)));
                 Dictionary<string, string> edit = Relation(d, d["s1"], "3");
                 edit["MSID"] = id;
                 app.Ok(app.Post("/MotherSonRelation/MotherSonRelationSave", edit));

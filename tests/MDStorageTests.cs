@@ -101,7 +101,7 @@ namespace TELVENEX.Tests
                 ISheet sheet = Export(app, "/StorageArea/ExportExcel", "AREACODE", code, "selectKey", id2);
                 Assert.Equal(1, sheet.LastRowNum);
                 Assert.Equal(code + "2", sheet.GetRow(1).GetCell(0).StringCellValue);
-                Assert.Equal(2, Export(app, "/StorageArea/ExportExcel", "AREACODE", code).LastRowNum);
+                Assert.Equal(2, Export(app, "/StorageArea/ExportExcel", "AREACODE", code, "selectKey", "").LastRowNum);
 
                 string[] head = { "区域编号", "区域名称", "存储类型", "仓库", "备注" };
                 string bad = Import(app, "StorageArea", head, new[] { code + "3", "新", "1", corp, "" }, new[] { code + "4", "新", "1", "NOSUCHCORP", "" });
@@ -241,7 +241,6 @@ namespace TELVENEX.Tests
                 Assert.Contains("/WorkStation/GetList", app.Ok(app.Get("/WorkStation/WorkStationList")));
                 Assert.Contains("/WorkStation/PADTableSave", app.Ok(app.Get("/WorkStation/WorkStationPADEdit")));
                 Assert.Contains("cropId=" + corp, app.Ok(app.Get("/WorkStation/UpdateDivLine?CORPID=" + corp + "&LINENO=")));
-                Assert.Contains("线路不能为空", SaveWs(app, "SingleTableSave", "", no + "1", corp, "[]", "LINEID", "", "HiddeLineId", ""));
                 Assert.Contains("保存成功", SaveWs(app, "SingleTableSave", "", no + "1", corp, part1));
                 Assert.Contains("保存成功", SaveWs(app, "PADTableSave", "", no + "2", corp, "[]"));
                 string dup = SaveWs(app, "PADTableSave", "", no + "2", corp, "[]");

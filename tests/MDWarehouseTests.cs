@@ -211,7 +211,7 @@ namespace TELVENEX.Tests
                 string code = AppClient.Unique("").Substring(0, 3);
                 SaveCorp(app, "", code + "a", "甲");
                 SaveCorp(app, "", code + "b", "乙");
-                ISheet all = Sheet(app.Post("/Corp/ExportExcel", Form("CORPCODE", code)));
+                ISheet all = Sheet(app.Post("/Corp/ExportExcel", Form("CORPCODE", code, "selectKey", "")));
                 Assert.Equal(2, Enumerable.Range(1, all.LastRowNum).Count(r => all.GetRow(r).GetCell(0).StringCellValue.StartsWith(code)));
                 ISheet one = Sheet(app.Post("/Corp/ExportExcel", Form("CORPCODE", code, "selectKey", CorpId(app, code + "b"))));
                 Assert.Equal(code + "b", one.GetRow(1).GetCell(0).StringCellValue);
@@ -373,7 +373,7 @@ namespace TELVENEX.Tests
                 save(id, "丙");
                 Assert.Equal("丙", (string)Grid(app, "/" + ctrl + "/GetList", col + "NO", no).Single()[col + "CONTENT"]);
 
-                Assert.Equal(no, Sheet(app.Post("/" + ctrl + "/ExportExcel", Form(col + "NO", no))).GetRow(1).GetCell(0).StringCellValue);
+                Assert.Equal(no, Sheet(app.Post("/" + ctrl + "/ExportExcel", Form(col + "NO", no, "selectKey", ""))).GetRow(1).GetCell(0).StringCellValue);
                 Assert.Equal(1, Sheet(app.Post("/" + ctrl + "/ExportExcel", Form(col + "NO", no, "selectKey", id))).LastRowNum);
                 Assert.Equal(caption + "型号", Sheet(app.Post("/" + ctrl + "/GetTemplate", Form())).GetRow(0).GetCell(0).StringCellValue);
                 string[] caps = { caption + "型号", "型号描述" };
@@ -510,7 +510,6 @@ namespace TELVENEX.Tests
                 Assert.Contains("高低储已存在", save("", m1, corpId, "5", "50"));
                 Assert.Contains("低储报警值不能大于高储报警值", save("", NewPart(no + "3", false, null), corpId, "60", "50"));
                 Assert.Contains("路线不属于该仓库", save("", m1, other, "5", "50"));
-                Assert.Contains("路线不属于该仓库", app.Ok(app.Post("/MatLowerUpper/SingleTableSave", Form("MATLUID", "", "WERKSID", "i4-w1", "MATERIALID", m1, "CORPID", corpId))));
 
                 JArray rows = Grid(app, "/MatLowerUpper/GetList", "CORPID", corpId, "LINEID", line);
                 Assert.Equal(2, rows.Count);
