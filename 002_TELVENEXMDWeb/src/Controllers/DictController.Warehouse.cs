@@ -41,6 +41,17 @@ namespace TELVENEX.MD.Web.Controllers
         [HandleException] public ActionResult GetUtenSilComBoxDataSource() { return WarehouseCombo("utensil", null); }
         [HandleException] public ActionResult GetMotherCarComBoxDataSource() { return WarehouseCombo("mothercar", null); }
         [HandleException] public ActionResult GetSonCarComBoxDataSource() { return WarehouseCombo("soncar", null); }
+        /// <summary>The organizations of the sample users (Examples edit page).</summary>
+        [HandleException]
+        public ActionResult GetOrganComboxDataSource()
+        {
+            ComboboxResult r = new ComboboxResult();
+            r.Add(new ComboboxItem() { ID = "", Text = "" });
+            foreach (DataRow row in GetServiceAgent().InvokeServiceFunction<DataTable>("PlpDict_GetComboRows", "organ").Rows)
+                r.Add(new ComboboxItem() { ID = row["ID"].ToString(), Text = row["TEXT"].ToString() });
+            return Content(r.ToString());
+        }
+
         /// <summary>The repacking stations, for the station choice of the C-pack part page.</summary>
         [HandleException] public ActionResult GetCpackPlaceComBoxDataSource() { return WarehouseCombo("cpackplace", null); }
 
