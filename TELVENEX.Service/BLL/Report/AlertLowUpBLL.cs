@@ -35,7 +35,7 @@ namespace TELVENEX.Report.BLL
         public DataResult<DataPage> GetAlertLowUp(AlertLowUpInfo c, DataPage page)
         {
             c.SELECTID = null;
-            return StockReportFilter.Result(() => Filter(c).Page(Select, page, "t.CORPCODE, t.MATERIALNO, t.MATLUID"));
+            return ReportWhere.Result(() => Filter(c).Page(Select, page, "t.CORPCODE, t.MATERIALNO, t.MATLUID"));
         }
 
         /// <summary>The alarms of c.FLAG; SELECTID holds the ':' joined MATLUIDs of the ticked rows ("" = all).</summary>

@@ -38,7 +38,7 @@ namespace TELVENEX.Report.BLL
 
         public DataResult<DataPage> ReportKanbanTimelinessBLL_GetList(ReportKanbanTimelinessInfo c, DataPage page)
         {
-            return StockReportFilter.Result(() => Filter(c).Page(Select, page, "t.REQUESTSTAMP DESC, t.RequestHU"));
+            return ReportWhere.Result(() => Filter(c).Page(Select, page, "t.REQUESTSTAMP DESC, t.RequestHU"));
         }
 
         public DataTable ReportKanbanTimelinessBLL(ReportKanbanTimelinessInfo c)

@@ -25,7 +25,7 @@ namespace TELVENEX.Report.BLL
 
         public DataResult<DataPage> GetListInnerRequest(InnerRequestInfo c, DataPage page)
         {
-            return StockReportFilter.Result(() => Filter(c).Page(Select, page, "t.REQUESTSTAMP DESC, t.REQUESTID"));
+            return ReportWhere.Result(() => Filter(c).Page(Select, page, "t.REQUESTSTAMP DESC, t.REQUESTID"));
         }
 
         public DataTable ExportListInnerRequest(InnerRequestInfo c)

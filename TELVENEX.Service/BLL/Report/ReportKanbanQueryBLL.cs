@@ -75,7 +75,7 @@ namespace TELVENEX.Report.BLL
         /// <summary>One page of the layout's rows; no criteria (no search yet) gives an empty page.</summary>
         public DataResult<DataPage> ReportKanbanQueryBLL_GetList(ReportKanbanQueryInfo c, DataPage page)
         {
-            return StockReportFilter.Result(() =>
+            return ReportWhere.Result(() =>
             {
                 if (c == null) { page.Result = "[]"; return page; }
                 StockReportFilter f = Filter(c, false);

@@ -33,7 +33,7 @@ namespace TELVENEX.Report.BLL
 
         public DataResult<DataPage> GetMatBackUpList(MatBackUpInfo c, DataPage page)
         {
-            return StockReportFilter.Result(() => Filter(c).Page(Select, page, "t.REQUESTSTAMP DESC, t.REQUESTID"));
+            return ReportWhere.Result(() => Filter(c).Page(Select, page, "t.REQUESTSTAMP DESC, t.REQUESTID"));
         }
 
         public DataTable GetMatBackUpExportData(MatBackUpInfo c)

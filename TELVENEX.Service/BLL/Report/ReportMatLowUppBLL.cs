@@ -32,7 +32,7 @@ namespace TELVENEX.Report.BLL
         public DataResult<DataPage> GetMatLowUpp(MatLowUppInfo c, DataPage page)
         {
             c.MATLUID = null;
-            return StockReportFilter.Result(() => Filter(c).Page(Select, page, "t.CORPCODE, t.MATERIALNO, t.MATLUID"));
+            return ReportWhere.Result(() => Filter(c).Page(Select, page, "t.CORPCODE, t.MATERIALNO, t.MATLUID"));
         }
 
         /// <summary>The alarms matching c; MATLUID holds the ':' joined keys of the ticked rows ("" = all).</summary>

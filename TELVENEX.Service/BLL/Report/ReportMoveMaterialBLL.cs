@@ -21,7 +21,7 @@ namespace TELVENEX.Report.BLL
 
         public DataResult<DataPage> MoveMaterial_GetList(MoveMaterialInfo c, DataPage page)
         {
-            return StockReportFilter.Result(() => Filter(c).Page(Select, page, "t.CREATESTAMP DESC, t.ID"));
+            return ReportWhere.Result(() => Filter(c).Page(Select, page, "t.CREATESTAMP DESC, t.ID"));
         }
 
         public DataTable MoveMaterial_ExportExcel(MoveMaterialInfo c)

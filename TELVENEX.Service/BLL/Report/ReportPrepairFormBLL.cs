@@ -22,7 +22,7 @@ namespace TELVENEX.Report.BLL
 
         public DataResult<DataPage> BD_ReportPrepairForm_Search(ReportPrepairForm c, DataPage page)
         {
-            return StockReportFilter.Result(() => Filter(c).Page(Select, page, "t.REQUESTSTAMP DESC, t.REQUESTID"));
+            return ReportWhere.Result(() => Filter(c).Page(Select, page, "t.REQUESTSTAMP DESC, t.REQUESTID"));
         }
 
         public DataTable BD_ReportPrepairForm_Export(ReportPrepairForm c)

@@ -40,7 +40,7 @@ namespace TELVENEX.Report.BLL
 
         public DataResult<DataPage> StockExistGetList(StockExistInfo c, DataPage page)
         {
-            return StockReportFilter.Result(() =>
+            return ReportWhere.Result(() =>
             {
                 StockReportFilter f = Filter(c);
                 return DataFactory.QueryPage(page, Group + f.Sql + GroupBy, "MATERIALNO, CORPCODE, WERKSNO, LINENO, BINNO", f.Args.ToArray());

@@ -23,7 +23,7 @@ namespace TELVENEX.Report.BLL
 
         public DataResult<DataPage> RP_STOCKIN_LIST(StockInOutInfo c, DataPage page, string type)
         {
-            return StockReportFilter.Result(() => Filter(c, type).Page(Select, page, "t.CREATESTAMP DESC, t.ID"));
+            return ReportWhere.Result(() => Filter(c, type).Page(Select, page, "t.CREATESTAMP DESC, t.ID"));
         }
 
         public DataTable RP_STOCKIN_EXPORT(StockInOutInfo c, string type)

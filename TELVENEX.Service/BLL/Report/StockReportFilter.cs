@@ -63,14 +63,5 @@ namespace TELVENEX.Report.BLL
         {
             return DataFactory.Query("SELECT * FROM (" + select + ") t" + Sql + " ORDER BY " + orderBy, Args.ToArray());
         }
-
-        /// <summary>The page, or the exception that stopped it, as the list actions read it.</summary>
-        public static DataResult<DataPage> Result(Func<DataPage> query)
-        {
-            DataResult<DataPage> res = new DataResult<DataPage>();
-            try { res.Result = query(); res.IsSuccess = true; }
-            catch (Exception ex) { res.Ex = ex; }
-            return res;
-        }
     }
 }
