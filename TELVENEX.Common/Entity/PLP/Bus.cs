@@ -257,6 +257,13 @@ namespace TELVENEX.PLP.Entity.Bus
         public string MustOut { get; set; }
         public int SEQ { get; set; }
         public DateTime CREATETIME { get; set; }
+        public string CREATEUSER { get; set; }
+        public string LINEID { get; set; }
+        public string LINENO { get; set; }
+        public string WERKSID { get; set; }
+        public string WERKSNO { get; set; }
+        public string BATCH { get; set; }
+        public int MATCOUNT { get; set; }
     }
 
     /// <summary>A goods-out of a material to SAP, with the supplier table it is made from.</summary>

@@ -15,11 +15,12 @@ namespace TELVENEX.PLP.BLL.Bus
     /// <summary>
     /// Goods-in and goods-out scanning (StockController). A label is a prepared-form row
     /// (PrepairForm.MATHU, 20 characters) naming its part, system bin and workstation; a goods-in
-    /// stores it as a Stock row with INOROUT '1' on a bin, a goods-out sets INOROUT '2'.
+    /// stores it as a Stock row with INOROUT '1' on a bin, a goods-out sets INOROUT '2'. Each is
+    /// recorded in StoragDynamic as a stock-in ("3") or stock-out ("4"), as the stock reports read them.
     /// </summary>
     public class StockBLL
     {
-        private const string LabelSql = "SELECT MATHU, MATHU AS JBARCODE, MATERIALID, MATERIALNO, MATSORT, CORPID, CORPCODE, BINID, BINNO, WORKSTATID AS WORKSTATIONID, WORKSTATIONNO FROM PrepairForm WHERE MATHU = @p0 LIMIT 1";
+        private const string LabelSql = "SELECT MATHU, MATHU AS JBARCODE, MATERIALID, MATERIALNO, MATSORT, CORPID, CORPCODE, BINID, BINNO, WORKSTATID AS WORKSTATIONID, WORKSTATIONNO, LINEID, LINENO, WERKSID, WERKSNO, PROVIDEBATCH AS BATCH, MATCOUNT FROM PrepairForm WHERE MATHU = @p0 LIMIT 1";
         private const string RowSql = "SELECT MATHU, MATERIALNO, BINNO, WORKSTATIONNO, INOROUT, CREATETIME FROM Stock WHERE STOCKINFOID IN ";
 
         private static string Hu(string scan)
@@ -69,8 +70,18 @@ namespace TELVENEX.PLP.BLL.Bus
             rec.INOROUT = "1";
             rec.SEQ = seq;
             rec.CREATETIME = DateTime.Now;
+            rec.CREATEUSER = RequestBLL.User();
             EntityStore<Stock>.Insert(rec);
+            Moved("3", new List<string> { rec.STOCKINFOID });
             return Answer(true, "", rec, DataFactory.Query(RowSql + "(@p0)", rec.STOCKINFOID));
+        }
+
+        /// <summary>Records the stock-in ("3", at CREATETIME by CREATEUSER) or stock-out ("4", at OUTSTORAGEBINDATE by OUTSTORAGEBINUSER) of the Stock rows ids.</summary>
+        private static void Moved(string status, List<string> ids)
+        {
+            DataFactory.Execute("INSERT INTO StoragDynamic (STOCKINFOID, MATHU, MATERIALID, MATERIALNO, CORPID, CORPCODE, WERKSID, WERKSNO, LINEID, LINENO, NEWBINID, NEWBINNO, BATCH, MATCOUNT, DYNAMICSTATUS, CREATEDATE, CREATEUSER)"
+                + " SELECT UUID(), MATHU, MATERIALID, MATERIALNO, CORPID, CORPCODE, WERKSID, WERKSNO, LINEID, LINENO, BINID, BINNO, BATCH, MATCOUNT, @p0, IF(@p0 = '3', CREATETIME, OUTSTORAGEBINDATE), IF(@p0 = '3', CREATEUSER, OUTSTORAGEBINUSER)"
+                + " FROM Stock WHERE STOCKINFOID IN (" + string.Join(", ", ids.Select((x, i) => "@p" + (i + 1))) + ")", new object[] { status }.Concat(ids).ToArray());
         }
 
         /// <summary>Goods-in of JBARCODE on BINID (else BINNO, else the part's first bin on WORKSTATIONID's line, else the label's bin); asks for a bin when there is none.</summary>
@@ -190,9 +201,10 @@ namespace TELVENEX.PLP.BLL.Bus
                     return Answer(false, "不是C壳零件：" + r["MATERIALNO"], null, null);
                 ids.Add(r["STOCKINFOID"].ToString());
             }
-            string inList = "(" + string.Join(", ", ids.Select((x, i) => "@p" + (i + 3))) + ")";
-            DataFactory.Execute("UPDATE Stock SET INOROUT = '2', CPACKFLG = @p0, FIFOFLAG = @p1, MustOut = @p2 WHERE STOCKINFOID IN " + inList,
-                new object[] { s.CPACKFLG, s.FIFOFLAG, s.MustOut }.Concat(ids).ToArray());
+            string inList = "(" + string.Join(", ", ids.Select((x, i) => "@p" + (i + 4))) + ")";
+            DataFactory.Execute("UPDATE Stock SET INOROUT = '2', CPACKFLG = @p0, FIFOFLAG = @p1, MustOut = @p2, OUTSTORAGEBINDATE = NOW(), OUTSTORAGEBINUSER = @p3 WHERE STOCKINFOID IN " + inList,
+                new object[] { s.CPACKFLG, s.FIFOFLAG, s.MustOut, RequestBLL.User() }.Concat(ids).ToArray());
+            Moved("4", ids);
             DataTable outRows = DataFactory.Query(RowSql + "(" + string.Join(", ", ids.Select((x, i) => "@p" + i)) + ")", ids.ToArray());
             return Answer(true, "", EntityStore<Stock>.Find("STOCKINFOID", ids.Last()).First(), outRows);
         }
