@@ -1,9 +1,0 @@
-<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<TELVENEX.PLP.Web.Models.Bus.MMStockModel>" %>
-<asp:Content ContentPlaceHolderID="MainContent" runat="server">
-<h3>C壳出库</h3>
-<div class="q-toolbar">
-<label>条码 <input id="MATHU" size="30" /></label>
-<button type="button" onclick="stockCall('/Stock/CpackOutSingle', {MATHU: v('MATHU')})">C壳出库</button>
-</div>
-<% Html.RenderPartial("Scan"); %>
-</asp:Content>
