@@ -31,8 +31,8 @@ namespace TELVENEX.PLP.BLL.Business
         /// <summary>The bins (BINID, BINNO, CORPID, CORPCODE) kept for the part of a label or part number, at the workstation's line when one is given.</summary>
         public DataTable ReturnBin_GetBinByWorkID(string no, string workid)
         {
-            string mat = no.Length >= 20 ? Convert.ToString(DataFactory.Scalar("SELECT MATERIALNO FROM Stock WHERE MATHU = @p0", no.Substring(0, 20))) : no;
-            return DataFactory.Query("SELECT b.BINID, b.BINNO, b.CORPID, b.CORPCODE FROM StorageBin b WHERE b.MATERIALNO = @p0 AND COALESCE(b.FLGDEL,'0') <> '1'"
+            string mat = Convert.ToString(no.Length >= 20 ? DataFactory.Scalar("SELECT MATERIALID FROM Stock WHERE MATHU = @p0", no.Substring(0, 20)) : DataFactory.Scalar("SELECT MATERIALID FROM Material WHERE MATERIALNO = @p0 AND COALESCE(FLGDEL,'0') <> '1'", no));
+            return DataFactory.Query("SELECT b.BINID, b.BINNO, b.CORPID, b.CORPCODE FROM StorageBin b WHERE (b.MATERIALID = @p0 OR EXISTS (SELECT 1 FROM MaterialStorageBin m WHERE m.BINID = b.BINID AND m.MATERIALID = @p0)) AND COALESCE(b.FLGDEL,'0') <> '1'"
                 + " AND (@p1 IS NULL OR @p1 = '' OR b.LINEID IN (SELECT w.LINEID FROM WorkStation w WHERE w.WORKSTATID = @p1)) ORDER BY b.BINNO", mat ?? "", workid);
         }
 
