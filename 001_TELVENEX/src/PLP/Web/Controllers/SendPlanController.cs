@@ -116,6 +116,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 param.SENDID = id;
                 SendPlan emp = agent.InvokeServiceFunction<SendPlan>("SendPlan_Get", param);
                 model = CopyToModel<SendPlanModel, SendPlan>(emp);
+                model.TRUCKNO = emp.SendSplrid;//车牌下拉框按承运商ID选中
             }
             return View(model);
         }
