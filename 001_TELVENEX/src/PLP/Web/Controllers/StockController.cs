@@ -1317,6 +1317,8 @@ namespace TELVENEX.PLP.Web.Controllers
             }
             else
             result.WORKSTATIONID = WORKSTATIONNO;
+            // The bin comes from the workstation (else the label), not from an earlier scan's record.
+            result.BINID = "";
             result.JBARCODE = JBARCODE.ToUpper();
             result.INOROUT = "1";
             if (result.JBARCODE.Trim().Length > 20)
