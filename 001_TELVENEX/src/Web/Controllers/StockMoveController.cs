@@ -110,6 +110,9 @@ namespace TELVENEX.Web.Controllers
             try
             {
                 preModel = CopyToModel<StoragDynamic, AllStationMoveModel>(saveModel);
+                // As in DivStorageBin, the HU number is the first 20 characters of the scan.
+                if (preModel.MATHU != null && preModel.MATHU.Length > 20)
+                    preModel.MATHU = preModel.MATHU.Substring(0, 20);
 
                 // The enum is parsed back from its own name, so the service name passed is the
                 // same as StockMove_OnlyMove.ToString().
@@ -232,6 +235,7 @@ namespace TELVENEX.Web.Controllers
                 }
                 var result = new DateGridResult<Stock>();			
 			    result.Rows = stockModels;
+                result.Total = stockModels.Count;
                 // Returns grid JSON rather than a partial view, for clients that load rows through
                 // the data grid.
                 return Content(result.GetJsonSource());
