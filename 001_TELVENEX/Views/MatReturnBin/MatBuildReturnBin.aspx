@@ -4,7 +4,7 @@
 <form id="returnForm" method="post" action="/MatReturnBin/ExeBuildReturnBin" class="q-edit"><table>
 <tr><th>零件号/条码*</th><td><input type="text" name="No" onchange="lookUp(this.value)" /> <span id="noName"></span></td></tr>
 <tr><th>数量*</th><td><input type="number" name="Amount" value="1" /></td></tr>
-<tr><th>批次</th><td><input type="text" name="BatchNo" maxlength="20" /></td></tr>
+<tr><th>批次</th><td><input type="text" name="BatchNo" maxlength="20" onchange="qmRequest('POST', '/MatReturnBin/CheckBath', 'bathno=' + encodeURIComponent(this.value.trim()), function (t) { showTitle(JSON.parse(t)); })" /></td></tr>
 <tr><th>工厂</th><td><input type="text" name="Factory" readonly="readonly" /></td></tr>
 <tr><th>工位</th><td><input type="text" name="WorkStationNo" readonly="readonly" /></td></tr>
 <tr><th>仓库*</th><td><select name="CorpID" data-url="/Dict/GetCorpComBoxDataSource"></select></td></tr>

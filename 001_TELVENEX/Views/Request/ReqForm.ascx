@@ -14,6 +14,10 @@
 <input type="hidden" name="materialid" /><input type="hidden" name="materialno" /><input type="hidden" name="werksID" />
 <span id="matInfo"></span>
 <button type="submit">保存</button>
+<% if (mode == "single") { %>
+<label>供应商编码 <input id="make" size="10" /></label>
+<button type="button" onclick="var p = reqFields(); p.set('workid', document.getElementById('make').value); qmRequest('POST', '/Request/RequestSupplier', p.toString(), reqDone)">供应商要货</button>
+<% } %>
 </form>
 <% if (mode == "more") { %><table class="q-grid" id="moreRows"><thead><tr><th>序号</th><th>条码</th><th>零件号</th><th></th></tr></thead><tbody></tbody></table><% } %>
 <script type="text/javascript">

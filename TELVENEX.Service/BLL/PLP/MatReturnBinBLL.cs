@@ -39,6 +39,13 @@ namespace TELVENEX.PLP.BLL.Bus
             return new BuildReturnBinInfo() { NoKind = "0", MaterialID = m["MATERIALID"].ToString(), MaterialNo = m["MATERIALNO"].ToString(), WerksID = m["WERKSID"].ToString(), WerksNo = m["WERKSNO"].ToString() };
         }
 
+        /// <summary>"" when a stock record has the batch, else the message.</summary>
+        public string MatReturnBin_CheckBath(string batch)
+        {
+            if (string.IsNullOrEmpty(batch)) return "请输入批次";
+            return One("SELECT BATCH FROM Stock WHERE BATCH = @p0 LIMIT 1", batch) == null ? "批次不存在：" + batch : "";
+        }
+
         public DataResult<bool> MatReturnBin_ExeCorpReturnBin(BuildReturnBinInfo info) { return Return(info, "1"); }
 
         public DataResult<bool> MatReturnBin_ExeBuildReturnBin(BuildReturnBinInfo info) { return Return(info, "2"); }

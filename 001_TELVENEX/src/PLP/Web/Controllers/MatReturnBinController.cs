@@ -33,8 +33,7 @@ namespace TELVENEX.PLP.Web.Controllers
         }
 
         /// <summary>
-        /// The service agent is obtained, but the action always returns an empty JSON string
-        /// whatever the batch number.
+        /// An empty JSON string when the stock knows the batch number, else the message.
         /// </summary>
         [HandleException]
         public ActionResult CheckBath(string bathno)
@@ -42,7 +41,7 @@ namespace TELVENEX.PLP.Web.Controllers
             ServiceAgent agent = GetServiceAgent();
             try
             {
-                return Json("");
+                return Json(agent.InvokeServiceFunction<string>("MatReturnBin_CheckBath", bathno));
             }
             catch (Exception ex)
             {

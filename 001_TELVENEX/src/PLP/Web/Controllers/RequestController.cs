@@ -682,7 +682,13 @@ namespace TELVENEX.PLP.Web.Controllers
 
             try
             {
-                return Content(JsonConvertHelper.GetSerializes(""));
+                // As StockController.SaveH: the label goes in MATHU, the supplier (here workid) in WORKSTATIONID.
+                Stock stock = new Stock();
+                stock.MATHU = JB;
+                stock.WORKSTATIONID = workid;
+                DataResult<ImportMessage> result = GetServiceAgent().InvokeServiceFunction<DataResult<ImportMessage>>(BusService.SupplyReqSAP.ToString(), stock);
+                if (result.IsSuccess) result.Msg = "要货成功";
+                return Content(JsonConvertHelper.GetSerializes(result));
             }
             catch (Exception e)
             {
