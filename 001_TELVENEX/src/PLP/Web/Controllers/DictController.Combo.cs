@@ -15,6 +15,8 @@ namespace TELVENEX.PLP.Web.Controllers
             { "PRINTFLAG", new[] { new[] { "0", "未打印" }, new[] { "1", "已打印" } } },
             { "PRINTFLAG1", new[] { new[] { "0", "未打印" }, new[] { "1", "已打印" } } },
             { "STOCKTYPE", new[] { new[] { "1", "货架" }, new[] { "2", "地堆" } } },
+            { "OPERATETYPE", new[] { new[] { "101", "101 入库" }, new[] { "261", "261 出库" }, new[] { "311", "311 移库" }, new[] { "122", "122 退货" } } },
+            { "SENDSTATE", new[] { new[] { "0", "未发货" }, new[] { "1", "已发货" }, new[] { "2", "已到货" } } },
         };
 
         private ActionResult Combo(IEnumerable<string[]> items)
