@@ -8,7 +8,7 @@
 <label>仓库 <select name="CorpID" data-url="/Dict/GetWarehouseByPapsComboxSource"></select></label>
 <label>库位 <input name="StorageBin" /></label>
 <label><input type="checkbox" name="IsCheckLoc" value="true" />是否跳过库位认证</label>
-<label>批次 <input name="BatchNo" /></label>
+<label>批次 <input name="BatchNo" required="required" /></label>
 <% } else { %>
 <label>库位 <select name="StorageBinID" onchange="this.form.StorageBin.value=this.selectedIndex>=0?this.options[this.selectedIndex].text:''"></select></label>
 <input type="hidden" name="StorageBin" />
