@@ -194,6 +194,21 @@ namespace TELVENEX.Tests
             }
         }
 
+        [Fact]
+        public void MatReturnBin_batch_check_knows_the_batches_in_stock_only()
+        {
+            using (AppClient app = new AppClient(8081))
+            {
+                string[] s = Stocked();
+                string batch = AppClient.Unique("BT");
+                TestDb.Execute("UPDATE Stock SET BATCH = @p1 WHERE JBARCODE = @p0", s[2], batch);
+                foreach (string page in new[] { "MatCorpReturnBin", "MatBuildReturnBin" }) Assert.Contains("/MatReturnBin/CheckBath", app.Ok(app.Get("/MatReturnBin/" + page)));
+                Assert.Equal("\"\"", Return(app, "CheckBath", "bathno", batch));
+                Assert.Equal("\"批次不存在：" + batch + "X\"", Return(app, "CheckBath", "bathno", batch + "X"));
+                Assert.Equal("\"请输入批次\"", Return(app, "CheckBath", "bathno", ""));
+            }
+        }
+
         /// <summary>A stock-up form requested now, with a plain line, and a cart line and a material-box line when asked; its number.</summary>
         private static string SendForm(string printFlag, bool cart, bool box)
         {
@@ -227,6 +242,7 @@ namespace TELVENEX.Tests
                 Assert.Equal(0, (int)list(other)["total"]);
                 string detail = app.Ok(app.Get("/" + page + "/ShowDetail?formIndex=" + a));
                 Assert.Contains(a, detail);
+                Assert.Contains("#pager { display: none; }", detail);
                 string lines = app.Ok(app.Get(System.Text.RegularExpressions.Regex.Match(detail, "data-url=\"([^\"]+)\"").Groups[1].Value.Replace("&amp;", "&"), true));
                 Assert.Contains("CART1", lines);
                 string print = app.Ok(app.Get("/" + page + "/AutoPrint?ids=" + a + ":" + b));

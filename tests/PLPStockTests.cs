@@ -104,6 +104,22 @@ namespace TELVENEX.Tests
         }
 
         [Fact]
+        public void Goods_in_by_workstation_takes_the_workstations_bin_not_an_earlier_scans()
+        {
+            Yard y = new Yard();
+            string other = AppClient.Unique("O").Substring(0, 9).ToUpper(), a = y.Label(null), b = y.Label(null), c = y.Label(null);
+            TestDb.Execute("INSERT INTO StorageBin (BINID, BINNO, MATERIALID, LINEID) VALUES (@p0, @p0, @p1, 'none')", other, y.Mat);
+            string first = Convert.ToString(TestDb.Scalar("SELECT MIN(BINNO) FROM StorageBin WHERE LINEID = @p0 AND INSTORAGELOCK <> '1'", y.Line));
+            using (AppClient app = new AppClient(8081))
+            {
+                Assert.StartsWith("[", Scan(app, "StoragecheckBinIn", "JBARCODE", a, "BINNO", "null"));
+                Assert.Equal("", Scan(app, "StockInByBin", "JBARCODE", b, "BINNO", other));
+                Assert.Equal("", Scan(app, "StockInByWorkStationNo", "JBARCODE", c, "WORKSTATIONNO", y.Ws));
+                Assert.Equal(first, Stored(c));
+            }
+        }
+
+        [Fact]
         public void Goods_in_without_location_offers_the_workstation_and_its_bins()
         {
             Yard y = new Yard();

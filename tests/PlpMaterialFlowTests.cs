@@ -93,6 +93,22 @@ namespace TELVENEX.Tests
         }
 
         [Fact]
+        public void Request_supplier_request_goes_to_SAP_for_a_supplier_of_the_part_only()
+        {
+            string[] s = Seed();
+            TestDb.Execute("INSERT INTO PrepairForm (PREPAIRFORMID, MATHU, MATERIALID, MATERIALNO) VALUES (UUID(), @p0, @p1, @p2)", s[2], "id" + s[1], s[1]);
+            TestDb.Execute("INSERT INTO SAP_SCHEDLINE (MATNR, LIFNR, EBELN, PLAN) VALUES (@p0, 'V1', '450001', '10')", s[1]);
+            using (AppClient app = App())
+            {
+                Assert.Contains("/Request/RequestSupplier", app.Ok(app.Get("/Request/NewQuestSingle")));
+                JObject ok = JObject.Parse(app.Ok(app.Post("/Request/RequestSupplier", F("JB", s[2] + "TAIL", "CORPID", s[0], "materialno", s[1], "workid", "V1"), true)));
+                Assert.True((bool)ok["IsSuccess"]);
+                Assert.Equal("V1", Convert.ToString(TestDb.Scalar("SELECT LIFNR FROM SAP_SUPPLYREQ WHERE MATHU = @p0", s[2])));
+                Assert.Equal("该供应商不供此零件：V9", (string)JObject.Parse(app.Ok(app.Post("/Request/RequestSupplier", F("JB", s[2], "CORPID", s[0], "workid", "V9"), true)))["Msg"]);
+            }
+        }
+
+        [Fact]
         public void Request_search_and_deletes_keep_requests_with_prepared_or_printed_forms()
         {
             string[] s = Seed();
@@ -140,13 +156,16 @@ namespace TELVENEX.Tests
                 Assert.Contains("未获取到该车辆信息", app.Ok(app.Get("/SendPlan/GetSendSplr?trucknoID=x")));
                 Func<string, JObject> free = skip => JObject.Parse(app.Ok(app.Post("/SendPlan/GetEkbList?CORPID=" + corp + "&MATHUSTRING=" + skip, F("page", "1", "rows", "10"))));
                 Assert.Equal(2, (int)free(f3)["total"]);
-                string saved = app.Ok(app.Post("/SendPlan/SendPlanSave", F("SENDID", "", "SENDCODE", code, "CORPID", corp, "TRUCKNO", truck, "TRUCKNOVALUE", "T1", "EkbInfo", "[{\"PREPAIRFORMID\":\"" + f1 + "\"}]")));
+                string saved = app.Ok(app.Post("/SendPlan/SendPlanSave", F("SENDID", "", "SENDCODE", code, "CORPID", corp, "TRUCKNO", truck, "SendSplrid", truck, "TRUCKNOVALUE", "T1", "EkbInfo", "[{\"PREPAIRFORMID\":\"" + f1 + "\"}]")));
                 Assert.Contains("parent.showTitle('保存成功')", saved);
                 Assert.Contains("要货单号已存在", app.Ok(app.Post("/SendPlan/SendPlanSave", F("SENDID", "", "SENDCODE", code, "CORPID", corp, "EkbInfo", "[]"))));
                 JObject plan = (JObject)JObject.Parse(app.Ok(app.Post("/SendPlan/GetSendPlanList", F("SENDCODE", code, "page", "1", "rows", "10"))))["rows"].Single();
                 string sid = (string)plan["SENDID"];
                 Assert.Equal("T1", (string)plan["TRUCKNO"]);
-                Assert.Contains("value=\"" + code + "\"", app.Ok(app.Get("/SendPlan/SendPlanEdit?SENDID=" + sid)));
+                string edit = app.Ok(app.Get("/SendPlan/SendPlanEdit?SENDID=" + sid));
+                Assert.Contains("value=\"" + code + "\"", edit);
+                Assert.Matches("<select name=\"TRUCKNO\"[^>]* data-value=\"" + truck + "\"", edit);
+                Assert.Equal("1", (string)JArray.Parse(app.Ok(app.Get("/Dict/GetFixedComboxSource?kind=SENDSTATE")))[2]["ID"]);
                 Assert.Equal(2, (int)free("")["total"]);
                 Assert.True((bool)JObject.Parse(app.Ok(app.Get("/SendPlan/AddEkb?ADDEKB=" + f2 + "&SENDID=" + sid)))["IsSuccess"]);
                 Assert.Contains("已在其他要货单中", app.Ok(app.Get("/SendPlan/AddEkb?ADDEKB=" + f2 + "&SENDID=other")));
@@ -207,11 +226,13 @@ namespace TELVENEX.Tests
         {
             string[] s = Seed();
             string bin = Guid.NewGuid().ToString(), binNo = AppClient.Unique("B");
-            TestDb.Execute("INSERT INTO StorageBin (BINID, BINNO, CORPID, CORPCODE, MATERIALNO, FLGDEL) VALUES (@p0, @p1, @p2, 'CC', @p3, '0')", bin, binNo, s[0], s[1]);
+            TestDb.Execute("INSERT INTO StorageBin (BINID, BINNO, CORPID, CORPCODE, FLGDEL) VALUES (@p0, @p1, @p2, 'CC', '0')", bin, binNo, s[0]);
+            TestDb.Execute("INSERT INTO MaterialStorageBin (BINID, MATERIALID, MATERIALNO) VALUES (@p0, @p1, @p2)", bin, "id" + s[1], s[1]);
             using (AppClient app = App())
             {
                 foreach (string page in new[] { "CorpReturnBinRecord", "CorpReturnBinCount", "BuildReturnBinRecord", "BuildReturnBinCount" })
                     Assert.Contains("rbForm", app.Ok(app.Get("/ReturnBin/" + page)));
+                Assert.Contains("name=\"BatchNo\" required=\"required\"", app.Ok(app.Get("/ReturnBin/CorpReturnBinRecord")));
                 Assert.Equal(s[2], (string)JArray.Parse(app.Ok(app.Get("/ReturnBin/GetStockInfoByNO?no=" + s[2] + "99")))[0]["MATHU"]);
                 Assert.Equal("id" + s[1], (string)JArray.Parse(app.Ok(app.Get("/ReturnBin/GetCorpReturnBinData?no=" + s[1])))[0]["MATERIALID"]);
                 Assert.Equal(binNo, (string)JArray.Parse(app.Ok(app.Get("/ReturnBin/GetBinByWorkID?no=" + s[2])))[0]["BINNO"]);
@@ -292,6 +313,7 @@ namespace TELVENEX.Tests
             {
                 foreach (string page in new[] { "DiffDealList", "DiffDealList1", "CWDiffDealList", "CWDiffDealList1" })
                     Assert.Contains("/DiffDeal/", app.Ok(app.Get("/DiffDeal/" + page)));
+                Assert.Equal("101", (string)JArray.Parse(app.Ok(app.Get("/Dict/GetFixedComboxSource?kind=OPERATETYPE")))[1]["ID"]);
                 Func<string, string, int> total = (url, flag) => (int)JObject.Parse(app.Ok(app.Post("/DiffDeal/" + url, F("MATHU", tag, "FirstInFlag", flag, "page", "1", "rows", "10"))))["total"];
                 Assert.Equal(0, total("GetList", ""));
                 Assert.Equal(3, total("GetList", "ok"));
@@ -420,10 +442,11 @@ namespace TELVENEX.Tests
                 Assert.Contains("条码不在库存中", app.Ok(app.Post("/StockMove/DivStorageBin", F("MATHU", Hu()))));
                 Assert.Contains("corpId=" + s[0], app.Ok(app.Get("/StockMove/UpdateDivStorage?NEWCORPID=" + s[0])));
                 Assert.Contains(other, app.Ok(app.Get("/Dict/GetBinByCorpComboxSource?corpId=" + s[0])));
-                Assert.Equal(2, JObject.Parse(app.Ok(app.Post("/StockMove/DivStockList1", F("OLDBINID", bin, "CORPID", s[0]))))["rows"].Count());
+                Assert.Equal(2, (int)JObject.Parse(app.Ok(app.Post("/StockMove/DivStockList1", F("OLDBINID", bin, "CORPID", s[0]))))["total"]);
                 Assert.Contains("目标库位已锁定", app.Ok(app.Post("/StockMove/HuNoMoveSave", F("MATHU", s[2], "NEWBINID", locked))));
                 Assert.Contains("目标库位与原库位相同", app.Ok(app.Post("/StockMove/HuNoMoveSave", F("MATHU", s[2], "NEWBINID", bin))));
-                Assert.Contains("移库成功", app.Ok(app.Post("/StockMove/HuNoMoveSave", F("MATHU", s[2], "NEWBINID", other))));
+                Assert.Contains("条码不存在", app.Ok(app.Post("/StockMove/HuNoMoveSave", F("MATHU", Hu() + "TAIL", "NEWBINID", other))));
+                Assert.Contains("移库成功", app.Ok(app.Post("/StockMove/HuNoMoveSave", F("MATHU", s[2] + "TAIL", "NEWBINID", other))));
                 string[] ids = JObject.Parse(app.Ok(app.Post("/StockMove/DivStockList1", F("OLDBINID", other, "CORPID", s[0]))))["rows"].Select(r => (string)r["STOCKINFOID"]).ToArray();
                 string left = (string)TestDb.Scalar("SELECT STOCKINFOID FROM Stock WHERE MATHU = @p0", s[3]);
                 Assert.Contains("所选零件不在原库位中", app.Ok(app.Post("/StockMove/StockMove", F("selectKey", ids[0] + ":" + left, "OLDBINID", bin, "NEWBINID", other))));
