@@ -14,6 +14,8 @@ ALTER TABLE StoragDynamic ADD COLUMN IF NOT EXISTS CREATEUSER VARCHAR(36);
 ALTER TABLE StoragDynamic ADD COLUMN IF NOT EXISTS MATCOUNT INT NOT NULL DEFAULT 0;
 ALTER TABLE StoragDynamic ADD COLUMN IF NOT EXISTS BATCH VARCHAR(30);
 ALTER TABLE StoragDynamic ADD COLUMN IF NOT EXISTS LIFNR_MAKE VARCHAR(10);
+-- The workstation (工位) a movement was booked for (入库信息查询: WORKSTATIONNO).
+ALTER TABLE StoragDynamic ADD COLUMN IF NOT EXISTS WORKSTATIONNO VARCHAR(10);
 
 -- 备货及时率: when a request's material was made ready (备货确认), and the time limits per warehouse (MD_BACKUP, minutes;
 -- BHTIME request -> ready, SXTIME ready -> line confirm). A warehouse without a row has no limit.

@@ -17,7 +17,8 @@ namespace TELVENEX.Report.BLL
         private static StockReportFilter Filter(ReportPrepairForm c)
         {
             return new StockReportFilter().From("t.REQUESTSTAMP", c.REQUIREDATEBEGIN).To("t.REQUESTSTAMP", c.REQUIREDATEEND)
-                .Fields(c, "CORPID", "WERKSID", "MATERIALID", "LINEID", "WORKSTATID", "BINID", "CORPCODE", "WERKSNO", "MATERIALNO", "SENDPLACENO", "PLACEDISNO", "WORKSTATIONNO");
+                .Fields(c, "CORPID", "WERKSID", "MATERIALID", "LINEID", "WORKSTATID", "BINID", "CORPCODE", "WERKSNO", "MATERIALNO", "SENDPLACENO", "PLACEDISNO", "WORKSTATIONNO",
+                    "MATHU", "PREPAIRFORMNO", "REQUESTDATA", "REQUESTTIME", "ARRIVALDATA", "ARRIVALTIME", "REQUESTUSER", "LOOKCARDPRINT");
         }
 
         public DataResult<DataPage> BD_ReportPrepairForm_Search(ReportPrepairForm c, DataPage page)
