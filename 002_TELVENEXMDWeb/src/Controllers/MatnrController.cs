@@ -29,6 +29,7 @@ namespace TELVENEX.MD.Web.Controllers
             {
                 ServiceAgent agent = GetServiceAgent();
                 result = agent.InvokeServiceFunction<DataResult<int>>(DictService.SynMatnrSingle.ToString(), keys);
+                agent.InvokeServiceFunction<int>("DataTaskLog_Add", "从SAP同步零件主数据", result);
                 if (result.IsSuccess)
                 {
                     SetMessage(result.Msg);
@@ -53,6 +54,7 @@ namespace TELVENEX.MD.Web.Controllers
             {
                 ServiceAgent agent = GetServiceAgent();
                 result = agent.InvokeServiceFunction<DataResult<int>>(DictService.SynMatnrAll.ToString());
+                agent.InvokeServiceFunction<int>("DataTaskLog_Add", "从SAP同步零件主数据", result);
                 if (result.IsSuccess)
                 {
                     SetMessage(result.Msg);

@@ -145,6 +145,7 @@ namespace TELVENEX.MD.Web.Controllers
                 // This call passes no arguments, so the service decides which records are synced.
                 dr = servicesAgent.InvokeServiceFunction<DataResult<int>>(DictService.AllSynData.ToString(),
                     new object[] { });
+                servicesAgent.InvokeServiceFunction<int>("DataTaskLog_Add", "从SAP同步SOURCE LIST数据", dr);
                 if (dr.IsSuccess)
                 {
                     SetMessage((dr.Msg));

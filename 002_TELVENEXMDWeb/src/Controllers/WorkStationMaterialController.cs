@@ -122,6 +122,7 @@ namespace TELVENEX.MD.Web.Controllers
                 ///获取服务对象
                 ServiceAgent sa = GetServiceAgent();
                 dr = sa.InvokeServiceFunction<DataResult<int>>(DictService.WorkStationMaterialSingleSynTopSap.ToString(), new object[] { gwqjid });
+                sa.InvokeServiceFunction<int>("DataTaskLog_Add", "从SAP同步工位器具", dr);
 
                 if (dr.IsSuccess)
                 {
@@ -176,6 +177,7 @@ namespace TELVENEX.MD.Web.Controllers
                 ///获取服务对象
                 ServiceAgent sa = GetServiceAgent();
                 dr = sa.InvokeServiceFunction<DataResult<int>>(DictService.WorkStationMaterialAllSynTopSap.ToString(), new object[] {  });
+                sa.InvokeServiceFunction<int>("DataTaskLog_Add", "从SAP同步工位器具", dr);
 
                 if (dr.IsSuccess)
                 {

@@ -5,6 +5,9 @@ using TELVENEX.Common.Web.Controllers;
 using TELVENEX.Report.Web.Models.Sys;
 using QMFrameWork.WebUI.DataSource;
 using QMFrameWork.Data;
+using QMFrameWork.Common.Serialization;
+using TELVENEX.Entity;
+using TELVENEX.Report.Entity;
 
 namespace TELVENEX.Report.Web.Controllers
 {
@@ -41,38 +44,11 @@ namespace TELVENEX.Report.Web.Controllers
                 }
                 dataPage = GetDataPage(model);
 
-                DataGridResult<MonitorInfoModel> result = new DataGridResult<MonitorInfoModel>();
-                // The rows below are fixed in code: the total is always 3 and no service is
-                // called, so the search and paging set above have no effect on the result.
-                result.Total = 3;
-                result.Rows = new List<MonitorInfoModel>();
-                result.Rows.Add(new MonitorInfoModel()
-                {
-                    TaskName = "从SAP同步零件主数据",
-                    ExecuteInterval="每天",
-                    IsUse="是",
-                    LastExecuteTime=DateTime.Now.AddDays(-1),
-                    TaskStatus="运行正常",
-                    Running="空闲"
-                });
-                result.Rows.Add(new MonitorInfoModel()
-                {
-                    TaskName = "从SAP同步工位器具",
-                    ExecuteInterval = "每天",
-                    IsUse = "是",
-                    LastExecuteTime = DateTime.Now.AddDays(-1),
-                    TaskStatus = "运行正常",
-                    Running = "空闲"
-                });
-                result.Rows.Add(new MonitorInfoModel()
-                {
-                    TaskName = "从SAP同步SOURCE LIST数据",
-                    ExecuteInterval = "每天",
-                    IsUse = "是",
-                    LastExecuteTime = DateTime.Now.AddDays(-1),
-                    TaskStatus = "运行正常",
-                    Running = "空闲"
-                });
+                DataResult<DataPage> dr = GetServiceAgent().InvokeServiceFunction<DataResult<DataPage>>("DataTaskLog_GetMonitorList", CopyToModel<MonitorInfo, MonitorInfoModel>(model), dataPage);
+                if (dr.Ex != null) throw dr.Ex;
+                DataGridResult<MonitorInfo> result = new DataGridResult<MonitorInfo>();
+                result.Total = dr.Result.RecordCount;
+                result.Rows = JsonConvertHelper.GetDeserialize<List<MonitorInfo>>(dr.Result.Result.ToString());
                 return Content(result.GetJsonSource());
             }
             catch (Exception ex)
@@ -109,29 +85,11 @@ namespace TELVENEX.Report.Web.Controllers
                 }
                 dataPage = GetDataPage(model);
 
-                DataGridResult<DataTaskLogModel> result = new DataGridResult<DataTaskLogModel>();
-                // Always three fixed log rows, one, two and three days before now, whatever the
-                // search or page.
-                result.Total = 3;
-                result.Rows = new List<DataTaskLogModel>();
-                result.Rows.Add(new DataTaskLogModel()
-                {
-                    TaskName="从SAP同步零件主数据",
-                    ExecuteTime=DateTime.Now.AddDays(-3),
-                    ExecuteResult="成功"
-                });
-                result.Rows.Add(new DataTaskLogModel()
-                {
-                    TaskName = "从SAP同步零件主数据",
-                    ExecuteTime = DateTime.Now.AddDays(-2),
-                    ExecuteResult = "成功"
-                });
-                result.Rows.Add(new DataTaskLogModel()
-                {
-                    TaskName = "从SAP同步零件主数据",
-                    ExecuteTime = DateTime.Now.AddDays(-1),
-                    ExecuteResult = "成功"
-                });
+                DataResult<DataPage> dr = GetServiceAgent().InvokeServiceFunction<DataResult<DataPage>>("DataTaskLog_GetList", CopyToModel<DataTaskLog, DataTaskLogModel>(model), dataPage);
+                if (dr.Ex != null) throw dr.Ex;
+                DataGridResult<DataTaskLog> result = new DataGridResult<DataTaskLog>();
+                result.Total = dr.Result.RecordCount;
+                result.Rows = JsonConvertHelper.GetDeserialize<List<DataTaskLog>>(dr.Result.Result.ToString());
                 return Content(result.GetJsonSource());
             }
             catch (Exception ex)
