@@ -172,14 +172,29 @@ namespace TELVENEX.Tests
         }
 
         [Fact]
-        public void Monitor_pages_show_the_task_rows()
+        public void Monitor_lists_each_MD_sync_with_its_last_run_and_the_log_its_runs_by_date()
         {
+            System.DateTime start = System.DateTime.Now.AddSeconds(-1);
+            using (AppClient md = new AppClient(8082))
+            {
+                md.Ok(md.Post("/Matnr/SingleSynData", Form("selectKey", "")));
+                md.Ok(md.Post("/SourceList/AllSynData", Form()));
+                md.Ok(md.Post("/WorkStationMaterial/SingleSynData", Form("selectKey", "")));
+            }
             using (AppClient app = new AppClient(Report))
             {
                 Assert.Contains("/Monitor/GetTaskMonitorList", app.Ok(app.Get("/Monitor/TaskMonitorList")));
-                Assert.Contains("/Monitor/GetTaskLogList", app.Ok(app.Get("/Monitor/TaskLogList")));
-                Assert.Equal(3, (int)Grid(app, "/Monitor/GetTaskMonitorList")["total"]);
-                Assert.Equal(3, Grid(app, "/Monitor/GetTaskLogList")["rows"].Count());
+                Assert.Contains("name=\"StartTime\"", app.Ok(app.Get("/Monitor/TaskLogList")));
+                JToken[] tasks = Grid(app, "/Monitor/GetTaskMonitorList")["rows"].ToArray();
+                foreach (string task in new[] { "从SAP同步零件主数据", "从SAP同步SOURCE LIST数据", "从SAP同步工位器具" })
+                    Assert.True(System.DateTime.Parse((string)tasks.Single(t => (string)t["TaskName"] == task)["LastExecuteTime"]) >= start, task);
+                Assert.All(tasks, t => Assert.Equal(((string)t["Remark"]).StartsWith("成功") ? "运行正常" : "运行异常", (string)t["TaskStatus"]));
+                string today = System.DateTime.Today.ToString("yyyy-MM-dd");
+                JObject log = Grid(app, "/Monitor/GetTaskLogList", "StartTime", today, "EndTime", today);
+                Assert.Contains(log["rows"], r => (string)r["TaskName"] == "从SAP同步工位器具" && (string)r["ExecuteResult"] == "失败：请选择要同步的记录");
+                Assert.Contains(log["rows"], r => (string)r["TaskName"] == "从SAP同步SOURCE LIST数据" && ((string)r["ExecuteResult"]).StartsWith("成功：同步完成"));
+                Assert.Single(Grid(app, "/Monitor/GetTaskLogList", "StartTime", today, "rows", "1")["rows"]);
+                Assert.Equal(0, (int)Grid(app, "/Monitor/GetTaskLogList", "EndTime", "2000-01-01")["total"]);
             }
         }
 

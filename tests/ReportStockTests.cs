@@ -38,6 +38,12 @@ namespace TELVENEX.Tests
             return rows;
         }
 
+        /// <summary>The IDs of a fixed combo list, blank item first.</summary>
+        private static string Combo(AppClient app, string kind)
+        {
+            return string.Join(",", JArray.Parse(app.Ok(app.Get("/Dict/GetFixedComboxSource?kind=" + kind, true))).Select(i => (string)i["ID"]));
+        }
+
         private static void Request(string id, string mathu, string matno, string date, params object[] more)
         {
             TestDb.Execute("INSERT INTO RequestMaterial (REQUESTID, MATHU, MATERIALID, MATERIALNO, CORPCODE, WERKSNO, REQUESTDATE, MATCOUNT) VALUES (@p0, @p1, @p2, @p3, 'C1', 'W1', @p4, 5)",
@@ -191,6 +197,7 @@ namespace TELVENEX.Tests
                 Assert.Equal(new[] { mat + "2|1|45|0|15", mat + "1|0|20|1|100" }, page["rows"].Select(r => string.Join("|", (string)r["MATHU"], (string)r["BHOVERFLAG"], (string)r["BHOVERDATE"], (string)r["SXOVERFLAG"], (string)r["SXOVERDATE"])).ToArray());
                 Assert.Equal(mat + "2", (string)Grid(app, "/ReportMatBackUp/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "BHOVERSTATE", "1")["rows"].Single()["MATHU"]);
                 Assert.Equal(mat + "1", (string)Grid(app, "/ReportMatBackUp/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "SXOVERSTATE", "1")["rows"].Single()["MATHU"]);
+                Assert.Equal(",0,1|,0,1|", Combo(app, "BHOVERSTATE") + "|" + Combo(app, "SXOVERSTATE") + "|" + Combo(app, "NOSUCHKIND"));
                 Assert.Equal(2, Xls(app.Post("/ReportMatBackUp/ExportExcel", Form("MATERIALNO", mat))).Count);
             }
         }
@@ -215,6 +222,7 @@ namespace TELVENEX.Tests
                 JObject page = Grid(app, "/ReportMatLowUpp/GetList", "FirstInFlag", "1", "MATERIALNO", mat);
                 Assert.Equal(new[] { mat + "A|L|1|3|2|", mat + "B|U|3|2||1" }, page["rows"].Select(r => string.Join("|", (string)r["MATERIALNO"], (string)r["LOWUPFLAG"], (string)r["HUSUM"], (string)r["ALERTNUM"], (string)r["LOWNUM"], (string)r["UPNUM"])).ToArray());
                 Assert.Equal(mat + "B", (string)Grid(app, "/ReportMatLowUpp/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "LOWUPFLAG", "U")["rows"].Single()["MATERIALNO"]);
+                Assert.Equal(",L,U", Combo(app, "LOWUPFLAG"));
                 Assert.Equal(mat + "A", Xls(app.Post("/ReportMatLowUpp/ExportExcel", Form("MATERIALNO", mat, "selectKey", mat + "A"))).Single()[0]);
                 Assert.Equal(2, Xls(app.Post("/ReportMatLowUpp/ExportExcel", Form("MATERIALNO", mat, "selectKey", ""))).Count);
             }
@@ -252,6 +260,11 @@ namespace TELVENEX.Tests
                 JObject form = (JObject)Grid(app, "/ReportPrepairForm/GetList", "MATERIALNO", mat, "REQUIREDATEBEGIN", "2025-01-05", "REQUIREDATEEND", "2025-01-05")["rows"].Single();
                 Assert.Equal(mat + "1|2025-01-05|08:00:00|2025-01-05|11:30:00|4", string.Join("|", (string)form["PREPAIRFORMNO"], (string)form["REQUESTDATA"], (string)form["REQUESTTIME"], (string)form["ARRIVALDATA"], (string)form["ARRIVALTIME"], (int)form["MATCOUNT"]));
                 Assert.Equal(2, (int)Grid(app, "/ReportPrepairForm/GetList", "MATERIALNO", mat, "REQUIREDATEBEGIN", "2025-01-05", "REQUIREDATEEND", "2025-01-06")["total"]);
+                foreach (string box in new[] { "MATHU", "PREPAIRFORMNO" })
+                {
+                    Assert.Equal(mat + "2", (string)Grid(app, "/ReportPrepairForm/GetList", "MATERIALNO", mat, "REQUIREDATEBEGIN", "2025-01-05", "REQUIREDATEEND", "2025-01-06", box, mat + "2")["rows"].Single()["REQUESTID"]);
+                    Assert.Equal(0, (int)Grid(app, "/ReportPrepairForm/GetList", "MATERIALNO", mat, "REQUIREDATEBEGIN", "2025-01-05", "REQUIREDATEEND", "2025-01-06", box, "nomatch")["total"]);
+                }
                 Assert.Equal(mat + "2", Xls(app.Post("/ReportPrepairForm/ExportExcel", Form("MATERIALNO", mat, "REQUIREDATEBEGIN", "2025-01-01", "ids", mat + "2"))).Single()[0]);
             }
         }
@@ -277,6 +290,7 @@ namespace TELVENEX.Tests
                 string detail = app.Ok(app.Get("/ReportStockExist/StockExistDetailList" + q));
                 Assert.Contains("零件号 <b>" + mat + "</b> · 仓库 <b>SE1</b>", detail);
                 Assert.Contains("零件类型 <b>CKD</b>", detail);
+                Assert.Contains("#pager { display: none; }", detail);
                 Assert.Equal(new[] { mat + "1", mat + "2" }, Grid(app, "/ReportStockExist/GetDetailList" + q)["rows"].Select(r => (string)r["MATHU"]).ToArray());
                 // the detail's part type label (matsort 03 = 自制件) must match the part's sort
                 Assert.Empty(Grid(app, "/ReportStockExist/GetDetailList" + q.Replace("matsort=02", "matsort=03"))["rows"]);
@@ -302,6 +316,23 @@ namespace TELVENEX.Tests
                 Assert.Equal(mat + "2", (string)Grid(app, "/" + controller + "/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "LIFNR_MAKE", "S2")["rows"].Single()["MATHU"]);
                 Assert.Equal(mat + "1", Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat, "ids", mat + "1"))).Single()[0]);
                 Assert.Equal(2, Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat, "ids", ""))).Count);
+            }
+        }
+
+        [Fact]
+        public void StockIn_search_boxes_each_narrow_the_rows()
+        {
+            using (AppClient app = new AppClient(8083))
+            {
+                string mat = AppClient.Unique("SB");
+                TestDb.Execute("INSERT INTO StoragDynamic (STOCKINFOID, MATHU, MATERIALNO, CORPCODE, WERKSNO, BATCH, NEWBINNO, WORKSTATIONNO, DYNAMICSTATUS, CREATEDATE, CREATEUSER) VALUES"
+                    + " (@p0, @p0, @p2, 'K1', 'P1', 'BA1', 'N1', 'G1', '3', '2025-01-05 10:00', 'wang'), (@p1, @p1, @p2, 'K2', 'P2', 'BA2', 'N2', 'G2', '3', '2025-01-06 10:00', 'li')", mat + "1", mat + "2", mat);
+                string[][] boxes = { new[] { "CORPCODE", "K2" }, new[] { "WERKSNO", "P2" }, new[] { "BATCH", "BA2" }, new[] { "NEWBINNO", "N2" }, new[] { "CREATEUSERNO", "li" }, new[] { "WORKSTATIONNO", "G2" }, new[] { "CREATEDATE", "2025-01-06" } };
+                foreach (string[] box in boxes)
+                {
+                    Assert.Equal(mat + "2|G2", string.Join("|", Grid(app, "/ReportStockIn/GetList", "FirstInFlag", "1", "MATERIALNO", mat, box[0], box[1])["rows"].Select(r => (string)r["MATHU"] + "|" + (string)r["WORKSTATIONNO"])));
+                    Assert.Equal(0, (int)Grid(app, "/ReportStockIn/GetList", "FirstInFlag", "1", "MATERIALNO", mat, box[0], box[0] == "CREATEDATE" ? "2024-01-01" : "nomatch")["total"]);
+                }
             }
         }
 
