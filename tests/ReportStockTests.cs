@@ -300,39 +300,27 @@ namespace TELVENEX.Tests
         }
 
         [Theory, InlineData("ReportStockIn", "StockInList", "3", "4"), InlineData("ReportStockOut", "StockOutList", "4", "3")]
-        public void StockIn_and_StockOut_list_their_own_movements_by_date_and_export_ids(string controller, string list, string type, string otherType)
+        public void StockIn_and_StockOut_list_their_own_movements_narrowed_by_each_search_box_and_export_ids(string controller, string list, string type, string otherType)
         {
             using (AppClient app = new AppClient(8083))
             {
                 string mat = AppClient.Unique("IO");
-                TestDb.Execute("INSERT INTO StoragDynamic (STOCKINFOID, MATHU, MATERIALNO, DYNAMICSTATUS, CREATEDATE, CREATEUSER, MATCOUNT, LIFNR_MAKE) VALUES"
-                    + " (@p0, @p0, @p3, @p4, '2025-01-05 10:00', 'wang', 5, 'S1'), (@p1, @p1, @p3, @p4, '2025-01-07 10:00', 'li', 6, 'S2'), (@p2, @p2, @p3, @p5, '2025-01-05 11:00', 'li', 1, 'S1')",
-                    mat + "1", mat + "2", mat + "3", mat, type, otherType);
+                TestDb.Execute("INSERT INTO StoragDynamic (STOCKINFOID, MATHU, MATERIALNO, DYNAMICSTATUS, CREATEDATE, CREATEUSER, MATCOUNT, LIFNR_MAKE, CORPCODE, WERKSNO, BATCH, NEWBINNO, WORKSTATIONNO) VALUES"
+                    + " (@p0, @p0, @p3, @p4, '2025-01-05 10:00', 'wang', 5, 'S1', 'K1', 'P1', 'BA1', 'N1', 'G1'), (@p1, @p1, @p3, @p4, '2025-01-07 10:00', 'li', 6, 'S2', 'K2', 'P2', 'BA2', 'N2', 'G2'),"
+                    + " (@p2, @p2, @p3, @p5, '2025-01-05 11:00', 'li', 1, 'S1', 'K2', 'P2', 'BA2', 'N2', 'G2')", mat + "1", mat + "2", mat + "3", mat, type, otherType);
                 Assert.Contains("name=\"CREATEDATEBEGIN\" value=\"" + DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd") + "\"", app.Ok(app.Get("/" + controller + "/" + list)));
                 Assert.Equal(0, (int)Grid(app, "/" + controller + "/GetList", "MATERIALNO", mat)["total"]);
                 Assert.Equal(new[] { mat + "2", mat + "1" }, Grid(app, "/" + controller + "/GetList", "FirstInFlag", "1", "MATERIALNO", mat)["rows"].Select(r => (string)r["STOCKINFOID"]).ToArray());
                 JObject one = (JObject)Grid(app, "/" + controller + "/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "CREATEDATEBEGIN", "2025-01-05", "CREATEDATEEND", "2025-01-05")["rows"].Single();
                 Assert.Equal(mat + "1|5|wang", (string)one["MATHU"] + "|" + (int)one["MATCOUNT"] + "|" + (string)one["CREATEUSER"]);
-                Assert.Equal(mat + "2", (string)Grid(app, "/" + controller + "/GetList", "FirstInFlag", "1", "MATERIALNO", mat, "LIFNR_MAKE", "S2")["rows"].Single()["MATHU"]);
-                Assert.Equal(mat + "1", Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat, "ids", mat + "1"))).Single()[0]);
-                Assert.Equal(2, Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat, "ids", ""))).Count);
-            }
-        }
-
-        [Fact]
-        public void StockIn_search_boxes_each_narrow_the_rows()
-        {
-            using (AppClient app = new AppClient(8083))
-            {
-                string mat = AppClient.Unique("SB");
-                TestDb.Execute("INSERT INTO StoragDynamic (STOCKINFOID, MATHU, MATERIALNO, CORPCODE, WERKSNO, BATCH, NEWBINNO, WORKSTATIONNO, DYNAMICSTATUS, CREATEDATE, CREATEUSER) VALUES"
-                    + " (@p0, @p0, @p2, 'K1', 'P1', 'BA1', 'N1', 'G1', '3', '2025-01-05 10:00', 'wang'), (@p1, @p1, @p2, 'K2', 'P2', 'BA2', 'N2', 'G2', '3', '2025-01-06 10:00', 'li')", mat + "1", mat + "2", mat);
-                string[][] boxes = { new[] { "CORPCODE", "K2" }, new[] { "WERKSNO", "P2" }, new[] { "BATCH", "BA2" }, new[] { "NEWBINNO", "N2" }, new[] { "CREATEUSERNO", "li" }, new[] { "WORKSTATIONNO", "G2" }, new[] { "CREATEDATE", "2025-01-06" } };
+                string[][] boxes = { new[] { "LIFNR_MAKE", "S2" }, new[] { "CORPCODE", "K2" }, new[] { "WERKSNO", "P2" }, new[] { "BATCH", "BA2" }, new[] { "NEWBINNO", "N2" }, new[] { "CREATEUSERNO", "li" }, new[] { "WORKSTATIONNO", "G2" }, new[] { "CREATEDATE", "2025-01-07" } };
                 foreach (string[] box in boxes)
                 {
-                    Assert.Equal(mat + "2|G2", string.Join("|", Grid(app, "/ReportStockIn/GetList", "FirstInFlag", "1", "MATERIALNO", mat, box[0], box[1])["rows"].Select(r => (string)r["MATHU"] + "|" + (string)r["WORKSTATIONNO"])));
-                    Assert.Equal(0, (int)Grid(app, "/ReportStockIn/GetList", "FirstInFlag", "1", "MATERIALNO", mat, box[0], box[0] == "CREATEDATE" ? "2024-01-01" : "nomatch")["total"]);
+                    Assert.Equal(mat + "2|G2", string.Join(",", Grid(app, "/" + controller + "/GetList", "FirstInFlag", "1", "MATERIALNO", mat, box[0], box[1])["rows"].Select(r => (string)r["MATHU"] + "|" + (string)r["WORKSTATIONNO"])));
+                    Assert.Equal(0, (int)Grid(app, "/" + controller + "/GetList", "FirstInFlag", "1", "MATERIALNO", mat, box[0], box[0] == "CREATEDATE" ? "2024-01-01" : "nomatch")["total"]);
                 }
+                Assert.Equal(mat + "1", Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat, "ids", mat + "1"))).Single()[0]);
+                Assert.Equal(2, Xls(app.Post("/" + controller + "/ExportExcel", Form("MATERIALNO", mat, "ids", ""))).Count);
             }
         }
 
