@@ -56,20 +56,20 @@ namespace System.Web.Mvc.Html
             return Convert.ToString(v);
         }
 
-        private static string Input(object model, PropertyInfo p, bool readOnly)
+        private static string Input(object model, PropertyInfo p, bool readOnly, bool required = false)
         {
             string kind = InputKind(p);
             HTMLInputAttribute hi = Attr<HTMLInputAttribute>(p) ?? new HTMLInputAttribute();
             string name = HttpUtility.HtmlAttributeEncode(p.Name);
             string value = HttpUtility.HtmlAttributeEncode(Value(model, p, kind));
-            string extra = (readOnly ? " readonly=\"readonly\"" : "") + (hi.MaxLength > 0 ? " maxlength=\"" + hi.MaxLength + "\"" : "");
+            string extra = (readOnly ? " readonly=\"readonly\"" : "") + (hi.MaxLength > 0 ? " maxlength=\"" + hi.MaxLength + "\"" : "") + (required ? " required=\"required\"" : "");
             if (kind == "hidden") return "<input type=\"hidden\" name=\"" + name + "\" value=\"" + value + "\" />";
             if (kind == "textarea") return "<textarea name=\"" + name + "\"" + extra + ">" + value + "</textarea>";
             if (kind == "checkbox") return "<input type=\"checkbox\" name=\"" + name + "\" value=\"true\"" + (value == "True" || value == "1" ? " checked=\"checked\"" : "") + " />";
             if (kind == "date" || kind == "datetime") return "<input type=\"" + (kind == "date" ? "date" : "datetime-local") + "\" name=\"" + name + "\" value=\"" + value + "\"" + extra + " />";
             if (kind == "combo")
             {
-                StringBuilder sb = new StringBuilder("<select name=\"" + name + "\"" + (readOnly ? " disabled=\"disabled\"" : ""));
+                StringBuilder sb = new StringBuilder("<select name=\"" + name + "\"" + (readOnly ? " disabled=\"disabled\"" : "") + (required ? " required=\"required\"" : ""));
                 if (!string.IsNullOrEmpty(hi.JsonUtl)) sb.Append(" data-url=\"" + HttpUtility.HtmlAttributeEncode(hi.JsonUtl) + "\"");
                 sb.Append(" data-value=\"" + value + "\"><option value=\"\"></option>");
                 InitOptionAttribute io = Attr<InitOptionAttribute>(p);
@@ -154,7 +154,7 @@ namespace System.Web.Mvc.Html
                 if (kind == null) continue;
                 HTMLInputAttribute hi = Attr<HTMLInputAttribute>(p) ?? new HTMLInputAttribute();
                 if (kind == "hidden") { sb.Append(Input(model, p, false)); continue; }
-                sb.Append("<tr><th>" + HttpUtility.HtmlEncode(Caption(p)) + (hi.required ? "*" : "") + "</th><td>" + Input(model, p, existing && hi.UpdateRead) + "</td></tr>");
+                sb.Append("<tr><th>" + HttpUtility.HtmlEncode(Caption(p)) + (hi.required ? "*" : "") + "</th><td>" + Input(model, p, existing && hi.UpdateRead, hi.required) + "</td></tr>");
             }
             sb.Append("</table><button type=\"submit\">保存</button> <button type=\"button\" onclick=\"parent.closeAppWindow1()\">关闭</button></form>");
             return MvcHtmlString.Create(sb.ToString());
