@@ -162,6 +162,7 @@ function qmPrint(mode, callBack) {
 
 document.addEventListener('DOMContentLoaded', function () {
     document.querySelectorAll('select[data-url]').forEach(function (s) { qmLoadCombo(s); });
+    document.querySelectorAll('tr[style*="none"] [required]').forEach(function (e) { e.removeAttribute('required'); }); // rows a page hides are filled by the server
     var m = document.getElementById('q-msg');
     if (m && !m.textContent.trim()) m.style.display = 'none';
     if (document.getElementById('grid')) List(1);
