@@ -13,4 +13,5 @@
     <button type="button" onclick="qmSubmit('/CKDBatchPriority/GetTemplate', {})">模板下载</button>
 </div>
 <%= Html.QGrid(Model) %>
+<script type="text/javascript">qmLoadCombo(document.querySelector('#searchForm select[name=WERKSID]'), '/Dict/GetFactoryComBoxDataSource');</script>
 </asp:Content>

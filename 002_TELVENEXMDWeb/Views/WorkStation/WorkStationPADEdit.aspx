@@ -4,9 +4,9 @@
 <head><meta charset="utf-8" /><link href="/Content/site.css" rel="stylesheet" /><script src="/Scripts/qm.js" type="text/javascript"></script></head>
 <body class="q-pad">
 <div id="q-msg"><%: ViewData["Message"] %></div>
-<% var m = Model; bool old = !string.IsNullOrEmpty(m.WORKSTATID); %>
+<% var m = Model; bool old = !string.IsNullOrEmpty(m.WORKSTATID); string creator = string.IsNullOrEmpty(m.CREATEUSER) ? TELVENEX.Common.Web.Controllers.AccountController.GetLoginInfo().UserName : m.CREATEUSER; %>
 <form id="editForm" class="q-edit" method="post" action="/WorkStation/PADTableSave" onsubmit="return qmWsSubmit()">
-<input type="hidden" name="WORKSTATID" value="<%: m.WORKSTATID %>" /><input type="hidden" name="CREATEUSERID" value="<%: m.CREATEUSER %>" />
+<input type="hidden" name="WORKSTATID" value="<%: m.WORKSTATID %>" /><input type="hidden" name="CREATEUSERID" value="<%: creator %>" /><input type="hidden" name="CREATEUSER" value="<%: creator %>" />
 <input type="hidden" name="CREATEDATE" value="<%: m.CREATEDATE.ToString("yyyy-MM-dd HH:mm:ss") %>" /><input type="hidden" name="hidDeletes" value="" />
 <input type="hidden" name="MatNoList" value="<%: m.MatNoList %>" /><input type="hidden" name="HiddeLineId" value="<%: m.HiddeLineId %>" />
 <table>

@@ -241,6 +241,7 @@ namespace TELVENEX.MD.Web.Controllers
                 IEFileTool ef = new IEFileTool();
                 DataTable data = null;
                 data = ef.ExcelToDataTable("SingleTable", filePath, data);
+                BLLFactory.CreateBLL<UserManageBLL1>().Import(QMFrameWork.Common.Util.BindHelper.ConvertToList<UserInfo1>(data));
                 return this.RedirectToAction("SingleTableList");
             }
             catch (Exception e)

@@ -274,6 +274,7 @@ namespace TELVENEX.Report.Web.Controllers
                 IEFileTool iEFileTool = new IEFileTool();
                 DataTable dt = null;
                 dt = iEFileTool.ExcelToDataTable("SingleTable", filePath, dt);
+                BLLFactory.CreateBLL<UserManageBLL1>().Import(QMFrameWork.Common.Util.BindHelper.ConvertToList<UserInfo1>(dt));
                 return RedirectToAction("SingleTableList");
             }
             catch (Exception ex)

@@ -64,6 +64,16 @@ namespace TELVENEX.PLP.BLL.Example
             return DataFactory.Query("SELECT " + Columns + " FROM UserInfo1" + Where(filter, args) + " ORDER BY UserName", args.ToArray());
         }
 
+        /// <summary>Saves imported rows: a row whose user name is known updates that user, any other row is a new user.</summary>
+        public void Import(IEnumerable<T> rows)
+        {
+            foreach (T info in rows)
+            {
+                info.UserID = Convert.ToString(DataFactory.Scalar("SELECT UserID FROM UserInfo1 WHERE UserName = @p0 LIMIT 1", info.UserName ?? ""));
+                if (string.IsNullOrEmpty(info.UserID)) Insert(info); else Update(info);
+            }
+        }
+
         private static object Date(DateTime value)
         {
             return value == DateTime.MinValue ? (object)null : value;

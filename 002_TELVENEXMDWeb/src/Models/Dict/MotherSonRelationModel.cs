@@ -139,7 +139,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         [Description("仓库")]
         [DGColumn(frozenColumns = false, Sortable = true, Width = 100, DataAlign = DataAlign.center)]
         [InputType(QMFrameWork.WebUI.inputType.COMBOBOX)]
-        [HTMLInput(UpdateRead = false, required = true, MaxLength = 4, JsonUtl = @"/Dict/GetCorpComBoxDataSource")]
+        [HTMLInput(UpdateRead = false, required = true, MaxLength = 4, JsonUtl = @"/Dict/GetWarehouseComboxSource")]
         public string CORPCODE { get; set; }
 
         /// <summary>

@@ -138,9 +138,12 @@ namespace TELVENEX.MD.BLL.Dict
             return EntityStore<WorkStation>.Page(filter, page, "CORPCODE, LINENO, ORDERINDEX, WORKSTATIONNO");
         }
 
+        /// <summary>One row per part of each workstation (a workstation without parts gives one row), as the import reads it.</summary>
         public DataTable WorkStationManageBLL_GetExportData(WorkStation filter)
         {
-            return EntityStore<WorkStation>.Query(filter, "CORPCODE, LINENO, ORDERINDEX, WORKSTATIONNO");
+            List<object> args = new List<object>();
+            return DataFactory.Query("SELECT t.WORKSTATID, t.WORKSTATIONNO, t.CORPCODE, t.LINENO, t.ORDERINDEX, t.WERKSNO, m.MATERIALNO, m.AREACODE, m.CONSUMETIME, m.SXWZ, m.BATSTATUS FROM WorkStation t LEFT JOIN MaterialWorkStation m ON m.WORKSTATID = t.WORKSTATID"
+                + EntityStore<WorkStation>.Where(filter, args) + " ORDER BY t.CORPCODE, t.LINENO, t.ORDERINDEX, t.WORKSTATIONNO, m.MATERIALNO", args.ToArray());
         }
 
         /// <summary>Rows name warehouse, line, plant, part and area by code; a workstation number on the line is updated, a part given is added to it.</summary>

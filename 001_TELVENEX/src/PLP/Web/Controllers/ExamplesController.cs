@@ -274,9 +274,9 @@ namespace TELVENEX.PLP.Web.Controllers
             {
                 IEFileTool file = new IEFileTool();
                 DataTable dt = null;
-                // The table filled from the upload is not used further; the user is sent back to
-                // the list.
+                // The rows read from the upload are saved as users; the user is sent back to the list.
                 dt = file.ExcelToDataTable("SingleTable", GetTempFilePath(fileName), dt);
+                BLLFactory.CreateBLL<UserManageBLL1>().Import(QMFrameWork.Common.Util.BindHelper.ConvertToList<UserInfo1>(dt));
                 return RedirectToAction("SingleTableList");
             }
             catch(Exception ex)
