@@ -98,10 +98,22 @@ namespace TELVENEX.Tests
                 Assert.Equal(name, sheet.GetRow(1).GetCell(0).StringCellValue);
                 Assert.Equal(1, sheet.LastRowNum);
 
+
+                // the exported row, changed, updates its user; a row filled in below it is a new user
+                sheet.GetRow(1).GetCell(1).SetCellValue("导入");
+                IRow added = sheet.CreateRow(2);
+                added.CreateCell(0).SetCellValue(name + "n");
+                added.CreateCell(4).SetCellValue("40");
+                MemoryStream ms = new MemoryStream();
+                sheet.Workbook.Write(ms);
                 MultipartFormDataContent upload = new MultipartFormDataContent();
-                upload.Add(new ByteArrayContent(file), "file", "users.xls");
+                upload.Add(new ByteArrayContent(ms.ToArray()), "file", "users.xls");
                 string saved = app.Ok(app.Post("/Examples/UploadFile", upload, true));
                 Assert.Contains("id=\"grid\"", app.Ok(app.Post("/Examples/ImportExcel", new Dictionary<string, string>() { { "fileName", saved } })));
+                JObject page = JObject.Parse(app.Ok(app.Post("/Examples/GetList", new Dictionary<string, string>() { { "UserName", name }, { "page", "1" }, { "rows", "10" } }, true)));
+                Assert.Equal(2, (int)page["total"]);
+                Assert.Equal("导入", (string)Find(app, name)["UserDes"]);
+                Assert.Equal(40, (int)Find(app, name + "n")["Age"]);
             }
         }
 

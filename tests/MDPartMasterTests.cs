@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Net;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
@@ -305,13 +306,14 @@ namespace TELVENEX.Tests
             using (AppClient app = new AppClient(8082))
             {
                 string[] w = Plant();
-                Assert.Contains("/CKDBatchPriority/GetList", app.Ok(app.Get("/CKDBatchPriority/CKDBatchPriorityList")));
+                Assert.Contains("qmLoadCombo(document.querySelector('#searchForm select[name=WERKSID]'), '/Dict/GetFactoryComBoxDataSource')", app.Ok(app.Get("/CKDBatchPriority/CKDBatchPriorityList")));
                 Assert.Contains("GetFactoryComBoxDataSource", app.Ok(app.Get("/CKDBatchPriority/CKDBatchPriorityEdit")));
                 Assert.Contains(w[0], app.Ok(app.Get("/Dict/GetFactoryComBoxDataSource")));
                 Assert.Contains("批次号", app.Ok(app.Get("/Dict/GetFixedComboxSource?kind=FilterType")));
                 foreach (string f in new[] { "A", "B", "C" })
                     Assert.Contains("parent.List(1)", app.Ok(app.Post("/CKDBatchPriority/Save", F("FILTERTYPE", "1", "FILTERSTRING", f, "PRIORITY", "0", "WERKSID", w[0]))));
                 Assert.Equal(new[] { "A1", "B2", "C3" }, Order(app, w[1]));
+                Assert.Equal(3, Rows(app, "/CKDBatchPriority/GetList", "WERKSID", w[0]).Count);
                 Assert.Contains("编号已存在", app.Ok(app.Post("/CKDBatchPriority/Save", F("FILTERTYPE", "1", "FILTERSTRING", "A", "WERKSID", w[0]))));
                 JArray rows = Rows(app, "/CKDBatchPriority/GetList", "WERKSNO", w[1]);
                 string a = (string)rows[0]["CKDBATCHPRIORITYID"], c = (string)rows[2]["CKDBATCHPRIORITYID"];
@@ -364,12 +366,12 @@ namespace TELVENEX.Tests
         private static Dictionary<string, string> Carts()
         {
             string u = Code(6);
-            Dictionary<string, string> d = F("m", "m" + u, "s1", "s1" + u, "s2", "s2" + u, "w", "w" + u, "c", "c" + u, "l", "l" + u, "lid", Guid.NewGuid().ToString(), "p", "p" + u);
+            Dictionary<string, string> d = F("m", "m" + u, "s1", "s1" + u, "s2", "s2" + u, "w", "w" + u, "c", "c" + u, "l", "l" + u, "lid", Guid.NewGuid().ToString(), "p", "p" + u, "cid", Guid.NewGuid().ToString());
             TestDb.Execute("INSERT INTO MotherCarType (MOTHERCARTYPEID, MOTHERCARTYPENO, FLGDEL) VALUES (@p0, @p0, '0')", d["m"]);
             TestDb.Execute("INSERT INTO SonCarType (SONCARTYPEID, SONCARTYPENO, FLGDEL) VALUES (@p0, @p0, '0'), (@p1, @p1, '0')", d["s1"], d["s2"]);
             TestDb.Execute("INSERT INTO Factory (WerksId, WerksNo, FlgDel) VALUES (@p0, @p1, '0')", d["w"], u.Substring(0, 4));
-            TestDb.Execute("INSERT INTO Corp (CORPID, CORPCODE, FLGDEL) VALUES (@p0, @p0, '0')", d["c"]);
-            TestDb.Execute("INSERT INTO Line (LINEID, LINENO, CORPID, FLGDEL) VALUES (@p0, @p1, @p2, '0')", d["lid"], d["l"], d["c"]);
+            TestDb.Execute("INSERT INTO Corp (CORPID, CORPCODE, FLGDEL) VALUES (@p0, @p1, '0')", d["cid"], d["c"]);
+            TestDb.Execute("INSERT INTO Line (LINEID, LINENO, CORPID, FLGDEL) VALUES (@p0, @p1, @p2, '0')", d["lid"], d["l"], d["cid"]);
             TestDb.Execute("INSERT INTO Material (MATERIALID, MATERIALNO, MATERIALNAME, WERKSID, FLGDEL) VALUES (@p0, @p0, '件', @p1, '0')", d["p"], d["w"]);
             d["wno"] = u.Substring(0, 4);
             return d;
@@ -377,7 +379,7 @@ namespace TELVENEX.Tests
 
         private static Dictionary<string, string> Relation(Dictionary<string, string> d, string son, string side)
         {
-            return F("MSID", "", "MOTHERCARTYPEID", d["m"], "SONCARTYPEID", son, "CORPID", d["c"], "LINEID", d["lid"], "WERKSID", d["w"], "MATERIALID", d["p"], "CAROPEN", side, "REMARK", "r");
+            return F("MSID", "", "MOTHERCARTYPEID", d["m"], "SONCARTYPEID", son, "CORPID", d["cid"], "LINEID", d["lid"], "WERKSID", d["w"], "MATERIALID", d["p"], "CAROPEN", side, "REMARK", "r");
         }
 
         [Fact]
@@ -386,11 +388,12 @@ namespace TELVENEX.Tests
             using (AppClient app = new AppClient(8082))
             {
                 Dictionary<string, string> d = Carts();
-                Assert.Contains("/MotherSonRelation/GetList", app.Ok(app.Get("/MotherSonRelation/MotherSonRelationList")));
+                string list = app.Ok(app.Get("/MotherSonRelation/MotherSonRelationList"));
+                Assert.Contains("/MotherSonRelation/GetList", list);
                 Assert.Contains("GetMotherCarComBoxDataSource", app.Ok(app.Get("/MotherSonRelation/MotherSonRelationEdit")));
-                Assert.Contains("cropId=" + d["c"], app.Ok(app.Get("/MotherSonRelation/UpdateDivLine?corpID=" + d["c"])));
+                Assert.Contains("cropId=" + d["cid"], app.Ok(app.Get("/MotherSonRelation/UpdateDivLine?corpID=" + d["cid"])));
                 Assert.Contains("werksID=" + d["w"], app.Ok(app.Get("/MotherSonRelation/UpdateDivMat?werksID=" + d["w"])));
-                Assert.Contains(d["l"], app.Ok(app.Get("/Dict/GetLineComBoxDataSource?cropId=" + d["c"])));
+                Assert.Contains(d["l"], app.Ok(app.Get("/Dict/GetLineComBoxDataSource?cropId=" + d["cid"])));
                 Assert.Contains(d["p"], app.Ok(app.Get("/Dict/GetMaterialByIdComBoxDataSource?werksID=" + d["w"])));
                 foreach (string url in new[] { "/Dict/GetMotherCarComBoxDataSource", "/Dict/GetSonCarComBoxDataSource", "/Dict/GetCorpComBoxDataSource", "/Dict/GetFixedComboxSource?kind=CarOpen" })
                     Assert.NotEmpty(JArray.Parse(app.Ok(app.Get(url))));
@@ -398,7 +401,11 @@ namespace TELVENEX.Tests
                 Assert.Contains("parent.List(1)", app.Ok(app.Post("/MotherSonRelation/MotherSonRelationSave", Relation(d, d["s1"], "1"))));
                 Assert.Contains("parent.List(1)", app.Ok(app.Post("/MotherSonRelation/MotherSonRelationSave", Relation(d, d["s2"], "1"))));
                 Assert.Contains("子母车关联关系已存在", app.Ok(app.Post("/MotherSonRelation/MotherSonRelationSave", Relation(d, d["s1"], "2"))));
-                JArray rows = Rows(app, "/MotherSonRelation/GetList", "CORPCODE", d["c"]);
+                // the warehouse search select offers the code the service filters on, not the id
+                JToken corp = JArray.Parse(app.Ok(app.Get(Regex.Match(list, "name=\"CORPCODE\" data-url=\"([^\"]+)\"").Groups[1].Value))).Single(o => ((string)o["Text"]).StartsWith(d["c"]));
+                Assert.Equal(d["c"], (string)corp["ID"]);
+                Assert.Empty(Rows(app, "/MotherSonRelation/GetList", "CORPCODE", d["cid"]));
+                JArray rows = Rows(app, "/MotherSonRelation/GetList", "CORPCODE", (string)corp["ID"]);
                 Assert.Equal(2, rows.Count);
                 JObject one = (JObject)rows.First(r => (string)r["SONCARTYPEID"] == d["s1"]);
                 Assert.Equal(d["l"], (string)one["LINENO"]);

@@ -271,13 +271,40 @@ namespace TELVENEX.Tests
                 TestDb.Execute("DELETE FROM Stock WHERE WORKSTATIONID = @p0", id1);
 
                 Assert.Equal(1, Export(app, "/WorkStation/ExportExcel", "WORKSTATIONNO", no, "selectKey", id2).LastRowNum);
+                Assert.Equal(new[] { no + "1", werks + "M2", "0" }, new[] { 0, 5, 9 }.Select(c => Export(app, "/WorkStation/ExportExcel", "WORKSTATIONNO", no, "selectKey", id1).GetRow(1).GetCell(c).ToString()));
                 string[] head = { "工位", "仓库", "路线", "工位顺序", "工厂", "零件号", "区域", "消耗时间", "上线位置", "批次管理" };
                 Assert.Contains("零件不存在", Import(app, "WorkStation", head, new[] { no + "3", corp, corp + "L", "1", "", "NOPART", "", "", "", "" }));
                 Assert.Contains("新增1条，更新1条", Import(app, "WorkStation", head, new[] { no + "3", corp, corp + "L", "3", werksNo, werks + "M1", "", "4", "", "1" }, new[] { no + "1", corp, corp + "L", "9", "", werks + "M1", "", "", "", "" }));
                 Assert.Equal(2L, System.Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM MaterialWorkStation WHERE WORKSTATID = @p0", id1)));
+                Assert.Equal(2, Export(app, "/WorkStation/ExportExcel", "WORKSTATIONNO", no, "selectKey", id1).LastRowNum);
                 Assert.Contains("删除成功", app.Ok(app.Post("/WorkStation/SingleTableDelete", F("selectKey", id1 + ":" + id2))));
                 Assert.Single(Rows(app, "/WorkStation/GetList", "WORKSTATIONNO", no, "CORPCODE", corp));
                 Assert.Equal(HttpStatusCode.OK, app.Post("/WorkStation/GetTemplate", F()).StatusCode);
+            }
+        }
+
+        [Fact]
+        public void StorageBin_and_WorkStation_forms_post_their_creator()
+        {
+            using (AppClient app = new AppClient(MD))
+            {
+                string user = AppClient.Unique("u"), corp = Corp(AppClient.Unique("C6c")), line = Line(corp), no = AppClient.Unique("").Substring(0, 4);
+                string[] posted = { "CREATEUSERID", user, "CREATEUSER", user };
+                app.Ok(app.Post("/Account/Login", F("userName", user)));
+                foreach (string page in new[] { "/StorageBin/StorageBinEdit", "/WorkStation/WorkStationEdit", "/WorkStation/WorkStationPADEdit" })
+                    Assert.Contains("name=\"CREATEUSERID\" value=\"" + user + "\" /><input type=\"hidden\" name=\"CREATEUSER\" value=\"" + user + "\"", app.Ok(app.Get(page)));
+                Assert.Contains("parent.List(1)", SaveBin(app, "", no, corp, line, "[]", posted));
+                Assert.Contains("保存成功", SaveWs(app, "SingleTableSave", "", no, corp, "[]", posted));
+                string bin = (string)TestDb.Scalar("SELECT BINID FROM StorageBin WHERE BINNO = @p0 AND CORPID = @p1", no, corp), ws = (string)TestDb.Scalar("SELECT WORKSTATID FROM WorkStation WHERE WORKSTATIONNO = @p0 AND CORPID = @p1", no, corp);
+                Assert.Equal(user + user, (string)TestDb.Scalar("SELECT CONCAT(b.CREATEUSER, w.CREATEUSER) FROM StorageBin b, WorkStation w WHERE b.BINID = @p0 AND w.WORKSTATID = @p1", bin, ws));
+
+                // another user's edit posts the record's creator, which the save keeps
+                app.Ok(app.Post("/Account/Login", F("userName", "other")));
+                Assert.Contains("name=\"CREATEUSERID\" value=\"" + user + "\"", app.Ok(app.Get("/StorageBin/StorageBinEdit?BINID=" + bin + ",,,,")));
+                Assert.Contains("name=\"CREATEUSERID\" value=\"" + user + "\"", app.Ok(app.Get("/WorkStation/WorkStationPADEdit?WORKSTATID=" + ws + ",,,,")));
+                Assert.Contains("parent.List(1)", SaveBin(app, bin, no, corp, line, "[]", posted));
+                Assert.Contains("保存成功", SaveWs(app, "PADTableSave", ws, no, corp, "[]", posted));
+                Assert.Equal(user + user, (string)TestDb.Scalar("SELECT CONCAT(b.CREATEUSER, w.CREATEUSER) FROM StorageBin b, WorkStation w WHERE b.BINID = @p0 AND w.WORKSTATID = @p1", bin, ws));
             }
         }
 

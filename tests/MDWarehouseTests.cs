@@ -64,6 +64,28 @@ namespace TELVENEX.Tests
             return app;
         }
 
+        // ---- Index pages and the required inputs of the edit forms ----
+
+        [Fact]
+        public void Index_pages_link_to_their_list_pages()
+        {
+            using (AppClient app = Md())
+                foreach (string c in new[] { "Corp", "CpackPlaceMat", "HMatSendPlace", "Line", "MatLowerUpper", "Material", "MaterialForPAD", "MaterialSort", "Zspqa", "UtenSil", "StorageArea", "StorageBin", "MatstorageBinstation", "WorkStation", "Placedis", "RequestType", "ReturnReason" })
+                    Assert.Contains("<a href=\"/" + c + "/", app.Ok(app.Get("/" + c + "/Index")));
+        }
+
+        [Fact]
+        public void Edit_forms_require_the_fields_the_model_requires()
+        {
+            using (AppClient app = Md())
+            {
+                foreach (string[] f in new[] { new[] { "/Corp/Edit", "CORPCODE" }, new[] { "/Line/LineEdit", "LINENO" }, new[] { "/HMatSendPlace/HMatSendPlaceEdit", "SENDPLACENO" }, new[] { "/DictMotherCarType/MotherCarTypeEdit", "MOTHERCARTYPENO" }, new[] { "/DictSonCarType/SonCarTypeEdit", "SONCARTYPENO" } })
+                    Assert.Matches("name=\"" + f[1] + "\"[^>]*required=\"required\"", app.Ok(app.Get(f[0])));
+                Assert.DoesNotMatch("name=\"REMARK\"[^>]*required", app.Ok(app.Get("/Corp/Edit")));
+                Assert.DoesNotMatch("name=\"CORPCODE\"[^>]*required", app.Ok(app.Get("/Corp/List")));
+            }
+        }
+
         // ---- BESI source list and CKD stock: synced from the SAP stand-in ----
 
         [Fact]
@@ -441,7 +463,7 @@ namespace TELVENEX.Tests
                 Assert.Equal(c1, sheet.GetRow(1).GetCell(1).StringCellValue);
                 Assert.Equal("仓库", Sheet(app.Post("/Line/GetTemplate", Form())).GetRow(0).GetCell(1).StringCellValue);
                 string[] caps = { "路线", "仓库", "路线名称", "备注" };
-                Assert.Contains("新增1条，更新1条", Import(app, "Line", caps, new[] { no, c1, "改", "" }, new[] { no + "x", c1, "新", "" }));
+                Assert.Contains("，如下：<br/>新增1条，更新1条", Import(app, "Line", caps, new[] { no, c1, "改", "" }, new[] { no + "x", c1, "新", "" }));
                 Assert.Equal("改", (string)Grid(app, "/Line/GetList", "LINENO", no, "CORPCODE", c1).First(r => (string)r["LINENO"] == no && (string)r["CORPCODE"] == c1)["LINENAME"]);
                 Assert.Contains("仓库不存在", Import(app, "Line", caps, new[] { "Z", "NOPE", "x", "" }));
 
