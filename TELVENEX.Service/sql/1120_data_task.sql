@@ -1,4 +1,4 @@
--- Issue 17: the runs of the MD web's SAP syncs (数据任务日志 / 数据任务监控 of the Report web).
+-- The runs of the MD web's SAP syncs (数据任务日志 / 数据任务监控 of the Report web).
 CREATE TABLE IF NOT EXISTS DataTaskLog (
   TaskID VARCHAR(36) NOT NULL PRIMARY KEY,
   TaskName VARCHAR(50),
