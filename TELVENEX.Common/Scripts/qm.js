@@ -160,9 +160,18 @@ function qmPrint(mode, callBack) {
     else if (callBack && window.parent && window.parent !== window) new Function(callBack)(); // a script such as "parent.List(1);"
 }
 
+// Edit forms: hides the rows of the named fields, which the server fills, so they are not asked for either.
+function qmHideRows(names) {
+    names.forEach(function (n) {
+        var e = document.querySelector('[name=' + n + ']'), tr = e && e.closest('tr');
+        if (!tr) return;
+        tr.style.display = 'none';
+        tr.querySelectorAll('[required]').forEach(function (r) { r.removeAttribute('required'); });
+    });
+}
+
 document.addEventListener('DOMContentLoaded', function () {
     document.querySelectorAll('select[data-url]').forEach(function (s) { qmLoadCombo(s); });
-    document.querySelectorAll('tr[style*="none"] [required]').forEach(function (e) { e.removeAttribute('required'); }); // rows a page hides are filled by the server
     var m = document.getElementById('q-msg');
     if (m && !m.textContent.trim()) m.style.display = 'none';
     if (document.getElementById('grid')) List(1);

@@ -5,7 +5,7 @@
 <body>
 <div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/SendPlan/SendPlanSave") %>
-<script type="text/javascript">['CREATEDATE', 'UPDATEDATE'].forEach(function (n) { var e = document.querySelector('[name=' + n + ']'); if (e && e.closest('tr')) e.closest('tr').style.display = 'none'; });</script>
+<script type="text/javascript">qmHideRows(['CREATEDATE', 'UPDATEDATE']);</script>
 <h4>配货单 <button type="button" onclick="pickEkb()">选择配货单</button></h4>
 <table class="q-grid" id="ekbRows"></table>
 <script type="text/javascript">

@@ -5,7 +5,7 @@
 <body>
 <div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/CKDBatchPriority/Save") %>
-<script type="text/javascript">['CKDBATCHPRIORITYID', 'WERKSNO', 'WERKSNAME', 'FLGDEL', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE'].forEach(function (n) { var e = document.querySelector('[name=' + n + ']'); if (e && e.closest('tr')) e.closest('tr').style.display = 'none'; });</script>
+<script type="text/javascript">qmHideRows(['CKDBATCHPRIORITYID', 'WERKSNO', 'WERKSNAME', 'FLGDEL', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE']);</script>
 <script type="text/javascript">qmLoadCombo(document.querySelector('select[name=WERKSID]'), '/Dict/GetFactoryComBoxDataSource');</script>
 </body>
 </html>

@@ -5,6 +5,6 @@
 <body>
 <div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/Corp/SingleTableSave") %>
-<script type="text/javascript">['CORPID', 'Corp', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE', 'FLGDEL'].forEach(function (n) { document.querySelector('[name=' + n + ']').closest('tr').style.display = 'none'; });</script>
+<script type="text/javascript">qmHideRows(['CORPID', 'Corp', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE', 'FLGDEL']);</script>
 </body>
 </html>

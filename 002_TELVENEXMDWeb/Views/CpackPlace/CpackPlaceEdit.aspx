@@ -5,6 +5,6 @@
 <body>
 <div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/CpackPlace/CpackPlaceSave") %>
-<script type="text/javascript">['CPACKPLACEID', 'CORPCODE', 'CORPNAME', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE'].forEach(function (n) { var e = document.querySelector('[name=' + n + ']'); if (e && e.closest('tr')) e.closest('tr').style.display = 'none'; });</script>
+<script type="text/javascript">qmHideRows(['CPACKPLACEID', 'CORPCODE', 'CORPNAME', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE']);</script>
 </body>
 </html>

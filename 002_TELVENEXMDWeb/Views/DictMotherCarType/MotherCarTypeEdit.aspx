@@ -5,6 +5,6 @@
 <body>
 <div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/DictMotherCarType/MotherCarTypeSave") %>
-<script type="text/javascript">['MOTHERCARTYPEID', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE', 'FLGDEL'].forEach(function (n) { var e = document.querySelector('[name=' + n + ']'); if (e && e.closest('tr')) e.closest('tr').style.display = 'none'; });</script>
+<script type="text/javascript">qmHideRows(['MOTHERCARTYPEID', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE', 'FLGDEL']);</script>
 </body>
 </html>

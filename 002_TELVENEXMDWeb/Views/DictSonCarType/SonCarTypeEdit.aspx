@@ -5,6 +5,6 @@
 <body>
 <div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/DictSonCarType/SonCarTypeSave") %>
-<script type="text/javascript">['SONCARTYPEID', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE', 'FLGDEL'].forEach(function (n) { var e = document.querySelector('[name=' + n + ']'); if (e && e.closest('tr')) e.closest('tr').style.display = 'none'; });</script>
+<script type="text/javascript">qmHideRows(['SONCARTYPEID', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE', 'FLGDEL']);</script>
 </body>
 </html>

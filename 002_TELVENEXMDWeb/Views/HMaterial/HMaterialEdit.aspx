@@ -5,6 +5,6 @@
 <body>
 <div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/HMaterial/SingleTableSave") %>
-<script type="text/javascript">['HMATERIALID', 'MATERIALNO', 'MATERIALNAME', 'UTENSILNO', 'SENDPLACENO', 'WERKSNO', 'CORPNAME', 'CORPCODE', 'SENDPLACENAME', 'UTENSILNAME', 'FLGDEL', 'CREATEUSER', 'CREATEUSERNAME', 'CREATEDATE', 'UPDATEUSER', 'UPDATEUSERNAME', 'UPDATEDATE'].forEach(function (n) { var e = document.querySelector('[name=' + n + ']'); if (e && e.closest('tr')) e.closest('tr').style.display = 'none'; });</script>
+<script type="text/javascript">qmHideRows(['HMATERIALID', 'MATERIALNO', 'MATERIALNAME', 'UTENSILNO', 'SENDPLACENO', 'WERKSNO', 'CORPNAME', 'CORPCODE', 'SENDPLACENAME', 'UTENSILNAME', 'FLGDEL', 'CREATEUSER', 'CREATEUSERNAME', 'CREATEDATE', 'UPDATEUSER', 'UPDATEUSERNAME', 'UPDATEDATE']);</script>
 </body>
 </html>

@@ -5,7 +5,7 @@
 <body>
 <div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/Placedis/SingleTableSave") %>
-<script type="text/javascript">['PLACEDISID', 'WERKSNO', 'WERKSNAME', 'CORPCODE', 'CORPNAME', 'CREATEUSERNAME', 'CREATEDATE', 'UPDATEUSERNAME', 'UPDATEDATE', 'FLGDEL'].forEach(function (n) { var e = document.querySelector('[name=' + n + ']'); if (e && e.closest('tr')) e.closest('tr').style.display = 'none'; });</script>
+<script type="text/javascript">qmHideRows(['PLACEDISID', 'WERKSNO', 'WERKSNAME', 'CORPCODE', 'CORPNAME', 'CREATEUSERNAME', 'CREATEDATE', 'UPDATEUSERNAME', 'UPDATEDATE', 'FLGDEL']);</script>
 <label><input type="checkbox" name="OUTTEMP" value="true" form="editForm" <%= Model.OUTTEMP ? "checked" : "" %> />外部仓库</label>
 </body>
 </html>

@@ -5,6 +5,6 @@
 <body>
 <div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/SendSplr/SingleTableSave") %>
-<script type="text/javascript">['SENDSPLRID', 'CORPNAME', 'CREATEUSER', 'UPDATEUSER', 'UPDATEUSERNAME', 'FLGDEL'].forEach(function (n) { var e = document.querySelector('[name=' + n + ']'); if (e && e.closest('tr')) e.closest('tr').style.display = 'none'; });</script>
+<script type="text/javascript">qmHideRows(['SENDSPLRID', 'CORPNAME', 'CREATEUSER', 'UPDATEUSER', 'UPDATEUSERNAME', 'FLGDEL']);</script>
 </body>
 </html>

@@ -5,6 +5,6 @@
 <body>
 <div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/UtenSil/SingleTableSave") %>
-<script type="text/javascript">['UTENSILID', 'CORPNAME', 'FLGDEL', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE'].forEach(function (n) { var e = document.querySelector('[name=' + n + ']'); if (e && e.closest('tr')) e.closest('tr').style.display = 'none'; });</script>
+<script type="text/javascript">qmHideRows(['UTENSILID', 'CORPNAME', 'FLGDEL', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE']);</script>
 </body>
 </html>

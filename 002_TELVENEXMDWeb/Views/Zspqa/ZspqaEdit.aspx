@@ -5,7 +5,7 @@
 <body>
 <div id="q-msg"><%: ViewData["Message"] %></div>
 <%= Html.QEditForm(Model, "/Zspqa/ZspqaSave") %>
-<script type="text/javascript">['ZSPQAID', 'MATERIALID', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE'].forEach(function (n) { var e = document.querySelector('[name=' + n + ']'); if (e && e.closest('tr')) e.closest('tr').style.display = 'none'; });</script>
+<script type="text/javascript">qmHideRows(['ZSPQAID', 'MATERIALID', 'CREATEUSER', 'CREATEDATE', 'UPDATEUSER', 'UPDATEDATE']);</script>
 <div>配额（双击选择）：</div>
 <iframe src="/QuotaListPercept/QuotaListPercept?kind=materialnolistbyquota&amp;paramList=all" style="width:100%;height:230px;border:0"></iframe>
 <script type="text/javascript">
