@@ -242,7 +242,7 @@ namespace TELVENEX.Tests
                 Assert.Equal(0, (int)list(other)["total"]);
                 string detail = app.Ok(app.Get("/" + page + "/ShowDetail?formIndex=" + a));
                 Assert.Contains(a, detail);
-                Assert.Contains("#pager { display: none; }", detail);
+                Assert.Contains("<div id=\"pager\" class=\"q-pager\" style=\"display: none\">", detail);
                 string lines = app.Ok(app.Get(System.Text.RegularExpressions.Regex.Match(detail, "data-url=\"([^\"]+)\"").Groups[1].Value.Replace("&amp;", "&"), true));
                 Assert.Contains("CART1", lines);
                 string print = app.Ok(app.Get("/" + page + "/AutoPrint?ids=" + a + ":" + b));

@@ -290,7 +290,7 @@ namespace TELVENEX.Tests
                 string detail = app.Ok(app.Get("/ReportStockExist/StockExistDetailList" + q));
                 Assert.Contains("零件号 <b>" + mat + "</b> · 仓库 <b>SE1</b>", detail);
                 Assert.Contains("零件类型 <b>CKD</b>", detail);
-                Assert.Contains("#pager { display: none; }", detail);
+                Assert.Contains("<div id=\"pager\" class=\"q-pager\" style=\"display: none\">", detail);
                 Assert.Equal(new[] { mat + "1", mat + "2" }, Grid(app, "/ReportStockExist/GetDetailList" + q)["rows"].Select(r => (string)r["MATHU"]).ToArray());
                 // the detail's part type label (matsort 03 = 自制件) must match the part's sort
                 Assert.Empty(Grid(app, "/ReportStockExist/GetDetailList" + q.Replace("matsort=02", "matsort=03"))["rows"]);

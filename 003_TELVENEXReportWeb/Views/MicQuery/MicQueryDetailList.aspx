@@ -1,6 +1,6 @@
 <%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage<TELVENEX.Report.Web.Models.MicQueryDetailModel>" %>
 <!DOCTYPE html>
-<html><head><meta charset="utf-8" /><link href="/Content/site.css" rel="stylesheet" /><script src="/Scripts/qm.js" type="text/javascript"></script><style>#pager { display: none; }</style></head>
+<html><head><meta charset="utf-8" /><link href="/Content/site.css" rel="stylesheet" /><script src="/Scripts/qm.js" type="text/javascript"></script></head>
 <body>
 <h3>动态明细 <%: Model.MATHU %> 零件号 <%: Model.MATERIALNO %> 仓库 <%: Model.CORPCODE %> 工厂 <%: Model.WERKSNO %> 路线 <%: Model.LINENO %> 库位 <%: Model.BINNO %></h3>
 <form id="searchForm" method="post">

@@ -1,6 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<TELVENEX.Report.Web.Models.StockExistDetailModel>" %>
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
-<style>#pager { display: none; }</style>
 <h3>库存明细</h3>
 <p>零件号 <b><%: Model.MATERIALNO %></b> · 仓库 <b><%: Model.CORPCODE %></b> · 工厂 <b><%: Model.WERKSNO %></b> · 路线 <b><%: Model.LINENO %></b> · 库位 <b><%: Model.BINNO %></b> · 零件类型 <b><%: Model.SORTTYPE %></b> · 状态 <b><%: Model.DYNAMICSTATUS %></b></p>
 <form id="searchForm" method="post">

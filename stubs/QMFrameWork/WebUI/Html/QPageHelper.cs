@@ -135,7 +135,7 @@ namespace System.Web.Mvc.Html
             string pageSize = !string.IsNullOrEmpty(model.pageSize) ? model.pageSize : !string.IsNullOrEmpty(model.InitPageSize) ? model.InitPageSize : model.PageSize.ToString();
             return MvcHtmlString.Create("<table id=\"grid\" class=\"q-grid\" data-url=\"" + HttpUtility.HtmlAttributeEncode(model.url ?? "") + "\" data-key=\"" + key
                 + "\" data-page-size=\"" + HttpUtility.HtmlAttributeEncode(pageSize ?? "") + "\" data-rownumbers=\"" + model.rownumbers.ToString().ToLower()
-                + "\" data-columns=\"" + HttpUtility.HtmlAttributeEncode(JsonConvertHelper.GetSerializes(columns)) + "\"></table><div id=\"pager\" class=\"q-pager\"></div>");
+                + "\" data-columns=\"" + HttpUtility.HtmlAttributeEncode(JsonConvertHelper.GetSerializes(columns)) + "\"></table><div id=\"pager\" class=\"q-pager\"" + (model.pagination ? "" : " style=\"display: none\"") + "></div>");
         }
 
         /// <summary>
