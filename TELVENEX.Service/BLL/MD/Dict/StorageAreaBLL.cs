@@ -13,6 +13,9 @@ namespace TELVENEX.MD.BLL.Dict
     /// <summary>Shapes shared by the storage master-data functions: paged results and imports.</summary>
     internal static class StorageDict
     {
+        /// <summary>An id as the key columns hold it: its first 36 characters.</summary>
+        public static string Cut(string id) { return string.IsNullOrEmpty(id) ? id : id.Substring(0, Math.Min(36, id.Length)); }
+
         public static DataResult<DataPage> Page(Func<DataPage> query)
         {
             DataResult<DataPage> r = new DataResult<DataPage>();

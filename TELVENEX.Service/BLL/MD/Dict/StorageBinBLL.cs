@@ -17,15 +17,13 @@ namespace TELVENEX.MD.BLL.Dict
     /// </summary>
     public class StorageBinBLL
     {
-        private static string Cut(string id) { return string.IsNullOrEmpty(id) ? id : id.Substring(0, Math.Min(36, id.Length)); }
-
         /// <summary>Fills the codes and names of the bin's warehouse, line, plant, area, cargo type and parts.</summary>
         private static void Fill(StorageBin b)
         {
             Corp c = StorageDict.Corp(b.CORPID ?? b.CORPCODE);
             if (c == null) throw new ArgumentException("仓库不存在：" + (b.CORPID ?? b.CORPCODE));
             b.CORPID = c.CORPID; b.CORPCODE = c.CORPCODE; b.CORPNAME = c.CORPNAME;
-            b.LINEID = Cut(b.LINEID);
+            b.LINEID = StorageDict.Cut(b.LINEID);
             Line l = string.IsNullOrEmpty(b.LINEID) ? (string.IsNullOrEmpty(b.LINENO) ? null : EntityStore<Line>.Find("CORPID", c.CORPID).FirstOrDefault(x => x.LINENO == b.LINENO)) : EntityStore<Line>.Get("LINEID", b.LINEID);
             if (l == null && (!string.IsNullOrEmpty(b.LINEID) || !string.IsNullOrEmpty(b.LINENO))) throw new ArgumentException("路线不存在：" + (b.LINEID ?? b.LINENO));
             b.LINEID = l == null ? "" : l.LINEID; b.LINENO = l == null ? "" : l.LINENO; b.LINENAME = l == null ? "" : l.LINENAME;
@@ -157,7 +155,7 @@ namespace TELVENEX.MD.BLL.Dict
         /// <summary>1 when the part is already kept in another bin of the line.</summary>
         public int ValidateBinLine(StorageBin b)
         {
-            return Convert.ToInt32(DataFactory.Scalar("SELECT COUNT(*) FROM MaterialStorageBin m JOIN StorageBin s ON s.BINID = m.BINID WHERE m.MATERIALID = @p0 AND s.LINEID = @p1 AND s.BINNO <> @p2", b.MATERIALID, Cut(b.LINEID), b.BINNO ?? "")) > 0 ? 1 : 0;
+            return Convert.ToInt32(DataFactory.Scalar("SELECT COUNT(*) FROM MaterialStorageBin m JOIN StorageBin s ON s.BINID = m.BINID WHERE m.MATERIALID = @p0 AND s.LINEID = @p1 AND s.BINNO <> @p2", b.MATERIALID, StorageDict.Cut(b.LINEID), b.BINNO ?? "")) > 0 ? 1 : 0;
         }
 
         /// <summary>1 when stock of the part is kept in the bin.</summary>

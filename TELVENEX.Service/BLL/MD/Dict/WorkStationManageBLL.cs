@@ -17,14 +17,12 @@ namespace TELVENEX.MD.BLL.Dict
     /// </summary>
     public class WorkStationManageBLL
     {
-        private static string Cut(string id) { return string.IsNullOrEmpty(id) ? id : id.Substring(0, Math.Min(36, id.Length)); }
-
         private static void Fill(WorkStation w)
         {
             Corp c = StorageDict.Corp(w.CORPID ?? w.CORPCODE);
             if (c == null) throw new ArgumentException("仓库不存在：" + (w.CORPID ?? w.CORPCODE));
             w.CORPID = c.CORPID; w.CORPCODE = c.CORPCODE; w.CORPNAME = c.CORPNAME;
-            Line l = string.IsNullOrEmpty(w.LINEID) ? EntityStore<Line>.Find("CORPID", c.CORPID).FirstOrDefault(x => x.LINENO == w.LINENO) : EntityStore<Line>.Get("LINEID", Cut(w.LINEID));
+            Line l = string.IsNullOrEmpty(w.LINEID) ? EntityStore<Line>.Find("CORPID", c.CORPID).FirstOrDefault(x => x.LINENO == w.LINENO) : EntityStore<Line>.Get("LINEID", StorageDict.Cut(w.LINEID));
             if (l == null) throw new ArgumentException("路线不存在：" + (w.LINEID ?? w.LINENO));
             w.LINEID = l.LINEID; w.LINENO = l.LINENO; w.LINENAME = l.LINENAME;
             Factory f = string.IsNullOrEmpty(w.WERKSID) ? (string.IsNullOrEmpty(w.WERKSNO) ? null : EntityStore<Factory>.Get("WerksNo", w.WERKSNO)) : EntityStore<Factory>.Get("WerksId", w.WERKSID);
@@ -78,7 +76,7 @@ namespace TELVENEX.MD.BLL.Dict
         public WorkStation WorkStationManageBLL_CheckSame(WorkStation w)
         {
             Corp c = StorageDict.Corp(w.CORPID ?? w.CORPCODE);
-            string line = Cut(w.LINEID) ?? (c == null ? null : EntityStore<Line>.Find("CORPID", c.CORPID).Where(x => x.LINENO == w.LINENO).Select(x => x.LINEID).FirstOrDefault());
+            string line = StorageDict.Cut(w.LINEID) ?? (c == null ? null : EntityStore<Line>.Find("CORPID", c.CORPID).Where(x => x.LINENO == w.LINENO).Select(x => x.LINEID).FirstOrDefault());
             return EntityStore<WorkStation>.Find("LINEID", line ?? "").Where(x => x.WORKSTATIONNO == w.WORKSTATIONNO).OrderBy(x => x.FLGDEL == "0" ? 0 : 1).FirstOrDefault();
         }
 
