@@ -19,9 +19,9 @@ namespace TELVENEX.Tests
             return page["rows"].Children<JObject>().FirstOrDefault(r => (string)r["UserName"] == userName);
         }
 
-        private static JObject Add(AppClient app, string userName, string des)
+        private static JObject Add(AppClient app, string userName, string des, string organID = "")
         {
-            string script = app.Ok(app.Post("/Examples/SingleTableSave", new Dictionary<string, string>() { { "UserID", "" }, { "UserName", userName }, { "UserDes", des }, { "Sex", "M" }, { "Age", "30" } }));
+            string script = app.Ok(app.Post("/Examples/SingleTableSave", new Dictionary<string, string>() { { "UserID", "" }, { "UserName", userName }, { "UserDes", des }, { "Sex", "M" }, { "OrganID", organID }, { "Age", "30" } }));
             Assert.Contains("parent.List(1)", script);
             return Find(app, userName);
         }
@@ -59,8 +59,10 @@ namespace TELVENEX.Tests
             using (AppClient app = new AppClient(port))
             {
                 string name = AppClient.Unique("save");
-                JObject row = Add(app, name, "旧");
-                Assert.NotNull(row);
+                string organ = (string)JArray.Parse(app.Ok(app.Get("/Dict/GetOrganComboxDataSource"))).Last()["ID"];
+                Assert.NotEqual("", organ);
+                JObject row = Add(app, name, "旧", organ);
+                Assert.Equal(organ, (string)row["OrganID"]);
                 string id = (string)row["UserID"];
                 Assert.Contains(name, app.Ok(app.Get("/Examples/SingleTableEdit?userID=" + id)));
                 app.Ok(app.Post("/Examples/SingleTableSave", new Dictionary<string, string>() { { "UserID", id }, { "UserName", name }, { "UserDes", "新" }, { "Age", "31" } }));
