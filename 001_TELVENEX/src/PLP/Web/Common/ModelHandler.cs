@@ -64,7 +64,7 @@ namespace TELVENEX.PLP.Web.Common
                     // Every public property of T needs a column with the same name. Cells are
                     // assigned as they are, with no type conversion, so each cell must already
                     // hold the property's type.
-                    model.GetType().GetProperty(propertyInfo.Name).SetValue(model, row[propertyInfo.Name], null);
+                    model.GetType().GetProperty(propertyInfo.Name).SetValue(model, row[propertyInfo.Name] == DBNull.Value ? null : row[propertyInfo.Name], null);
                 }
                 modelList.Add(model);
             }
@@ -136,7 +136,7 @@ namespace TELVENEX.PLP.Web.Common
                 var dataRow = dt.NewRow();
                 foreach (var propertyInfo in typeof(T).GetProperties())
                 {
-                    dataRow[propertyInfo.Name] = propertyInfo.GetValue(model, null);
+                    dataRow[propertyInfo.Name] = propertyInfo.GetValue(model, null) ?? DBNull.Value;
                 }
                 dt.Rows.Add(dataRow);
             }
@@ -153,7 +153,7 @@ namespace TELVENEX.PLP.Web.Common
             var dataTable = new DataTable(typeof(T).Name);
             foreach (var propertyInfo in typeof(T).GetProperties())
             {
-                dataTable.Columns.Add(new DataColumn(propertyInfo.Name, propertyInfo.PropertyType));
+                dataTable.Columns.Add(new DataColumn(propertyInfo.Name, Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType));
             }
             return dataTable;
         }
