@@ -97,9 +97,9 @@ namespace TELVENEX.PLP.Web.Common
                         }
                         else if (row[i] == DBNull.Value)
                         {
-                            // An empty string is assigned for DBNull on any other property type,
-                            // so SetValue throws unless that property accepts a string.
-                            propertys[j].SetValue(t, "", null);
+                            // An empty string is assigned for DBNull when the property accepts a string,
+                            // otherwise the property's default value is assigned.
+                            propertys[j].SetValue(t, propertys[j].PropertyType.IsAssignableFrom(typeof(System.String)) ? (object)"" : null, null);
                             continue;
                         }
                         else
