@@ -62,7 +62,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 buildReturnBin.NoKind = binModel.NoKind;
                 // A scan of 20 or more characters counts as a package barcode and anything shorter
                 // as a part number. No is not null-checked, so a request without it throws here.
-                if (binModel.No.Length >= 20)
+                if (binModel.No.Trim().Length >= 20)
                 {
                     buildReturnBin.NoKind = binModel.NoKind;
                     buildReturnBin.StockInfoID = binModel.StockInfoID;
