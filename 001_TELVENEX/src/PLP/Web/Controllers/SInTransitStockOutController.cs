@@ -72,7 +72,7 @@ namespace TELVENEX.PLP.Web.Controllers
             DataTable errDt = new DataTable();
             List<Stock> purchasePCList=new List<Stock>();
             DataResult<ImportMessage> re = null;
-            string fileName = Request.Form["fileName"];
+            string fileName = Path.GetFileName(Request.Form["fileName"]);
             ServiceAgent agent = GetServiceAgent();
 
             try
