@@ -377,7 +377,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
             StringBuilder content = new StringBuilder();
             string tempName = "PrintTrans";
-            // The template's css section is appended once, before any plan, so every printed page
+            // The template's css section starts the content of every plan, so every printed page
             // uses the same styles.
             content.Append(printController.GetPrintTemplate(tempName, "css"));
             #region 生成模板内容
@@ -410,6 +410,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
                 printConfig.AddContent(content.ToString());
                 content.Clear();
+                content.Append(printController.GetPrintTemplate(tempName, "css"));
                 // Each plan ends with a page break, so every plan starts on a new page.
                 printConfig.AddNewPage();
             }
