@@ -277,9 +277,10 @@ namespace TELVENEX.PLP.Web.Controllers
             PublicModel<Stock> model = new PublicModel<Stock>();
             Stock result = new Stock();
             DataTable table = new DataTable();
-            // Keeps the first 20 characters of the upper-cased label; unlike the other actions,
-            // there is no length check before the cut.
-            result.MATHU = JBARCODE.ToUpper().Substring(0, 20);
+            // Keeps at most the first 20 characters of the upper-cased label; shorter labels are
+            // kept whole.
+            result.MATHU = JBARCODE.ToUpper();
+            if (result.MATHU.Length > 20) result.MATHU = result.MATHU.Substring(0, 20);
             // Empty bin or workstation ids are left unset, so the service only gets the targets
             // the operator actually chose.
             if (!string.IsNullOrEmpty(BINID))
@@ -344,7 +345,8 @@ namespace TELVENEX.PLP.Web.Controllers
             PublicModel<Stock> model = new PublicModel<Stock>();
             Stock result = new Stock();
             DataTable table = new DataTable();
-            result.MATHU = JBARCODE.ToUpper().Substring(0, 20);
+            result.MATHU = JBARCODE.ToUpper();
+            if (result.MATHU.Length > 20) result.MATHU = result.MATHU.Substring(0, 20);
             result.NEWWORKSTATIONID = WORKSTATIONID;
             model = serviceAgent.InvokeServiceFunction<PublicModel<Stock>>(PLPService.NewBinByMatLabel.ToString(), result);
             if(model.dt.Rows.Count>0)
