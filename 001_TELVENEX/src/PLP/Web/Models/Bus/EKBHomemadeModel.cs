@@ -342,7 +342,7 @@ namespace TELVENEX.PLP.Web.Models.Bus
         /// </summary>
         private string rEQUIREDATEBEGIN;
         [Description("要货日期(起)")]
-        [HTMLInput(required = true, MaxLength = 7, Width = 160, UpdateRead = false)]
+        [HTMLInput(required = true, MaxLength = 10, Width = 160, UpdateRead = false)]
         [QMFrameWork.WebUI.Attribute.InputTypeAttribute(QMFrameWork.WebUI.inputType.DATE)]
         public string REQUIREDATEBEGIN
         {
@@ -355,7 +355,7 @@ namespace TELVENEX.PLP.Web.Models.Bus
         }
         private string rEQUIREDATEEND;
         [Description("要货日期(止)")]
-        [HTMLInput(required = true, MaxLength = 7, Width = 160, UpdateRead = false)]
+        [HTMLInput(required = true, MaxLength = 10, Width = 160, UpdateRead = false)]
         [QMFrameWork.WebUI.Attribute.InputTypeAttribute(QMFrameWork.WebUI.inputType.DATE)]
         public string REQUIREDATEEND
         {
