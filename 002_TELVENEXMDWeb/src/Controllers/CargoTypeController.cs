@@ -205,6 +205,10 @@ namespace TELVENEX.MD.Web.Controllers
             try
             {
                 sr = sa.InvokeServiceFunction<DataResult<int>>(DictService.CargoTypeDelete.ToString(), new object[] { ids });
+                if (sr.Ex != null)
+                {
+                    throw sr.Ex;
+                }
                 // An empty Msg is read as success; any message from the service is shown in its
                 // place.
                 if (string.IsNullOrEmpty(sr.Msg))
