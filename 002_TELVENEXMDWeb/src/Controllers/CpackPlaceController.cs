@@ -84,7 +84,7 @@ namespace TELVENEX.MD.Web.Controllers
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
 
@@ -236,7 +236,7 @@ namespace TELVENEX.MD.Web.Controllers
             DataTable errolDataTable = null;
             List<CpackPlace> entitys = new List<CpackPlace>();
             DataResult<ImportMessage> res = null;
-            string fileName = Request.Form["fileName"];
+            string fileName = Path.GetFileName(Request.Form["fileName"]);
             ServiceAgent agent = GetServiceAgent();
             DataTable errorDataTable = new DataTable();
             try
