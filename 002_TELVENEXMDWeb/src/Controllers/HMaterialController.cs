@@ -141,6 +141,7 @@ namespace TELVENEX.MD.Web.Controllers
             {
                 result = serviceAgent.InvokeServiceFunction<DataResult<int>>(
                    ((int)DictService.DeleteHMaterial).ToString(), new object[] { selectKeyStr });
+                if (result.Ex != null) throw result.Ex;
 
                 // An empty Msg from the service means success. Any other text is shown as it is.
                 if (string.IsNullOrEmpty(result.Msg))
