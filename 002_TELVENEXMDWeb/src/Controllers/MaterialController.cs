@@ -398,7 +398,7 @@ namespace TELVENEX.MD.Web.Controllers
             }
             finally
             {
-                System.IO.File.Delete(MvcApplication.TempPath + fileName);
+                System.IO.File.Delete(MvcApplication.TempPath + System.IO.Path.GetFileName(fileName));
             }
         }
 
