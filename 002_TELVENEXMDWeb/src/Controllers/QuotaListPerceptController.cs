@@ -54,8 +54,8 @@ namespace TELVENEX.MD.Web.Controllers
         [HandleException]
         public ActionResult GetPerceptData(string term)
         {
-            // The search term is upper-cased before use. A missing term makes ToUpper throw.
-            term = term.ToUpper();
+            // The search term is upper-cased before use. A missing term is treated as empty.
+            term = (term ?? "").ToUpper();
             string kind = Request.Params["kind"];
             List<QuoTa> result = null;
             List<string> paramList = new List<string>();
