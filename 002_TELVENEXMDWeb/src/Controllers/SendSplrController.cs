@@ -59,10 +59,10 @@ namespace TELVENEX.MD.Web.Controllers
             {
                 model = GetModel<SendSplrModel>();
 
-                // Any supplied value, true or false, restores the saved query conditions. Only a
-                // request with no callBack parameter stores the current conditions as the new
+                // Only a callBack of true restores the saved query conditions. A request with
+                // callBack false or no callBack parameter stores the current conditions as the new
                 // buffer.
-                if (callBack.HasValue)
+                if (callBack != null && callBack.Value)
                 {
                     //callBack = true代表其他页面回调，此时要读取查询条件
                     TryGetSelectBuffer<SendSplrModel>(ref model);
@@ -191,7 +191,7 @@ namespace TELVENEX.MD.Web.Controllers
             try
             {
                 serviceResult = serviceAgent.InvokeServiceFunction<DataResult<Int32>>(DictService.SendSplrBLL_Delete.ToString(), selectKey);
-                SetMessage(AppResource.DeleteMessage);
+                SetMessage(serviceResult.IsSuccess ? AppResource.DeleteMessage : serviceResult.Msg);
                 // The list is re-rendered with callBack true, so the user's saved query conditions
                 // are kept after deleting.
                 return SendSplrList(true);
