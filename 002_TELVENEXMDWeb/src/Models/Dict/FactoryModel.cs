@@ -156,7 +156,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 删除标识
         /// </summary>
         [Description("删除标识")]
-        [InputType(QMFrameWork.WebUI.inputType.DATETIME)]
+        [InputType(QMFrameWork.WebUI.inputType.TEXT)]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 1)]
         [DGColumn(Hidden = true)]
         public string FlgDel
