@@ -89,11 +89,11 @@ namespace TELVENEX.MD.Web.Models.Dict
             set { this.cREATEUSER = value; }
         }
         /// <summary>
-        /// The grid format uses "hh", a 12-hour clock with no AM/PM marker, so 14:05 shows as
-        /// 02:05.
+        /// The grid format uses "HH", a 24-hour clock, so 14:05 shows as
+        /// 14:05.
         /// </summary>
         [InputTypeAttribute(inputType.Text)]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("创建时间")]
         [HTMLInput(UpdateRead=false,required=true,MaxLength=7)]
         public System.DateTime CREATEDATE
@@ -111,10 +111,10 @@ namespace TELVENEX.MD.Web.Models.Dict
             set { this.uPDATEUSER = value; }
         }
         /// <summary>
-        /// Same date format as the creation time, so afternoon update times also show in 12-hour
+        /// Same date format as the creation time, so afternoon update times also show in 24-hour
         /// form.
         /// </summary>
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("更新时间")]
         [HTMLInput(UpdateRead=false,required=true,MaxLength=7)]
         [InputTypeAttribute(inputType.Text)]
