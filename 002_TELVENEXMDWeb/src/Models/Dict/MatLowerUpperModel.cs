@@ -127,7 +127,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// <summary>
         /// 路线名称
         /// </summary>
-        [Description("路线名称"), HTMLInput(@required = true, UpdateRead = false, MaxLength = 36, JsonUtl = "/Dict/GetCorpComBoxDataSource"), InputType(inputType.ComBoboxType)]
+        [Description("路线名称"), HTMLInput(@required = true, UpdateRead = false, MaxLength = 36, JsonUtl = "/Dict/GetLineComBoxDataSource"), InputType(inputType.ComBoboxType)]
         public string LINENAME
         {
             set { _linename = value; }
