@@ -226,14 +226,14 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// <summary>
         /// 创建日期
         /// </summary>
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.center, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.center, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("创建时间")]
         [InputType(inputType.Text)]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         public DateTime CREATEDATE
         {
-            // In this format "hh" is the 12-hour clock and there is no AM/PM marker. For example,
-            // 14:05 is shown as 02:05:00.
+            // In this format "HH" is the 24-hour clock. For example,
+            // 14:05 is shown as 14:05:00.
             get;
             set;
         }
@@ -265,11 +265,11 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// </summary>
         [InputType(inputType.Text)]
         [Description("更新时间")]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.center, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.center, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         public DateTime UPDATEDATE
         {
-            // Same 12-hour "hh" format as CREATEDATE, so afternoon times look the same as morning
+            // Same 24-hour "HH" format as CREATEDATE, so afternoon times are distinct from morning
             // times.
             get;
             set;
