@@ -114,7 +114,8 @@ namespace TELVENEX.Report.Web.Controllers
                 dG_Result2.Total = serviceResult.Result.RecordCount;
                 // The page result carries the rows as JSON text, which is deserialized into the
                 // row type for the grid.
-                dG_Result2.Rows = JsonConvertHelper.GetDeserialize<List<InnerRequestInfo>>(serviceResult.Result.Result.ToString());
+                dG_Result2.Rows = serviceResult.Result.Result == null ? new List<InnerRequestInfo>()
+                    : JsonConvertHelper.GetDeserialize<List<InnerRequestInfo>>(serviceResult.Result.Result.ToString());
 
                 return Content(dG_Result2.GetJsonSource());
             }
