@@ -175,7 +175,7 @@ namespace TELVENEX.Report.Web.Controllers
 
                 // ids holds ':'-separated STOCKINFOID values; an empty value exports the full
                 // result.
-                if (ids != "")
+                if (!string.IsNullOrEmpty(ids))
                 {
                     DataView view = new DataView(retDT);
                     string rowfilter = "";
