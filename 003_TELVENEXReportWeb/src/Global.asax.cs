@@ -47,12 +47,12 @@ namespace TELVENEX.Report.Web
                 PhysicsRootPath = Server.MapPath(System.Web.HttpRuntime.AppDomainAppVirtualPath);
                 QController.PhysicsRootPath = PhysicsRootPath;
 
-                // Assumes the physical path ends with a separator; "Temp\\" is appended directly.
-                TempPath = PhysicsRootPath + "Temp\\";
-                if (!Directory.Exists(PhysicsRootPath + "Temp"))
+                // The temp folder is combined with the physical path, with or without a trailing separator.
+                TempPath = Path.Combine(PhysicsRootPath, "Temp") + "\\";
+                if (!Directory.Exists(Path.Combine(PhysicsRootPath, "Temp")))
                 {
                     //创建文件夹
-                    Directory.CreateDirectory(PhysicsRootPath + "Temp");
+                    Directory.CreateDirectory(Path.Combine(PhysicsRootPath, "Temp"));
                 }
 
                 // The Excel export writes through IEFileTool, so the temp folder has to exist
