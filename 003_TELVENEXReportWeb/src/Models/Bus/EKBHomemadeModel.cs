@@ -181,7 +181,7 @@ namespace TELVENEX.Report.Web.Models.Bus
         /// <summary>
         /// 要货日期
         /// </summary>        
-        [InputType(inputType.时间), HTMLInput(required = true, UpdateRead = false, MaxLength = 7, Width = 160), Description("要货日期")]
+        [InputType(inputType.时间), HTMLInput(required = true, UpdateRead = false, Width = 160), Description("要货日期")]
         public string REQUIREDATEBEGIN { get { return _REQUIREDATEBEGIN; } set { _REQUIREDATEBEGIN = value; } }
         /// <summary>
         /// End of the date range; its label is only the range separator, so it is meant to sit
@@ -191,7 +191,7 @@ namespace TELVENEX.Report.Web.Models.Bus
         /// <summary>
         /// 要货日期
         /// </summary>        
-        [InputType(inputType.时间), HTMLInput(required = true, UpdateRead = false, MaxLength = 7, Width = 160), Description("～")]
+        [InputType(inputType.时间), HTMLInput(required = true, UpdateRead = false, Width = 160), Description("～")]
         public string REQUIREDATEEND { get { return _REQUIREDATEEND; } set { _REQUIREDATEEND = value; } }
 
         /// <summary>
