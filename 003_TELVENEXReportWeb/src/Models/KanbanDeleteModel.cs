@@ -63,7 +63,7 @@ namespace TELVENEX.Report.Web.Models
         /// </summary>
         [DGColumn(Width = 100, Sortable = true, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd")]
         [InputType(inputType.Date)]
-        [HTMLInput(required = true, MaxLength = 3, UpdateRead = false)]
+        [HTMLInput(required = true, MaxLength = 10, UpdateRead = false)]
         [Description("要货日期")]
         public DateTime DATE1
         {
