@@ -132,11 +132,11 @@ namespace TELVENEX.Report.Web.Models.Report
         /// 入库日期
         /// </summary>
         [Description("入库日期")]
-        [DGColumn(Width = 100, FormatDate = "yyyy-MM-dd hh:mm:ss", DataAlign = DataAlign.center, Sortable = true)]
+        [DGColumn(Width = 100, FormatDate = "yyyy-MM-dd HH:mm:ss", DataAlign = DataAlign.center, Sortable = true)]
         public DateTime STOCKINDATE
         {
-            // The column format uses "hh", which is the 12-hour clock and has no AM/PM marker. A
-            // stock-in at 14:05:09 is shown as 02:05:09.
+            // The column format uses "HH", which is the 24-hour clock. A stock-in at 14:05:09 is
+            // shown as 14:05:09.
             get { return _StockInDateTime; }
             set { _StockInDateTime = value; }
         }
@@ -156,10 +156,10 @@ namespace TELVENEX.Report.Web.Models.Report
         /// 出库日期
         /// </summary>
         [Description("出库日期")]
-        [DGColumn(Width = 100, FormatDate = "yyyy-MM-dd hh:mm:ss", DataAlign = DataAlign.center, Sortable = true)]
+        [DGColumn(Width = 100, FormatDate = "yyyy-MM-dd HH:mm:ss", DataAlign = DataAlign.center, Sortable = true)]
         public DateTime OUTSTORAGEBINDATE
         {
-            // This uses the same "yyyy-MM-dd hh:mm:ss" 12-hour format as the stock-in date column.
+            // This uses the same "yyyy-MM-dd HH:mm:ss" 24-hour format as the stock-in date column.
             get { return _OutStockBinDateTime; }
             set { _OutStockBinDateTime = value; }
         }
