@@ -102,8 +102,8 @@ namespace TELVENEX.PLP.Web.Models.Bus
             set { singleSum = value; }
         }
         /// <summary>
-        /// The 3-character limit caps the value entered at 999 even though the stock total is
-        /// usually larger.
+        /// The 7-character limit fits the largest HU count (4 characters) times the largest
+        /// single-package quantity (3 characters).
         /// </summary>
         private string stockSum;
         /// <summary>
@@ -111,7 +111,7 @@ namespace TELVENEX.PLP.Web.Models.Bus
         /// </summary>
         [DGColumn(frozenColumns = true, Sortable = true, Width = 100, DataAlign = DataAlign.left)]
         [InputType(inputType.text)]
-        [HTMLInput(UpdateRead = false, required = true, MaxLength = 3)]
+        [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [Description("库存总数")]
 
         public string STOCKSUM
@@ -131,7 +131,7 @@ namespace TELVENEX.PLP.Web.Models.Bus
         [DGColumn(frozenColumns = false, Sortable = true, Width = 160, DataAlign = DataAlign.left)]
         [Description("报警时间")]
         [InputType(inputType.text)]
-        [HTMLInput(UpdateRead = false, required = true, MaxLength = 3)]
+        [HTMLInput(UpdateRead = false, required = true, MaxLength = 19)]
         public string ALERTTIME
         {
             get { return alertTime; }
