@@ -127,6 +127,7 @@ namespace TELVENEX.Web.Controllers
         public ActionResult UpperList(bool? callBack)
         {
             var model = new PLP.Web.Models.Bus.AlertUpperModel();
+            Session["QueryImport"] = "";    //导入数据查询条件
             // Restores cached conditions before the grid settings are applied, so these settings
             // always take effect.
             if (callBack == true)
