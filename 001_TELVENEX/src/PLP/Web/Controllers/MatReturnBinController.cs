@@ -129,15 +129,13 @@ namespace TELVENEX.PLP.Web.Controllers
             try
             {
                 returnBinInfo.NoKind = binModel.NoKind;
-                // A number of 20 characters or more is taken as a bar code: the whole string goes
-                // to StockInfoID and the first 20 characters after Trim go to JBarCode. A null No
-                // throws here.
-                if (binModel.No.Length >= 20)
+                // A number of 20 characters or more after Trim is taken as a bar code: the whole
+                // string goes to StockInfoID and the first 20 characters after Trim go to JBarCode. A
+                // null No throws here.
+                if (binModel.No.Trim().Length >= 20)
                 {
                     returnBinInfo.NoKind = binModel.NoKind;
                     returnBinInfo.StockInfoID = binModel.No;
-                    // Trim runs before Substring, so if trimming leaves fewer than 20 characters,
-                    // Substring(0, 20) throws ArgumentOutOfRangeException.
                     returnBinInfo.JBarCode = binModel.No.Trim().Substring(0, 20);
                     returnBinInfo.BinID = binModel.StorageBin;
                     // The check-location flag is sent as the string "1" or "0".

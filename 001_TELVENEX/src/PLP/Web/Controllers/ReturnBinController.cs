@@ -130,7 +130,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
                 // The same 20-character split as the record scan applies, except that work-station
                 // fields are not copied.
-                if (binModel.No.Length >= 20)
+                if (binModel.No.Trim().Length >= 20)
                 {
                     buildReturnBin.NoKind = binModel.NoKind;
                     buildReturnBin.StockInfoID = binModel.StockInfoID;
@@ -169,7 +169,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 }
 
                 // A barcode (20 or more characters) answers its stock row, a part number its part.
-                if (no.Length >= 20)
+                if (no.Trim().Length >= 20)
                 {
                     return Content(JsonConvertHelper.GetSerializes(serviceAgent.InvokeServiceFunction<System.Data.DataTable>("ReturnBin_GetStockByHu", no.Trim().Substring(0, 20))));
                 }
@@ -202,7 +202,7 @@ namespace TELVENEX.PLP.Web.Controllers
             try
             {
                 buildReturnBin.NoKind = binModel.NoKind;
-                if (binModel.No.Length >= 20)
+                if (binModel.No.Trim().Length >= 20)
                 {
                     buildReturnBin.NoKind = binModel.NoKind;
                     // For the staging area, StockInfoID takes the raw, untrimmed scan, and BinID
@@ -267,7 +267,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 buildReturnBin.NoKind = binModel.NoKind;
                 // The same barcode or part-number split as ExeCorpReturnBin, with the joined motor
                 // codes set first.
-                if (binModel.No.Length >= 20)
+                if (binModel.No.Trim().Length >= 20)
                 {
                     buildReturnBin.NoKind = binModel.NoKind;
                     buildReturnBin.StockInfoID = binModel.No;
@@ -312,7 +312,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 }
 
                 // The same lookups as GetStockInfoByNO.
-                if (no.Length >= 20)
+                if (no.Trim().Length >= 20)
                 {
                     return Content(JsonConvertHelper.GetSerializes(serviceAgent.InvokeServiceFunction<System.Data.DataTable>("ReturnBin_GetStockByHu", no.Trim().Substring(0, 20))));
                 }
