@@ -60,10 +60,10 @@ namespace TELVENEX.Web.Controllers
             bool buserFlag = false;
             try
             {
-                // Takes the first 20 characters of the scanned value as the HU number; an input
-                // shorter than 20 characters (or a missing field) throws here, before any lookup
-                // is made.
-                string nHu = Request.Form["MATHU"].Substring(0, 20);
+                // Takes at most the first 20 characters of the scanned value as the HU number; a
+                // missing field throws here, before any lookup is made.
+                string nHu = Request.Form["MATHU"];
+                if (nHu.Length > 20) nHu = nHu.Substring(0, 20);
                 modelList = sc.InvokeServiceFunction<DataResult<Stock>>(BusService.StockMove_GetHu.ToString(), nHu);
                 if (modelList.Result != null)
                 {

@@ -242,7 +242,7 @@ namespace TELVENEX.PLP.Web.Controllers
             mm.LINENO = LINENO;
             // Only the first 20 characters are kept as MATHU, so a 26-character scan is stored as
             // its first 20 characters; a shorter scan is kept whole and rejected by the service.
-            mm.MATHU = JB.Substring(0, 20);
+            mm.MATHU = JB.Length > 20 ? JB.Substring(0, 20) : JB;
             mm.MATERIALID = materialid;
             mm.MATERIALNO = materialno;
             mm.MATSORT = matsort;
@@ -281,9 +281,8 @@ namespace TELVENEX.PLP.Web.Controllers
             requestMModel.LINEID = LINEID;
             requestMModel.LINENO = LINENO;
             // The same service as CheckMaterial is called here, but the scan goes in MATHU, cut to
-            // its first 20 characters. A scan shorter than 20 characters throws before the service
-            // is reached.
-            requestMModel.MATHU = JB.Substring(0, 20);
+            // its first 20 characters. A shorter scan is kept whole.
+            requestMModel.MATHU = JB.Length > 20 ? JB.Substring(0, 20) : JB;
             ServiceAgent agent = GetServiceAgent();
             List<RequestMaterial> list = new List<RequestMaterial>();
             ComboboxResult comboResult = new ComboboxResult();
@@ -637,7 +636,7 @@ namespace TELVENEX.PLP.Web.Controllers
             mm.LINENO = LINENO;
             // Same rule as in Save: only the first 20 characters become MATHU. Anything after them
             // is dropped.
-            mm.MATHU = JB.Substring(0, 20);
+            mm.MATHU = JB.Length > 20 ? JB.Substring(0, 20) : JB;
             mm.MATERIALID = materialid;
             mm.MATERIALNO = materialno;
             mm.MATSORT = matsort;

@@ -1114,8 +1114,8 @@ namespace TELVENEX.PLP.Web.Controllers
                 HStockOutSap result = new HStockOutSap();
                 result.WORKSTATIONNO = WORKNO;
                 result.MATSORT = MATSORTNO;
-                // Keeps the first 20 characters of the label, with no length check first.
-                result.JBARCODE = JBARCODE.Substring(0, 20);
+                // Keeps at most the first 20 characters of the label.
+                result.JBARCODE = JBARCODE.Length > 20 ? JBARCODE.Substring(0, 20) : JBARCODE;
                 result.TABLEMAKE = new DataTable();
                 result.ET_ITA = new DataTable();
                 string strReturn1 = string.Empty;
