@@ -280,9 +280,7 @@ namespace TELVENEX.MD.Web.Controllers
             }
             catch (Exception)
             {
-                // Any error gives a null result and an empty response, not the HandleException
-                // path.
-                return null;
+                throw;
             }
         }
 
