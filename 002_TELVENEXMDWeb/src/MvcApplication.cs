@@ -85,10 +85,10 @@ namespace TELVENEX.MD.Web
                 PhysicsRootPath = Server.MapPath(HttpRuntime.AppDomainAppVirtualPath);
                 QController.PhysicsRootPath = PhysicsRootPath;
                 // Keeps a trailing backslash so file names can be appended directly.
-                TempPath = PhysicsRootPath + @"Temp\";
-                if (!Directory.Exists(PhysicsRootPath + "Temp"))
+                TempPath = Path.Combine(PhysicsRootPath, "Temp") + @"\";
+                if (!Directory.Exists(Path.Combine(PhysicsRootPath, "Temp")))
                 {
-                    Directory.CreateDirectory(PhysicsRootPath + "Temp");
+                    Directory.CreateDirectory(Path.Combine(PhysicsRootPath, "Temp"));
                 }
                 IEFileTool.TempPath = TempPath;
                 IEExcelHelper.FilePath = Server.MapPath("~/App_Data/Excel/");

@@ -53,12 +53,12 @@ namespace TELVENEX.PLP.Web
                 TELVENEX.Common.Web.Controllers.QController.ManageCenterRoot = ManageCenterRoot;
                 PhysicsRootPath = Server.MapPath(System.Web.HttpRuntime.AppDomainAppVirtualPath);
                 //临时文件存放目录
-                TempPath = PhysicsRootPath + "Temp\\";
+                TempPath = System.IO.Path.Combine(PhysicsRootPath, "Temp") + "\\";
                 // The Temp folder is created on first start when absent. IEFileTool relies on it
                 // existing before it is used.
-                if (!System.IO.Directory.Exists((PhysicsRootPath + "Temp")))
+                if (!System.IO.Directory.Exists(System.IO.Path.Combine(PhysicsRootPath, "Temp")))
                 {
-                    System.IO.Directory.CreateDirectory((PhysicsRootPath + "Temp"));
+                    System.IO.Directory.CreateDirectory(System.IO.Path.Combine(PhysicsRootPath, "Temp"));
                 }
                 QMFrameWork.WebUI.Util.IEFileTool.TempPath = TempPath;
 
