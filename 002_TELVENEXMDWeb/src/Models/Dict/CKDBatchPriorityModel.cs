@@ -106,7 +106,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// <summary>
         /// 创建时间
         /// </summary>
-         [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = QMFrameWork.WebUI.DataAlign.Center, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+         [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = QMFrameWork.WebUI.DataAlign.Center, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("创建时间")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [InputTypeAttribute(inputType.DateTiemStr)]
@@ -126,7 +126,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         [Description("更新时间")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [InputTypeAttribute(inputType.DateTiemStr)]
-         [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = QMFrameWork.WebUI.DataAlign.Center, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+         [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = QMFrameWork.WebUI.DataAlign.Center, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         public DateTime UPDATEDATE { get; set; }
 
     }

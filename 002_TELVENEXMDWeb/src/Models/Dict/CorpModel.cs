@@ -111,13 +111,11 @@ namespace TELVENEX.MD.Web.Models.Dict
         ///  创建日期
         /// </summary>
         [InputType(inputType.Text)]
-        [DGColumn(frozenColumns=false,Width=150,DataAlign=DataAlign.Right,FormatDate="yyyy-MM-dd hh:mm:ss",Sortable=true)]
+        [DGColumn(frozenColumns=false,Width=150,DataAlign=DataAlign.Right,FormatDate="yyyy-MM-dd HH:mm:ss",Sortable=true)]
         [HTMLInput(required=true,MaxLength=7,UpdateRead=false)]
         [Description("创建日期")]
         public DateTime CREATEDATE
         {
-            // The grid format uses "hh", which is a 12-hour hour with no AM/PM marker, so morning
-            // and afternoon times display the same.
             get; set;
         }
 
@@ -137,7 +135,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         ///  更新日期
         /// </summary>
         [InputType(inputType.Text)]
-        [DGColumn(frozenColumns=false,Width=150,DataAlign=DataAlign.Right,FormatDate="yyyy-MM-dd hh:mm:ss",Sortable=true)]
+        [DGColumn(frozenColumns=false,Width=150,DataAlign=DataAlign.Right,FormatDate="yyyy-MM-dd HH:mm:ss",Sortable=true)]
         [HTMLInput(required=true,MaxLength=7,UpdateRead=false)]
         [Description("更新日期")]
         public DateTime UPDATEDATE

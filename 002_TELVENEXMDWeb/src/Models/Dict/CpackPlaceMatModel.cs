@@ -120,7 +120,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 创建时间
         /// </summary>
 
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = QMFrameWork.WebUI.DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = QMFrameWork.WebUI.DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("创建时间")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [InputType(QMFrameWork.WebUI.inputType.textbox)]
@@ -138,7 +138,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 更新时间
         /// </summary>
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = QMFrameWork.WebUI.DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = QMFrameWork.WebUI.DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("更新时间")]
         [InputType(QMFrameWork.WebUI.inputType.textbox)]
         public DateTime UPDATEDATE { set; get; }

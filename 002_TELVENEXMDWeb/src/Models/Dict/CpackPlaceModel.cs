@@ -176,7 +176,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// </summary>
         [Description("创建时间")]
         [InputType(inputType.Text)]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.DateTime, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.DateTime, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [HTMLInput(required = true, MaxLength = 7, UpdateRead = false)]
         public DateTime CREATEDATE
         {
@@ -202,7 +202,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// </summary>
         [Description("更新时间")]
         [InputType(inputType.Text)]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.DateTime, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.DateTime, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [HTMLInput(required = true, MaxLength = 7, UpdateRead = false)]
         public DateTime UPDATEDATE
         {

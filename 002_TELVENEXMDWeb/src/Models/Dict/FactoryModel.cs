@@ -115,7 +115,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 创建日期
         /// </summary>
         [Description("创建日期")]
-        [DGColumn(frozenColumns = false, Sortable = true, DataAlign = DataAlign.right, FormatDate = @"yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, DataAlign = DataAlign.right, FormatDate = @"yyyy-MM-dd HH:mm:ss")]
         [InputType(QMFrameWork.WebUI.inputType.TEXT)]
         [HTMLInput(UpdateRead = false, MaxLength = 100)]
         public DateTime CreateDate
@@ -144,7 +144,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 更新日期
         /// </summary>
         [Description("更新日期")]
-        [DGColumn(frozenColumns = false, Sortable = true, DataAlign = DataAlign.right, FormatDate = @"yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, DataAlign = DataAlign.right, FormatDate = @"yyyy-MM-dd HH:mm:ss")]
         [InputType(QMFrameWork.WebUI.inputType.TEXT)]
         [HTMLInput(UpdateRead = true, MaxLength = 100)]
         public DateTime UpdateDate

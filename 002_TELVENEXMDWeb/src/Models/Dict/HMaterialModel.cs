@@ -11,8 +11,7 @@ namespace TELVENEX.MD.Web.Models.Dict
     /// such as MATERIALID, CORPID and the audit user ids, have no grid column. In the grid they are
     /// shown through their number or name counterparts. CONTENT is an int limited to three digits
     /// by MaxLength = 3, so a container capacity from 0 to 999 fits. Both date columns use
-    /// FormatDate "yyyy-MM-dd hh:mm:ss", where hh is the 12-hour clock: 14:05 displays as 02:05
-    /// with no AM/PM marker. Among the visible columns, only UTENSILNO has UpdateRead = true.
+    /// FormatDate "yyyy-MM-dd HH:mm:ss", the 24-hour clock. Among the visible columns, only UTENSILNO has UpdateRead = true.
     /// </summary>
     public class HMaterialModel: System.Web.Mvc.Html.QDGModel
     {
@@ -163,7 +162,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 创建时间
         /// </summary>
         [InputTypeAttribute(QMFrameWork.WebUI.inputType.Input), HTMLInput(@required = true, MaxLength = 7, UpdateRead = false)]
-        [Description("创建时间"), DGColumn(frozenColumns = false, DataAlign = DataAlign.center, Sortable = false, Width = 130, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [Description("创建时间"), DGColumn(frozenColumns = false, DataAlign = DataAlign.center, Sortable = false, Width = 130, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         public DateTime CREATEDATE { get; set; }
 
         /// <summary>
@@ -185,7 +184,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 更新时间
         /// </summary>
         [InputTypeAttribute(QMFrameWork.WebUI.inputType.Input), HTMLInput(@required = true, MaxLength = 7, UpdateRead = false)]
-        [Description("更新时间"), DGColumn(frozenColumns = false, DataAlign = DataAlign.center, Sortable = false, Width = 130, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [Description("更新时间"), DGColumn(frozenColumns = false, DataAlign = DataAlign.center, Sortable = false, Width = 130, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         public DateTime UPDATEDATE { get; set; }
 
         /// <summary>

@@ -235,7 +235,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// <summary>
         /// 创建日期
         /// </summary>
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd hh:mm:ss"), Description("创建时间"), HTMLInput(@required = true, UpdateRead = false, MaxLength = 7), InputType(inputType.TextType)]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd HH:mm:ss"), Description("创建时间"), HTMLInput(@required = true, UpdateRead = false, MaxLength = 7), InputType(inputType.TextType)]
         public DateTime CREATEDATE
         {
             set { _createdate = value; }
@@ -262,7 +262,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// <summary>
         /// 更新日期
         /// </summary>
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd hh:mm:ss"), Description("更新时间"), HTMLInput(@required = true, UpdateRead = false, MaxLength = 7), InputType(inputType.TextType)]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd HH:mm:ss"), Description("更新时间"), HTMLInput(@required = true, UpdateRead = false, MaxLength = 7), InputType(inputType.TextType)]
         public DateTime UPDATEDATE
         {
             set { _updatedate = value; }

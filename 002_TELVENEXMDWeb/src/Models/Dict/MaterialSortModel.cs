@@ -57,7 +57,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 创建时间
         /// </summary>
 
-        [DGColumn(frozenColumns = false, Sortable = true, DataAlign = QMFrameWork.WebUI.DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, DataAlign = QMFrameWork.WebUI.DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [InputType(QMFrameWork.WebUI.inputType.textbox)]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [Description("创建时间")]
@@ -78,7 +78,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         [Description("更新时间")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [InputType(QMFrameWork.WebUI.inputType.textbox)]
-        [DGColumn(frozenColumns = false, Sortable = true, DataAlign = QMFrameWork.WebUI.DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, DataAlign = QMFrameWork.WebUI.DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         public DateTime UPDATEDATE { set; get; }
         /// <summary>
         /// 删除标识

@@ -347,7 +347,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// The grid shows this column with the FormatDate pattern given here. Width 130 leaves room
         /// for the full date and time text.
         /// </summary>
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [Description("创建时间")]
         [InputType(inputType.label)]
@@ -369,7 +369,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// Uses the same display format and width as CREATEDATE, so the two audit times line up in
         /// the grid.
         /// </summary>
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [Description("更新时间")]
         [InputType(inputType.label)]

@@ -64,7 +64,7 @@ namespace TELVENEX.MD.Web.Models.Dict
       /// <summary>
       /// 创建日期
       /// </summary>
-      [DGColumn(FormatDate = "yyyy-MM-dd hh:mm:ss", frozenColumns = false, Width = 130, DataAlign = DataAlign.Center, Sortable = true)]
+      [DGColumn(FormatDate = "yyyy-MM-dd HH:mm:ss", frozenColumns = false, Width = 130, DataAlign = DataAlign.Center, Sortable = true)]
       [Description("创建日期")]
       [HTMLInput(MaxLength = 7, UpdateRead = false, @required = true)]
       [InputType(inputType.Hidden)]
@@ -82,7 +82,7 @@ namespace TELVENEX.MD.Web.Models.Dict
       /// <summary>
       /// 更新日期
       /// </summary>
-      [DGColumn(FormatDate = "yyyy-MM-dd hh:mm:ss", frozenColumns = false, Width = 130, DataAlign = DataAlign.Center, Sortable = true)]
+      [DGColumn(FormatDate = "yyyy-MM-dd HH:mm:ss", frozenColumns = false, Width = 130, DataAlign = DataAlign.Center, Sortable = true)]
       [Description("更新日期")]
       [HTMLInput(MaxLength = 7, UpdateRead = false, @required = true)]
       [InputType(inputType.TextBox)]

@@ -163,7 +163,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 创建日期
         /// </summary>
         [Description("创建时间")]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = @"yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = @"yyyy-MM-dd HH:mm:ss")]
         [InputType(QMFrameWork.WebUI.inputType.DATETIME)]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         public DateTime CREATEDATE { get; set; }
@@ -180,7 +180,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 更新日期
         /// </summary>
         [Description("更新时间")]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = @"yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = @"yyyy-MM-dd HH:mm:ss")]
         [InputType(QMFrameWork.WebUI.inputType.TEXT)]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         public DateTime UPDATEDATE { get; set; }

@@ -129,7 +129,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// <summary>
         /// 创建日期
         /// </summary>
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("创建日期")]
         [InputType(inputType.text)]
         [HTMLInput(MaxLength=7, UpdateRead = false, required = true)]	 	 																						
@@ -147,7 +147,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// <summary>
         /// 修改日期
         /// </summary>
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("修改日期")]
         [InputType(inputType.text)]
         [HTMLInput(MaxLength=7, UpdateRead = false, required = true)]	 	 																						

@@ -148,7 +148,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// </summary>
         DateTime _createdate;
         [HTMLInput(MaxLength = 7, required = true, UpdateRead = false)]
-        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.Center, frozenColumns = false, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.Center, frozenColumns = false, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("创建日期")]
         [InputType(QMFrameWork.WebUI.inputType.TextBox)]
         public DateTime CREATEDATE
@@ -168,7 +168,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         }
         DateTime _updatedate;
         [HTMLInput(MaxLength = 7, required = true, UpdateRead = false)]
-        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.Center, frozenColumns = false, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.Center, frozenColumns = false, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("更新日期")]
         [InputType(QMFrameWork.WebUI.inputType.TextBox)]
         public DateTime UPDATEDATE

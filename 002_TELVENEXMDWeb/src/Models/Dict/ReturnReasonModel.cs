@@ -63,7 +63,7 @@ namespace TELVENEX.MD.Web.Models.Dict
       /// <summary>
       /// 创建时间
       /// </summary>
-      [DGColumn(FormatDate = "yyyy-MM-dd hh:mm:ss", frozenColumns = false, Width = 130, DataAlign = DataAlign.Center, Sortable = true)]
+      [DGColumn(FormatDate = "yyyy-MM-dd HH:mm:ss", frozenColumns = false, Width = 130, DataAlign = DataAlign.Center, Sortable = true)]
       [Description("创建时间")]
       [HTMLInput(MaxLength = 7, UpdateRead = false, @required = true)]
       [InputType(inputType.TextBox)]
@@ -81,7 +81,7 @@ namespace TELVENEX.MD.Web.Models.Dict
       /// <summary>
       /// 更新时间
       /// </summary>
-      [DGColumn(FormatDate = "yyyy-MM-dd hh:mm:ss", frozenColumns = false, Width = 130, DataAlign = DataAlign.Center, Sortable = true)]
+      [DGColumn(FormatDate = "yyyy-MM-dd HH:mm:ss", frozenColumns = false, Width = 130, DataAlign = DataAlign.Center, Sortable = true)]
       [Description("更新时间")]
       [HTMLInput(MaxLength = 7, UpdateRead = false, @required = true)]
       [InputType(inputType.TextBox)]

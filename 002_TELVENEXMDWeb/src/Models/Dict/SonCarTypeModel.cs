@@ -11,8 +11,7 @@ namespace TELVENEX.MD.Web.Models.Dict
     /// restricted by CustomType "NOCHS" and a MaxLength of 20. FLGDEL, CREATEDATE and UPDATEUSER
     /// are Hidden inputs that are still marked required. Their values must therefore be filled in
     /// without user input for a required check to pass. FLGDEL also has Hidden = true on its grid
-    /// column. The two date columns format with hh, the 12-hour clock, and have no AM/PM marker, so
-    /// 14:05 and 02:05 look the same.
+    /// column. The two date columns format with HH, the 24-hour clock.
     /// </summary>
     public class SonCarTypeModel: System.Web.Mvc.Html.QDGModel
     {
@@ -60,7 +59,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 创建时间
         /// </summary>
         [InputTypeAttribute(QMFrameWork.WebUI.inputType.Hidden), HTMLInput(@required = true, MaxLength = 7, UpdateRead = false)]
-        [Description("创建日期"), DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.center, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [Description("创建日期"), DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.center, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         public DateTime CREATEDATE { get; set; }
 
         /// <summary>
@@ -75,7 +74,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 更新时间
         /// </summary>
         [InputTypeAttribute(QMFrameWork.WebUI.inputType.Input), HTMLInput(@required = true, MaxLength = 7, UpdateRead = false)]
-        [Description("更新日期"), DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.center, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [Description("更新日期"), DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.center, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         public DateTime UPDATEDATE { get; set; }
     }
 }

@@ -102,12 +102,8 @@ namespace TELVENEX.MD.Web.Models.Dict
         }
 
 
-        /// <summary>
-        /// The format uses lowercase hh, a 12-hour clock, so 14:05 displays as 02:05:00 with no AM
-        /// or PM marker.
-        /// </summary>
         [Description("创建日期")]
-        [DGColumn(Hidden = false, Sortable = true, Width = 100, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(Hidden = false, Sortable = true, Width = 100, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         public string CREATEDATETXT
         {
             get { return createdatetxt; }
@@ -198,11 +194,11 @@ namespace TELVENEX.MD.Web.Models.Dict
 
 
         /// <summary>
-        /// SYNDATETXT has no backing DateTime in this class and uses the same 12-hour hh format as
+        /// SYNDATETXT has no backing DateTime in this class and uses the same 24-hour HH format as
         /// CREATEDATETXT.
         /// </summary>
         [Description("同步时间")]
-        [DGColumn(Hidden = false, Sortable = true, Width = 100, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(Hidden = false, Sortable = true, Width = 100, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         public string SYNDATETXT
         {
             get;

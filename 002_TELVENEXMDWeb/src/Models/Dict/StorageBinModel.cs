@@ -507,7 +507,7 @@ namespace TELVENEX.MD.Web.Models.Dict
        ///</summary>
        [Description("创建时间")]
        [InputType(QMFrameWork.WebUI.inputType.label)]
-       [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.右, frozenColumns = false, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+       [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.右, frozenColumns = false, FormatDate = "yyyy-MM-dd HH:mm:ss")]
        [QMFrameWork.WebUI.Attribute.HTMLInput(required = true, MaxLength = 7, UpdateRead = false)]
        public DateTime CREATEDATE
        {
@@ -552,7 +552,7 @@ namespace TELVENEX.MD.Web.Models.Dict
        ///</summary>
        [Description("更新时间")]
        [InputType(QMFrameWork.WebUI.inputType.label)]
-       [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.右, frozenColumns = false, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+       [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.右, frozenColumns = false, FormatDate = "yyyy-MM-dd HH:mm:ss")]
        [QMFrameWork.WebUI.Attribute.HTMLInput(required = true, MaxLength = 7, UpdateRead = false)]
        public DateTime UPDATEDATE
        {

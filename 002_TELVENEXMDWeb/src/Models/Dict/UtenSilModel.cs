@@ -143,7 +143,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 创建时间
         /// </summary>
         [Description("创建时间")]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [InputTypeAttribute(QMFrameWork.WebUI.inputType.text)]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         public DateTime CREATEDATE
@@ -169,7 +169,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// 更新时间
         /// </summary>
         [Description("更新时间")]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.Center, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [InputTypeAttribute(QMFrameWork.WebUI.inputType.text)]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         public DateTime UPDATEDATE

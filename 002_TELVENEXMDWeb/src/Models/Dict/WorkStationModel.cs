@@ -248,7 +248,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// <summary>
         /// 创建时间
         /// </summary>
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign=DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign=DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("创建时间")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [InputType(inputType.textInput)]
@@ -266,7 +266,7 @@ namespace TELVENEX.MD.Web.Models.Dict
         /// <summary>
         /// 更新时间
         /// </summary>
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("更新时间")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [InputType(inputType.textInput)]

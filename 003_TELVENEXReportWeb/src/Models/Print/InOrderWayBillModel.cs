@@ -148,7 +148,7 @@ namespace TELVENEX.Report.Web.Models.Print
 
         [Description("预计到达时间")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [InputType(inputType.date)]
         public DateTime PREDICTDATE
         {
@@ -163,7 +163,7 @@ namespace TELVENEX.Report.Web.Models.Print
         [Description("运单生成时间")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [InputType(inputType.datetime)]
-        [DGColumn(frozenColumns = true, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = true, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         public DateTime CREATEDATE
         {
             get { return createDate; }
@@ -174,7 +174,7 @@ namespace TELVENEX.Report.Web.Models.Print
         /// The print time is typed as a string, unlike the DateTime audit fields. It is entered in
         /// a plain text box, not a date picker.
         /// </summary>
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [Description("运单打印时间")]
         [InputType(inputType.text)]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
@@ -410,7 +410,7 @@ namespace TELVENEX.Report.Web.Models.Print
             set { createUser = value; }
         }
 
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         [Description("创建时间")]
         [InputType(inputType.datetime)]
@@ -432,7 +432,7 @@ namespace TELVENEX.Report.Web.Models.Print
 
         [Description("更新时间")]
         [InputType(inputType.datetime)]
-        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(frozenColumns = false, Sortable = true, Width = 130, DataAlign = DataAlign.right, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
         public DateTime UPDATETIME
         {

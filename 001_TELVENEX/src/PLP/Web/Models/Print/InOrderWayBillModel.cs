@@ -48,7 +48,7 @@ namespace TELVENEX.PLP.Web.Models.Print
         /// 预计到达时间
         /// </summary>
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
-        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.center, frozenColumns = false, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.center, frozenColumns = false, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [InputType(inputType.DatePicker)]
         [Description("预计到达时间")]
         public DateTime PREDICTDATE { get; set; }
@@ -56,7 +56,7 @@ namespace TELVENEX.PLP.Web.Models.Print
         /// 运单生成时间
         /// </summary>
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
-        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.center, frozenColumns = true, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.center, frozenColumns = true, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [InputType(inputType.DataTimePicker)]
         [Description("运单生成时间")]
         public DateTime CREATEDATE { get; set; }
@@ -64,7 +64,7 @@ namespace TELVENEX.PLP.Web.Models.Print
         /// 运单打印时间
         /// </summary>
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
-        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.center, frozenColumns = false, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.center, frozenColumns = false, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [InputType(inputType.TextBox)]
         [Description("运单打印时间")]
         public string PRINTDATE1 { get; set; }
@@ -222,7 +222,7 @@ namespace TELVENEX.PLP.Web.Models.Print
         /// 创建日期
         /// </summary>
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
-        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.center, frozenColumns = false, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.center, frozenColumns = false, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [InputType(inputType.DataTimePicker)]
         [Description("创建时间")]
         public DateTime CREATETIME { get; set; }
@@ -238,7 +238,7 @@ namespace TELVENEX.PLP.Web.Models.Print
         /// 更新日期
         /// </summary>
         [HTMLInput(UpdateRead = false, required = true, MaxLength = 7)]
-        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.center, frozenColumns = false, FormatDate = "yyyy-MM-dd hh:mm:ss")]
+        [DGColumn(Sortable = true, Width = 130, DataAlign = DataAlign.center, frozenColumns = false, FormatDate = "yyyy-MM-dd HH:mm:ss")]
         [InputType(inputType.DataTimePicker)]
         [Description("更新时间")]
         public DateTime UPDATETIME { get; set; }
