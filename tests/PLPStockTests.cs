@@ -132,6 +132,7 @@ namespace TELVENEX.Tests
                 Assert.Contains(y.Bin2, bins);
                 Assert.Equal("2|[]", Scan(app, "GetBinByWorkStation", "JBARCODE", a, "WORKSTATIONID", y.WsOther));
                 Assert.Equal("1标签不存在：UNKNOWNLABEL00000001", Scan(app, "NewStockIn", "JBARCODE", "unknownlabel00000001", "BINID", "", "BIN", "", "WORKSTATIONID", "", "WORKSTATION", ""));
+                Assert.Equal("1标签不存在：SHORT", Scan(app, "NewStockIn", "JBARCODE", "short", "BINID", "", "BIN", "", "WORKSTATIONID", "", "WORKSTATION", ""));
                 Assert.StartsWith("S[", Scan(app, "NewStockIn", "JBARCODE", a, "BINID", "", "BIN", "", "WORKSTATIONID", y.WsOther, "WORKSTATION", ""));
                 Assert.Equal("", Stored(a));
                 Assert.Equal("1该标签已入库，库位：无库位", Scan(app, "NewStockIn", "JBARCODE", a, "BINID", y.Bin1, "BIN", "", "WORKSTATIONID", "", "WORKSTATION", ""));

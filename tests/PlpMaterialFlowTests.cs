@@ -240,6 +240,7 @@ namespace TELVENEX.Tests
                 Assert.Contains("退货成功", post("ExeBuildReturnBin", new[] { "No", s[2] + "XX", "StorageBinID", bin, "Amount", "2", "StoreReturnReason", "R1" }));
                 Assert.Equal(binNo, (string)TestDb.Scalar("SELECT BINNO FROM Stock WHERE MATHU = @p0", s[2]));
                 Assert.Contains("库位不存在", post("ExeBuildReturnBin", new[] { "No", s[3], "StorageBinID", "x", "Amount", "2", "StoreReturnReason", "R1" }));
+                Assert.Contains("请扫描包装条码：" + s[1], post("ExeBuildReturnBin", new[] { "No", s[1].PadRight(20), "StorageBinID", bin, "Amount", "2", "StoreReturnReason", "R1" }));
                 Assert.Contains("请扫描包装条码", post("ExeBuildReturnBinCount", new[] { "No", s[1], "ReturnMotorList", "[]", "Amount", "1", "StoreReturnReason", "R1" }));
                 Assert.Contains("条码不存在", post("ExeCorpReturnBin", new[] { "No", "NOSUCHLABEL000000000", "IsCheckLoc", "true", "Amount", "1", "StoreReturnReason", "R1" }));
                 Assert.Contains("退货成功", post("ExeCorpReturnBin", new[] { "No", s[3], "StorageBin", "nowhere", "IsCheckLoc", "true", "Amount", "1", "StoreReturnReason", "R2" }));
