@@ -44,14 +44,14 @@ namespace TELVENEX.MD.Web.Controllers
         public ActionResult LineEdit()
         {
             LineModel model = new LineModel();
-            string str = base.Request.Params["LineID"];
+            string lineId = base.Request.Params["LineID"];
             Line p = new Line();
             ServiceAgent serviceAgent = base.GetServiceAgent();
             try
             {
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(lineId))
                 {
-                    p.LINEID = str;
+                    p.LINEID = lineId;
                     p = serviceAgent.InvokeServiceFunction<Line>(DictService.GetLineInfo.ToString(), new object[] { p });
                     model = base.CopyToModel<LineModel, Line>(p);
                 }
@@ -73,14 +73,14 @@ namespace TELVENEX.MD.Web.Controllers
         {
             Line entity = null;
             ServiceAgent serviceAgent = base.GetServiceAgent();
-            int num = 0;
+            int saveResult = 0;
             try
             {
                 entity = base.CopyToModel<Line, LineModel>(saveModel);
                 if (string.IsNullOrEmpty(entity.LINEID))
                 {
-                    num = serviceAgent.InvokeServiceFunction<int>(DictService.InsertLine.ToString(), new object[] { entity });
-                    if (num == -1)
+                    saveResult = serviceAgent.InvokeServiceFunction<int>(DictService.InsertLine.ToString(), new object[] { entity });
+                    if (saveResult == -1)
                     {
                         base.SetMessage("同仓库下此路线编号已存在！");
                         // Returning the submitted model keeps the user's input on the form after a
@@ -90,8 +90,8 @@ namespace TELVENEX.MD.Web.Controllers
                 }
                 else
                 {
-                    num = serviceAgent.InvokeServiceFunction<int>(DictService.UpdateLine.ToString(), new object[] { entity });
-                    if (num == -1)
+                    saveResult = serviceAgent.InvokeServiceFunction<int>(DictService.UpdateLine.ToString(), new object[] { entity });
+                    if (saveResult == -1)
                     {
                         base.SetMessage("同仓库下此路线编号已存在！");
                         return View("LineEdit", saveModel);
@@ -115,12 +115,12 @@ namespace TELVENEX.MD.Web.Controllers
         [HandleException]
         public ActionResult SingleTableDelete()
         {
-            string str = base.Request.Form["selectKey"];
+            string selectKey = base.Request.Form["selectKey"];
             ServiceAgent serviceAgent = base.GetServiceAgent();
             DataResult<int> result = null;
             try
             {
-                result = serviceAgent.InvokeServiceFunction<DataResult<int>>(DictService.DeleteLine.ToString(), new object[] { str });
+                result = serviceAgent.InvokeServiceFunction<DataResult<int>>(DictService.DeleteLine.ToString(), new object[] { selectKey });
                 if (string.IsNullOrEmpty(result.Msg))
                 {
                     base.SetMessage("删除成功");
@@ -184,10 +184,10 @@ namespace TELVENEX.MD.Web.Controllers
                 {
                     throw result.Ex;
                 }
-                DateGridResult<Line> result2 = new DateGridResult<Line>();
-                result2.Total = result.Result.RecordCount;
-                result2.Rows = JsonConvertHelper.GetDeserialize<List<Line>>(result.Result.Result.ToString());
-                return base.Content(result2.GetJsonSource());
+                DateGridResult<Line> gridResult = new DateGridResult<Line>();
+                gridResult.Total = result.Result.RecordCount;
+                gridResult.Rows = JsonConvertHelper.GetDeserialize<List<Line>>(result.Result.Result.ToString());
+                return base.Content(gridResult.GetJsonSource());
             }
             catch (Exception exception)
             {
@@ -203,7 +203,7 @@ namespace TELVENEX.MD.Web.Controllers
             Line p = null;
             DataTable table = new DataTable();
             ServiceAgent serviceAgent = base.GetServiceAgent();
-            string str = base.Request.Form["selectKey"];
+            string selectKey = base.Request.Form["selectKey"];
             try
             {
                 model = base.GetModel<LineModel>();
@@ -212,16 +212,16 @@ namespace TELVENEX.MD.Web.Controllers
                 // selectKey holds colon-separated LINEIDs; an empty value exports every row the
                 // filter returns. For "A:B" the filter becomes " LINEID='A' or LINEID='B' " once
                 // the trailing "or" is removed.
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(selectKey))
                 {
                     DataView view = new DataView(table);
                     string rowFilter = "";
                     char[] separator = ":".ToCharArray();
-                    foreach (string str2 in str.Split(separator))
+                    foreach (string lineId in selectKey.Split(separator))
                     {
                         // Doubling single quotes keeps an ID containing an apostrophe inside the
                         // filter literal.
-                        rowFilter = rowFilter + " LINEID='" + str2.Replace("'", "''") + "' or";
+                        rowFilter = rowFilter + " LINEID='" + lineId.Replace("'", "''") + "' or";
                     }
                     if (rowFilter != "")
                     {
@@ -243,10 +243,10 @@ namespace TELVENEX.MD.Web.Controllers
         [HandleException]
         public ActionResult ImportExcel()
         {
-            string str = base.Request.Form["fileName"];
+            string fileName = base.Request.Form["fileName"];
             // The name is checked before the try block, so a rejected name never reaches the
             // delete in finally.
-            if (!IsInTempPath(str))
+            if (!IsInTempPath(fileName))
             {
                 throw new ArgumentException("fileName");
             }
@@ -258,14 +258,14 @@ namespace TELVENEX.MD.Web.Controllers
             try
             {
                 new IEFileTool();
-                DataTable asNull = null;
-                asNull = base.GetTableByExcel("Line", str, asNull);
+                DataTable excelTable = null;
+                excelTable = base.GetTableByExcel("Line", fileName, excelTable);
                
                 // Rows are grouped by LINENO plus CORPID, and the last row's other values win. Two
                 // rows L1/C1 named X then Y become one row named Y.
-                var errors =
+                var groupedRows =
                     from m in
-                        from t in asNull.AsEnumerable()
+                        from t in excelTable.AsEnumerable()
                         group t by new {LINENO= t.Field<string>("LINENO"), CORPID =t.Field<string>("CORPID")}
                         
                     select new {m.Key.LINENO, m.Key.CORPID, LINENAME=m.Last().Field<string>("LINENAME"),
@@ -274,8 +274,8 @@ namespace TELVENEX.MD.Web.Controllers
                     InfoError = m.Last().Field<string>("InfoError")};
 
                 // Clone copies only the schema; dt is filled with the deduplicated rows.
-                dt = asNull.Clone();
-                foreach (var m in errors.ToList())
+                dt = excelTable.Clone();
+                foreach (var m in groupedRows.ToList())
                 {
                     DataRow dr = dt.NewRow();
                     dr["LINENAME"] = m.LINENAME;
@@ -318,7 +318,7 @@ namespace TELVENEX.MD.Web.Controllers
             finally
             {
                 // The uploaded file is removed whether the import succeeds, fails or throws.
-                System.IO.File.Delete(MvcApplication.TempPath + str);
+                System.IO.File.Delete(MvcApplication.TempPath + fileName);
             }
         }
 
@@ -346,9 +346,9 @@ namespace TELVENEX.MD.Web.Controllers
         {
             try
             {
-                string str = AppDomain.CurrentDomain.BaseDirectory + @"Temp/";
+                string templatePath = AppDomain.CurrentDomain.BaseDirectory + @"Temp/";
                 // The download name is URL-encoded because it contains non-ASCII characters.
-                return base.File(str + "Line.xls", "application/vnd.ms-excel", base.Url.Encode("路线信息导入模板.xls"));
+                return base.File(templatePath + "Line.xls", "application/vnd.ms-excel", base.Url.Encode("路线信息导入模板.xls"));
             }
             catch (Exception exception)
             {
