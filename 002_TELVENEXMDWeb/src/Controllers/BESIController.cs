@@ -57,11 +57,11 @@ namespace TELVENEX.MD.Web.Controllers
                 p = base.CopyToModel<BESIInfo, BESIModel>(model);
                 ServiceAgent serviceAgent = base.GetServiceAgent();
                 result = serviceAgent.InvokeServiceFunction<DataResult<DataPage>>(DictService.GetBESIList.ToString(), new object[] { p, page });
-                DateGridResult<BESIInfo> result2 = new DateGridResult<BESIInfo> {
+                DateGridResult<BESIInfo> gridResult = new DateGridResult<BESIInfo> {
                     Total = result.Result.RecordCount,
                     Rows = JsonConvertHelper.GetDeserialize<List<BESIInfo>>(result.Result.Result.ToString())
                 };
-                return base.Content(result2.GetJsonSource());
+                return base.Content(gridResult.GetJsonSource());
             }
             catch (Exception exception)
             {

@@ -131,30 +131,30 @@ namespace TELVENEX.MD.Web.Controllers
         [HttpPost]
         public ActionResult CpackPlaceSave(CpackPlaceModel saveModel)
         {
-            CpackPlace result1 = null;
+            CpackPlace entity = null;
             ServiceAgent agent = this.GetServiceAgent();
-            DataResult<int> result2 = new DataResult<int>();
+            DataResult<int> saveResult = new DataResult<int>();
             try
             {
-                result1 = this.CopyToModel<CpackPlace, CpackPlaceModel>(saveModel);
-                if (string.IsNullOrEmpty(result1.CPACKPLACEID))
-                    result2 = agent.InvokeServiceFunction<DataResult<int>>(DictService.InsertCpackPlace.ToString(), new object[1]
+                entity = this.CopyToModel<CpackPlace, CpackPlaceModel>(saveModel);
+                if (string.IsNullOrEmpty(entity.CPACKPLACEID))
+                    saveResult = agent.InvokeServiceFunction<DataResult<int>>(DictService.InsertCpackPlace.ToString(), new object[1]
                     {
-            (object) result1
+            (object) entity
                     });
                 else
-                    result2 = agent.InvokeServiceFunction<DataResult<int>>(DictService.UpdateCpackPlace.ToString(), new object[1]
+                    saveResult = agent.InvokeServiceFunction<DataResult<int>>(DictService.UpdateCpackPlace.ToString(), new object[1]
                     {
-            (object) result1
+            (object) entity
                     });
-                if (result2.Ex != null)
-                    throw result2.Ex;
-                if (!result2.IsSuccess)
+                if (saveResult.Ex != null)
+                    throw saveResult.Ex;
+                if (!saveResult.IsSuccess)
                 {
-                    this.SetMessage(this.GetResourceValueByCode(result2.MsgCode));
+                    this.SetMessage(this.GetResourceValueByCode(saveResult.MsgCode));
                     return this.View("CpackPlaceEdit", (object)saveModel);
                 }
-                return this.GetJsViewResult(string.Format("parent.List(1);parent.showTitle('{0}');parent.closeAppWindow1();", (object)this.GetResourceValueByCode(result2.MsgCode)));
+                return this.GetJsViewResult(string.Format("parent.List(1);parent.showTitle('{0}');parent.closeAppWindow1();", (object)this.GetResourceValueByCode(saveResult.MsgCode)));
             }
             catch (Exception ex)
             {
