@@ -140,21 +140,21 @@ namespace TELVENEX.MD.Web.Controllers
                 if (string.IsNullOrEmpty(entity.CPACKPLACEID))
                     saveResult = agent.InvokeServiceFunction<DataResult<int>>(DictService.InsertCpackPlace.ToString(), new object[1]
                     {
-            (object) entity
+            entity
                     });
                 else
                     saveResult = agent.InvokeServiceFunction<DataResult<int>>(DictService.UpdateCpackPlace.ToString(), new object[1]
                     {
-            (object) entity
+            entity
                     });
                 if (saveResult.Ex != null)
                     throw saveResult.Ex;
                 if (!saveResult.IsSuccess)
                 {
                     this.SetMessage(this.GetResourceValueByCode(saveResult.MsgCode));
-                    return this.View("CpackPlaceEdit", (object)saveModel);
+                    return this.View("CpackPlaceEdit", saveModel);
                 }
-                return this.GetJsViewResult(string.Format("parent.List(1);parent.showTitle('{0}');parent.closeAppWindow1();", (object)this.GetResourceValueByCode(saveResult.MsgCode)));
+                return this.GetJsViewResult(string.Format("parent.List(1);parent.showTitle('{0}');parent.closeAppWindow1();", this.GetResourceValueByCode(saveResult.MsgCode)));
             }
             catch (Exception ex)
             {
