@@ -213,17 +213,17 @@ namespace TELVENEX.MD.Web.Controllers
                 if (selectKey != "")
                 {
                     DataView dv = new DataView(dt);
-                    string str = "";
+                    string rowFilter = "";
                     string[] strAry = selectKey.Split(":".ToCharArray());
                     foreach (string id in strAry)
                     {
-                        str += " SONCARTYPEID='" + id.Replace("'", "''") + "' or";
+                        rowFilter += " SONCARTYPEID='" + id.Replace("'", "''") + "' or";
                     }
-                    if (str != "")
+                    if (rowFilter != "")
                     {
-                        str = str.Remove(str.Length - 2, 2);
+                        rowFilter = rowFilter.Remove(rowFilter.Length - 2, 2);
                     }
-                    dv.RowFilter = str;
+                    dv.RowFilter = rowFilter;
                     dt = dv.ToTable();
                 }
                 IEFileTool excelTool = new IEFileTool();

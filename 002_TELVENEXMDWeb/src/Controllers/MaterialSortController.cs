@@ -217,20 +217,20 @@ namespace TELVENEX.MD.Web.Controllers
                 if (selectKey != "")
                 {
                     DataView dv = new DataView(dt);
-                    string str = "";
+                    string rowFilter = "";
                     // Ids are joined by ':'. For "A:B" the filter becomes " MATSORTID='A' or
                     // MATSORTID='B'" after the trailing "or" is cut off. Single quotes are doubled
                     // so that an id with a quote stays inside its literal.
                     string[] strAry = selectKey.Split(":".ToCharArray());
                     foreach (string id in strAry)
                     {
-                        str += " MATSORTID='" + id.Replace("'", "''") + "' or";
+                        rowFilter += " MATSORTID='" + id.Replace("'", "''") + "' or";
                     }
-                    if (str != "")
+                    if (rowFilter != "")
                     {
-                        str = str.Remove(str.Length - 2, 2);
+                        rowFilter = rowFilter.Remove(rowFilter.Length - 2, 2);
                     }
-                    dv.RowFilter = str;
+                    dv.RowFilter = rowFilter;
                     dt = dv.ToTable();
                 }
                 IEFileTool excelTool = new IEFileTool();
