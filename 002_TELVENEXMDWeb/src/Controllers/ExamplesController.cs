@@ -85,8 +85,8 @@ namespace TELVENEX.MD.Web.Controllers
             // The DataPage carries the paging request in and comes back with RecordCount and a
             // serialized Result. Result is deserialized below as a JSON list of UserInfo1.
             pageData = serviceAgent.InvokeServiceFunction<DataPage>("ExampleUserManageBLL1_GetList", enity, pageData);
-            TimeSpan ssss = DateTime.Now - dt;
-            Console.WriteLine(ssss.ToString());
+            TimeSpan elapsed = DateTime.Now - dt;
+            Console.WriteLine(elapsed.ToString());
 
             //操作日志
             this.RecordSystemOperateLog("样例", "你查询信息表", "样例");
@@ -290,8 +290,8 @@ namespace TELVENEX.MD.Web.Controllers
                 info.Bottom = "0";
                 string resultInfo = string.Empty;
 
-                string str = pc.GetPrintTemplate("exampleprint", "main");
-                resultInfo += str;
+                string printTemplate = pc.GetPrintTemplate("exampleprint", "main");
+                resultInfo += printTemplate;
                 info.AddContent(resultInfo);
                 return pc.PrintHtml(info);
             }
