@@ -302,8 +302,8 @@ namespace TELVENEX.MD.Web.Controllers
                     ArrayList tempList = new ArrayList();
                     foreach (PropertyInfo pi in props)
                     {
-                        object obj = pi.GetValue(collection.ElementAt(i), null);
-                        tempList.Add(obj);
+                        object propertyValue = pi.GetValue(collection.ElementAt(i), null);
+                        tempList.Add(propertyValue);
                     }
                     object[] array = tempList.ToArray();
                     dt.LoadDataRow(array, true);
