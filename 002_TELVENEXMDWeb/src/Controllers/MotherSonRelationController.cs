@@ -266,7 +266,7 @@ namespace TELVENEX.MD.Web.Controllers
             // Rows are grouped by the six key columns, so duplicate keys become one row that takes
             // CAROPEN, REMARK and InfoError from the last duplicate. For example, two rows with
             // the same keys and REMARK "a" then "b" become one row with REMARK "b".
-            var result1 = dt.AsEnumerable().GroupBy(t =>
+            var groupedRows = dt.AsEnumerable().GroupBy(t =>
                                                     new
                                                     {
                                                         t1 = t.Field<string>("MOTHERCARTYPENO"),
@@ -293,7 +293,7 @@ namespace TELVENEX.MD.Web.Controllers
             // group order.
             dataTable = dt.Clone();
 
-            foreach (var it in result1.ToList())
+            foreach (var it in groupedRows.ToList())
             {
                 DataRow dw = dataTable.NewRow();
                 dw["MOTHERCARTYPENO"] = it.MOTHERCARTYPENO;

@@ -251,7 +251,7 @@ namespace TELVENEX.MD.Web.Controllers
                 // Rows repeating the same PLACEDISNO, CORPCODE and WERKSNO collapse into one, and
                 // the last occurrence in sheet order supplies the other columns. Three rows for
                 // one key become one row carrying the third row's values.
-                var aa = from t in dts.AsEnumerable()
+                var groupedRows = from t in dts.AsEnumerable()
                          group t by new { PLACEDISNO = t.Field<string>("PLACEDISNO"), CORPCODE = t.Field<string>("CORPCODE"), WERKSNO = t.Field<string>("WERKSNO") }
                              into m
                              select new
@@ -266,7 +266,7 @@ namespace TELVENEX.MD.Web.Controllers
                 // Clone copies only the columns, so dt holds the deduplicated rows and nothing
                 // else.
                 dt = dts.Clone();
-                var resultRows = aa.ToList();
+                var resultRows = groupedRows.ToList();
                 foreach (var it in resultRows)
                 {
                     var dr = dt.NewRow();
