@@ -210,9 +210,7 @@ namespace TELVENEX.MD.Web.Controllers
             {
                 temp = this.GetModel<ExampleUserInfoModel>();
                 user = this.CopyToModel<UserInfo1, ExampleUserInfoModel>(temp);
-                UserManageBLL1 bll = null;
-
-                bll = BLLFactory.CreateBLL<UserManageBLL1>();
+                UserManageBLL1 bll = BLLFactory.CreateBLL<UserManageBLL1>();
                 // The export uses the same query conditions as the grid, so the file holds the
                 // filtered rows.
                 ds = bll.GetExportData(user);

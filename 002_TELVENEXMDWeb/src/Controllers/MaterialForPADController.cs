@@ -63,8 +63,7 @@ namespace TELVENEX.MD.Web.Controllers
                     var matSortArr = material.MATSORTID.Split(",".ToCharArray());
                     foreach (var item in matSortArr)
                     {
-                        MaterialSort sort = new MaterialSort();
-                        sort = serviceAgent.InvokeServiceFunction<MaterialSort>(DictService.MaterialSortGetSingle.ToString(), new MaterialSort() { MATSORTID = item });
+                        MaterialSort sort = serviceAgent.InvokeServiceFunction<MaterialSort>(DictService.MaterialSortGetSingle.ToString(), new MaterialSort() { MATSORTID = item });
                         matSortList.Add(sort);
                     }
                     model = CopyToModel<MaterialModel, Material>(material);

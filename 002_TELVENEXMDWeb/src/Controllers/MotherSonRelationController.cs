@@ -423,9 +423,8 @@ namespace TELVENEX.MD.Web.Controllers
         /// <returns></returns>
         public DataTable SelectDistinctByField(DataTable dt, string FieldName)
         {
-            DataTable dt1 = new DataTable();
             // The work is done on a copy, so the caller's table is untouched.
-            dt1 = dt.Copy();
+            DataTable dt1 = dt.Copy();
             //排序
             DataRow[] rows = dt1.Select(" ", FieldName);
             object val = null;

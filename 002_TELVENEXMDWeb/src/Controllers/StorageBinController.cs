@@ -198,8 +198,7 @@ namespace TELVENEX.MD.Web.Controllers
                         {
                             storageBin.CARGOTYPEID = "";
                         }
-                        int isResult = 0;
-                        isResult = agent.InvokeServiceFunction<int>(DictService.BinstockCount.ToString(), storageBin.BINID, storageBin.CARGOTYPEID);
+                        int isResult = agent.InvokeServiceFunction<int>(DictService.BinstockCount.ToString(), storageBin.BINID, storageBin.CARGOTYPEID);
                         if (isResult > 0)
                         {
                             SetMessage("此库位有库存，不能修改存储类型！");
@@ -243,8 +242,7 @@ namespace TELVENEX.MD.Web.Controllers
             ServiceAgent agent = GetServiceAgent();
             try
             {
-                int result = 0;
-                result = agent.InvokeServiceFunction<int>(DictService.DelBin.ToString(), keys);
+                int result = agent.InvokeServiceFunction<int>(DictService.DelBin.ToString(), keys);
                 if (result < 0)
                 {
                     SetMessage("库存中此库位正在使用，不能删除");
