@@ -89,12 +89,12 @@ namespace TELVENEX.Report.Web.Controllers
                 page = GetDataPage(inModel);
                 bindInfo = CopyToModel<UserInfo1, ExampleUserInfoModel>(inModel);
 
-                DateTime n = DateTime.Now;
+                DateTime startTime = DateTime.Now;
 
                 ServiceAgent client = GetServiceAgent();
                 page = client.InvokeServiceFunction<DataPage>("ExampleUserManageBLL1_GetList", bindInfo, page);
-                TimeSpan t1 = DateTime.Now - n;
-                System.Console.WriteLine(t1.ToString());
+                TimeSpan elapsed = DateTime.Now - startTime;
+                System.Console.WriteLine(elapsed.ToString());
 
                 RecordSystemOperateLog("样例", "你查询信息表", "样例");
 

@@ -86,11 +86,11 @@ namespace TELVENEX.Report.Web.Controllers
         }
         private  string GetColor(int a)
         {
-            string[] array3 = new string[] { "#FF0F00", "#FF6600", "#FF9E01", "#FCD202", "#F8FF01", "#B0DE09", "#04D215","#0D8ECF", "#0D52D1", "#2A0CD0", "#8A0CCF", "#CD0D74", "#754DEB", "#DDDDDD", "#999999", "#333333", "#000000" };
+            string[] colors = new string[] { "#FF0F00", "#FF6600", "#FF9E01", "#FCD202", "#F8FF01", "#B0DE09", "#04D215","#0D8ECF", "#0D52D1", "#2A0CD0", "#8A0CCF", "#CD0D74", "#754DEB", "#DDDDDD", "#999999", "#333333", "#000000" };
             // The array holds 17 entries, so the index must stay below 17; this second modulo
             // keeps that true for any non-negative input even if the caller did not reduce it.
             int i = a % 17;
-            string combine = array3[i];
+            string combine = colors[i];
             return combine;
         }
         /// <summary>

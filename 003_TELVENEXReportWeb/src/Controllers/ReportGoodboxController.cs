@@ -63,10 +63,10 @@ namespace TELVENEX.Report.Web.Controllers
                 // total of 0 is returned and the service is never called.
                 if (string.IsNullOrEmpty(model.FirstInFlag))
                 {
-                    var grid0 = new DateGridResult<RepGoodBoxInfo>();
-                    grid0.Total = 0;
-                    grid0.Rows = new List<RepGoodBoxInfo>();
-                    return Content(grid0.GetJsonSource());
+                    var emptyGrid = new DateGridResult<RepGoodBoxInfo>();
+                    emptyGrid.Total = 0;
+                    emptyGrid.Rows = new List<RepGoodBoxInfo>();
+                    return Content(emptyGrid.GetJsonSource());
                 }
 
                 // On a callback the saved search criteria replace the posted ones. Otherwise the

@@ -102,7 +102,7 @@ namespace TELVENEX.Report.Web.Controllers
                 pageInfo = GetDataPage(searchCondition);//分页条件
 
                 serviceICondition = CopyToModel<InnerRequestInfo, InnerRequestModel>(searchCondition);
-                var dG_Result2 = new DateGridResult<InnerRequestInfo>();
+                var gridResult = new DateGridResult<InnerRequestInfo>();
 
                 serviceResult = sa.InvokeServiceFunction<DataResult<DataPage>>(ReportService.GetListInnerRequest.ToString(),
                       serviceICondition, pageInfo);
@@ -111,13 +111,13 @@ namespace TELVENEX.Report.Web.Controllers
                 // rethrown here before Result is read.
                 if (serviceResult.Ex != null) { throw serviceResult.Ex; }
 
-                dG_Result2.Total = serviceResult.Result.RecordCount;
+                gridResult.Total = serviceResult.Result.RecordCount;
                 // The page result carries the rows as JSON text, which is deserialized into the
                 // row type for the grid.
-                dG_Result2.Rows = serviceResult.Result.Result == null ? new List<InnerRequestInfo>()
+                gridResult.Rows = serviceResult.Result.Result == null ? new List<InnerRequestInfo>()
                     : JsonConvertHelper.GetDeserialize<List<InnerRequestInfo>>(serviceResult.Result.Result.ToString());
 
-                return Content(dG_Result2.GetJsonSource());
+                return Content(gridResult.GetJsonSource());
             }
             catch (Exception ex)
             {

@@ -102,17 +102,17 @@ namespace TELVENEX.Report.Web.Controllers
                 // conditions were kept.
                 dp = GetDataPage(model);
                 n = CopyToModel<StockExistInfo, StockExistModel>(model);
-                DateGridResult<StockExistInfo> r2 = new DateGridResult<StockExistInfo>();
+                DateGridResult<StockExistInfo> gridResult = new DateGridResult<StockExistInfo>();
                 DataResult<DataPage> retMessage = sa.InvokeServiceFunction<DataResult<DataPage>>(ReportService.StockExistGetList.ToString(), n, dp);  
                 // A service-side error arrives inside the result and is rethrown here, so
                 // HandleException sees it.
                 if (retMessage.Ex != null) throw retMessage.Ex;
-                r2.Total = retMessage.Result.RecordCount;
+                gridResult.Total = retMessage.Result.RecordCount;
                 // The page rows come back as a JSON string and are deserialized into
                 // StockExistInfo. RecordCount above is the total across all pages, not just this
                 // page.
-                r2.Rows =JsonConvertHelper.GetDeserialize< List<StockExistInfo>>(retMessage.Result.Result .ToString ()) ;
-                return Content(r2.GetJsonSource());   
+                gridResult.Rows =JsonConvertHelper.GetDeserialize< List<StockExistInfo>>(retMessage.Result.Result .ToString ()) ;
+                return Content(gridResult.GetJsonSource());   
 
             }
             catch (Exception ex)
