@@ -48,12 +48,12 @@ namespace TELVENEX.Report.Web.Controllers
 
                 // Builds the chart series. Each entry has the worker's name, the issued amount and
                 // a colour.
-                var obj = new object[list.Count];
+                var chartPoints = new object[list.Count];
 
                 for (int i = 0; i < list.Count; i++)
                 {
 
-                    obj.SetValue(new
+                    chartPoints.SetValue(new
                     {
                         name = list[i].USERNAME,
                         value = list[i].AMOUNT,
@@ -62,7 +62,7 @@ namespace TELVENEX.Report.Web.Controllers
                 }
 
                 // INFO is set only in this branch. On the default path it stays unset.
-                model.INFO = JsonConvertHelper.GetSerializes(obj);
+                model.INFO = JsonConvertHelper.GetSerializes(chartPoints);
 
                 model.Records = list;
 

@@ -35,7 +35,7 @@ namespace TELVENEX.Report.Web.Controllers
         /// </summary>
         public ActionResult RepPicStockRequestList()
         {
-            RepPicStockRequestModel obj = new RepPicStockRequestModel();
+            RepPicStockRequestModel model = new RepPicStockRequestModel();
 
             var CORPID = Request.Form["CORPID"];
             var CREATEDATEBEGIN = Request.Form["CREATEDATEBEGIN"];
@@ -45,7 +45,7 @@ namespace TELVENEX.Report.Web.Controllers
             List<RepPicStockRequestItem> list = new List<RepPicStockRequestItem>();
             // Records is set to an empty list first, so the view gets a non-null list even when no
             // query runs.
-            obj.Records = list;
+            model.Records = list;
             // The query runs when the warehouse and both date bounds were posted.
             if (!string.IsNullOrEmpty(CORPID) && !string.IsNullOrEmpty(CREATEDATEBEGIN) && !string.IsNullOrEmpty(CREATEDATEEND))
             {
@@ -58,31 +58,31 @@ namespace TELVENEX.Report.Web.Controllers
                 // Sorted by AMOUNT, largest first, so the first chart colour goes to the staff
                 // member with the most requests.
                 list = list.OrderByDescending(orderByComparison).ToList();
-                object[] ss = new object[list.Count];
+                object[] chartPoints = new object[list.Count];
                 for (var i = 0; i < list.Count; i++)
                 {
                     // Each point gets a colour by its rank; the 18th row wraps back to the first
                     // colour, since 17 % 17 is 0.
-                    ss.SetValue(new { name = list[i].USERNAME, y = list[i].AMOUNT,color=GetColor(i%17) }, i);
+                    chartPoints.SetValue(new { name = list[i].USERNAME, y = list[i].AMOUNT,color=GetColor(i%17) }, i);
                 }
-                obj.INFO = JsonConvertHelper.GetSerializes(ss);
-                obj.Records = list;
-                obj.CORPID = request.CORPID;
-                obj.CREATEDATEBEGIN = request.CREATEDATEBEGIN;
-                obj.CREATEDATEEND = request.CREATEDATEEND;
+                model.INFO = JsonConvertHelper.GetSerializes(chartPoints);
+                model.Records = list;
+                model.CORPID = request.CORPID;
+                model.CREATEDATEBEGIN = request.CREATEDATEBEGIN;
+                model.CREATEDATEEND = request.CREATEDATEEND;
                 // CORPCODE is copied from the form and not from the request, so the view can show
                 // the warehouse code again on reload.
-                obj.CORPCODE = CORPCODE;
+                model.CORPCODE = CORPCODE;
             }
             else
             {
-                obj.CORPID = "";
+                model.CORPID = "";
                 // ToShortDateString follows the server culture, so this default may not match the
                 // yyyy-MM-dd format used elsewhere.
-                obj.CREATEDATEBEGIN = DateTime.Now.AddMonths(-1).ToShortDateString();
-                obj.CREATEDATEEND = DateTime.Now.ToShortDateString();
+                model.CREATEDATEBEGIN = DateTime.Now.AddMonths(-1).ToShortDateString();
+                model.CREATEDATEEND = DateTime.Now.ToShortDateString();
             }
-            return View(obj);
+            return View(model);
         }
         private  string GetColor(int a)
         {

@@ -104,19 +104,19 @@ namespace TELVENEX.Report.Web.Controllers
                 queryInfo = CopyToModel<MatBackUpInfo, MatBackUpModel>(queryModel);
                 DateGridResult<MatBackUpInfo> dg = new DateGridResult<MatBackUpInfo>();
                 //调用BLL中备货及时率列表查询函数
-                var ddpm = agent.InvokeServiceFunction<DataResult<DataPage>>(ReportService.GetMatBackUpList.ToString(), new object[] { queryInfo, pagination });
+                var serviceResult = agent.InvokeServiceFunction<DataResult<DataPage>>(ReportService.GetMatBackUpList.ToString(), new object[] { queryInfo, pagination });
 
                 // The service reports failure through Ex rather than by throwing, so it is
                 // rethrown here instead of showing an empty grid.
-                if (ddpm.Ex != null)
+                if (serviceResult.Ex != null)
                 {
-                    throw ddpm.Ex;
+                    throw serviceResult.Ex;
                 }
                 // Total is the full record count from the service, not the number of rows on this
                 // page.
-                dg.Total = ddpm.Result.RecordCount;
+                dg.Total = serviceResult.Result.RecordCount;
                 // The page's rows come back as JSON text and are turned into typed rows here.
-                dg.Rows = JsonConvertHelper.GetDeserialize<List<MatBackUpInfo>>(ddpm.Result.Result.ToString());
+                dg.Rows = JsonConvertHelper.GetDeserialize<List<MatBackUpInfo>>(serviceResult.Result.Result.ToString());
                 return Content(dg.GetJsonSource());
             }
             catch (Exception ex)

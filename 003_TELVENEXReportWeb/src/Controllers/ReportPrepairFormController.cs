@@ -132,8 +132,8 @@ namespace TELVENEX.Report.Web.Controllers
                     string rowFilter = "";
                     // Ids are colon-separated and quotes are doubled to keep each one a literal:
                     // "A1:B'2" gives " REQUESTID='A1' or REQUESTID='B''2'".
-                    string[] str = ids.Split(':');
-                    foreach (string s in str)
+                    string[] idsArr = ids.Split(':');
+                    foreach (string s in idsArr)
                     {
                         rowFilter += " REQUESTID='" + s.Replace("'", "''") + "' or";
                     }

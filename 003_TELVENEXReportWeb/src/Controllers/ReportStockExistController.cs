@@ -74,7 +74,7 @@ namespace TELVENEX.Report.Web.Controllers
             StockExistModel model = null;
             DataPage dp = null;
             ServiceAgent sa = GetServiceAgent();
-            StockExistInfo n = null;
+            StockExistInfo condition = null;
             try
             {
                 model = GetModel<StockExistModel>();
@@ -101,9 +101,9 @@ namespace TELVENEX.Report.Web.Controllers
                 // The page settings are read after the buffer step, so they come from whichever
                 // conditions were kept.
                 dp = GetDataPage(model);
-                n = CopyToModel<StockExistInfo, StockExistModel>(model);
+                condition = CopyToModel<StockExistInfo, StockExistModel>(model);
                 DateGridResult<StockExistInfo> gridResult = new DateGridResult<StockExistInfo>();
-                DataResult<DataPage> retMessage = sa.InvokeServiceFunction<DataResult<DataPage>>(ReportService.StockExistGetList.ToString(), n, dp);  
+                DataResult<DataPage> retMessage = sa.InvokeServiceFunction<DataResult<DataPage>>(ReportService.StockExistGetList.ToString(), condition, dp);  
                 // A service-side error arrives inside the result and is rethrown here, so
                 // HandleException sees it.
                 if (retMessage.Ex != null) throw retMessage.Ex;
@@ -274,7 +274,7 @@ namespace TELVENEX.Report.Web.Controllers
             List<StockExistDetailModel> dtblist = new List<StockExistDetailModel>();
             StockExistDetailModel model = null;
             ServiceAgent sa = GetServiceAgent();
-            StockExistDetailInfo n = null;
+            StockExistDetailInfo condition = null;
             try
             {
                 model = GetModel<StockExistDetailModel>();
@@ -314,8 +314,8 @@ namespace TELVENEX.Report.Web.Controllers
                 {
                     SetSelectBuffer<StockExistDetailModel>(model);
                 }
-                n = CopyToModel<StockExistDetailInfo, StockExistDetailModel>(model);
-                List<StockExistDetailInfo> dtb = sa.InvokeServiceFunction<List<StockExistDetailInfo>>(ReportService.StockExistGetDetailList.ToString(),n);
+                condition = CopyToModel<StockExistDetailInfo, StockExistDetailModel>(model);
+                List<StockExistDetailInfo> dtb = sa.InvokeServiceFunction<List<StockExistDetailInfo>>(ReportService.StockExistGetDetailList.ToString(),condition);
                 // Total is not set, because the detail grid is not paged.
                 DateGridResult<StockExistDetailInfo> dt = new DateGridResult<StockExistDetailInfo>();
                 dt.Rows = dtb;
@@ -335,7 +335,7 @@ namespace TELVENEX.Report.Web.Controllers
         public ActionResult ExportExcel()
         {
             StockExistModel model = null;
-            StockExistInfo n = null;
+            StockExistInfo condition = null;
             DataTable dtb = null;
 
             ServiceAgent sa = GetServiceAgent();
@@ -344,8 +344,8 @@ namespace TELVENEX.Report.Web.Controllers
                 model = GetModel<StockExistModel>();
                 // The export sends the posted conditions as they are. It does not check
                 // FirstInFlag and does not use the select buffer.
-                n = CopyToModel<StockExistInfo, StockExistModel>(model);            
-                dtb = sa.InvokeServiceFunction<DataTable>(ReportService.StockExistExportExcel.ToString(),n);
+                condition = CopyToModel<StockExistInfo, StockExistModel>(model);            
+                dtb = sa.InvokeServiceFunction<DataTable>(ReportService.StockExistExportExcel.ToString(),condition);
                 IEFileTool ieFile = new IEFileTool();
                 // The file name carries the current server date, for example 库存信息2024-01-05.xls.
                 return ieFile.GetExcelFileResult("StockExist", "库存信息" + System.DateTime.Now.ToString("yyyy-MM-dd") + ".xls", dtb);
@@ -361,19 +361,19 @@ namespace TELVENEX.Report.Web.Controllers
         {
 
             StockExistDetailModel model = null;
-            StockExistDetailInfo n = null;
+            StockExistDetailInfo condition = null;
             DataTable dtb = null;
 
             ServiceAgent sa = GetServiceAgent();
             try
             {
                 model = GetModel<StockExistDetailModel>();
-                n = CopyToModel<StockExistDetailInfo, StockExistDetailModel>(model);
+                condition = CopyToModel<StockExistDetailInfo, StockExistDetailModel>(model);
                 // The detail export passes its date range through indate and enddate rather than
                 // through CopyToModel.
-                n.indate = model.CREATEDATEBEGIN;
-                n.enddate = model.CREATEDATEEND;
-                dtb = sa.InvokeServiceFunction<DataTable>(ReportService.StockExistExportStockExistDetail.ToString(),n);
+                condition.indate = model.CREATEDATEBEGIN;
+                condition.enddate = model.CREATEDATEEND;
+                dtb = sa.InvokeServiceFunction<DataTable>(ReportService.StockExistExportStockExistDetail.ToString(),condition);
                 IEFileTool ieFile = new IEFileTool();
                 return ieFile.GetExcelFileResult("StockExistDetail", "库存明细信息" + System.DateTime.Now.ToString("yyyy-MM-dd") + ".xls", dtb);
             }
