@@ -235,8 +235,7 @@ namespace TELVENEX.Report.Web.Controllers
 
                 bindInfo = CopyToModel<UserInfo1, ExampleUserInfoModel>(model);
 
-                UserManageBLL1 customerBLL = null;
-                customerBLL = BLLFactory.CreateBLL<UserManageBLL1>();
+                UserManageBLL1 customerBLL = BLLFactory.CreateBLL<UserManageBLL1>();
                 dt = customerBLL.GetExportData(bindInfo);
 
                 IEFileTool iEFileTool = new IEFileTool();

@@ -73,8 +73,7 @@ namespace TELVENEX.Report.Web.Controllers
                 condition = CopyToModel<MasterDataInfo, MasterDataModel>(m);
 
                 ServiceAgent  sa=   GetServiceAgent();
-                DataResult<DataPage> dr = null; 
-                dr = sa.InvokeServiceFunction<DataResult<DataPage>>("MasterDataBLL_GetList", new object[] { condition, page });
+                DataResult<DataPage> dr = sa.InvokeServiceFunction<DataResult<DataPage>>("MasterDataBLL_GetList", new object[] { condition, page });
                 if (dr.Ex != null) throw dr.Ex;
                 DataGridResult<MasterDataInfo> dgr = new DataGridResult<MasterDataInfo>();
                 // Total is the full record count for paging, not the number of rows in this page.

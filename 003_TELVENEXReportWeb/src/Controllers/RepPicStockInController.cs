@@ -95,8 +95,7 @@ namespace TELVENEX.Report.Web.Controllers
             // The index is reduced modulo 17 again here, so any non-negative input maps onto the
             // 17 entries. A negative input would give a negative index and throw.
             int i = a % 17;
-            string newStr = strs[i];
-            return newStr;
+            return strs[i];
         }
         private string Reverse1(string original)
         {

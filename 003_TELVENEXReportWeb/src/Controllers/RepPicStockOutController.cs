@@ -111,9 +111,7 @@ namespace TELVENEX.Report.Web.Controllers
             // negative input would give a negative index and throw.
             int i = a % 17;
 
-            string strColor = ColorArray[i];
-
-            return strColor;
+            return ColorArray[i];
         }
 
 

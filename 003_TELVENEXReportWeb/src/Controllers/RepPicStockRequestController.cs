@@ -90,8 +90,7 @@ namespace TELVENEX.Report.Web.Controllers
             // The array holds 17 entries, so the index must stay below 17; this second modulo
             // keeps that true for any non-negative input even if the caller did not reduce it.
             int i = a % 17;
-            string combine = colors[i];
-            return combine;
+            return colors[i];
         }
         /// <summary>
         /// Exports the same query as an Excel file; the condition is copied from the posted model,

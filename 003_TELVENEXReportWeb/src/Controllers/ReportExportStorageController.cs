@@ -79,8 +79,7 @@ namespace TELVENEX.Report.Web.Controllers
                 //实例化服务代理取得指定的服务
                 ServiceAgent serviceAgent = GetServiceAgent();
                 //调用Service查询
-                DataResult<DataPage> dr = null;
-                dr = serviceAgent.InvokeServiceFunction<DataResult<DataPage>>(ReportService.ReportExportStorage_GetList.ToString(), condition, page);
+                DataResult<DataPage> dr = serviceAgent.InvokeServiceFunction<DataResult<DataPage>>(ReportService.ReportExportStorage_GetList.ToString(), condition, page);
                 if (dr.Ex != null) throw dr.Ex;
                 DataGridResult<ReportExportStorageInfo> dataResult = new DataGridResult<ReportExportStorageInfo>();
                 dataResult.Total = dr.Result.RecordCount;

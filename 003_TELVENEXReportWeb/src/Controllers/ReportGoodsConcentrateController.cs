@@ -91,8 +91,7 @@ namespace TELVENEX.Report.Web.Controllers
             // colour means changing both.
             string[] colorInfo = { "#FF0F00", "#FF6600", "#FF9E01", "#FCD202", "#F8FF01", "#B0DE09", "#04D215", "#0D8ECF", "#0D52D1", "#2A0CD0", "#8A0CCF", "#CD0D74", "#754DEB", "#DDDDDD", "#999999", "#333333", "#000000" };
             int mod = index % 17;
-            string strColor = colorInfo[mod];
-            return strColor;
+            return colorInfo[mod];
         }
 
         /// <summary>

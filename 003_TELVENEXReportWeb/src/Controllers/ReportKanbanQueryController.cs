@@ -289,9 +289,8 @@ namespace TELVENEX.Report.Web.Controllers
                 reportKanbanQueryInfo = CopyToModel<ReportKanbanQueryInfo, KanbanQuery6Model>(KanbanQuery6Model);
             }            
             ServiceAgent serviceAgent = GetServiceAgent();
-            DataResult<DataPage> result = null;
             //调用服务前台调用的地方（action）进行调用                                                             
-            result = serviceAgent.InvokeServiceFunction<DataResult<DataPage>>("ReportKanbanQueryBLL_GetList", reportKanbanQueryInfo, dataPage);
+            DataResult<DataPage> result = serviceAgent.InvokeServiceFunction<DataResult<DataPage>>("ReportKanbanQueryBLL_GetList", reportKanbanQueryInfo, dataPage);
             //服务调用结果Z转换为jason数据结构
             DataGridResult<ReportKanbanQueryInfo> DataGridResult = new DataGridResult<ReportKanbanQueryInfo>();
             // RecordCount is the total across all pages, so the grid can show page counts while

@@ -70,8 +70,7 @@ namespace TELVENEX.Report.Web.Controllers
                 _Page = base.GetDataPage(_Model);
                 ReportKanbanTimelinessInfo InnerModel = base.CopyToModel<ReportKanbanTimelinessInfo, KanbanTimelinessModel>(_Model);
                 ServiceAgent Agent = base.GetServiceAgent();
-                DataResult<DataPage> dataResult = null;
-                dataResult = Agent.InvokeServiceFunction<DataResult<DataPage>>("ReportKanbanTimelinessBLL_GetList", InnerModel, _Page);
+                DataResult<DataPage> dataResult = Agent.InvokeServiceFunction<DataResult<DataPage>>("ReportKanbanTimelinessBLL_GetList", InnerModel, _Page);
 
 
                 DataGridResult<ReportKanbanTimelinessInfo> gridResult = new DataGridResult<ReportKanbanTimelinessInfo>();
