@@ -123,7 +123,7 @@ namespace TELVENEX.Report.Web.Controllers
 
             // Ticked rows arrive as RUKUID keys joined by colons, such as "A:B"; an empty string
             // means export every row that matches the search.
-            String keys=(string)Request.Form["selectKey"];
+            String keys=Request.Form["selectKey"];
 
             try
             {

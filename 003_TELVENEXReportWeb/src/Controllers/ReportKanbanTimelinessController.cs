@@ -81,7 +81,7 @@ namespace TELVENEX.Report.Web.Controllers
                 {
                     // The service returns rows as serialized text, which is rebuilt into typed
                     // rows here.
-                    gridResult.Rows = JsonConvertHelper.GetDeserialize<List<ReportKanbanTimelinessInfo>>(((object)dataResult.Result.Result).ToString());
+                    gridResult.Rows = JsonConvertHelper.GetDeserialize<List<ReportKanbanTimelinessInfo>>(dataResult.Result.Result.ToString());
                 }
                 return Content(gridResult.GetJsonSource());
             }

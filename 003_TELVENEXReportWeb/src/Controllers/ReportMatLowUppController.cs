@@ -40,7 +40,7 @@ namespace TELVENEX.Report.Web.Controllers
             qmodel.rownumbers = false;
             // The grid loads its pages from GetList.
             qmodel.url = "/ReportMatLowUpp/GetList";
-            return View("List", (object)qmodel);
+            return View("List", qmodel);
         }
         /// <summary>
         /// 下一页，上一页，下拉改变页
