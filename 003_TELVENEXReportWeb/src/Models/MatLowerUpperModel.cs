@@ -1,4 +1,3 @@
-using Systems = System;
 using System.Web.Mvc.Html;
 using QMFrameWork.WebUI.Attribute;
 using QMFrameWork.WebUI;
