@@ -35,7 +35,7 @@ namespace TELVENEX.Report.Web.Controllers
         /// </summary>
         public ActionResult RepPicStockRequestList()
         {
-            RepPicStockRequestModel obj = new RepPicStockRequestModel();
+            RepPicStockRequestModel model = new RepPicStockRequestModel();
 
             var CORPID = Request.Form["CORPID"];
             var CREATEDATEBEGIN = Request.Form["CREATEDATEBEGIN"];
@@ -45,7 +45,7 @@ namespace TELVENEX.Report.Web.Controllers
             List<RepPicStockRequestItem> list = new List<RepPicStockRequestItem>();
             // Records is set to an empty list first, so the view gets a non-null list even when no
             // query runs.
-            obj.Records = list;
+            model.Records = list;
             // The query runs when the warehouse and both date bounds were posted.
             if (!string.IsNullOrEmpty(CORPID) && !string.IsNullOrEmpty(CREATEDATEBEGIN) && !string.IsNullOrEmpty(CREATEDATEEND))
             {
@@ -58,40 +58,39 @@ namespace TELVENEX.Report.Web.Controllers
                 // Sorted by AMOUNT, largest first, so the first chart colour goes to the staff
                 // member with the most requests.
                 list = list.OrderByDescending(orderByComparison).ToList();
-                object[] ss = new object[list.Count];
+                object[] chartPoints = new object[list.Count];
                 for (var i = 0; i < list.Count; i++)
                 {
                     // Each point gets a colour by its rank; the 18th row wraps back to the first
                     // colour, since 17 % 17 is 0.
-                    ss.SetValue(new { name = list[i].USERNAME, y = list[i].AMOUNT,color=GetColor(i%17) }, i);
+                    chartPoints.SetValue(new { name = list[i].USERNAME, y = list[i].AMOUNT,color=GetColor(i%17) }, i);
                 }
-                obj.INFO = JsonConvertHelper.GetSerializes(ss);
-                obj.Records = list;
-                obj.CORPID = request.CORPID;
-                obj.CREATEDATEBEGIN = request.CREATEDATEBEGIN;
-                obj.CREATEDATEEND = request.CREATEDATEEND;
+                model.INFO = JsonConvertHelper.GetSerializes(chartPoints);
+                model.Records = list;
+                model.CORPID = request.CORPID;
+                model.CREATEDATEBEGIN = request.CREATEDATEBEGIN;
+                model.CREATEDATEEND = request.CREATEDATEEND;
                 // CORPCODE is copied from the form and not from the request, so the view can show
                 // the warehouse code again on reload.
-                obj.CORPCODE = CORPCODE;
+                model.CORPCODE = CORPCODE;
             }
             else
             {
-                obj.CORPID = "";
+                model.CORPID = "";
                 // ToShortDateString follows the server culture, so this default may not match the
                 // yyyy-MM-dd format used elsewhere.
-                obj.CREATEDATEBEGIN = DateTime.Now.AddMonths(-1).ToShortDateString();
-                obj.CREATEDATEEND = DateTime.Now.ToShortDateString();
+                model.CREATEDATEBEGIN = DateTime.Now.AddMonths(-1).ToShortDateString();
+                model.CREATEDATEEND = DateTime.Now.ToShortDateString();
             }
-            return View(obj);
+            return View(model);
         }
         private  string GetColor(int a)
         {
-            string[] array3 = new string[] { "#FF0F00", "#FF6600", "#FF9E01", "#FCD202", "#F8FF01", "#B0DE09", "#04D215","#0D8ECF", "#0D52D1", "#2A0CD0", "#8A0CCF", "#CD0D74", "#754DEB", "#DDDDDD", "#999999", "#333333", "#000000" };
+            string[] colors = new string[] { "#FF0F00", "#FF6600", "#FF9E01", "#FCD202", "#F8FF01", "#B0DE09", "#04D215","#0D8ECF", "#0D52D1", "#2A0CD0", "#8A0CCF", "#CD0D74", "#754DEB", "#DDDDDD", "#999999", "#333333", "#000000" };
             // The array holds 17 entries, so the index must stay below 17; this second modulo
             // keeps that true for any non-negative input even if the caller did not reduce it.
             int i = a % 17;
-            string combine = array3[i];
-            return combine;
+            return colors[i];
         }
         /// <summary>
         /// Exports the same query as an Excel file; the condition is copied from the posted model,

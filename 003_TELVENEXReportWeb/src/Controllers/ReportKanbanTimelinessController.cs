@@ -70,8 +70,7 @@ namespace TELVENEX.Report.Web.Controllers
                 _Page = base.GetDataPage(_Model);
                 ReportKanbanTimelinessInfo InnerModel = base.CopyToModel<ReportKanbanTimelinessInfo, KanbanTimelinessModel>(_Model);
                 ServiceAgent Agent = base.GetServiceAgent();
-                DataResult<DataPage> dataResult = null;
-                dataResult = Agent.InvokeServiceFunction<DataResult<DataPage>>("ReportKanbanTimelinessBLL_GetList", InnerModel, _Page);
+                DataResult<DataPage> dataResult = Agent.InvokeServiceFunction<DataResult<DataPage>>("ReportKanbanTimelinessBLL_GetList", InnerModel, _Page);
 
 
                 DataGridResult<ReportKanbanTimelinessInfo> gridResult = new DataGridResult<ReportKanbanTimelinessInfo>();
@@ -82,7 +81,7 @@ namespace TELVENEX.Report.Web.Controllers
                 {
                     // The service returns rows as serialized text, which is rebuilt into typed
                     // rows here.
-                    gridResult.Rows = JsonConvertHelper.GetDeserialize<List<ReportKanbanTimelinessInfo>>(((object)dataResult.Result.Result).ToString());
+                    gridResult.Rows = JsonConvertHelper.GetDeserialize<List<ReportKanbanTimelinessInfo>>(dataResult.Result.Result.ToString());
                 }
                 return Content(gridResult.GetJsonSource());
             }
