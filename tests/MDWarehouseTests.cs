@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TELVENEX.Tests
 {
-    /// <summary>MD web (8082): source list, CKD stock, cargo types, warehouses, C-pack places, cart types, lines, parts (issue 4).</summary>
+    /// <summary>MD web (8082): source list, CKD stock, cargo types, warehouses, C-pack places, cart types, lines, parts.</summary>
     public class MDWarehouseTests
     {
         private const int MD = 8082;

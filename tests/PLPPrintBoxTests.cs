@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TELVENEX.Tests
 {
-    /// <summary>PLP web, issue 7: combo sources (Dict), goods boxes, return search, returns and the print pages.</summary>
+    /// <summary>PLP web (8081): combo sources (Dict), goods boxes, return search, returns and the print pages.</summary>
     public class PLPPrintBoxTests
     {
         private static JArray Combo(AppClient app, string url) { return JArray.Parse(app.Ok(app.Get(url))); }

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace TELVENEX.Tests
 {
-    /// <summary>Issue 10: the Report web's alerts, monitors and material/picking/transport reports over the PLP and MD tables.</summary>
+    /// <summary>Report web (8083): alerts, monitors and material/picking/transport reports over the PLP and MD tables.</summary>
     public class ReportAlertQueryTests
     {
         private const int Report = 8083;

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TELVENEX.Tests
 {
-    /// <summary>Report web (8083): stock, kanban, request, backup, low/high stock, move and prepared-form reports (issue 11).</summary>
+    /// <summary>Report web (8083): stock, kanban, request, backup, low/high stock, move and prepared-form reports.</summary>
     public class ReportStockTests
     {
         private static Dictionary<string, string> Form(params string[] kv)

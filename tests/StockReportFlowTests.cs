@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TELVENEX.Tests
 {
-    /// <summary>Issue 16: a goods-in and a goods-out scanned on the PLP pages show in the Report web's stock reports.</summary>
+    /// <summary>A goods-in and a goods-out scanned on the PLP pages show in the Report web's stock reports.</summary>
     public class StockReportFlowTests
     {
         private static Dictionary<string, string> Form(params string[] kv)

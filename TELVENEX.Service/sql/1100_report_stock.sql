@@ -1,4 +1,4 @@
--- Issue 10 (Report web): what the stock reports read of a stock item besides 010_plp.sql's
+-- Report web: what the stock reports read of a stock item besides 010_plp.sql's
 -- columns: its route, plant, batch, quantity and goods-issue time.
 ALTER TABLE Stock ADD COLUMN IF NOT EXISTS LINEID VARCHAR(36);
 ALTER TABLE Stock ADD COLUMN IF NOT EXISTS LINENO VARCHAR(4);

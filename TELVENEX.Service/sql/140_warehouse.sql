@@ -1,4 +1,4 @@
--- Issue 4 (MD warehouses, lines, parts): the BESI source list synced from the SAP quota arrangement.
+-- MD warehouses, lines, parts: the BESI source list synced from the SAP quota arrangement.
 CREATE TABLE IF NOT EXISTS BESIInfo (
   BESIID VARCHAR(36) NOT NULL,
   MATERIALID VARCHAR(36),

@@ -1,3 +1,3 @@
--- Issue 5 (part master pages of the MD web): the cart relation keeps the name of its opening side,
+-- Part master pages of the MD web: the cart relation keeps the name of its opening side,
 -- which its list shows (MotherSonRelationModel.CAROPENNAME).
 ALTER TABLE MotherSonRelation ADD COLUMN IF NOT EXISTS CAROPENNAME VARCHAR(20);

@@ -1,4 +1,4 @@
--- PLP web, issue 7: the warehouses given to a user (GetUserCorp, GetLineUserByCorpID).
+-- PLP web: the warehouses given to a user (GetUserCorp, GetLineUserByCorpID).
 CREATE TABLE IF NOT EXISTS UserCorp (
   USERNAME VARCHAR(50) NOT NULL,
   CORPID VARCHAR(36) NOT NULL,

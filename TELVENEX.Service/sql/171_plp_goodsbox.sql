@@ -1,4 +1,4 @@
--- PLP web, issue 7: boxing of goods-box lists (GoodsBoxController.Save).
+-- PLP web: boxing of goods-box lists (GoodsBoxController.Save).
 ALTER TABLE PrintGoodsBoxInfo ADD COLUMN IF NOT EXISTS BOXFLAG VARCHAR(1);
 ALTER TABLE PrintGoodsBoxInfo ADD COLUMN IF NOT EXISTS BOXUSER VARCHAR(50);
 ALTER TABLE PrintGoodsBoxInfo ADD COLUMN IF NOT EXISTS BOXDATE DATETIME NULL;

@@ -1,4 +1,4 @@
--- PLP web, issue 7: stock-up forms (备货单) and their print state, read by the print pages
+-- PLP web: stock-up forms (备货单) and their print state, read by the print pages
 -- PrintSendFormNew / PrintAGSendNew (看板) and PrintRepSendForm / PrintRepAgainForm (资材).
 CREATE TABLE IF NOT EXISTS RepSendFormInfo (
   FORMINDEX VARCHAR(36) NOT NULL PRIMARY KEY,

@@ -1,4 +1,4 @@
--- PLP web, issue 7: lines of the supplier inbound waybills, their print time and goods receipt.
+-- PLP web: lines of the supplier inbound waybills, their print time and goods receipt.
 CREATE TABLE IF NOT EXISTS InOrderWayBillList (
   LISTID VARCHAR(36) NOT NULL PRIMARY KEY,
   INORDERWAYBILLID VARCHAR(36) NOT NULL,

@@ -5,7 +5,7 @@ using QMFrameWork.Data;
 namespace TELVENEX.Stubs.Sap
 {
     /// <summary>
-    /// Stand-in for the SAP R/3 reads behind the MD warehouse data (issue 4): quota arrangement
+    /// Stand-in for the SAP R/3 reads behind the MD warehouse data: quota arrangement
     /// (SAP_QUOTA), CKD storage-location stock (SAP_CKDSTOCK), W/F packaging segments
     /// (SAP_PACKAGING) and the vendor source list (SAP_SOURCELIST). An empty part number reads all.
     /// </summary>

@@ -1,4 +1,4 @@
--- SAP R/3 stand-in, warehouse master data (issue 4): the quota arrangement (EQUK/EQUP) behind the
+-- SAP R/3 stand-in, warehouse master data: the quota arrangement (EQUK/EQUP) behind the
 -- BESI source list, the CKD storage-location stock (MARD), the W/F packaging segments and the
 -- source list of vendors (EORD) that the C-pack part relations check and sync from.
 CREATE TABLE IF NOT EXISTS SAP_QUOTA (

@@ -9,7 +9,7 @@ using TELVENEX.Service.Data;
 namespace TELVENEX.MD.BLL.Dict
 {
     /// <summary>
-    /// Shared steps of the MD master-data functions (issue 4): keys from a selectKey, save with
+    /// Shared steps of the MD master-data functions: keys from a selectKey, save with
     /// audit fields, export of the selected or matching rows, import by a business key.
     /// </summary>
     internal static class WarehouseDictRows
