@@ -160,8 +160,7 @@ namespace TELVENEX.Common.Web.Controllers
                 List<string> allText = new List<string>();
                 using (StreamReader sr = fi.OpenText())
                 {
-                    String dx = "";
-                    dx = sr.ReadLine();
+                    String dx = sr.ReadLine();
                     while (dx != null)
                     {
                         allText.Add(dx);
