@@ -160,11 +160,11 @@ namespace TELVENEX.Common.Web.Controllers
                 List<string> allText = new List<string>();
                 using (StreamReader sr = fi.OpenText())
                 {
-                    String dx = sr.ReadLine();
-                    while (dx != null)
+                    String line = sr.ReadLine();
+                    while (line != null)
                     {
-                        allText.Add(dx);
-                        dx = sr.ReadLine();
+                        allText.Add(line);
+                        line = sr.ReadLine();
                     }
                 }
                 foreach (string s in allText)
