@@ -9,7 +9,7 @@ namespace TELVENEX.PLP.Web.Helpers
         /// <summary>The permissions of user userName under the function key (e.g. "Print.SendForm").</summary>
         public static List<string> GetPermissions(string userName, string key)
         {
-            throw new NotImplementedException("left for the job's issue");
+            throw new NotImplementedException("the user-rights lookup of the management center is not available here");
         }
     }
 }
