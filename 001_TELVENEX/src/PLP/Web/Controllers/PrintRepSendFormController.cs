@@ -130,24 +130,24 @@ namespace TELVENEX.PLP.Web.Controllers
                 pInfo.Bottom = "10";
 
 
-                string str5 = string.Empty;
+                string documentHtml = string.Empty;
                 string css = controller.GetPrintTemplate("RepSendForm", "css");
                 // The shared stylesheet is emitted once, at the head of the combined document.
-                str5 += css;
+                documentHtml += css;
 
-                string str3 = string.Empty;
+                string formHtml = string.Empty;
                 for (int i = 0; i < idArr.Length; i++)
                 {
                     string id = idArr[i];
-                    str3 = controller.GetPrintTemplate("RepSendForm", "main");
+                    formHtml = controller.GetPrintTemplate("RepSendForm", "main");
                     info = serviceAgent.InvokeServiceFunction<RepSendFormInfo>(PrintService.GetOptCarInfo.ToString(), id);
-                    str3 = controller.BingInfoToTemplate<RepSendFormInfo>(str3, info);
+                    formHtml = controller.BingInfoToTemplate<RepSendFormInfo>(formHtml, info);
 
-                    string str4 = controller.GetPrintTemplate("RepSendForm", "table_title");
-                    str3 += str4;
+                    string tableTitle = controller.GetPrintTemplate("RepSendForm", "table_title");
+                    formHtml += tableTitle;
 
-                    string str = controller.GetPrintTemplate("RepSendForm", "table_head");
-                    str3 += str;
+                    string tableHead = controller.GetPrintTemplate("RepSendForm", "table_head");
+                    formHtml += tableHead;
 
                     // The returned count is discarded. The call is kept only for whatever the
                     // service does on its side.
@@ -160,24 +160,24 @@ namespace TELVENEX.PLP.Web.Controllers
                     for (int k = 0; k < list.Count; k++)
                     {
                         count++;
-                        RepSendFormInfo info2 = list[k];
+                        RepSendFormInfo detail = list[k];
                         // Row numbers restart at 1 for each form.
-                        info2.SEQ = count;
-                        string str6 = controller.GetPrintTemplate("RepSendForm", "table_detail");
-                        str6 = controller.BingInfoToTemplate<RepSendFormInfo>(str6, info2);
-                        str3 += str6;
+                        detail.SEQ = count;
+                        string detailHtml = controller.GetPrintTemplate("RepSendForm", "table_detail");
+                        detailHtml = controller.BingInfoToTemplate<RepSendFormInfo>(detailHtml, detail);
+                        formHtml += detailHtml;
                     }
-                    string str7 = string.Empty;
-                    str7 = controller.GetPrintTemplate("RepSendForm", "table_foot");
-                    str3 += str7;
+                    string tableFoot = string.Empty;
+                    tableFoot = controller.GetPrintTemplate("RepSendForm", "table_foot");
+                    formHtml += tableFoot;
 
-                    str5 += str3;
+                    documentHtml += formHtml;
                     // Forms are divided by blank lines and not by page breaks, so on A4 they run
                     // on one after another.
-                    str5 += "<br /><br /><br />";
+                    documentHtml += "<br /><br /><br />";
                 }
 
-                pInfo.AddContent(str5);
+                pInfo.AddContent(documentHtml);
 
                 return controller.PrintHtml(pInfo);
             }
@@ -259,13 +259,13 @@ namespace TELVENEX.PLP.Web.Controllers
 
                 int pageHeight = 1400;
 
-                string str5 = string.Empty;
+                string cssHtml = string.Empty;
                 string css = controller.GetPrintTemplate("RepSendForm", "css");
-                str5 += css;
+                cssHtml += css;
 
-                string str3 = string.Empty;
+                string formHtml = string.Empty;
 
-                List<RepSendFormInfo> costTime = new List<RepSendFormInfo>();
+                List<RepSendFormInfo> detailRows = new List<RepSendFormInfo>();
 
                 for (int i = 0; i < idArr.Length; i++)
                 {
@@ -273,9 +273,9 @@ namespace TELVENEX.PLP.Web.Controllers
                     // sections use their own values.
                     int footerHeight = 660;
                     string id = idArr[i];
-                    str3 = controller.GetPrintTemplate("RepSendForm", "main");
+                    formHtml = controller.GetPrintTemplate("RepSendForm", "main");
                     info = serviceAgent.InvokeServiceFunction<RepSendFormInfo>(PrintService.GetOptCarInfo.ToString(), id);
-                    str3 = controller.BingInfoToTemplate<RepSendFormInfo>(str3, info);
+                    formHtml = controller.BingInfoToTemplate<RepSendFormInfo>(formHtml, info);
 
                     // Header rows grow with the number of '-'-separated upline workstations, seven
                     // per 70-unit row, counting one extra slot. Three workstations give
@@ -285,38 +285,38 @@ namespace TELVENEX.PLP.Web.Controllers
                     // the 1400-unit page, at 80 units per row and one row held back. With
                     // titleHeight 70: floor((1400-660-70)/80)-1 = 7.
                     int dataCount = (int)Math.Floor((pageHeight - footerHeight - titleHeight) / 80.0) - 1;
-                    int flag = 0;
+                    int firstPageDone = 0;
                     // A zero count means the header leaves no room for rows, so the header goes on
                     // a page of its own and the table starts on the next one.
                     if (dataCount == 0)
                     {
-                        pInfo.AddContent(str3);
+                        pInfo.AddContent(formHtml);
                         pInfo.AddNewPage();
-                        str3 = string.Empty;
+                        formHtml = string.Empty;
                     }
 
-                    string str4 = controller.GetPrintTemplate("RepSendForm", "table_title");
-                    str3 += str4;
+                    string tableTitle = controller.GetPrintTemplate("RepSendForm", "table_title");
+                    formHtml += tableTitle;
 
-                    string str = controller.GetPrintTemplate("RepSendForm", "table_head");
-                    str3 += str;
+                    string tableHead = controller.GetPrintTemplate("RepSendForm", "table_head");
+                    formHtml += tableHead;
 
                     serviceAgent.InvokeServiceFunction<int>(PrintService.GetOptCarRecordCouuntAuto.ToString(), id);
 
 
-                    List<RepSendFormInfo> list2 = new List<RepSendFormInfo>();
+                    List<RepSendFormInfo> deliveryRows = new List<RepSendFormInfo>();
                     int count = 0;
-                    list2 = serviceAgent.InvokeServiceFunction<List<RepSendFormInfo>>(PrintService.GetOptCarInfoByLine.ToString(), id);
-                    int dataCacl = list2.Count;
-                    for (int k = 0; k < list2.Count; k++)
+                    deliveryRows = serviceAgent.InvokeServiceFunction<List<RepSendFormInfo>>(PrintService.GetOptCarInfoByLine.ToString(), id);
+                    int dataCacl = deliveryRows.Count;
+                    for (int k = 0; k < deliveryRows.Count; k++)
                     {
                         count++;
-                        RepSendFormInfo info2 = list2[k];
-                        info2.SEQ = count;
-                        string str6 = controller.GetPrintTemplate("RepSendForm", "table_detail");
-                        str6 = controller.BingInfoToTemplate<RepSendFormInfo>(str6, info2);
-                        str3 += str6;
-                        if (flag == 0)
+                        RepSendFormInfo detail = deliveryRows[k];
+                        detail.SEQ = count;
+                        string detailHtml = controller.GetPrintTemplate("RepSendForm", "table_detail");
+                        detailHtml = controller.BingInfoToTemplate<RepSendFormInfo>(detailHtml, detail);
+                        formHtml += detailHtml;
+                        if (firstPageDone == 0)
                         {
                             // First-page break: once row dataCount-1 is added, the table is
                             // closed, a new page begins, and the title is repeated before the next
@@ -324,14 +324,14 @@ namespace TELVENEX.PLP.Web.Controllers
                             // matching.
                             if (k == dataCount - 1 && dataCount > 0)
                             {
-                                string str7 = controller.GetPrintTemplate("RepSendForm", "table_foot");
-                                str3 += str7;
-                                pInfo.AddContent(str3);
+                                string pageFoot = controller.GetPrintTemplate("RepSendForm", "table_foot");
+                                formHtml += pageFoot;
+                                pInfo.AddContent(formHtml);
                                 dataCacl = dataCacl - k;
                                 pInfo.AddNewPage();
-                                str3 = string.Empty;
-                                str3 += str4;
-                                flag = 1;
+                                formHtml = string.Empty;
+                                formHtml += tableTitle;
+                                firstPageDone = 1;
                             }
 
                         }
@@ -341,28 +341,28 @@ namespace TELVENEX.PLP.Web.Controllers
                             // = 20, 34, 48 and so on.
                             if ((k - dataCount + 1) % 14 == 0)
                             {
-                                string str7 = controller.GetPrintTemplate("RepSendForm", "table_foot");
-                                str3 += str7;
-                                pInfo.AddContent(str3);
+                                string pageFoot = controller.GetPrintTemplate("RepSendForm", "table_foot");
+                                formHtml += pageFoot;
+                                pInfo.AddContent(formHtml);
                                 pInfo.AddNewPage();
-                                str3 = string.Empty;
-                                str3 += str4;
+                                formHtml = string.Empty;
+                                formHtml += tableTitle;
                                 dataCacl = dataCacl - 14;
                             }
 
                         }
                     }
 
-                    string str9 = string.Empty;
-                    str9 = controller.GetPrintTemplate("RepSendForm", "table_foot");
-                    str3 += str9;
+                    string tableFoot = string.Empty;
+                    tableFoot = controller.GetPrintTemplate("RepSendForm", "table_foot");
+                    formHtml += tableFoot;
 
                     // The CSS block is added after each form's own content here, which is the
                     // reverse of AutoPrint, where it comes first.
-                    str3 += str5;
-                    str3 += "<br />";
+                    formHtml += cssHtml;
+                    formHtml += "<br />";
 
-                    pInfo.AddContent(str3);
+                    pInfo.AddContent(formHtml);
                     pInfo.AddNewPage();
 
                 }
@@ -371,52 +371,52 @@ namespace TELVENEX.PLP.Web.Controllers
                 // Second section: a mother/child cart list is printed for every form, using the
                 // same first-page and 14-row paging. There is no workstation header term, so the
                 // first page holds floor(850/80)-1 = 9 rows.
-                string str5_1 = string.Empty;
+                string cartFormHtml = string.Empty;
                 for (int i = 0; i < idArr.Length; i++)
                 {
-                    string str8 = string.Empty;
+                    string cartContent = string.Empty;
                     int footerHeight = 550;
                     string id = idArr[i];
-                    str5_1 = controller.GetPrintTemplate("MotherSonSendForm", "main");
+                    cartFormHtml = controller.GetPrintTemplate("MotherSonSendForm", "main");
                     info = serviceAgent.InvokeServiceFunction<RepSendFormInfo>(PrintService.GetOptCarInfo.ToString(), id);
-                    str5_1 = controller.BingInfoToTemplate<RepSendFormInfo>(str5_1, info);
+                    cartFormHtml = controller.BingInfoToTemplate<RepSendFormInfo>(cartFormHtml, info);
 
                     int dataCount = (int)Math.Floor((pageHeight - footerHeight) / 80.0) - 1;
-                    int flag = 0;
+                    int firstPageDone = 0;
 
-                    string str4 = controller.GetPrintTemplate("MotherSonSendForm", "table_title");
-                    str5_1 += str4;
+                    string tableTitle = controller.GetPrintTemplate("MotherSonSendForm", "table_title");
+                    cartFormHtml += tableTitle;
 
-                    string str = controller.GetPrintTemplate("MotherSonSendForm", "table_head");
-                    str5_1 += str;
+                    string tableHead = controller.GetPrintTemplate("MotherSonSendForm", "table_head");
+                    cartFormHtml += tableHead;
 
                     int count = 0;
-                    costTime = serviceAgent.InvokeServiceFunction<List<RepSendFormInfo>>(PrintService.GetOptCarInfoByLine.ToString(), id);
+                    detailRows = serviceAgent.InvokeServiceFunction<List<RepSendFormInfo>>(PrintService.GetOptCarInfoByLine.ToString(), id);
                     // Only rows that have a child cart type number are listed.
-                    costTime = costTime.Where(p => !string.IsNullOrEmpty(p.SONCARTYPENO)).ToList();
-                    int dataCacl = costTime.Count;
+                    detailRows = detailRows.Where(p => !string.IsNullOrEmpty(p.SONCARTYPENO)).ToList();
+                    int dataCacl = detailRows.Count;
                     // A form with no such rows gets no cart sheet; the later forms still do.
                     if (dataCacl < 1)
                         continue;
-                    for (int k = 0; k < costTime.Count; k++)
+                    for (int k = 0; k < detailRows.Count; k++)
                     {
                         count++;
-                        RepSendFormInfo info2 = costTime[k];
-                        string str6 = controller.GetPrintTemplate("MotherSonSendForm", "table_detail");
-                        str6 = controller.BingInfoToTemplate<RepSendFormInfo>(str6, info2);
-                        str5_1 += str6;
-                        if (flag == 0)
+                        RepSendFormInfo detail = detailRows[k];
+                        string detailHtml = controller.GetPrintTemplate("MotherSonSendForm", "table_detail");
+                        detailHtml = controller.BingInfoToTemplate<RepSendFormInfo>(detailHtml, detail);
+                        cartFormHtml += detailHtml;
+                        if (firstPageDone == 0)
                         {
                             if (k == dataCount - 1 && dataCount > 0)
                             {
-                                string str7 = controller.GetPrintTemplate("MotherSonSendForm", "table_foot");
-                                str5_1 += str7;
-                                pInfo.AddContent(str5_1);
+                                string pageFoot = controller.GetPrintTemplate("MotherSonSendForm", "table_foot");
+                                cartFormHtml += pageFoot;
+                                pInfo.AddContent(cartFormHtml);
                                 dataCacl = dataCacl - k;
                                 pInfo.AddNewPage();
-                                str5_1 = string.Empty;
-                                str5_1 += str4;
-                                flag = 1;
+                                cartFormHtml = string.Empty;
+                                cartFormHtml += tableTitle;
+                                firstPageDone = 1;
                             }
 
                         }
@@ -424,96 +424,96 @@ namespace TELVENEX.PLP.Web.Controllers
                         {
                             if ((k - dataCount + 1) % 14 == 0)
                             {
-                                string str7 = controller.GetPrintTemplate("MotherSonSendForm", "table_foot");
-                                str5_1 += str7;
-                                pInfo.AddContent(str5_1);
+                                string pageFoot = controller.GetPrintTemplate("MotherSonSendForm", "table_foot");
+                                cartFormHtml += pageFoot;
+                                pInfo.AddContent(cartFormHtml);
                                 pInfo.AddNewPage();
-                                str5_1 = string.Empty;
-                                str5_1 += str4;
+                                cartFormHtml = string.Empty;
+                                cartFormHtml += tableTitle;
                                 dataCacl = dataCacl - 14;
                             }
                         }
 
                     }
 
-                    string str9 = string.Empty;
-                    str9 = controller.GetPrintTemplate("MotherSonSendForm", "table_foot");
-                    str5_1 += str9;
+                    string tableFoot = string.Empty;
+                    tableFoot = controller.GetPrintTemplate("MotherSonSendForm", "table_foot");
+                    cartFormHtml += tableFoot;
 
-                    str8 += str5_1;
-                    str8 += "<br />";
+                    cartContent += cartFormHtml;
+                    cartContent += "<br />";
 
-                    pInfo.AddContent(str8);
+                    pInfo.AddContent(cartContent);
                     pInfo.AddNewPage();
 
                 }
 
                 // Third section: bin lists. The footer reserve is 1000, so the first page holds
                 // floor(400/80)-1 = 4 rows.
-                string str5_2 = string.Empty;
-                string str5_3 = string.Empty;
+                string binContent = string.Empty;
+                string binFormHtml = string.Empty;
                 for (int i = 0; i < idArr.Length; i++)
                 {
                     int footerHeight = 1000;
                     string id = idArr[i];
-                    str5_3 = controller.GetPrintTemplate("LiaoXiangPrint", "main");
+                    binFormHtml = controller.GetPrintTemplate("LiaoXiangPrint", "main");
                     info = serviceAgent.InvokeServiceFunction<RepSendFormInfo>(PrintService.GetOptCarInfo.ToString(), id);
-                    str5_3 = controller.BingInfoToTemplate<RepSendFormInfo>(str5_3, info);
+                    binFormHtml = controller.BingInfoToTemplate<RepSendFormInfo>(binFormHtml, info);
 
                     int dataCount = (int)Math.Floor((pageHeight - footerHeight) / 80.0) - 1;
-                    int flag = 0;
+                    int firstPageDone = 0;
                     if (dataCount == 0)
                     {
-                        pInfo.AddContent(str5_3);
+                        pInfo.AddContent(binFormHtml);
                         pInfo.AddNewPage();
-                        str5_3 = string.Empty;
+                        binFormHtml = string.Empty;
                     }
 
-                    string str4 = controller.GetPrintTemplate("LiaoXiangPrint", "table_title");
-                    str5_3 += str4;
+                    string tableTitle = controller.GetPrintTemplate("LiaoXiangPrint", "table_title");
+                    binFormHtml += tableTitle;
 
-                    string str = controller.GetPrintTemplate("LiaoXiangPrint", "table_head");
-                    str5_3 += str;
+                    string tableHead = controller.GetPrintTemplate("LiaoXiangPrint", "table_head");
+                    binFormHtml += tableHead;
 
                     int count = 0;
-                    costTime = serviceAgent.InvokeServiceFunction<List<RepSendFormInfo>>(PrintService.GetCarriagePackInfoByCarNo.ToString(), id);
-                    int dataCacl = costTime.Count;
-                    for (int k = 0; k < costTime.Count; k++)
+                    detailRows = serviceAgent.InvokeServiceFunction<List<RepSendFormInfo>>(PrintService.GetCarriagePackInfoByCarNo.ToString(), id);
+                    int dataCacl = detailRows.Count;
+                    for (int k = 0; k < detailRows.Count; k++)
                     {
                         count++;
-                        RepSendFormInfo info2 = costTime[k];
-                        string str6 = controller.GetPrintTemplate("LiaoXiangPrint", "table_detail");
-                        str6 = controller.BingInfoToTemplate<RepSendFormInfo>(str6, info2);
-                        str5_3 += str6;
-                        if (flag == 0)
+                        RepSendFormInfo detail = detailRows[k];
+                        string detailHtml = controller.GetPrintTemplate("LiaoXiangPrint", "table_detail");
+                        detailHtml = controller.BingInfoToTemplate<RepSendFormInfo>(detailHtml, detail);
+                        binFormHtml += detailHtml;
+                        if (firstPageDone == 0)
                         {
                             if (k == dataCount - 1 && dataCount > 0)
                             {
-                                string str7 = controller.GetPrintTemplate("LiaoXiangPrint", "table_foot");
-                                str5_3 += str7;
-                                pInfo.AddContent(str5_3);
+                                string pageFoot = controller.GetPrintTemplate("LiaoXiangPrint", "table_foot");
+                                binFormHtml += pageFoot;
+                                pInfo.AddContent(binFormHtml);
                                 dataCacl = dataCacl - k;
                                 // A new page is opened only if more than one row is left after the
                                 // first-page break, so a trailing blank page is avoided.
                                 if (dataCacl > 1)
                                 {
                                     pInfo.AddNewPage();
-                                    str5_3 = string.Empty;
-                                    str5_3 += str4;
+                                    binFormHtml = string.Empty;
+                                    binFormHtml += tableTitle;
                                 }
-                                flag = 1;
+                                firstPageDone = 1;
                             }
 
                             // A form with fewer rows than fit on the first page is closed and put
                             // on its own page here. The table_foot and AddContent after the loop
                             // still run on the emptied buffer.
-                            if (costTime.Count < dataCount && k == costTime.Count - 1)
+                            if (detailRows.Count < dataCount && k == detailRows.Count - 1)
                             {
-                                string str7 = controller.GetPrintTemplate("LiaoXiangPrint", "table_foot");
-                                str5_3 += str7;
-                                pInfo.AddContent(str5_3);
+                                string pageFoot = controller.GetPrintTemplate("LiaoXiangPrint", "table_foot");
+                                binFormHtml += pageFoot;
+                                pInfo.AddContent(binFormHtml);
                                 pInfo.AddNewPage();
-                                str5_3 = string.Empty;
+                                binFormHtml = string.Empty;
                             }
 
                         }
@@ -521,38 +521,38 @@ namespace TELVENEX.PLP.Web.Controllers
                         {
                             if ((k - dataCount + 1) % 14 == 0)
                             {
-                                string str7 = controller.GetPrintTemplate("LiaoXiangPrint", "table_foot");
-                                str5_3 += str7;
-                                pInfo.AddContent(str5_3);
+                                string pageFoot = controller.GetPrintTemplate("LiaoXiangPrint", "table_foot");
+                                binFormHtml += pageFoot;
+                                pInfo.AddContent(binFormHtml);
                                 pInfo.AddNewPage();
-                                str5_3 = string.Empty;
-                                str5_3 += str4;
+                                binFormHtml = string.Empty;
+                                binFormHtml += tableTitle;
                                 dataCacl = dataCacl - 14;
                             }
                         }
                     }
 
-                    string str9 = string.Empty;
-                    str9 = controller.GetPrintTemplate("LiaoXiangPrint", "table_foot");
-                    str5_3 += str9;
+                    string tableFoot = string.Empty;
+                    tableFoot = controller.GetPrintTemplate("LiaoXiangPrint", "table_foot");
+                    binFormHtml += tableFoot;
 
                     // This is accumulated only so the code can later tell whether any bin content
                     // was produced.
-                    str5_2 += str5_3;
+                    binContent += binFormHtml;
 
-                    pInfo.AddContent(str5_3);
+                    pInfo.AddContent(binFormHtml);
                     // No page break is added after the last form, so the print job does not end on
                     // a blank page.
                     if (i != idArr.Length - 1)
                         pInfo.AddNewPage();
 
-                    str5_3 = string.Empty;
+                    binFormHtml = string.Empty;
                 }
 
                 // Bin forms are marked printed on the server before the page is sent to the
                 // client. Cart forms are only marked through the client callback
                 // SendFormCarUpdate.
-                if (str5_2 != "")
+                if (binContent != "")
                 {
                     DataResult<bool> result = new DataResult<bool>();
                     // The raw ':'-separated id string is passed through unchanged.
