@@ -187,8 +187,7 @@ namespace TELVENEX.PLP.Web.Controllers
                         temp += tempTableDetail;
                     }
 
-                    string tempTableFoot = string.Empty;
-                    tempTableFoot = PrintController.GetPrintTemplate("RepSendFormNew", "table_foot");
+                    string tempTableFoot = PrintController.GetPrintTemplate("RepSendFormNew", "table_foot");
                     temp += tempTableFoot;
 
                     content += temp;
@@ -312,8 +311,7 @@ namespace TELVENEX.PLP.Web.Controllers
                         temp += tempTableDetail;
                     }
 
-                    string tempTableFoot = string.Empty;
-                    tempTableFoot = PrintController.GetPrintTemplate("RepSendFormNew", "table_foot");
+                    string tempTableFoot = PrintController.GetPrintTemplate("RepSendFormNew", "table_foot");
                     temp += tempTableFoot;
 
                     content += temp;
@@ -370,8 +368,7 @@ namespace TELVENEX.PLP.Web.Controllers
                             bcTemp += bcTempTableDetail;
                         }
 
-                        string bcTempTableFoot = string.Empty;
-                        bcTempTableFoot = PrintController.GetPrintTemplate("MotherSonSendForm", "table_foot");
+                        string bcTempTableFoot = PrintController.GetPrintTemplate("MotherSonSendForm", "table_foot");
                         bcTemp += bcTempTableFoot;
 
                         bcContent += bcTemp;
@@ -423,8 +420,7 @@ namespace TELVENEX.PLP.Web.Controllers
                         lxTemp += lxTempTableDetail;
                     }
 
-                    string lxTempTableFoot = string.Empty;
-                    lxTempTableFoot = PrintController.GetPrintTemplate("LiaoXiangPrint", "table_foot");
+                    string lxTempTableFoot = PrintController.GetPrintTemplate("LiaoXiangPrint", "table_foot");
                     lxTemp += lxTempTableFoot;
 
                     if (bingList.Count > 0)
@@ -443,8 +439,7 @@ namespace TELVENEX.PLP.Web.Controllers
                 if (lxContent != lxTempCss)
                 {
                     printInfo.AddContent(lxContent);
-                    DataResult<bool> result = new DataResult<bool>();
-                    result = serviceAgent.InvokeServiceFunction<DataResult<bool>>
+                    DataResult<bool> result = serviceAgent.InvokeServiceFunction<DataResult<bool>>
                                (PrintService.DoPrintFlagFun.ToString(), ids, flag);
                     if (result.Ex != null)
                     {

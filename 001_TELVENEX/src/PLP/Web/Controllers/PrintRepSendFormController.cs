@@ -167,8 +167,7 @@ namespace TELVENEX.PLP.Web.Controllers
                         detailHtml = controller.BingInfoToTemplate<RepSendFormInfo>(detailHtml, detail);
                         formHtml += detailHtml;
                     }
-                    string tableFoot = string.Empty;
-                    tableFoot = controller.GetPrintTemplate("RepSendForm", "table_foot");
+                    string tableFoot = controller.GetPrintTemplate("RepSendForm", "table_foot");
                     formHtml += tableFoot;
 
                     documentHtml += formHtml;
@@ -353,8 +352,7 @@ namespace TELVENEX.PLP.Web.Controllers
                         }
                     }
 
-                    string tableFoot = string.Empty;
-                    tableFoot = controller.GetPrintTemplate("RepSendForm", "table_foot");
+                    string tableFoot = controller.GetPrintTemplate("RepSendForm", "table_foot");
                     formHtml += tableFoot;
 
                     // The CSS block is added after each form's own content here, which is the
@@ -436,8 +434,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
                     }
 
-                    string tableFoot = string.Empty;
-                    tableFoot = controller.GetPrintTemplate("MotherSonSendForm", "table_foot");
+                    string tableFoot = controller.GetPrintTemplate("MotherSonSendForm", "table_foot");
                     cartFormHtml += tableFoot;
 
                     cartContent += cartFormHtml;
@@ -532,8 +529,7 @@ namespace TELVENEX.PLP.Web.Controllers
                         }
                     }
 
-                    string tableFoot = string.Empty;
-                    tableFoot = controller.GetPrintTemplate("LiaoXiangPrint", "table_foot");
+                    string tableFoot = controller.GetPrintTemplate("LiaoXiangPrint", "table_foot");
                     binFormHtml += tableFoot;
 
                     // This is accumulated only so the code can later tell whether any bin content
@@ -554,9 +550,8 @@ namespace TELVENEX.PLP.Web.Controllers
                 // SendFormCarUpdate.
                 if (binContent != "")
                 {
-                    DataResult<bool> result = new DataResult<bool>();
                     // The raw ':'-separated id string is passed through unchanged.
-                    result = serviceAgent.InvokeServiceFunction<DataResult<bool>>(PrintService.CarriagePackPrintFinish.ToString(), ids);
+                    DataResult<bool> result = serviceAgent.InvokeServiceFunction<DataResult<bool>>(PrintService.CarriagePackPrintFinish.ToString(), ids);
                     if (result.Ex != null)
                     {
                         throw result.Ex;
