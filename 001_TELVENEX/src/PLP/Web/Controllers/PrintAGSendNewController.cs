@@ -264,7 +264,7 @@ namespace TELVENEX.PLP.Web.Controllers
             // The ids are colon-separated and empty entries are dropped. This line is outside the
             // try block, so a missing ids parameter is left to HandleException.
             var idsArr = ids.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-            string flag = "1";
+            string printedFlag = "1";
 
             RepSendFormInfo info = new RepSendFormInfo();
             PrintInfoModel printInfo = new PrintInfoModel();
@@ -433,14 +433,14 @@ namespace TELVENEX.PLP.Web.Controllers
                         // A form with no material-box lines is left out of this section.
                     }
                 }
-                // The print flag is written, with flag "1" for all ids, only when the material-box
+                // The print flag is written, with printedFlag "1" for all ids, only when the material-box
                 // section is left with content. A service exception here goes to the catch below,
                 // and no page is printed.
                 if (lxContent != lxTempCss)
                 {
                     printInfo.AddContent(lxContent);
                     DataResult<bool> result = serviceAgent.InvokeServiceFunction<DataResult<bool>>
-                               (PrintService.DoPrintFlagFun.ToString(), ids, flag);
+                               (PrintService.DoPrintFlagFun.ToString(), ids, printedFlag);
                     if (result.Ex != null)
                     {
                         throw result.Ex;

@@ -290,7 +290,7 @@ namespace TELVENEX.PLP.Web.Controllers
 
                     //插入详细信息
                     List<RepCpackMatInfo> lstResult = new List<RepCpackMatInfo>();
-                    int num = 0;
+                    int pageRowCount = 0;
                     // The same detail service used by the detail grid supplies the print rows, so
                     // printed rows match the on-screen detail.
                     lstResult =
@@ -298,7 +298,7 @@ namespace TELVENEX.PLP.Web.Controllers
                     int len = lstResult.Count;
                     for (int i = 0; i < len; i++)
                     {
-                        num++;
+                        pageRowCount++;
                         RepCpackMatInfo detailInfo = lstResult[i];
                         string strTableDetail = astPrintController.GetPrintTemplate("RepCpackMat", "table_detail");
                         strTableDetail = astPrintController.BingInfoToTemplate(strTableDetail, detailInfo);
@@ -306,13 +306,13 @@ namespace TELVENEX.PLP.Web.Controllers
                         // page is opened with the header and table head repeated. The row itself
                         // is appended after the break, so with 45 rows the pages hold 19, 20 and 6
                         // rows.
-                        if (num%20 == 0)
+                        if (pageRowCount%20 == 0)
                         {
                              strPrintHtml += astPrintController.GetPrintTemplate("RepCpackMat", "table_foot");
                             printModel.AddContent(strPrintHtml);
                             printModel.AddNewPage();
                             strPrintHtml = string.Empty;
-                            num = 0;
+                            pageRowCount = 0;
 
                             //插入单据基本信息
                             strPrintHtml = astPrintController.GetPrintTemplate("RepCpackMat", "main");

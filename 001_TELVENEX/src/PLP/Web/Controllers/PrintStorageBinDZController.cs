@@ -38,7 +38,7 @@ namespace TELVENEX.PLP.Web.Controllers
             
             PrintController printHelper = new PrintController();
             List<PrintStorageBinDZModel> print = new List<PrintStorageBinDZModel>();
-            int num = 0;
+            int labelCount = 0;
             try
             {
                 // The content is a JSON array of label rows posted by the list page; a malformed
@@ -55,7 +55,7 @@ namespace TELVENEX.PLP.Web.Controllers
                     EncodeTextFields(sb);
                 }
                 
-                num = print.Count;
+                labelCount = print.Count;
 
                 bool isHasNext = false;
                 model.PageName = "A4";
@@ -73,24 +73,24 @@ namespace TELVENEX.PLP.Web.Controllers
                 printContent += cssTemplateStr;
                 printContent += printHelper.GetPrintTemplate("StorageBinPrintDZ", "table_title");
 
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < labelCount; i++)
                 {
                     // Odd positions (i = 1, 3, ...) are the second label on a page; that label
                     // closes the table, flushes the page and starts a new one. For 3 rows: page 1
                     // holds rows 0 and 1, page 2 holds row 2.
                     if ((i + 1) % 2 == 0)
                     {
-                        string tmtscmm = printHelper.GetPrintTemplate("StorageBinPrintDZ", "table_detail");
-                        tmtscmm = printHelper.BingInfoToTemplate<PrintStorageBinDZModel>(tmtscmm, print[i]);
+                        string detailHtml = printHelper.GetPrintTemplate("StorageBinPrintDZ", "table_detail");
+                        detailHtml = printHelper.BingInfoToTemplate<PrintStorageBinDZModel>(detailHtml, print[i]);
 
-                        printContent += tmtscmm;
+                        printContent += detailHtml;
                         printContent += printHelper.GetPrintTemplate("StorageBinPrintDZ", "table_foot");
 
                         model.AddContent(printContent);
                         model.AddNewPage();
                         // When the last row fills a page, no title is reopened, so the tail block
                         // below must not add a second footer.
-                        if ((i + 1) == num)
+                        if ((i + 1) == labelCount)
                         {
                             isHasNext = true;
                         }
@@ -102,9 +102,9 @@ namespace TELVENEX.PLP.Web.Controllers
                     }
                     else
                     {
-                        string tmtscmm = printHelper.GetPrintTemplate("StorageBinPrintDZ", "table_detail");
-                        tmtscmm = printHelper.BingInfoToTemplate<PrintStorageBinDZModel>(tmtscmm, print[i]);
-                        printContent += tmtscmm;
+                        string detailHtml = printHelper.GetPrintTemplate("StorageBinPrintDZ", "table_detail");
+                        detailHtml = printHelper.BingInfoToTemplate<PrintStorageBinDZModel>(detailHtml, print[i]);
+                        printContent += detailHtml;
                     }
                 }
                 // An odd row count leaves one label on an open page, which still needs its footer
