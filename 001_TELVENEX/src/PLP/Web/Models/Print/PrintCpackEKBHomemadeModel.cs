@@ -13,34 +13,34 @@ namespace TELVENEX.PLP.Web.Models.Print
         /// Backing fields for the properties below, one per property in declaration order. Every
         /// accessor is a plain read or write with no validation, trimming or conversion.
         /// </summary>
-        private string sh;
-        private string si;
-        private string sj;
-        private string sk;
-        private string sl;
-        private string sm;
-        private string sn;
-        private string so;
-        private string sp;
-        private string sq;
-        private string sr;
-        private string ss;
-        private string st;
-        private string su;
-        private string sv;
-        private string sw;
-        private string sx;
-        private string sy;
-        private string sz;
-        private string ta;
-        private string tb;
-        private string tc;
-        private string td;
-        private string te;
-        private string tf;
-        private string tg;
-        private string th;
-        private string ti;
+        private string stockInfoId;
+        private string oldPrepairFormId;
+        private string matHu;
+        private string materialId;
+        private string materialNo;
+        private string materialName;
+        private string loCorp;
+        private string corpId;
+        private string corpCode;
+        private string corpName;
+        private string fContent;
+        private string binNo;
+        private string fPackageType;
+        private string matCount;
+        private string bathNo;
+        private string printTime1;
+        private string printTimeBegin;
+        private string printTimeEnd;
+        private string site;
+        private string utensilNo;
+        private string lineId;
+        private string lineNo;
+        private string sxwz;
+        private string requestUser;
+        private string requestTime;
+        private string arriveTime;
+        private string provider;
+        private string carrier;
 
         /// <summary>
         /// Primary key of the row. It is hidden in the grid but still required with at most 36
@@ -55,11 +55,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sh;
+                return this.stockInfoId;
             }
             set
             {
-                this.sh = value;
+                this.stockInfoId = value;
             }
         }
 
@@ -77,11 +77,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.si;
+                return this.oldPrepairFormId;
             }
             set
             {
-                this.si = value;
+                this.oldPrepairFormId = value;
             }
         }
 
@@ -98,11 +98,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sj;
+                return this.matHu;
             }
             set
             {
-                this.sj = value;
+                this.matHu = value;
             }
         }
 
@@ -119,11 +119,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sk;
+                return this.materialId;
             }
             set
             {
-                this.sk = value;
+                this.materialId = value;
             }
         }
 
@@ -136,11 +136,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sl;
+                return this.materialNo;
             }
             set
             {
-                this.sl = value;
+                this.materialNo = value;
             }
         }
 
@@ -153,11 +153,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sm;
+                return this.materialName;
             }
             set
             {
-                this.sm = value;
+                this.materialName = value;
             }
         }
 
@@ -174,11 +174,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sn;
+                return this.loCorp;
             }
             set
             {
-                this.sn = value;
+                this.loCorp = value;
             }
         }
 
@@ -195,11 +195,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.so;
+                return this.corpId;
             }
             set
             {
-                this.so = value;
+                this.corpId = value;
             }
         }
 
@@ -212,11 +212,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sp;
+                return this.corpCode;
             }
             set
             {
-                this.sp = value;
+                this.corpCode = value;
             }
         }
 
@@ -227,11 +227,11 @@ namespace TELVENEX.PLP.Web.Models.Print
             // through this model, even though it is filled like the others.
             get
             {
-                return this.sq;
+                return this.corpName;
             }
             set
             {
-                this.sq = value;
+                this.corpName = value;
             }
         }
 
@@ -240,11 +240,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sr;
+                return this.fContent;
             }
             set
             {
-                this.sr = value;
+                this.fContent = value;
             }
         }
 
@@ -257,11 +257,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.ss;
+                return this.binNo;
             }
             set
             {
-                this.ss = value;
+                this.binNo = value;
             }
         }
 
@@ -274,11 +274,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.st;
+                return this.fPackageType;
             }
             set
             {
-                this.st = value;
+                this.fPackageType = value;
             }
         }
 
@@ -295,11 +295,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.su;
+                return this.matCount;
             }
             set
             {
-                this.su = value;
+                this.matCount = value;
             }
         }
 
@@ -312,11 +312,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sv;
+                return this.bathNo;
             }
             set
             {
-                this.sv = value;
+                this.bathNo = value;
             }
         }
 
@@ -333,11 +333,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sw;
+                return this.printTime1;
             }
             set
             {
-                this.sw = value;
+                this.printTime1 = value;
             }
         }
 
@@ -354,11 +354,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sx;
+                return this.printTimeBegin;
             }
             set
             {
-                this.sx = value;
+                this.printTimeBegin = value;
             }
         }
 
@@ -375,11 +375,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sy;
+                return this.printTimeEnd;
             }
             set
             {
-                this.sy = value;
+                this.printTimeEnd = value;
             }
         }
 
@@ -388,11 +388,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.sz;
+                return this.site;
             }
             set
             {
-                this.sz = value;
+                this.site = value;
             }
         }
 
@@ -401,11 +401,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.ta;
+                return this.utensilNo;
             }
             set
             {
-                this.ta = value;
+                this.utensilNo = value;
             }
         }
 
@@ -421,11 +421,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.tb;
+                return this.lineId;
             }
             set
             {
-                this.tb = value;
+                this.lineId = value;
             }
         }
 
@@ -438,11 +438,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.tc;
+                return this.lineNo;
             }
             set
             {
-                this.tc = value;
+                this.lineNo = value;
             }
         }
 
@@ -458,11 +458,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.td;
+                return this.sxwz;
             }
             set
             {
-                this.td = value;
+                this.sxwz = value;
             }
         }
 
@@ -471,11 +471,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.te;
+                return this.requestUser;
             }
             set
             {
-                this.te = value;
+                this.requestUser = value;
             }
         }
 
@@ -493,11 +493,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.tf;
+                return this.requestTime;
             }
             set
             {
-                this.tf = value;
+                this.requestTime = value;
             }
         }
 
@@ -510,11 +510,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.tg;
+                return this.arriveTime;
             }
             set
             {
-                this.tg = value;
+                this.arriveTime = value;
             }
         }
 
@@ -531,11 +531,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.th;
+                return this.provider;
             }
             set
             {
-                this.th = value;
+                this.provider = value;
             }
         }
 
@@ -548,11 +548,11 @@ namespace TELVENEX.PLP.Web.Models.Print
         {
             get
             {
-                return this.ti;
+                return this.carrier;
             }
             set
             {
-                this.ti = value;
+                this.carrier = value;
             }
         }
     }
