@@ -60,8 +60,8 @@ namespace TELVENEX.PLP.Web.Controllers
             {
                 // With "A-B" the first part is "A". A null PLACE throws before anything is
                 // serialized.
-                string[] text = PLACE.Split(new char[]{'-'});
-                PLACE = text[0].ToString();
+                string[] placeParts = PLACE.Split(new char[]{'-'});
+                PLACE = placeParts[0].ToString();
                 result = sAgent.InvokeServiceFunction<PublicModel<TransportFormDetail>>("TransportForm_GetYunDan", JB, PLACE);
                 return this.Content(JsonConvertHelper.GetSerializes(result));
             }
