@@ -187,8 +187,7 @@ namespace TELVENEX.PLP.Web.Controllers
                         temp += tempTableDetail;
                     }
 
-                    string tempTableFoot = string.Empty;
-                    tempTableFoot = PrintController.GetPrintTemplate("RepSendFormNew", "table_foot");
+                    string tempTableFoot = PrintController.GetPrintTemplate("RepSendFormNew", "table_foot");
                     temp += tempTableFoot;
 
                     content += temp;
@@ -265,7 +264,7 @@ namespace TELVENEX.PLP.Web.Controllers
             // The ids are colon-separated and empty entries are dropped. This line is outside the
             // try block, so a missing ids parameter is left to HandleException.
             var idsArr = ids.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-            string flag = "1";
+            string printedFlag = "1";
 
             RepSendFormInfo info = new RepSendFormInfo();
             PrintInfoModel printInfo = new PrintInfoModel();
@@ -312,8 +311,7 @@ namespace TELVENEX.PLP.Web.Controllers
                         temp += tempTableDetail;
                     }
 
-                    string tempTableFoot = string.Empty;
-                    tempTableFoot = PrintController.GetPrintTemplate("RepSendFormNew", "table_foot");
+                    string tempTableFoot = PrintController.GetPrintTemplate("RepSendFormNew", "table_foot");
                     temp += tempTableFoot;
 
                     content += temp;
@@ -370,8 +368,7 @@ namespace TELVENEX.PLP.Web.Controllers
                             bcTemp += bcTempTableDetail;
                         }
 
-                        string bcTempTableFoot = string.Empty;
-                        bcTempTableFoot = PrintController.GetPrintTemplate("MotherSonSendForm", "table_foot");
+                        string bcTempTableFoot = PrintController.GetPrintTemplate("MotherSonSendForm", "table_foot");
                         bcTemp += bcTempTableFoot;
 
                         bcContent += bcTemp;
@@ -423,8 +420,7 @@ namespace TELVENEX.PLP.Web.Controllers
                         lxTemp += lxTempTableDetail;
                     }
 
-                    string lxTempTableFoot = string.Empty;
-                    lxTempTableFoot = PrintController.GetPrintTemplate("LiaoXiangPrint", "table_foot");
+                    string lxTempTableFoot = PrintController.GetPrintTemplate("LiaoXiangPrint", "table_foot");
                     lxTemp += lxTempTableFoot;
 
                     if (bingList.Count > 0)
@@ -437,15 +433,14 @@ namespace TELVENEX.PLP.Web.Controllers
                         // A form with no material-box lines is left out of this section.
                     }
                 }
-                // The print flag is written, with flag "1" for all ids, only when the material-box
+                // The print flag is written, with printedFlag "1" for all ids, only when the material-box
                 // section is left with content. A service exception here goes to the catch below,
                 // and no page is printed.
                 if (lxContent != lxTempCss)
                 {
                     printInfo.AddContent(lxContent);
-                    DataResult<bool> result = new DataResult<bool>();
-                    result = serviceAgent.InvokeServiceFunction<DataResult<bool>>
-                               (PrintService.DoPrintFlagFun.ToString(), ids, flag);
+                    DataResult<bool> result = serviceAgent.InvokeServiceFunction<DataResult<bool>>
+                               (PrintService.DoPrintFlagFun.ToString(), ids, printedFlag);
                     if (result.Ex != null)
                     {
                         throw result.Ex;
