@@ -255,6 +255,10 @@ namespace TELVENEX.Tests
                 string moSon = app.Ok(app.Get("/" + page + "/AutoPrintMoSonSendForm?ids=" + a + ":" + b));
                 Assert.Contains("子母车备货单", moSon);
                 Assert.Contains("BOX1", moSon);
+                // Four material-box lines fill the first box page exactly: the box list is printed once.
+                string four = SendForm(listed, false, true);
+                for (int n = 2; n <= 4; n++) TestDb.Execute("INSERT INTO RepSendFormDetail (DETAILID, FORMINDEX, SEQ, MATERIALNO, MATCOUNT, LIAOXIANG) VALUES (@p1, @p0, @p2, @p3, 5, '1')", four, four + "B" + n, n + 2, "BOX" + n);
+                Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(app.Ok(app.Get("/" + page + "/AutoPrintMoSonSendForm?ids=" + four)), "BOX4").Count);
             }
         }
 

@@ -742,7 +742,7 @@ namespace TELVENEX.PLP.Web.Controllers
                         pageLiaoXiangHtml += aDetail;
                         if (countSecond == 0)//countSecond=0可以打印几条数据
                         {
-                            if (i == countFirst - 1 && countFirst > 0)
+                            if (i == countFirst - 1 && countFirst > 0 && i < liaoxiangInfos.Count - 1)
                             {
                                 string footInfo = string.Empty;
                                 footInfo = ctr.GetPrintTemplate("LiaoXiangPrint", "table_foot");

@@ -484,7 +484,7 @@ namespace TELVENEX.PLP.Web.Controllers
                         binFormHtml += detailHtml;
                         if (firstPageDone == 0)
                         {
-                            if (k == dataCount - 1 && dataCount > 0)
+                            if (k == dataCount - 1 && dataCount > 0 && k < detailRows.Count - 1)
                             {
                                 string pageFoot = controller.GetPrintTemplate("LiaoXiangPrint", "table_foot");
                                 binFormHtml += pageFoot;
