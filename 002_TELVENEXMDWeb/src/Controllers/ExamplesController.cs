@@ -253,15 +253,10 @@ namespace TELVENEX.MD.Web.Controllers
             string tempPath = MvcApplication.TempPath;
             // An empty TempPath resolves against the process working directory.
             string basePath = Path.GetFullPath(string.IsNullOrEmpty(tempPath) ? "." : tempPath);
-            // A separator is appended only when TempPath itself ends in one or is empty. Without
-            // it, "C:\tmp" would also match "C:\tmp2\file" in the prefix test.
-            if (string.IsNullOrEmpty(tempPath)
-                || tempPath.EndsWith(Path.DirectorySeparatorChar.ToString())
-                || tempPath.EndsWith(Path.AltDirectorySeparatorChar.ToString()))
-            {
-                if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                    basePath += Path.DirectorySeparatorChar;
-            }
+            // A separator is always appended. Without it, "C:\tmp" would also match
+            // "C:\tmp2\file" in the prefix test.
+            if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                basePath += Path.DirectorySeparatorChar;
             string fullPath = Path.GetFullPath(filePath);
             // The comparison ignores case, to match Windows paths. The length test rejects a path
             // that is the folder itself, because a file name is required.
