@@ -290,9 +290,9 @@ namespace TELVENEX.MD.Web.Controllers
         {
             PropertyInfo[] props = typeof(T).GetProperties();
             DataTable dt = new DataTable();
-            // One column per public property, typed as the property; for a Nullable property the
-            // DataTable constructor rejects the type, which ConvertToDataTable avoids.
-            dt.Columns.AddRange(props.Select(p => new DataColumn(p.Name, p.PropertyType)).ToArray());
+            // One column per public property, typed as the property; a Nullable property gets a
+            // column of its underlying type, since DataColumn does not accept Nullable types.
+            dt.Columns.AddRange(props.Select(p => new DataColumn(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType)).ToArray());
             if (collection.Count() > 0)
             {
                 // Count() and ElementAt(i) may walk a lazy sequence again on every pass, so for a

@@ -298,14 +298,14 @@ namespace TELVENEX.MD.Web.Controllers
         }
 
         /// <summary>
-        /// Builds one column per public property with the property's own type, and one row per item
-        /// in collection order.
+        /// Builds one column per public property with the property's own type (a Nullable's underlying
+        /// type), and one row per item in collection order.
         /// </summary>
         public DataTable ToDataTable<T>(IEnumerable<T> collection)
         {
             var props = typeof(T).GetProperties();
             var dt = new DataTable();
-            dt.Columns.AddRange(props.Select(p => new DataColumn(p.Name, p.PropertyType)).ToArray());
+            dt.Columns.AddRange(props.Select(p => new DataColumn(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType)).ToArray());
             if (collection.Count() > 0)
             {
                 for (int i = 0; i < collection.Count(); i++)
