@@ -228,6 +228,7 @@ namespace TELVENEX.MD.Web.Controllers
                 // The posted selected keys are passed as one unsplit string. An empty Msg is
                 // treated as success.
                 result = serviceAgent.InvokeServiceFunction<DataResult<int>>(DictService.MaterialDelete.ToString(), new object[] { datakeys });
+                if (result.Ex != null) throw result.Ex;
                 if (string.IsNullOrEmpty(result.Msg))
                 {
                     SetMessage("删除成功");
