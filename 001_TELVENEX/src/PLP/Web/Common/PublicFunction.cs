@@ -75,9 +75,9 @@ namespace TELVENEX.PLP.Web.Common
                         }
                         else if (propertys[j].PropertyType == typeof(System.DateTime))
                         {
-                            // A null or invalid date becomes the current time, not
-                            // DateTime.MinValue.
-                            DateTime tmpValue = DateTime.Now;
+                            // A null or invalid date becomes DateTime.MinValue, as the number
+                            // types above default to zero.
+                            DateTime tmpValue = DateTime.MinValue;
                             try
                             {
                                 tmpValue = Convert.ToDateTime(row[i]);
